@@ -1,0 +1,1261 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+internal partial class Module1
+{
+    internal static unsafe void hgl(boost._bi.rc* a)
+    {
+        gal((boost.bz*)a);
+    }
+    internal static unsafe void hgo(boost._bi.re* a)
+    {
+        hgp((boost._bi.rf*)a);
+    }
+    internal static unsafe void hgp(boost._bi.rf* a)
+    {
+        hgq((boost._bi.rg*)a);
+    }
+    internal static unsafe void hgq(boost._bi.rg* a)
+    {
+        hgk((boost._bi.rb*)a);
+    }
+    internal static unsafe boost.cl* hhd(boost.cl* a)
+    {
+        hic((boost.cr*)a);
+        return a;
+    }
+    internal static unsafe ct* hhf(ct* a)
+    {
+        *(long*)a = 0L;
+        return a;
+    }
+    /// <summary>
+    /// Starts the pointer empty, then creates the object. A negative result raises an error, except
+    /// -2147467262, which is let through and leaves the pointer null; check it with hhi before use.
+    /// </summary>
+    internal static unsafe ct* hhf(ct* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
+    {
+        *(long*)a = 0L;
+        int b = hie(a, clsid, pOuter, dwClsContext);
+        // The one exempt code is also tolerated in hme, so both creation paths treat it as "no
+        // object" rather than as a failure.
+        if (b < 0 && b != -2147467262)
+        {
+            _com_issue_error(b);
+        }
+        ct* e = a;
+        return e;
+    }
+    internal static unsafe ct* hhg(ct* a, ct* cp)
+    {
+        ct* b = hid(a, *(long*)cp);
+        return b;
+    }
+    /// <summary>
+    /// Only a literal 0 is accepted here. Any other int raises an error instead of being read as a
+    /// pointer, so this overload can only clear.
+    /// </summary>
+    internal static unsafe ct* hhg(ct* a, int @null)
+    {
+        if (@null != 0)
+        {
+            _com_issue_error(-2147467261);
+        }
+        ct* b = hid(a, 0L);
+        return b;
+    }
+    /// <summary>
+    /// Raises an error on an empty pointer rather than returning null, so the caller never
+    /// dereferences zero.
+    /// </summary>
+    internal static unsafe IManagePriceSeries* hhh(ct* a)
+    {
+        if (*(long*)a == 0L)
+        {
+            _com_issue_error(-2147467261);
+        }
+        IManagePriceSeries* b = *(IManagePriceSeries**)a;
+        return b;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool hhi(ct* a)
+    {
+        int e;
+        if (*(long*)a != 0L)
+        {
+            e = 1;
+        }
+        else
+        {
+            e = 0;
+        }
+        bool b = e != 0;
+        return b;
+    }
+    internal static unsafe cu* hcj(cu* a)
+    {
+        *(long*)a = 0L;
+        return a;
+    }
+    internal static unsafe cu* hhj(cu* a, cu* cp)
+    {
+        cu* b = hif(a, *(long*)cp);
+        return b;
+    }
+    internal static unsafe cu* hhj(cu* a, int @null)
+    {
+        if (@null != 0)
+        {
+            _com_issue_error(-2147467261);
+        }
+        cu* b = hif(a, 0L);
+        return b;
+    }
+    internal static unsafe ITS_mcdam.ImcSeriesManage* hhk(cu* a)
+    {
+        if (*(long*)a == 0L)
+        {
+            _com_issue_error(-2147467261);
+        }
+        ITS_mcdam.ImcSeriesManage* b = *(ITS_mcdam.ImcSeriesManage**)a;
+        return b;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool hhl(cu* a)
+    {
+        int e;
+        if (*(long*)a != 0L)
+        {
+            e = 1;
+        }
+        else
+        {
+            e = 0;
+        }
+        bool b = e != 0;
+        return b;
+    }
+    internal static unsafe cv* hhm(cv* a)
+    {
+        *(long*)a = 0L;
+        return a;
+    }
+    internal static unsafe cv* hhn(cv* a, cv* cp)
+    {
+        cv* b = hig(a, *(long*)cp);
+        return b;
+    }
+    internal static unsafe cv* hhn(cv* a, int @null)
+    {
+        if (@null != 0)
+        {
+            _com_issue_error(-2147467261);
+        }
+        cv* b = hig(a, 0L);
+        return b;
+    }
+    /// <summary>
+    /// Unlike hhh and hhk, this accessor has no empty check, so a null IUserSink can come back and
+    /// the caller must test hhp first.
+    /// </summary>
+    internal static unsafe IUserSink* hho(cv* a)
+    {
+        IUserSink* b = *(IUserSink**)a;
+        return b;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool hhp(cv* a)
+    {
+        int e;
+        if (*(long*)a != 0L)
+        {
+            e = 1;
+        }
+        else
+        {
+            e = 0;
+        }
+        bool b = e != 0;
+        return b;
+    }
+    /// <summary>
+    /// The GCHandle keeps the delegate reachable while native code holds the raw pointer. Without
+    /// it the collector could reclaim the delegate and a later callback would run through a stale
+    /// handle.
+    /// </summary>
+    internal static unsafe cw* hhq(cw* a, PowerLanguage.PLDataLoader.SendDataDelegate t)
+    {
+        System.IntPtr b = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(t);
+        *(void**)a = b.ToPointer();
+        return a;
+    }
+    /// <summary>
+    /// Precondition: a already holds a handle made by hhq. The handle is retargeted in place, so no
+    /// second handle is allocated and the native side keeps the same pointer value.
+    /// </summary>
+    [System.Diagnostics.DebuggerStepThrough]
+    internal static unsafe cw* hhr(cw* a, PowerLanguage.PLDataLoader.SendDataDelegate t)
+    {
+        cw* b;
+        IntPtr e = new IntPtr(*(long*)a);
+        System.Runtime.InteropServices.GCHandle f = (System.Runtime.InteropServices.GCHandle)e;
+        f.Target = t;
+        b = a;
+        return b;
+    }
+    /// <summary>
+    /// Scoped lock. The critical section is entered here and left only by hht, so every path out of
+    /// the guarded block must reach hht. The section is borrowed, not owned.
+    /// </summary>
+    internal static unsafe CritSecHelper.mr* hhs(CritSecHelper.mr* a, ATL.CComAutoCriticalSection* _val)
+    {
+        *(ATL.CComAutoCriticalSection**)a = _val;
+        hqz(*(ATL.CComCriticalSection**)a);
+        return a;
+    }
+    internal static unsafe void hht(CritSecHelper.mr* a)
+    {
+        hqy(*(ATL.CComCriticalSection**)a);
+    }
+    internal static unsafe void hhu(qw* a)
+    {
+        hih(a);
+    }
+    internal static unsafe ITS_mcdam.ImcSeria* hhv(qw* a)
+    {
+        ITS_mcdam.ImcSeria* b = *(ITS_mcdam.ImcSeria**)a;
+        return b;
+    }
+    /// <summary>
+    /// Same read as hhv, but an empty slot raises an error instead of yielding null.
+    /// </summary>
+    internal static unsafe ITS_mcdam.ImcSeria* hhw(qw* a)
+    {
+        if (*(long*)a == 0L)
+        {
+            _com_issue_error(-2147467261);
+        }
+        ITS_mcdam.ImcSeria* b = *(ITS_mcdam.ImcSeria**)a;
+        return b;
+    }
+    /// <summary>
+    /// Copies the raw pointer, then calls hij on it, so both wrappers hold their own share of the
+    /// same object.
+    /// </summary>
+    [SpecialName]
+    internal static unsafe qv* hhx(qv* a, qv* cp)
+    {
+        *(long*)a = *(long*)cp;
+        hij(a);
+        return a;
+    }
+    internal static unsafe void hhy(qv* a)
+    {
+        hii(a);
+    }
+    internal static unsafe ITS_mcdam.IRequestInfo* hhz(qv* a)
+    {
+        ITS_mcdam.IRequestInfo* b = *(ITS_mcdam.IRequestInfo**)a;
+        return b;
+    }
+    internal static unsafe bw* gav(bw* a)
+    {
+        *(long*)a = 0L;
+        return a;
+    }
+    /// <summary>
+    /// Out-parameter access: gbm runs on whatever was held and the slot is zeroed, so the callee
+    /// writes into an empty slot and the old value is not overwritten unreleased.
+    /// </summary>
+    internal static unsafe IUnknown** hia(bw* a)
+    {
+        gbm(a);
+        *(long*)a = 0L;
+        IUnknown** b = (IUnknown**)a;
+        return b;
+    }
+    internal static unsafe ITS_mcdam.IBufferGetData* hib(ci* a)
+    {
+        ITS_mcdam.IBufferGetData* b = *(ITS_mcdam.IBufferGetData**)a;
+        return b;
+    }
+    internal static unsafe _GUID* hik()
+    {
+        _GUID* a = hin();
+        return a;
+    }
+    internal static unsafe boost._mfi.qk* hiq(boost._mfi.qk* a, c.ql f)
+    {
+        hiw(a, f);
+        boost._mfi.qk* b = a;
+        return b;
+    }
+    [SpecialName]
+    internal static unsafe boost._bi.rc* hiv(boost._bi.rc* a, boost._bi.rc* b)
+    {
+        hgg((boost.bz*)a, (boost.bz*)b);
+        return a;
+    }
+    internal static unsafe boost._bi.rc* hiv(boost._bi.rc* a, boost.bz* t)
+    {
+        hgg((boost.bz*)a, t);
+        return a;
+    }
+    internal static unsafe boost._bi.qp* hjc(boost._bi.qp* a, int* t)
+    {
+        *(int*)a = *t;
+        return a;
+    }
+    /// <summary>
+    /// hou runs only for a non-null pointer, so destroying an empty holder is a no-op.
+    /// </summary>
+    internal static unsafe void hje(boost.ns* a)
+    {
+        if (*(long*)a != 0L)
+        {
+            hou(*(long*)a);
+        }
+    }
+    internal static unsafe void hjf(boost.nq* a)
+    {
+        if (*(long*)a != 0L)
+        {
+            hou(*(long*)a);
+        }
+    }
+    internal static unsafe LocalRPC.nr* hjg(boost.nq* a)
+    {
+        LocalRPC.nr* b = *(LocalRPC.nr**)a;
+        return b;
+    }
+    internal static unsafe void hjh(boost.ri* a)
+    {
+        if (*(long*)a != 0L)
+        {
+            hou(*(long*)a);
+        }
+    }
+    internal static unsafe uint hji(LocalRPC.rj* a, uint b, int e)
+    {
+        uint f = 0U;
+        return f;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool hjj(LocalRPC.rj* a)
+    {
+        bool b = false;
+        return b;
+    }
+    [SpecialName]
+    internal static unsafe boost._bi.qy* hiy(boost._bi.qy* a, boost._bi.qy* b)
+    {
+        hjm((boost._bi.qz*)a, (boost._bi.qz*)b);
+        return a;
+    }
+    [SpecialName]
+    internal static unsafe boost._bi.re* hjb(boost._bi.re* a, boost._bi.re* b)
+    {
+        hjn((boost._bi.rf*)a, (boost._bi.rf*)b);
+        return a;
+    }
+    [SpecialName]
+    internal static unsafe boost._bi.qz* hjm(boost._bi.qz* a, boost._bi.qz* b)
+    {
+        hjo((boost._bi.ra*)a, (boost._bi.ra*)b);
+        return a;
+    }
+    [SpecialName]
+    internal static unsafe boost._bi.ra* hjo(boost._bi.ra* a, boost._bi.ra* b)
+    {
+        hjq((boost._bi.rb*)a, (boost._bi.rb*)b);
+        return a;
+    }
+    [SpecialName]
+    internal static unsafe boost._bi.rb* hjq(boost._bi.rb* a, boost._bi.rb* b)
+    {
+        hiv((boost._bi.rc*)a, (boost._bi.rc*)b);
+        return a;
+    }
+    /// <summary>
+    /// Copies the raw pointer out of rhs and, when it is non-null, calls hon, so source and copy
+    /// each account for their own hold on the object.
+    /// </summary>
+    internal static unsafe boost.ns* hjw(boost.ns* a, boost.nq* rhs, boost.detail.sp_empty __unnamed001)
+    {
+        *(long*)a = (long)hkh(rhs);
+        if (*(long*)a != 0L)
+        {
+            hon(*(long*)a);
+        }
+        return a;
+    }
+    internal static unsafe boost.ns* hkb(boost.ns* a, boost.ri* rhs, boost.detail.sp_empty __unnamed001)
+    {
+        *(long*)a = (long)hkj(rhs);
+        if (*(long*)a != 0L)
+        {
+            hon(*(long*)a);
+        }
+        return a;
+    }
+    internal static unsafe _GUID* hkd()
+    {
+        _GUID* a = hll();
+        return a;
+    }
+    /// <summary>
+    /// hih runs on the old interface before the slot is overwritten. pInterface is stored as given,
+    /// with no call made on it here.
+    /// </summary>
+    internal static unsafe void hkf(qw* a, ITS_mcdam.ImcSeria* pInterface)
+    {
+        hih(a);
+        *(ITS_mcdam.ImcSeria**)a = pInterface;
+    }
+    /// <summary>
+    /// hon runs only when p is non-null and add_ref is set. Passing false adopts p as is, so the
+    /// caller's existing hold becomes this holder's.
+    /// </summary>
+    internal static unsafe boost.nq* hkg(boost.nq* a, LocalRPC.nr* p, [MarshalAs(UnmanagedType.U1)] bool add_ref)
+    {
+        *(LocalRPC.nr**)a = p;
+        if (*(long*)a != 0L && add_ref)
+        {
+            hon(*(long*)a);
+        }
+        return a;
+    }
+    internal static unsafe LocalRPC.nr* hkh(boost.nq* a)
+    {
+        LocalRPC.nr* b = *(LocalRPC.nr**)a;
+        return b;
+    }
+    internal static unsafe boost.ri* hki(boost.ri* a, LocalRPC.rj* p, [MarshalAs(UnmanagedType.U1)] bool add_ref)
+    {
+        *(LocalRPC.rj**)a = p;
+        if (*(long*)a != 0L && add_ref)
+        {
+            hon(*(long*)a);
+        }
+        return a;
+    }
+    internal static unsafe LocalRPC.rj* hkj(boost.ri* a)
+    {
+        LocalRPC.rj* b = *(LocalRPC.rj**)a;
+        return b;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool hkn(LocalRPC.rm* a)
+    {
+        bool b = true;
+        return b;
+    }
+    internal static unsafe int hkt(ATL.rp* a, _GUID* iid, void** ppvObject)
+    {
+        int b = hlp((sink_helper.details.rr*)a, iid, ppvObject);
+        return b;
+    }
+    internal static unsafe boost._mfi.qq* hkw(boost._mfi.qq* f, int __unnamed001)
+    {
+        boost._mfi.qq* a = f;
+        return a;
+    }
+    internal static unsafe void hkz(LocalRPC.k.CFakeEvent* a)
+    {
+        hos((boost.noncopyable_.noncopyable*)a);
+    }
+    internal static unsafe void hlb(LocalRPC.rn* a)
+    {
+        hlf((LocalRPC.nr*)a);
+    }
+    internal static unsafe void hld(usersink_helper.details.rq* a)
+    {
+        hlh((sink_helper.details.rr*)a);
+    }
+    internal static unsafe void hlf(LocalRPC.nr* a)
+    {
+        hoj((LocalRPC.CTaskCounter*)a);
+    }
+    internal static unsafe uint hli(ATL.mg* a)
+    {
+        uint b = hod((int*)a);
+        return b;
+    }
+    internal static unsafe uint hlj(ATL.mg* a)
+    {
+        uint b = hoc((int*)a);
+        return b;
+    }
+    internal static unsafe int hlp(sink_helper.details.rr* a, _GUID* iid, void** ppvObject)
+    {
+        int b = hqr((void*)a, hma(), iid, ppvObject);
+        return b;
+    }
+    internal static unsafe void hlr(std.ru* a)
+    {
+        boost._bi.qx* b = *(boost._bi.qx**)a;
+        void* e;
+        if (b != null)
+        {
+            e = hly(b, 1U);
+        }
+        else
+        {
+            e = null;
+        }
+    }
+    /// <summary>
+    /// Bit 0 of b decides whether memory is freed after teardown: 1 tears down and deletes, 0 only
+    /// tears down. hwr passes 0 for nodes whose storage is handled separately.
+    /// </summary>
+    internal static unsafe void* hly(boost._bi.qx* a, uint b)
+    {
+        hgf(a);
+        if ((b & 1U) != 0U)
+        {
+            delete(a);
+        }
+        void* e = a;
+        return e;
+    }
+    internal static unsafe boost._bi.qx* hmb(std.ru* a)
+    {
+        boost._bi.qx* b = hmc(a);
+        return b;
+    }
+    internal static unsafe boost._bi.qx* hmc(std.ru* a)
+    {
+        boost._bi.qx* b = *(boost._bi.qx**)a;
+        return b;
+    }
+    /// <summary>
+    /// Same tolerance as hhf: -2147467262 leaves the pointer null without raising. Any other
+    /// negative result raises.
+    /// </summary>
+    internal static unsafe bw* hme(bw* a, ATL.rp* p)
+    {
+        *(long*)a = 0L;
+        int b = hnb(a, p);
+        if (b < 0 && b != -2147467262)
+        {
+            _com_issue_error(b);
+        }
+        bw* e = a;
+        return e;
+    }
+    internal static unsafe boost.bz* hmg(boost._bi.list0* a, boost._bi.rc* v)
+    {
+        boost.bz* b = hmo(v);
+        return b;
+    }
+    internal static unsafe int* hmh(boost._bi.list0* a, boost._bi.qp* v)
+    {
+        int* b = hmp(v);
+        return b;
+    }
+    internal static unsafe tagVARIANT* hmi(boost._bi.list0* a, boost._bi.qo* v)
+    {
+        tagVARIANT* b = hmq(v);
+        return b;
+    }
+    internal static unsafe _GUID* hmm()
+    {
+        _GUID* a = hmx();
+        return a;
+    }
+    /// <summary>
+    /// gdw runs on the previously held sink before pInterface replaces it.
+    /// </summary>
+    internal static unsafe void hmn(cv* a, IUserSink* pInterface)
+    {
+        gdw(a);
+        *(IUserSink**)a = pInterface;
+    }
+    internal static unsafe boost.bz* hmo(boost._bi.rc* a)
+    {
+        boost.bz* b = (boost.bz*)a;
+        return b;
+    }
+    internal static unsafe int* hmp(boost._bi.qp* a)
+    {
+        int* b = (int*)a;
+        return b;
+    }
+    internal static unsafe tagVARIANT* hmq(boost._bi.qo* a)
+    {
+        tagVARIANT* b = (tagVARIANT*)a;
+        return b;
+    }
+    internal static unsafe boost._bi.rv* hms(boost._bi.rv* a, int* a1, tagVARIANT* a2)
+    {
+        hmz((boost._bi.rx*)a, a1, a2);
+        return a;
+    }
+    internal static unsafe std.ru* hmy(std.ru* a, boost._bi.qx* _Ptr)
+    {
+        *(boost._bi.qx**)a = _Ptr;
+        return a;
+    }
+    internal static unsafe boost._bi.ry* hna(boost._bi.ry* a, int* a1)
+    {
+        *(int**)a = a1;
+        return a;
+    }
+    internal static unsafe _GUID* hne()
+    {
+        _GUID* a = hnl();
+        return a;
+    }
+    internal static unsafe void hng(bw* a, IUnknown* pInterface)
+    {
+        gbm(a);
+        *(IUnknown**)a = pInterface;
+    }
+    internal static unsafe boost.qi* hnh(boost.qi* a)
+    {
+        hqh(a);
+        boost.qi* b = a;
+        return b;
+    }
+    internal static unsafe boost.qj* hni(boost.qj* a)
+    {
+        hqf(a);
+        boost.qj* b = a;
+        return b;
+    }
+    internal static unsafe boost._mfi.qk* hnk(boost._mfi.qk* f, int __unnamed001)
+    {
+        boost._mfi.qk* a = f;
+        return a;
+    }
+    internal static unsafe PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* hnm(boost.bz* p)
+    {
+        PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* a = hnp(p);
+        return a;
+    }
+    internal static unsafe boost.bz* hnn(boost._bi.rv* a, boost._bi.rc* v)
+    {
+        boost.bz* b = hmo(v);
+        return b;
+    }
+    internal static unsafe PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* hnp(boost.bz* a)
+    {
+        PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* b = *(PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl**)a;
+        return b;
+    }
+    internal static unsafe ATL.CComAutoDeleteCriticalSection* hns(ATL.CComAutoDeleteCriticalSection* a)
+    {
+        hnr((ATL.CComSafeDeleteCriticalSection*)a);
+        return a;
+    }
+    internal static unsafe ATL.CComObjectRootBase* hnt(ATL.CComObjectRootBase* a)
+    {
+        *(int*)a = 0;
+        return a;
+    }
+    internal static unsafe IUnknown* hnu(IUnknown* a)
+    {
+        return a;
+    }
+    internal static unsafe void hnw(ATL.CComObjectRootBase* a)
+    {
+    }
+    internal static unsafe int hnx(ATL.CComObjectRootBase* a)
+    {
+        int b = 0;
+        return b;
+    }
+    internal static unsafe int hny(ATL.CComObjectRootBase* a)
+    {
+        int b = 0;
+        return b;
+    }
+    internal static unsafe void hnz(ATL.CComObjectRootBase* a)
+    {
+    }
+    internal static unsafe void hoa(ATL.CComObjectRootBase* a, void* b)
+    {
+    }
+    internal static unsafe void hob(LocalRPC.empty_func* a)
+    {
+    }
+    internal static unsafe void hoe(ATL.CComObjectRootBase* a)
+    {
+    }
+    internal static unsafe void hog(ATL.CComAutoDeleteCriticalSection* a)
+    {
+        hof((ATL.CComSafeDeleteCriticalSection*)a);
+    }
+    internal static unsafe void hok(void* _Ptr)
+    {
+        free(_Ptr);
+    }
+    internal static unsafe void hol(ATL.CComObjectRootBase* a)
+    {
+    }
+    internal static unsafe LocalRPC.k.CFakeEvent* hom(LocalRPC.k.CFakeEvent* a)
+    {
+        hot((boost.noncopyable_.noncopyable*)a);
+        return a;
+    }
+    internal static unsafe void hoo(void* _Ptr)
+    {
+        free(_Ptr);
+    }
+    internal static unsafe void* hop(ulong _N)
+    {
+        void* a = malloc(_N);
+        return a;
+    }
+    internal static unsafe boost._bi.list0* hoq(boost._bi.list0* a)
+    {
+        return a;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool hor(LocalRPC.k.CFakeEvent* a)
+    {
+        bool b = true;
+        return b;
+    }
+    internal static unsafe void hos(boost.noncopyable_.noncopyable* a)
+    {
+    }
+    internal static unsafe boost.noncopyable_.noncopyable* hot(boost.noncopyable_.noncopyable* a)
+    {
+        return a;
+    }
+    internal static unsafe void how(std.exception* a)
+    {
+    }
+    internal static unsafe void hoy(boost.exception_detail.sm* a, boost.exception_detail.error_info_container* px)
+    {
+        hpu(a);
+        *(boost.exception_detail.error_info_container**)a = px;
+        hpt(a);
+    }
+    internal static unsafe boost.exception_detail.sm* hoz(boost.exception_detail.sm* a, boost.exception_detail.sm* x)
+    {
+        hoy(a, *(boost.exception_detail.error_info_container**)x);
+        boost.exception_detail.sm* b = a;
+        return b;
+    }
+    internal static unsafe void hpb(boost.exception* a, boost.exception* b)
+    {
+        hpa(a, b);
+    }
+    internal static unsafe boost.exception_detail.sm* hpe(boost.exception_detail.sm* a)
+    {
+        *(long*)a = 0L;
+        return a;
+    }
+    [SpecialName]
+    internal static unsafe boost.exception_detail.sm* hpe(boost.exception_detail.sm* a, boost.exception_detail.sm* x)
+    {
+        *(long*)a = *(long*)x;
+        hpt(a);
+        return a;
+    }
+    internal static unsafe void hpv(boost.exception_detail.sm* a)
+    {
+        hpu(a);
+    }
+    internal static unsafe void hqb(boost.bad_weak_ptr* a)
+    {
+        jmc((std.exception*)a);
+    }
+    internal static unsafe BugSlayerUtil.Formatter* hfa(BugSlayerUtil.Formatter* a, sbyte* _msg)
+    {
+        ggn((_bstr_t*)a, _msg);
+        return a;
+    }
+    internal static unsafe BugSlayerUtil.Formatter* hfa(BugSlayerUtil.Formatter* a, std.pc* _msg)
+    {
+        ggn((_bstr_t*)a, jmn(_msg));
+        return a;
+    }
+    internal static unsafe BugSlayerUtil.Formatter* hfa(BugSlayerUtil.Formatter* a)
+    {
+        ggn((_bstr_t*)a);
+        return a;
+    }
+    internal static unsafe void hqd(LocalRPC.nr* a)
+    {
+    }
+    internal static unsafe boost.detail.weak_count* hqe(boost.detail.weak_count* a)
+    {
+        *(long*)a = 0L;
+        return a;
+    }
+    internal static unsafe boost.qj* hqf(boost.qj* a)
+    {
+        return a;
+    }
+    internal static unsafe boost.qi* hqh(boost.qi* a)
+    {
+        return a;
+    }
+    internal static unsafe void hqj(BugSlayerUtil.Formatter* a)
+    {
+        haj((_bstr_t*)a);
+    }
+    internal static unsafe char* hqk(BugSlayerUtil.Formatter* a)
+    {
+        char* b = hay((_bstr_t*)a);
+        return b;
+    }
+    /// <summary>
+    /// Zeroes all 40 bytes of the section before first use, so it starts with no owner and no
+    /// recursion count.
+    /// </summary>
+    internal static unsafe ATL.CComCriticalSection* hqm(ATL.CComCriticalSection* a)
+    {
+        memset(a, 0, 40uL);
+        return a;
+    }
+    internal static unsafe int hqr(void* pThis, ATL._ATL_INTMAP_ENTRY* pEntries, _GUID* iid, void** ppvObject)
+    {
+        int a;
+        int b = hqq(pThis, pEntries, iid, ppvObject);
+        a = b;
+        return a;
+    }
+    /// <summary>
+    /// Unsigned add. It overflowed exactly when the wrapped sum is smaller than an operand, e.g.
+    /// 4294967295 + 1 wraps to 0, 0 &lt; 1, so it returns -1. On failure *puResult is left
+    /// untouched.
+    /// </summary>
+    internal static unsafe int hqs(uint uAugend, uint uAddend, uint* puResult)
+    {
+        int a;
+        if (uAugend + uAddend < uAddend)
+        {
+            a = -1;
+        }
+        else
+        {
+            *(int*)puResult = (int)(uAugend + uAddend);
+            a = 0;
+        }
+        return a;
+    }
+    /// <summary>
+    /// Multiplies in 64 bits so the product cannot wrap before the range check, e.g. 70000 * 70000
+    /// = 4900000000 &gt; 4294967295 returns -1. 65536 * 65535 = 4294901760 fits and is stored.
+    /// </summary>
+    internal static unsafe int hqt(uint uMultiplicand, uint uMultiplier, uint* puResult)
+    {
+        int a;
+        ulong b = (ulong)uMultiplicand * (ulong)uMultiplier;
+        if (b <= 4294967295uL)
+        {
+            *puResult = (uint)b;
+            a = 0;
+        }
+        else
+        {
+            a = -1;
+        }
+        return a;
+    }
+    /// <summary>
+    /// Always returns 0; a leave cannot report failure through this result.
+    /// </summary>
+    internal static unsafe int hqy(ATL.CComCriticalSection* a)
+    {
+        LeaveCriticalSection((_RTL_CRITICAL_SECTION*)a);
+        int b = 0;
+        return b;
+    }
+    internal static unsafe int hqz(ATL.CComCriticalSection* a)
+    {
+        EnterCriticalSection((_RTL_CRITICAL_SECTION*)a);
+        int b = 0;
+        return b;
+    }
+    internal static unsafe int hra(PowerLanguage.PLDataLoader.Native.CRequestInfoWrapper* a, _GUID* iid, void** ppvObject)
+    {
+        int b = hqr((void*)a, hrb(), iid, ppvObject);
+        return b;
+    }
+    /// <summary>
+    /// Plain numeric cast with no range check. It is correct only while every EResolution value has
+    /// the same number in tagTSRESOLUTIONS, and an unmatched value passes through unchanged.
+    /// </summary>
+    internal static tagTSRESOLUTIONS hrd(PowerLanguage.EResolution Source)
+    {
+        tagTSRESOLUTIONS a = (tagTSRESOLUTIONS)Source;
+        return a;
+    }
+    internal static unsafe void hrh(std.sy* a)
+    {
+        htn((std.sw*)a);
+    }
+    /// <summary>
+    /// Both description accessors return the same fixed failure code. No description is ever
+    /// produced, and a set is not stored.
+    /// </summary>
+    internal static unsafe int hrq(PowerLanguage.PLDataLoader.Native.CRequestInfoWrapper* a, char** Description)
+    {
+        int b = -2147467263;
+        return b;
+    }
+    internal static unsafe int hrr(PowerLanguage.PLDataLoader.Native.CRequestInfoWrapper* a, char* Description)
+    {
+        int b = -2147467263;
+        return b;
+    }
+    /// <summary>
+    /// True means the feed must be loaded from the server. Only the three named feeds return false.
+    /// The comparison is exact and case-sensitive, so "quik" or a trailing space counts as a server
+    /// feed. A null DataFeed matches none and also returns true.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool htk(PowerLanguage.InstrumentDataRequest Request)
+    {
+        byte a;
+        if (!(Request.DataFeed == "Free Quotes") && !(Request.DataFeed == "ASCII Mapping") && !(Request.DataFeed == "Quik"))
+        {
+            a = 1;
+        }
+        else
+        {
+            a = 0;
+        }
+        bool b = a != 0;
+        return b;
+    }
+    internal static unsafe std.sw.iterator* hto(std.sw* a, std.sw.iterator* b)
+    {
+        hua(b, *(std.te._Node**)huo(a), a);
+        std.sw.iterator* e = b;
+        return e;
+    }
+    internal static unsafe qv* hhx(qv* a)
+    {
+        *(long*)a = 0L;
+        return a;
+    }
+    /// <summary>
+    /// Out-parameter access: releases any held request info via hii and zeroes the slot, so the
+    /// callee's write cannot overwrite a live pointer.
+    /// </summary>
+    internal static unsafe ITS_mcdam.IRequestInfo** hts(qv* a)
+    {
+        hii(a);
+        *(long*)a = 0L;
+        ITS_mcdam.IRequestInfo** b = (ITS_mcdam.IRequestInfo**)a;
+        return b;
+    }
+    /// <summary>
+    /// Raises an error on an empty slot, where hhz would return null.
+    /// </summary>
+    internal static unsafe ITS_mcdam.IRequestInfo* htt(qv* a)
+    {
+        if (*(long*)a == 0L)
+        {
+            _com_issue_error(-2147467261);
+        }
+        ITS_mcdam.IRequestInfo* b = *(ITS_mcdam.IRequestInfo**)a;
+        return b;
+    }
+    internal static unsafe int htx(ATL.ta* a, _GUID* iid, void** ppvObject)
+    {
+        int b = hra((PowerLanguage.PLDataLoader.Native.CRequestInfoWrapper*)a, iid, ppvObject);
+        return b;
+    }
+    internal static unsafe std.tb* hty(std.sw.const_iterator* a)
+    {
+        std.tb* b = huw(a);
+        return b;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool htz(std.sw.const_iterator* a, std.sw.const_iterator* _Right)
+    {
+        int e;
+        if (!huy(a, _Right))
+        {
+            e = 1;
+        }
+        else
+        {
+            e = 0;
+        }
+        bool b = e != 0;
+        return b;
+    }
+    internal static unsafe std.sw.iterator* hua(std.sw.iterator* a)
+    {
+        huv((std.sw.const_iterator*)a);
+        return a;
+    }
+    internal static unsafe std.tb* hub(std.sw.iterator* a)
+    {
+        std.tb* b = huw((std.sw.const_iterator*)a);
+        return b;
+    }
+    internal static unsafe std.sw.iterator* huc(std.sw.iterator* a)
+    {
+        hux((std.sw.const_iterator*)a);
+        std.sw.iterator* b = a;
+        return b;
+    }
+    internal static unsafe void hue(std.tc* a)
+    {
+        hug((std.td*)a);
+    }
+    internal static unsafe void hug(std.td* a)
+    {
+        huh((std.te*)a);
+    }
+    internal static unsafe void huh(std.te* a)
+    {
+        hui((std.tf*)a);
+    }
+    internal static unsafe void hui(std.tf* a)
+    {
+        hus((std.to*)a);
+    }
+    internal static unsafe int* huj(std.te._Node* _Pnode)
+    {
+        int* a = hvo(hvh(_Pnode));
+        return a;
+    }
+    internal static unsafe std.sw.iterator* hum(std.sw* a, std.sw.iterator* b, int* _Keyval)
+    {
+        hua(b, hvm(a, _Keyval), a);
+        std.sw.iterator* e = b;
+        return e;
+    }
+    internal static unsafe std.tg* hut(std.tg* a)
+    {
+        return a;
+    }
+    /// <summary>
+    /// Strict less-than ordering on int keys. Equal keys compare false both ways, so a duplicate
+    /// key is treated as the same entry, not a second one.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool huu(std.sx* a, int* _Left, int* _Right)
+    {
+        int e;
+        if (*_Left < *_Right)
+        {
+            e = 1;
+        }
+        else
+        {
+            e = 0;
+        }
+        bool b = e != 0;
+        return b;
+    }
+    internal static unsafe std.sw.const_iterator* hux(std.sw.const_iterator* a)
+    {
+        hvt(a);
+        std.sw.const_iterator* b = a;
+        return b;
+    }
+    internal static unsafe std.sw.iterator* hua(std.sw.iterator* a, std.te._Node* _Pnode, std.sw* _Plist)
+    {
+        huv((std.sw.const_iterator*)a, _Pnode, _Plist);
+        return a;
+    }
+    internal static unsafe std.tp* hvb(std.tp* a)
+    {
+        hvc((std.tq*)a);
+        return a;
+    }
+    internal static unsafe std.tq* hvc(std.tq* a)
+    {
+        gyi((std._Iterator_base_aux*)a);
+        return a;
+    }
+    internal static unsafe std.te._Node** hve(std.te._Node* _Pnode)
+    {
+        std.te._Node** a = (std.te._Node**)_Pnode;
+        return a;
+    }
+    internal static unsafe int* hvo(std.tb* _Val)
+    {
+        int* a = (int*)_Val;
+        return a;
+    }
+    [SpecialName]
+    internal static unsafe std.tg* hut(std.tg* a, std.tg* b)
+    {
+        return a;
+    }
+    internal static unsafe void hvp(std.tt* a, std.te._Node* _Ptr, ulong __unnamed001)
+    {
+        delete(_Ptr);
+    }
+    internal static unsafe void hvq(std.tt* a, std.te._Node* _Ptr)
+    {
+        hwr(_Ptr);
+    }
+    internal static unsafe void hvr(std.tu* a, std.te._Node** _Ptr)
+    {
+        hws(_Ptr);
+    }
+    internal static unsafe std.sw.const_iterator* hvs(std.sw.const_iterator* a)
+    {
+        hwc(a);
+        std.sw.const_iterator* b = a;
+        return b;
+    }
+    /// <summary>
+    /// Follows the first link while the node it leads to has a zero hvd flag, stopping at the last
+    /// node before a flagged one. _Pnode must be a real node, since its link is read before any
+    /// check.
+    /// </summary>
+    internal static unsafe std.te._Node* hvy(std.te._Node* _Pnode)
+    {
+        while (*hvd(*hve(_Pnode)) == 0)
+        {
+            _Pnode = *hve(_Pnode);
+        }
+        std.te._Node* a = _Pnode;
+        return a;
+    }
+    internal static unsafe std.sw.iterator* hwd(std.sw.iterator* a)
+    {
+        hvs((std.sw.const_iterator*)a);
+        std.sw.iterator* b = a;
+        return b;
+    }
+    /// <summary>
+    /// Mirror of hvy using the link from hvg, walking to the opposite extreme under the same
+    /// stopping rule.
+    /// </summary>
+    internal static unsafe std.te._Node* hwf(std.te._Node* _Pnode)
+    {
+        while (*hvd(*(std.te._Node**)hvg(_Pnode)) == 0)
+        {
+            _Pnode = *(std.te._Node**)hvg(_Pnode);
+        }
+        std.te._Node* a = _Pnode;
+        return a;
+    }
+    /// <summary>
+    /// Reports a fixed maximum element count. The branch guards against a zero limit by falling
+    /// back to 1, so the result is never 0.
+    /// </summary>
+    internal static unsafe ulong hwh(std.tg* a)
+    {
+        ulong b = 576460752303423487uL;
+        ulong f;
+        if (0uL < b)
+        {
+            f = b;
+        }
+        else
+        {
+            f = 1uL;
+        }
+        ulong e = f;
+        return e;
+    }
+    internal static unsafe std.te._Node* hwi(std.tt* a, ulong _Count)
+    {
+        std.te._Node* b = hwv(_Count, null);
+        return b;
+    }
+    internal static unsafe void hwj(std.tu* a, std.te._Node** _Ptr, std.te._Node** _Val)
+    {
+        hww(_Ptr, _Val);
+    }
+    internal static unsafe void hwr(std.te._Node* _Ptr)
+    {
+        hxa(_Ptr, 0U);
+    }
+    internal static unsafe void hws(std.te._Node** _Ptr)
+    {
+    }
+    internal static unsafe std.tu* hwt(std.tu* a, std.tg* b)
+    {
+        return a;
+    }
+    internal static unsafe std.tt* hwu(std.tt* a, std.tg* b)
+    {
+        return a;
+    }
+    /// <summary>
+    /// Constructs an 8-byte node pointer in the storage at _Ptr by copying the pointer value from
+    /// _Val. If that storage is null, nothing is written.
+    /// </summary>
+    internal static unsafe void hww(std.te._Node** _Ptr, std.te._Node** _Val)
+    {
+        std.te._Node** a, b;
+        void* c = _Ptr;
+        a = (std.te._Node**)@new(8uL, c);
+        if (a != null)
+        {
+            *(long*)a = *(long*)_Val;
+            b = a;
+        }
+        else
+        {
+            b = null;
+        }
+    }
+    internal static unsafe std.gz* hwx(std.gz* a, std.tg* b)
+    {
+        return a;
+    }
+    internal static unsafe void* hxa(std.te._Node* a, uint b)
+    {
+        hxb(a);
+        if ((b & 1U) != 0U)
+        {
+            delete(a);
+        }
+        void* e = a;
+        return e;
+    }
+    internal static unsafe ATL.ty* hxg(ATL.ty* a)
+    {
+        hxe((ATL.tw*)a, hxf());
+        return a;
+    }
+    /// <summary>
+    /// String resources live in blocks of 16 under resource type 6, so the block is id / 16 + 1,
+    /// e.g. id 37 looks in block 3. A missing block returns null instead of failing.
+    /// </summary>
+    internal static unsafe ATL.ATLSTRINGRESOURCEIMAGE* hxi(HINSTANCE__* hInstance, uint id)
+    {
+        ATL.ATLSTRINGRESOURCEIMAGE* a;
+        HRSRC__* b = FindResourceW(hInstance, (ulong)(ushort)((id >> 4) + 1U), 6L);
+        if (b == null)
+        {
+            a = null;
+        }
+        else
+        {
+            a = hxh(hInstance, b, id);
+        }
+        return a;
+    }
+    /// <summary>
+    /// Length is trusted as given and pszSrc is not scanned.
+    /// </summary>
+    internal static unsafe int hxj(char* pszSrc, int nLength)
+    {
+        int a = nLength;
+        return a;
+    }
+    internal static unsafe char* hxp(ATL.tw* a, int nMinBufferLength)
+    {
+        char* b = hxo(a, nMinBufferLength);
+        return b;
+    }
+    /// <summary>
+    /// pszSrc must be null-terminated. The length is counted in characters, not bytes, and is
+    /// narrowed to int.
+    /// </summary>
+    internal static unsafe int hxj(char* pszSrc)
+    {
+        int a = (int)wcslen(pszSrc);
+        return a;
+    }
+}
