@@ -209,8 +209,8 @@ namespace CustomControls
       var end = e.RowIndex;
       if (start > e.RowIndex)
       {
+        end = start;
         start = e.RowIndex;
-        end = e.RowIndex;
       }
       for (var i = start; i <= end; i++)
       {
@@ -242,8 +242,8 @@ namespace CustomControls
     {
       protected override object GetValue(int rowIndex)
       {
-        // Row numbers are the zero-based row index, so the first row shows 0.
-        return rowIndex.ToString(CultureInfo.CurrentUICulture);
+        // Row numbers count from 1, so the first row shows 1.
+        return (rowIndex + 1).ToString(CultureInfo.CurrentUICulture);
       }
     }
 
@@ -266,7 +266,7 @@ namespace CustomControls
       if (!m_prev_CurCell.HasValue)
         return;
       KeyValuePair<int, int> Pos = m_prev_CurCell.Value;
-      if (Pos.Key != 0)
+      if (Pos.Key >= Rows.Count || Pos.Value >= Columns.Count)
         return;
       CurrentCell = Rows[Pos.Key].Cells[Pos.Value];
     }

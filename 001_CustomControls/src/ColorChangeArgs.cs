@@ -1,0 +1,8 @@
+using System;
+
+namespace CustomControls
+{
+  public class ColorChangeArgs : EventArgs
+  {
+  }
+}
