@@ -1,0 +1,5 @@
+// appearance_settings: the enums that Module1 names.
+namespace appearance_settings
+{
+    internal enum eAppearanceSettings { }
+}
