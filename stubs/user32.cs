@@ -1,0 +1,264 @@
+// Stand-in for user32, without a window manager or a screen: one handle table (shared with the
+// gdi32 and kernel32 stand-ins) keeps each window's longs (style -16, exstyle -20, control id -12,
+// as GetWindowLongW indexes them), text, parent, position and size (all of it client area), the DCs
+// handed out and the menus. Nothing is drawn. Every SendMessageW is logged in SentMessages; the
+// window keeps WM_SETTEXT/WM_GETTEXT/WM_GETTEXTLENGTH, SendMessageReply answers the rest (else 0).
+// MessageBoxW logs to MessageBoxes and answers MessageBoxAnswer, else the type's default button;
+// TrackPopupMenuEx picks PopupMenuCommand (0: dismissed). CreateWindowExW and CreatePopupMenu
+// register windows and menus for whoever needs them.
+using System;
+using System.Collections.Generic;
+
+internal partial class Module1
+{
+    internal sealed class HostWindow
+    {
+        internal long Parent;
+        internal string Text;
+        internal int X, Y, Cx, Cy;
+        internal readonly Dictionary<int, int> Longs = new Dictionary<int, int>();
+    }
+
+    internal sealed class HostDC
+    {
+        internal long Window;
+        internal uint BkColor = 0xFFFFFF;
+        internal bool ClipExcluded;
+        internal readonly Dictionary<int, long> Selected = new Dictionary<int, long>();
+    }
+
+    internal sealed class HostMenu
+    {
+    }
+
+    internal static readonly Dictionary<long, object> HostHandles = new Dictionary<long, object>();
+    private static long lastHostHandle = 0x10000;
+    internal static readonly List<(long Hwnd, uint Msg, ulong WParam, long LParam)> SentMessages = new List<(long, uint, ulong, long)>();
+    internal static Func<long, uint, ulong, long, long> SendMessageReply;
+    internal static readonly List<(string Text, string Caption, uint Type)> MessageBoxes = new List<(string, string, uint)>();
+    internal static int? MessageBoxAnswer;
+    internal static int PopupMenuCommand;
+    private static readonly int[][] messageBoxButtons = { new[] { 1 }, new[] { 1, 2 }, new[] { 3, 4, 5 }, new[] { 6, 7, 2 }, new[] { 6, 7 }, new[] { 4, 2 }, new[] { 2, 10, 11 } };
+
+    internal static long HostAdd(object value)
+    {
+        lock (HostHandles)
+        {
+            HostHandles[lastHostHandle += 4] = value;
+            return lastHostHandle;
+        }
+    }
+
+    internal static T HostGet<T>(long handle) where T : class
+    {
+        lock (HostHandles) return HostHandles.TryGetValue(handle, out object value) ? value as T : null;
+    }
+
+    internal static bool HostRemove<T>(long handle) where T : class
+    {
+        lock (HostHandles) return HostGet<T>(handle) != null && HostHandles.Remove(handle);
+    }
+
+    private static HostWindow HostWindowOf(long hWnd)
+    {
+        var window = HostGet<HostWindow>(hWnd);
+        if (window == null) SetLastError(1400);
+        return window;
+    }
+
+    /// <summary>
+    /// Registers a window; a child's hMenu is its control id, as on Windows.
+    /// </summary>
+    internal static unsafe HWND__* CreateWindowExW(uint dwExStyle, char* lpClassName, char* lpWindowName, uint dwStyle, int X, int Y, int nWidth, int nHeight, HWND__* hWndParent, HMENU__* hMenu, HINSTANCE__* hInstance, void* lpParam)
+    {
+        var window = new HostWindow { Parent = (long)hWndParent, Text = lpWindowName == null ? "" : new string(lpWindowName), X = X, Y = Y, Cx = nWidth, Cy = nHeight };
+        window.Longs[-16] = (int)dwStyle;
+        window.Longs[-20] = (int)dwExStyle;
+        window.Longs[-12] = (int)(long)hMenu;
+        return (HWND__*)HostAdd(window);
+    }
+
+    internal static int IsWindow(nint hWnd)
+    {
+        return HostGet<HostWindow>(hWnd) != null ? 1 : 0;
+    }
+
+    internal static int GetWindowLongW(nint hWnd, int nIndex)
+    {
+        var window = HostWindowOf(hWnd);
+        return window != null && window.Longs.TryGetValue(nIndex, out int value) ? value : 0;
+    }
+
+    internal static int SetWindowLongW(nint hWnd, int nIndex, int dwNewLong)
+    {
+        int previous = GetWindowLongW(hWnd, nIndex);
+        var window = HostGet<HostWindow>(hWnd);
+        if (window != null) window.Longs[nIndex] = dwNewLong;
+        return previous;
+    }
+
+    /// <summary>
+    /// Moves unless SWP_NOMOVE (2), sizes unless SWP_NOSIZE (1), and SWP_SHOWWINDOW (0x40) /
+    /// SWP_HIDEWINDOW (0x80) set or clear WS_VISIBLE; the z-order is not kept.
+    /// </summary>
+    internal static int SetWindowPos(nint hWnd, nint hWndInsertAfter, int X, int Y, int cx, int cy, int uFlags)
+    {
+        var window = HostWindowOf(hWnd);
+        if (window == null) return 0;
+        if ((uFlags & 2) == 0)
+        {
+            window.X = X;
+            window.Y = Y;
+        }
+        if ((uFlags & 1) == 0)
+        {
+            window.Cx = cx;
+            window.Cy = cy;
+        }
+        if ((uFlags & 0x40) != 0) window.Longs[-16] |= 0x10000000;
+        if ((uFlags & 0x80) != 0) window.Longs[-16] &= ~0x10000000;
+        return 1;
+    }
+
+    internal static unsafe int GetClientRect(nint hWnd, tagRECT* lpRect)
+    {
+        var window = HostWindowOf(hWnd);
+        if (window == null) return 0;
+        var rect = (int*)lpRect;
+        rect[0] = rect[1] = 0;
+        rect[2] = window.Cx;
+        rect[3] = window.Cy;
+        return 1;
+    }
+
+    internal static unsafe int InflateRect(tagRECT* lprc, int dx, int dy)
+    {
+        if (lprc == null) return 0;
+        var rect = (int*)lprc;
+        rect[0] -= dx;
+        rect[1] -= dy;
+        rect[2] += dx;
+        rect[3] += dy;
+        return 1;
+    }
+
+    internal static int InvalidateRect(nint hWnd, nint lpRect, int bErase)
+    {
+        return hWnd == 0 || HostWindowOf(hWnd) != null ? 1 : 0;
+    }
+
+    internal static unsafe int RedrawWindow(HWND__* hWnd, tagRECT* lprcUpdate, HRGN__* hrgnUpdate, uint flags)
+    {
+        return InvalidateRect((nint)hWnd, 0, 0);
+    }
+
+    internal static unsafe int GetWindowTextLengthW(nint hWnd)
+    {
+        return (int)SendMessageW((HWND__*)hWnd, 14, 0, 0);
+    }
+
+    internal static unsafe int GetWindowTextW(nint hWnd, char* lpString, int nMaxCount)
+    {
+        return nMaxCount <= 0 ? 0 : (int)SendMessageW((HWND__*)hWnd, 13, (ulong)nMaxCount, (long)lpString);
+    }
+
+    internal static unsafe HWND__* GetDlgItem(HWND__* hDlg, int nIDDlgItem)
+    {
+        lock (HostHandles)
+        {
+            foreach (var entry in HostHandles)
+            {
+                if (entry.Value is HostWindow window && window.Parent == (long)hDlg && window.Longs[-12] == nIDDlgItem) return (HWND__*)entry.Key;
+            }
+        }
+        SetLastError(1421);
+        return null;
+    }
+
+    internal static int GetDlgCtrlID(nint hWnd)
+    {
+        return GetWindowLongW(hWnd, -12);
+    }
+
+    internal static unsafe long SendMessageW(HWND__* hWnd, uint Msg, ulong wParam, long lParam)
+    {
+        lock (SentMessages) SentMessages.Add(((long)hWnd, Msg, wParam, lParam));
+        var window = HostGet<HostWindow>((long)hWnd);
+        if (window != null && Msg == 12)
+        {
+            window.Text = lParam == 0 ? "" : new string((char*)lParam);
+            return 1;
+        }
+        if (window != null && Msg == 13)
+        {
+            int count = wParam == 0 ? 0 : (int)Math.Min((ulong)window.Text.Length, wParam - 1);
+            fixed (char* text = window.Text) Buffer.MemoryCopy(text, (void*)lParam, count * 2L, count * 2L);
+            if (wParam != 0) ((char*)lParam)[count] = '\0';
+            return count;
+        }
+        if (window != null && Msg == 14) return window.Text.Length;
+        return SendMessageReply?.Invoke((long)hWnd, Msg, wParam, lParam) ?? 0;
+    }
+
+    internal static unsafe int MessageBoxW(HWND__* hWnd, char* lpText, char* lpCaption, uint uType)
+    {
+        lock (MessageBoxes) MessageBoxes.Add((lpText == null ? "" : new string(lpText), lpCaption == null ? "Error" : new string(lpCaption), uType));
+        if (MessageBoxAnswer.HasValue) return MessageBoxAnswer.Value;
+        if ((uType & 0xF) >= messageBoxButtons.Length) return 0;
+        int[] buttons = messageBoxButtons[uType & 0xF];
+        return buttons[(uType >> 8 & 0xF) < buttons.Length ? uType >> 8 & 0xF : 0];
+    }
+
+    internal static unsafe HMENU__* CreatePopupMenu()
+    {
+        return (HMENU__*)HostAdd(new HostMenu());
+    }
+
+    internal static unsafe int IsMenu(HMENU__* hMenu)
+    {
+        return HostGet<HostMenu>((long)hMenu) != null ? 1 : 0;
+    }
+
+    internal static unsafe int DestroyMenu(HMENU__* hMenu)
+    {
+        if (HostRemove<HostMenu>((long)hMenu)) return 1;
+        SetLastError(1401);
+        return 0;
+    }
+
+    /// <summary>
+    /// With TPM_RETURNCMD (0x100) returns the picked command; otherwise a picked command is sent to
+    /// hWnd as WM_COMMAND and the result is nonzero.
+    /// </summary>
+    internal static unsafe int TrackPopupMenuEx(HMENU__* hMenu, uint uFlags, int x, int y, HWND__* hWnd, tagTPMPARAMS* lptpm)
+    {
+        if (IsMenu(hMenu) == 0)
+        {
+            SetLastError(1401);
+            return 0;
+        }
+        if ((uFlags & 0x100) != 0) return PopupMenuCommand;
+        if (PopupMenuCommand != 0) SendMessageW(hWnd, 0x111, (ulong)PopupMenuCommand, 0);
+        return 1;
+    }
+
+    internal static unsafe HDC__* GetDC(HWND__* hWnd)
+    {
+        return hWnd != null && HostWindowOf((long)hWnd) == null ? null : (HDC__*)HostAdd(new HostDC { Window = (long)hWnd });
+    }
+
+    internal static unsafe int ReleaseDC(HWND__* hWnd, HDC__* hDC)
+    {
+        return HostGet<HostDC>((long)hDC)?.Window == (long)hWnd && HostRemove<HostDC>((long)hDC) ? 1 : 0;
+    }
+
+    internal static unsafe int FillRect(nint hDC, tagRECT* lprc, nint hbr)
+    {
+        return HostGet<HostDC>(hDC) != null ? 1 : 0;
+    }
+
+    internal static unsafe int DrawFocusRect(nint hDC, tagRECT* lprc)
+    {
+        return HostGet<HostDC>(hDC) != null ? 1 : 0;
+    }
+}
