@@ -4,7 +4,8 @@
 // lock per section address), and libraries: LoadLibraryW reads a PE file found as named or beside
 // the program into unmanaged memory (its address is the handle, counted per load) and the
 // resource calls walk that copy's PE resource directory (type, name, first language) as Windows
-// walks a mapped image. The thread id is the managed thread id.
+// walks a mapped image. The thread id is the managed thread id. FlushInstructionCache has nothing
+// to flush on x64 once the range is real; GetLocalTime reads the clock.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -250,5 +251,29 @@ internal partial class Module1
     internal static unsafe uint SizeofResource(HINSTANCE__* hModule, HRSRC__* hResInfo)
     {
         return hResInfo == null ? 0 : ((uint*)hResInfo)[1];
+    }
+
+    internal static unsafe int FlushInstructionCache(nint hProcess, void* lpBaseAddress, ulong dwSize)
+    {
+        if (hProcess != GetCurrentProcess() || (lpBaseAddress == null && dwSize != 0))
+        {
+            SetLastError(87);
+            return 0;
+        }
+        return 1;
+    }
+
+    internal static unsafe void GetLocalTime(_SYSTEMTIME* lpSystemTime)
+    {
+        var now = DateTime.Now;
+        var w = (ushort*)lpSystemTime;
+        w[0] = (ushort)now.Year;
+        w[1] = (ushort)now.Month;
+        w[2] = (ushort)now.DayOfWeek;
+        w[3] = (ushort)now.Day;
+        w[4] = (ushort)now.Hour;
+        w[5] = (ushort)now.Minute;
+        w[6] = (ushort)now.Second;
+        w[7] = (ushort)now.Millisecond;
     }
 }

@@ -5,6 +5,7 @@
 // dimension first) with descriptor and data on Marshal.AllocHGlobal, whose elements are released
 // and copied as fFeatures says (FADF_BSTR 0x100, FADF_UNKNOWN 0x200, FADF_DISPATCH 0x400,
 // FADF_VARIANT 0x800); arrays flagged FADF_AUTO, FADF_STATIC or FADF_EMBEDDED are not freed.
+// LoadRegTypeLib finds no registered type library.
 using System;
 using System.Globalization;
 using System.Runtime.InteropServices;
@@ -291,5 +292,14 @@ internal partial class Module1
         if ((features & 0x100) != 0 && *(long*)src != 0) *(long*)dest = (long)SysAllocStringByteLen(*(long*)src, SysStringByteLen(*(long*)src));
         else if ((features & 0x600) != 0 && *(long*)src != 0) Marshal.AddRef(*(IntPtr*)src);
         return 0;
+    }
+
+    /// <summary>
+    /// TYPE_E_LIBNOTREGISTERED (0x8002801D) with a null *pptlib: no type library is registered here.
+    /// </summary>
+    internal static unsafe int LoadRegTypeLib(_GUID* rguid, ushort wVerMajor, ushort wVerMinor, uint lcid, void** pptlib)
+    {
+        *pptlib = null;
+        return -2147319779;
     }
 }

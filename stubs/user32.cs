@@ -5,9 +5,13 @@
 // window keeps WM_SETTEXT/WM_GETTEXT/WM_GETTEXTLENGTH, SendMessageReply answers the rest (else 0).
 // MessageBoxW logs to MessageBoxes and answers MessageBoxAnswer, else the type's default button;
 // TrackPopupMenuEx picks PopupMenuCommand (0: dismissed). CreateWindowExW and CreatePopupMenu
-// register windows and menus for whoever needs them.
+// register windows and menus for whoever needs them. Window procedures (GWLP_WNDPROC kept per
+// window, DefWindowProcW with the window's text, CallWindowProcW), ShowWindow, EndDialog (the result
+// kept in DialogResults) and monitors (from System.Windows.Forms.Screen) complete it.
 using System;
 using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
 
 internal partial class Module1
 {
@@ -260,5 +264,111 @@ internal partial class Module1
     internal static unsafe int DrawFocusRect(nint hDC, tagRECT* lprc)
     {
         return HostGet<HostDC>(hDC) != null ? 1 : 0;
+    }
+
+    internal delegate IntPtr HostWndProc(IntPtr hWnd, uint uMsg, UIntPtr wParam, IntPtr lParam);
+
+    private static readonly Dictionary<long, long> windowProcs = new Dictionary<long, long>();
+    internal static readonly Dictionary<long, long> DialogResults = new Dictionary<long, long>();
+    private static readonly HostWndProc defWindowProc = (hWnd, uMsg, wParam, lParam) => (IntPtr)DefWindowProcW(hWnd, uMsg, (ulong)wParam, (long)lParam);
+
+    /// <summary>Every window of the stand-in starts with DefWindowProcW as its class procedure.</summary>
+    internal static readonly IntPtr DefWindowProcAddress = Marshal.GetFunctionPointerForDelegate(defWindowProc);
+
+    internal static unsafe long GetWindowLongPtrW(HWND__* hWnd, int nIndex)
+    {
+        if (nIndex != -4) return GetWindowLongW((nint)hWnd, nIndex);
+        if (IsWindow((nint)hWnd) == 0)
+        {
+            SetLastError(1400);
+            return 0;
+        }
+        lock (windowProcs) return windowProcs.TryGetValue((long)hWnd, out long proc) ? proc : (long)DefWindowProcAddress;
+    }
+
+    internal static unsafe long SetWindowLongPtrW(HWND__* hWnd, int nIndex, long dwNewLong)
+    {
+        if (nIndex != -4) return SetWindowLongW((nint)hWnd, nIndex, (int)dwNewLong);
+        long previous = GetWindowLongPtrW(hWnd, nIndex);
+        if (previous != 0) lock (windowProcs) windowProcs[(long)hWnd] = dwNewLong;
+        return previous;
+    }
+
+    /// <summary>Default processing: the window keeps its text (WM_SETTEXT, WM_GETTEXT, WM_GETTEXTLENGTH); the rest gives 0.</summary>
+    internal static unsafe long DefWindowProcW(IntPtr hWnd, uint Msg, ulong wParam, long lParam)
+    {
+        var window = HostGet<HostWindow>((long)hWnd);
+        if (window == null) return 0;
+        if (Msg == 12) window.Text = lParam == 0 ? "" : new string((char*)lParam);
+        if (Msg == 12 || Msg == 14) return Msg == 12 ? 1 : window.Text.Length;
+        if (Msg != 13 || wParam == 0) return 0;
+        int count = (int)Math.Min((ulong)window.Text.Length, wParam - 1);
+        fixed (char* text = window.Text) Buffer.MemoryCopy(text, (void*)lParam, count * 2L, count * 2L);
+        ((char*)lParam)[count] = '\0';
+        return count;
+    }
+
+    internal static unsafe long CallWindowProcW(long lpPrevWndFunc, HWND__* hWnd, uint Msg, ulong wParam, long lParam)
+    {
+        return lpPrevWndFunc == 0 ? 0 : (long)Marshal.GetDelegateForFunctionPointer<HostWndProc>((IntPtr)lpPrevWndFunc)((IntPtr)hWnd, Msg, (UIntPtr)wParam, (IntPtr)lParam);
+    }
+
+    /// <summary>SW_HIDE (0) clears WS_VISIBLE, any other command sets it; returns whether it was visible.</summary>
+    internal static unsafe int ShowWindow(HWND__* hWnd, int nCmdShow)
+    {
+        int wasVisible = (GetWindowLongW((nint)hWnd, -16) & 0x10000000) != 0 ? 1 : 0;
+        SetWindowPos((nint)hWnd, 0, 0, 0, 0, 0, (nCmdShow == 0 ? 0x80 : 0x40) | 0x17);
+        return wasVisible;
+    }
+
+    /// <summary>Keeps the dialog's result in DialogResults and hides it.</summary>
+    internal static unsafe int EndDialog(HWND__* hDlg, long nResult)
+    {
+        if (IsWindow((nint)hDlg) == 0)
+        {
+            SetLastError(1400);
+            return 0;
+        }
+        lock (DialogResults) DialogResults[(long)hDlg] = nResult;
+        ShowWindow(hDlg, 0);
+        return 1;
+    }
+
+    /// <summary>A monitor handle is the screen's index + 1; flags MONITOR_DEFAULTTONULL 0, PRIMARY 1, NEAREST 2.</summary>
+    internal static nint MonitorFromPoint(int x, int y, uint dwFlags)
+    {
+        Screen[] screens = Screen.AllScreens;
+        int nearest = 0;
+        long best = long.MaxValue;
+        for (int i = 0; i < screens.Length; i++)
+        {
+            var bounds = screens[i].Bounds;
+            if (bounds.Contains(x, y)) return i + 1;
+            long dx = x < bounds.Left ? bounds.Left - x : Math.Max(0, x - bounds.Right + 1), dy = y < bounds.Top ? bounds.Top - y : Math.Max(0, y - bounds.Bottom + 1);
+            if (dx * dx + dy * dy < best)
+            {
+                best = dx * dx + dy * dy;
+                nearest = i + 1;
+            }
+        }
+        return dwFlags == 2 ? nearest : dwFlags == 1 ? Array.IndexOf(screens, Screen.PrimaryScreen) + 1 : 0;
+    }
+
+    /// <summary>MONITORINFO as ints: cbSize, rcMonitor, rcWork, dwFlags (MONITORINFOF_PRIMARY 1).</summary>
+    internal static unsafe int GetMonitorInfoW(nint hMonitor, int* lpmi)
+    {
+        Screen[] screens = Screen.AllScreens;
+        if (hMonitor < 1 || hMonitor > screens.Length) return 0;
+        var screen = screens[hMonitor - 1];
+        var rects = new[] { screen.Bounds, screen.WorkingArea };
+        for (int i = 0; i < 2; i++)
+        {
+            lpmi[1 + 4 * i] = rects[i].Left;
+            lpmi[2 + 4 * i] = rects[i].Top;
+            lpmi[3 + 4 * i] = rects[i].Right;
+            lpmi[4 + 4 * i] = rects[i].Bottom;
+        }
+        lpmi[9] = screen.Primary ? 1 : 0;
+        return 1;
     }
 }

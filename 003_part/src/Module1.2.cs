@@ -97,7 +97,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe ComPointer* CopyInterface(ComPointer* target, ComPointer* cp)
 	{
-		return Module1.AssignComPointer(target, (ForexBoard.IFXTSymbol*)(*(long*)cp));
+		return Module1.AssignSymbolPointer(target, (ForexBoard.IFXTSymbol*)(*(long*)cp));
 	}
 
 	/// <summary>
@@ -635,7 +635,7 @@ internal partial class Module1
 
 	internal static unsafe void AssignIterator(std.SymbolInfoForeachRange.CheckedCursor* _Dest, std.SymbolInfoForeachRange.UncheckedCursor* _Src)
 	{
-		Module1.AssignCheckedIterator(_Dest, *_Src);
+		Module1.AssignCheckedIterator(_Dest, _Src);
 	}
 
 	internal static unsafe std.bidirectional_iterator_tag* PassBidirectionalTagFromMw(std.bidirectional_iterator_tag* tag, std.StringMap.iterator* iterator)
@@ -961,7 +961,7 @@ internal partial class Module1
 	internal static unsafe sbyte** ConvertBstrToChars(_bstr_t* value)
 	{
 		Module1.PrepareBstrData(value, null);
-		return Module1.BstrDataChars((_bstr_t.Data_t*)(*(long*)value));
+		return (sbyte**)(Module1.BstrDataChars((_bstr_t.Data_t*)(*(long*)value)) + 1);
 	}
 
 	/// <summary>

@@ -674,7 +674,7 @@ partial class Module1
 
     internal static unsafe void ReleaseAtlNode(ATL.AtlNodeHolder* self)
     {
-        ReleaseHandle((ATL.HandleHolder*)self);
+        ReleaseHandle((ATL.vh*)self);
     }
 
     internal static unsafe void ReleaseMapNodeBase(std.MapNodeBaseHolder* self)

@@ -704,7 +704,7 @@ internal partial class Module1
       _com_issue_error(-2147467261);
     }
 
-    abh* result = iyj(a, 0);
+    abh* result = iyj(a, null);
     return result;
   }
 
@@ -1074,7 +1074,7 @@ internal partial class Module1
       _com_issue_error(-2147467261);
     }
 
-    ProfileSetHolder* result = jby(a, 0);
+    ProfileSetHolder* result = jby(a, null);
     return result;
   }
 
@@ -1109,7 +1109,7 @@ internal partial class Module1
       _com_issue_error(-2147467261);
     }
 
-    ProfileHolder* result = igw(a, 0);
+    ProfileHolder* result = igw(a, null);
     return result;
   }
 
@@ -1513,7 +1513,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe tagSAFEARRAY* DetachSafeArray(ATL.vm* a)
   {
-    UnlockSafeArray(a);
+    UnlockSafeArray((ATL.SafeArrayHolder*)a);
     tagSAFEARRAY* result = *(tagSAFEARRAY**)a;
     *(nint*)a = 0;
     tagSAFEARRAY* result2 = result;

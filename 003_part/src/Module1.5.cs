@@ -72,7 +72,7 @@ internal static partial class Module1 {
 
     internal static unsafe WTL.CTheme* AttachTheme(WTL.CTheme* a, void* hTheme) {
         *(void**)a = hTheme;
-        isr();
+        IsThemingSupported();
         return a;
     }
 
@@ -115,8 +115,8 @@ internal static partial class Module1 {
     }
 
     internal static int IsThemedAndActive() {
-        // Returns 1 only when both isr() holds and kns() is nonzero. Otherwise it returns 0.
-        return isr() && kns() != 0 ? 1 : 0;
+        // Returns 1 only when both IsThemingSupported() holds and kns() is nonzero. Otherwise it returns 0.
+        return IsThemingSupported() && kns() != 0 ? 1 : 0;
     }
 
     internal static unsafe int IsMenuHandle(WTL.vt* a) {
@@ -468,7 +468,7 @@ internal static partial class Module1 {
     }
 
     internal static unsafe int ShowPropertyDialog(CMCPropertyDialogWrap* a, HWND__* hwndParent) {
-        return ShowPropertyDialog(a, hwndParent);
+        return CallPropertyDialog((CMCPropDSDllCaller*)a, hwndParent);
     }
 
     internal static unsafe ATL.zr* ResetHandler(ATL.zr* a) {

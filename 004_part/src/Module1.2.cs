@@ -1188,7 +1188,7 @@ internal partial class Module1
     {
         std.te._Node** a, b;
         void* c = _Ptr;
-        a = (std.te._Node**)@new(8uL, c);
+        a = (std.te._Node**)PlacementNew(8uL, c);
         if (a != null)
         {
             *(long*)a = *(long*)_Val;

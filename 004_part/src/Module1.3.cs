@@ -468,7 +468,7 @@ unsafe partial class Module1
     }
     internal static unsafe std.vr.iterator* idm(std.vr* a, std.vr.iterator* b)
     {
-        igy(b, *(long*)iga(a), a);
+        igy(b, (std.wq._Node*)*(long*)iga(a), a);
         return b;
     }
     [System.Diagnostics.DebuggerStepThrough]
@@ -819,7 +819,7 @@ unsafe partial class Module1
     }
     internal static unsafe std.vs.iterator* ijj(std.vs* a, std.vs.iterator* b)
     {
-        iku(b, *(long*)imc(a), a);
+        iku(b, (std.wr._Node*)*(long*)imc(a), a);
         return b;
     }
     internal static unsafe std.sx* ijl(std.vs* a, std.sx* b)
@@ -850,7 +850,7 @@ unsafe partial class Module1
     }
     internal static unsafe std.vu.iterator* ikb(std.vu* a, std.vu.iterator* b)
     {
-        ikz(b, *(long*)imo(a), a);
+        ikz(b, (std.ws._Node*)*(long*)imo(a), a);
         return b;
     }
     internal static unsafe std.sx* ikd(std.vu* a, std.sx* b)

@@ -302,8 +302,8 @@ internal partial class Module1
 	{
 		void* ptr = (void*)_Ptr;
 		// This stores a copy of the node pointer *_Val into the 8 bytes at _Ptr, using placement
-		// construction. Nothing is written if @new yields null.
-		std.wq._Node** ptr2 = (std.wq._Node**)Module1.@new(8uL, ptr);
+		// construction. Nothing is written if PlacementNew yields null.
+		std.wq._Node** ptr2 = (std.wq._Node**)Module1.PlacementNew(8uL, ptr);
 		std.wq._Node** result;
 		if (ptr2 != null)
 		{
@@ -328,7 +328,7 @@ internal partial class Module1
 	internal static unsafe void iqk(std.wr._Node** _Ptr, std.wr._Node** _Val)
 	{
 		void* ptr = (void*)_Ptr;
-		std.wr._Node** ptr2 = (std.wr._Node**)Module1.@new(8uL, ptr);
+		std.wr._Node** ptr2 = (std.wr._Node**)Module1.PlacementNew(8uL, ptr);
 		std.wr._Node** result;
 		if (ptr2 != null)
 		{
@@ -353,7 +353,7 @@ internal partial class Module1
 	internal static unsafe void iqo(std.ws._Node** _Ptr, std.ws._Node** _Val)
 	{
 		void* ptr = (void*)_Ptr;
-		std.ws._Node** ptr2 = (std.ws._Node**)Module1.@new(8uL, ptr);
+		std.ws._Node** ptr2 = (std.ws._Node**)Module1.PlacementNew(8uL, ptr);
 		std.ws._Node** result;
 		if (ptr2 != null)
 		{
@@ -564,8 +564,8 @@ internal partial class Module1
 	{
 		void* ptr = (void*)_Ptr;
 		// This constructs a raw_symbol_info in place at _Ptr, using icc to copy from _Val. A null
-		// from @new skips construction.
-		PowerLanguage.PLDataLoader.Native.raw_symbol_info* ptr2 = (PowerLanguage.PLDataLoader.Native.raw_symbol_info*)Module1.@new(96uL, ptr);
+		// from PlacementNew skips construction.
+		PowerLanguage.PLDataLoader.Native.raw_symbol_info* ptr2 = (PowerLanguage.PLDataLoader.Native.raw_symbol_info*)Module1.PlacementNew(96uL, ptr);
 		PowerLanguage.PLDataLoader.Native.raw_symbol_info* result;
 		if (ptr2 != null)
 		{

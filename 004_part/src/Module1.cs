@@ -744,7 +744,7 @@ internal partial class Module1
 	{
 		// Placement new of one 8-byte pointer at _Ptr. The store is skipped only if the placement
 		// new returns null.
-		std.go._Node** slot = (std.go._Node**)@new(8uL, _Ptr);
+		std.go._Node** slot = (std.go._Node**)PlacementNew(8uL, _Ptr);
 		if (slot != null)
 		{
 			*(long*)slot = *(long*)_Val;
@@ -899,7 +899,7 @@ internal partial class Module1
 
 	internal static unsafe void gld(std.ht._Node** _Ptr, std.ht._Node** _Val)
 	{
-		std.ht._Node** slot = (std.ht._Node**)@new(8uL, _Ptr);
+		std.ht._Node** slot = (std.ht._Node**)PlacementNew(8uL, _Ptr);
 		if (slot != null)
 		{
 			*(long*)slot = *(long*)_Val;
@@ -1119,7 +1119,7 @@ internal partial class Module1
 
 	internal static unsafe void gog(std.ik._Node** _Ptr, std.ik._Node** _Val)
 	{
-		std.ik._Node** slot = (std.ik._Node**)@new(8uL, _Ptr);
+		std.ik._Node** slot = (std.ik._Node**)PlacementNew(8uL, _Ptr);
 		if (slot != null)
 		{
 			*(long*)slot = *(long*)_Val;

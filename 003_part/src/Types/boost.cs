@@ -31,7 +31,7 @@ namespace boost._bi
     internal struct aff { }
     internal struct afi { }
     internal struct list0 { }
-    internal struct mb { }
+    internal struct mb { internal long t; }
     internal struct me { }
     internal struct np { }
     internal struct nt { }

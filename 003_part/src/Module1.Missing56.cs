@@ -1,0 +1,1081 @@
+// Members that Module1.5.cs and Module1.6.cs call: comutil/ATL/WTL/CRT-like helpers, CString, the
+// tsDateTime date algorithms, the std::_Tree members of the sets and maps those files walk, the
+// window, button, calendar and dialog members, and the GDI+ bitmap resource loader.
+//
+// Layouts (MSVC 2008 / ATL 9 / WTL, x64), one per kind for all members:
+// - std::_Tree: container {_Aux_cont* @0, _Myhead @16, _Mysize @24}; _Aux_cont = {container*}
+//   allocated on its own; node {_Left @0, _Parent @8, _Right @16, value @24, _Color, _Isnil};
+//   iterator {_Aux_cont* @0, node @8}. Every key is 4 bytes at value offset 24. Value sizes (from
+//   the allocators' max_size in Module1.6.cs) give node size / _Isnil offset: akd, ake (16 B) 48/41;
+//   OrderedList = aaz = NodePointerBase, ListContainer2 = aba = NodeHeadBase (48 B) 80/73;
+//   DequeContainer = abb = NodeTailBase (uint) 32/29; CColorPairs = ax = wm (eColorType, COLORREF) 40/33.
+// - CString: m_pszData @0; CStringData {pStringMgr @0, nDataLength @8, nAllocLength @12, nRefs @16}
+//   24 bytes before the characters. IAtlStringMgr vtable: Allocate, Free, Reallocate, GetNilString, Clone.
+// - CWindowImpl (CWindowImplRoot): vptr (CMessageMap) @0, m_hWnd @8, m_thunk {cd @16, pThunk @40},
+//   m_pCurrentMsg @48, m_dwState @56, m_pfnSuperWindowProc @64 (CWindowImplBaseT); 72 bytes. The
+//   module's controls add their own fields after it: CButtonST the CColorPairs map @72 and its style
+//   flags @104, CActualCalendar the picked SDateTime @72. CCtrlsLayout holds the dialog's HWND @0.
+// - Gdiplus::Image: vptr @0, nativeImage @8 (a GCHandle to the System.Drawing image standing in for
+//   GDI+), lastResult @16. CGdiPlusBitmapResource: vptr @0, m_pBitmap @8, m_hBuffer @16.
+// - tsDateTime.TDate: short Year @0, Month @2, Day @4; EDayOfWeek counts from Sunday = 0.
+using System;
+using System.Globalization;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using ITS_TradingPluginAPI;
+
+internal partial class Module1
+{
+    // ---- comutil / ATL errors ----
+
+    /// <summary>_com_util::CheckError: a failed HRESULT is raised through _com_issue_error.</summary>
+    internal static void ThrowIfFailed(int hr)
+    {
+        if (hr < 0) _com_issue_error(hr);
+    }
+
+    /// <summary>AtlThrow: raises the HRESULT as a COM error.</summary>
+    internal static void ffl(int hr)
+    {
+        _com_issue_error(hr);
+    }
+
+    // ---- CRT / Win32 string helpers, written as the module's own code ----
+
+    internal static unsafe int lot(char* s1, char* s2)
+    {
+        while (*s1 == *s2 && *s1 != '\0')
+        {
+            s1++;
+            s2++;
+        }
+        return *s1 == *s2 ? 0 : *s1 < *s2 ? -1 : 1;
+    }
+
+    internal static unsafe char* lpe(char* str, char* set)
+    {
+        for (; *str != '\0'; str++)
+        {
+            if (kiq(set, *str) != null) return str;
+        }
+        return null;
+    }
+
+    internal static unsafe char* kiq(char* str, char c)
+    {
+        for (; ; str++)
+        {
+            if (*str == c) return str;
+            if (*str == '\0') return null;
+        }
+    }
+
+    internal static unsafe char* lpd(char* p)
+    {
+        return *p != '\0' ? p + 1 : p;
+    }
+
+    /// <summary>AtlIsValidString: ATL 9 checks only that the pointer is not null.</summary>
+    internal static unsafe int lou(char* psz, ulong nMaxLength)
+    {
+        return psz != null ? 1 : 0;
+    }
+
+    // ---- ATL CString (CSimpleStringT / CStringT) ----
+
+    internal static unsafe char* fcm(ATL.je* a)
+    {
+        return *(char**)a;
+    }
+
+    internal static unsafe char* fdk(ATL.je* a)
+    {
+        return fcm(a);
+    }
+
+    private static unsafe byte* StrData(ATL.je* a)
+    {
+        return *(byte**)a - 24;
+    }
+
+    /// <summary>GetBuffer(nMinBufferLength): PrepareWrite forks a shared buffer and grows a short one.</summary>
+    internal static unsafe char* fcv(ATL.je* a, int nMinBufferLength)
+    {
+        byte* d = StrData(a);
+        int refs = *(int*)(d + 16), alloc = *(int*)(d + 12), n = nMinBufferLength;
+        if (((1 - refs) | (alloc - n)) < 0)
+        {
+            if (*(int*)(d + 8) > n) n = *(int*)(d + 8);
+            if (refs > 1) StrFork(a, n);
+            else if (alloc < n) StrReallocate(a, Math.Max(alloc > 1024 ? alloc + 1024 : alloc * 2, n));
+        }
+        return fcm(a);
+    }
+
+    /// <summary>ReleaseBufferSetLength / SetLength: E_INVALIDARG past the allocated length.</summary>
+    internal static unsafe void fda(ATL.je* a, int nNewLength)
+    {
+        byte* d = StrData(a);
+        if (nNewLength < 0 || nNewLength > *(int*)(d + 12)) ffl(-2147024809);
+        *(int*)(d + 8) = nNewLength;
+        fcm(a)[nNewLength] = '\0';
+    }
+
+    private static unsafe void StrFork(ATL.je* a, int n)
+    {
+        byte* old = StrData(a);
+        int oldLength = *(int*)(old + 8);
+        var mgr = VtblFn<StringMgrClone>(*(void**)old, 4)(*(IntPtr*)old);
+        var d = (byte*)VtblFn<StringMgrAllocate>((void*)mgr, 0)(mgr, n, 2);
+        if (d == null) ffl(-2147024882);
+        int count = Math.Min(oldLength, n) + 1;
+        Buffer.MemoryCopy(old + 24, d + 24, count * 2L, count * 2L);
+        *(int*)(d + 8) = oldLength;
+        StrRelease(old);
+        *(char**)a = (char*)(d + 24);
+    }
+
+    private static unsafe void StrReallocate(ATL.je* a, int n)
+    {
+        byte* old = StrData(a);
+        if (*(int*)(old + 12) >= n || n <= 0) ffl(-2147024882);
+        var d = (byte*)VtblFn<StrMgrRealloc>(*(void**)old, 2)(*(IntPtr*)old, (IntPtr)old, n, 2);
+        if (d == null) ffl(-2147024882);
+        *(char**)a = (char*)(d + 24);
+    }
+
+    private static unsafe void StrRelease(byte* d)
+    {
+        if (Interlocked.Decrement(ref *(int*)(d + 16)) <= 0) VtblFn<StringMgrFree>(*(void**)d, 1)(*(IntPtr*)d, (IntPtr)d);
+    }
+
+    /// <summary>CStringT::TrimLeft(pszTargets).</summary>
+    internal static unsafe ATL.jf* kvm(ATL.jf* a, char* pszTargets)
+    {
+        var s = (ATL.je*)a;
+        if (pszTargets == null || *pszTargets == '\0') return a;
+        char* p = fcm(s);
+        while (*p != '\0' && kiq(pszTargets, *p) != null) p = lpd(p);
+        if (p != fcm(s))
+        {
+            int first = (int)(p - fcm(s)), length = *(int*)(StrData(s) + 8);
+            char* buffer = fcv(s, length);
+            Buffer.MemoryCopy(buffer + first, buffer, (length + 1) * 2L, (length - first + 1) * 2L);
+            fda(s, length - first);
+        }
+        return a;
+    }
+
+    /// <summary>CSimpleStringT(pchSrc, nLength, pStringMgr).</summary>
+    internal static unsafe ATL.je* fby(ATL.je* a, char* pch, int nLength, ATL.IAtlStringMgr* pStringMgr)
+    {
+        if (pStringMgr == null) ffl(-2147467259);
+        if (pch == null && nLength != 0) ffl(-2147024809);
+        var d = (byte*)VtblFn<StringMgrAllocate>(pStringMgr, 0)((IntPtr)pStringMgr, nLength, 2);
+        if (d == null) ffl(-2147024882);
+        *(char**)a = (char*)(d + 24);
+        fda(a, nLength);
+        memcpy_s(fcm(a), (ulong)nLength * 2, pch, (ulong)nLength * 2);
+        return a;
+    }
+
+    /// <summary>CSimpleStringT(pStringMgr): attaches the manager's nil string.</summary>
+    internal static unsafe ATL.je* fby(ATL.je* a, ATL.IAtlStringMgr* pStringMgr)
+    {
+        if (pStringMgr == null) ffl(-2147467259);
+        *(char**)a = (char*)((byte*)VtblFn<StringMgrClone>(pStringMgr, 3)((IntPtr)pStringMgr) + 24);
+        return a;
+    }
+
+    private delegate IntPtr StrMgrRealloc(IntPtr self, IntPtr data, int nChars, int nCharSize);
+
+    private static unsafe ATL.IAtlStringMgr* defaultStringMgr;
+
+    private static unsafe readonly Delegate[] stringMgrSlots =
+    {
+        new StringMgrAllocate(StrMgrAllocate), new StringMgrFree((self, data) => free((void*)data)), new StrMgrRealloc(StrMgrReallocate),
+        new StringMgrClone(self => { Interlocked.Increment(ref *(int*)((byte*)self + 24)); return self + 8; }), new StringMgrClone(self => self),
+    };
+
+    /// <summary>
+    /// The default string manager (CAtlStringMgr on the process heap): vptr @0, then its nil string
+    /// (a CStringData with two references and an empty buffer) @8.
+    /// </summary>
+    internal static unsafe ATL.IAtlStringMgr* fbz()
+    {
+        if (defaultStringMgr == null)
+        {
+            var m = (byte*)malloc(40);
+            var vtable = (IntPtr*)malloc(40);
+            memset(m, 0, 40);
+            for (int i = 0; i < 5; i++) vtable[i] = Marshal.GetFunctionPointerForDelegate(stringMgrSlots[i]);
+            *(IntPtr**)m = vtable;
+            *(byte**)(m + 8) = m;
+            *(int*)(m + 24) = 2;
+            defaultStringMgr = (ATL.IAtlStringMgr*)m;
+        }
+        return defaultStringMgr;
+    }
+
+    private static unsafe IntPtr StrMgrAllocate(IntPtr self, int nChars, int nCharSize)
+    {
+        nChars = (nChars + 8) & ~7;
+        uint bytes, total;
+        if (MultiplyUnsignedChecked((uint)nChars, (uint)nCharSize, &bytes) < 0 || AddUnsignedChecked(24, bytes, &total) < 0) return IntPtr.Zero;
+        var d = (byte*)malloc(total);
+        *(IntPtr*)d = self;
+        *(int*)(d + 8) = 0;
+        *(int*)(d + 12) = nChars - 1;
+        *(int*)(d + 16) = 1;
+        return (IntPtr)d;
+    }
+
+    private static unsafe IntPtr StrMgrReallocate(IntPtr self, IntPtr data, int nChars, int nCharSize)
+    {
+        nChars = (nChars + 8) & ~7;
+        uint bytes, total;
+        if (MultiplyUnsignedChecked((uint)nChars, (uint)nCharSize, &bytes) < 0 || AddUnsignedChecked(24, bytes, &total) < 0) return IntPtr.Zero;
+        var old = (byte*)data;
+        var d = (byte*)malloc(total);
+        Buffer.MemoryCopy(old, d, total, Math.Min(total, 24 + (*(int*)(old + 12) + 1L) * nCharSize));
+        free(old);
+        *(int*)(d + 12) = nChars - 1;
+        return (IntPtr)d;
+    }
+
+    // ---- tsDateTime date algorithms (day 0 = 1899-12-30, 693593 days after 0001-01-01) ----
+
+    internal static tsDateTime.EDayOfWeek lii(int aDays)
+    {
+        return (tsDateTime.EDayOfWeek)((aDays % 7 + 13) % 7);
+    }
+
+    internal static unsafe bool lij(int aDays, tsDateTime.TDate* aDate, int* aDaysFromJan1)
+    {
+        if (!IsValidDayNumber(aDays)) return false;
+        var date = new DateTime((aDays + 693593L) * 864000000000L);
+        var t = (short*)aDate;
+        t[0] = (short)date.Year;
+        t[1] = (short)date.Month;
+        t[2] = (short)date.Day;
+        *aDaysFromJan1 = date.DayOfYear - 1;
+        return true;
+    }
+
+    internal static unsafe bool lik(tsDateTime.TDate* aDate, int* aDays)
+    {
+        var t = (short*)aDate;
+        var january = (tsDateTime.EMonth)1;
+        var december = (tsDateTime.EMonth)12;
+        int first = 1, lastYear = 9999;
+        if (!IsInShortMonthRange(t + 1, &january, &december) || !IsInShortRange(t, &first, &lastYear)) return false;
+        int lastDay = DateTime.DaysInMonth(t[0], t[1]);
+        if (!IsInShortRange(t + 2, &first, &lastDay)) return false;
+        int days = (int)(new DateTime(t[0], t[1], t[2]).Ticks / 864000000000L) - 693593;
+        if (!IsValidDayNumber(days)) return false;
+        *aDays = days;
+        return true;
+    }
+
+    /// <summary>Sets the value from a SYSTEMTIME; an invalid field leaves it unchanged and gives false.</summary>
+    internal static unsafe bool ksg(tsDateTime.SDateTime* a, _SYSTEMTIME* aDate)
+    {
+        var w = (ushort*)aDate;
+        int zero = 0, lastHour = 23, lastMinute = 59, lastMs = 999, days;
+        if (!IsInUShortRange(w + 4, &zero, &lastHour) || !IsInUShortRange(w + 5, &zero, &lastMinute) || !IsInUShortRange(w + 6, &zero, &lastMinute) || !IsInUShortRange(w + 7, &zero, &lastMs)) return false;
+        short* date = stackalloc short[3];
+        date[0] = (short)w[0];
+        date[1] = (short)w[1];
+        date[2] = (short)w[3];
+        if (!lik((tsDateTime.TDate*)date, &days)) return false;
+        SetDateAndTime(a, days, w[4] * 3600 + w[5] * 60 + w[6]);
+        AddMilliseconds(a, w[7]);
+        return true;
+    }
+
+    private static unsafe void DayToSystemTime(int aDays, ushort* st)
+    {
+        short* date = stackalloc short[3];
+        int dayOfYear;
+        memset(st, 0, 16);
+        lij(aDays, (tsDateTime.TDate*)date, &dayOfYear);
+        st[0] = (ushort)date[0];
+        st[1] = (ushort)date[1];
+        st[2] = (ushort)lii(aDays);
+        st[3] = (ushort)date[2];
+    }
+
+    // ---- std::_Tree, shared by every set and map below ----
+
+    private static unsafe byte* THead(void* tree)
+    {
+        return *(byte**)((byte*)tree + 16);
+    }
+
+    private static bool TLess(int left, int right, bool unsignedKeys)
+    {
+        return unsignedKeys ? (uint)left < (uint)right : left < right;
+    }
+
+    /// <summary>_Lbound (or _Ubound with <paramref name="upper"/>): the first node whose key is not less (greater).</summary>
+    private static unsafe byte* TBound(void* tree, int key, bool unsignedKeys, int nil, bool upper = false)
+    {
+        byte* where = THead(tree), p = *(byte**)(where + 8);
+        while (p[nil] == 0)
+        {
+            if (upper ? TLess(key, *(int*)(p + 24), unsignedKeys) : !TLess(*(int*)(p + 24), key, unsignedKeys))
+            {
+                where = p;
+                p = *(byte**)p;
+            }
+            else p = *(byte**)(p + 16);
+        }
+        return where;
+    }
+
+    /// <summary>Iterator ++ (<paramref name="back"/>: --), the VC9 _Inc/_Dec that TreeStep does.</summary>
+    private static unsafe void TStep(void* it, int nil, bool back = false)
+    {
+        TreeStep(it, nil, !back);
+    }
+
+    private static unsafe void TInit(void* it, void* node, void* tree)
+    {
+        BindIteratorToContainer((std._Iterator_base_aux*)it, (std._Container_base_aux*)tree);
+        *(void**)((byte*)it + 8) = node;
+    }
+
+    private static unsafe bool TEqual(void* left, void* right)
+    {
+        return *(void**)((byte*)left + 8) == *(void**)((byte*)right + 8);
+    }
+
+    private static unsafe void* TAllocate(ulong count, ulong size)
+    {
+        return AllocateElements(count, size);
+    }
+
+    /// <summary>_Container_base_aux_alloc_real and _Tree::_Init: the aux block and the nil head.</summary>
+    private static unsafe void TConstruct(void* tree, ulong nodeSize, int nil)
+    {
+        *(std._Aux_cont**)tree = StoreContainerBase(AllocateAuxContainer(null, 1), (std._Container_base_aux*)tree);
+        var head = (byte*)TAllocate(1, nodeSize);
+        memset(head, 0, nodeSize);
+        head[nil - 1] = 1;
+        head[nil] = 1;
+        *(byte**)head = *(byte**)(head + 8) = *(byte**)(head + 16) = head;
+        *(byte**)((byte*)tree + 16) = head;
+        *(ulong*)((byte*)tree + 24) = 0;
+    }
+
+    /// <summary>_Tree::_Tidy (values are trivially destructible).</summary>
+    private static unsafe void TTidy(void* tree, int nil)
+    {
+        TreeTidy(tree, nil, null);
+    }
+
+    /// <summary>Finds the node with the key, or inserts a zeroed value with it and rebalances (_Insert).</summary>
+    private static unsafe byte* TFindOrInsert(void* tree, int key, bool unsignedKeys, int nil, ulong nodeSize)
+    {
+        byte* head = THead(tree), where = TBound(tree, key, unsignedKeys, nil);
+        if (where != head && !TLess(key, *(int*)(where + 24), unsignedKeys)) return where;
+        byte* parent = head;
+        bool addLeft = true;
+        for (byte* p = *(byte**)(head + 8); p[nil] == 0; p = *(byte**)(p + (addLeft ? 0 : 16)))
+        {
+            parent = p;
+            addLeft = TLess(key, *(int*)(p + 24), unsignedKeys);
+        }
+        var node = (byte*)TAllocate(1, nodeSize);
+        memset(node, 0, nodeSize);
+        *(byte**)node = *(byte**)(node + 16) = head;
+        *(byte**)(node + 8) = parent;
+        *(int*)(node + 24) = key;
+        (*(ulong*)((byte*)tree + 24))++;
+        if (parent == head) *(byte**)head = *(byte**)(head + 8) = *(byte**)(head + 16) = node;
+        else
+        {
+            *(byte**)(parent + (addLeft ? 0 : 16)) = node;
+            if (parent == *(byte**)(head + (addLeft ? 0 : 16))) *(byte**)(head + (addLeft ? 0 : 16)) = node;
+        }
+        for (byte* p = node; (*(byte**)(p + 8))[nil - 1] == 0;)
+        {
+            byte* up = *(byte**)(p + 8), grand = *(byte**)(up + 8);
+            int side = up == *(byte**)grand ? 0 : 16;
+            byte* uncle = *(byte**)(grand + 16 - side);
+            if (uncle[nil - 1] == 0)
+            {
+                up[nil - 1] = uncle[nil - 1] = 1;
+                grand[nil - 1] = 0;
+                p = grand;
+                continue;
+            }
+            if (p == *(byte**)(up + 16 - side))
+            {
+                p = up;
+                TRotate(head, p, side, nil);
+            }
+            up = *(byte**)(p + 8);
+            up[nil - 1] = 1;
+            (*(byte**)(up + 8))[nil - 1] = 0;
+            TRotate(head, *(byte**)(up + 8), 16 - side, nil);
+        }
+        (*(byte**)(head + 8))[nil - 1] = 1;
+        return node;
+    }
+
+    /// <summary>_Lrotate (down = 0) or _Rrotate (down = 16) around w.</summary>
+    private static unsafe void TRotate(byte* head, byte* w, int down, int nil)
+    {
+        int up = 16 - down;
+        byte* p = *(byte**)(w + up);
+        *(byte**)(w + up) = *(byte**)(p + down);
+        if ((*(byte**)(p + down))[nil] == 0) *(byte**)(*(byte**)(p + down) + 8) = w;
+        byte* parent = *(byte**)(p + 8) = *(byte**)(w + 8);
+        if (w == *(byte**)(head + 8)) *(byte**)(head + 8) = p;
+        else *(byte**)(parent + (w == *(byte**)parent ? 0 : 16)) = p;
+        *(byte**)(p + down) = w;
+        *(byte**)(w + 8) = p;
+    }
+
+    // ---- map<MTPA_OrdrCtgry, …> (akd, akw nodes) ----
+
+    internal static unsafe std.akq* lcv(std.akw._Node* _Pnode)
+    {
+        return (std.akq*)((byte*)_Pnode + 24);
+    }
+
+    internal static unsafe std.akw._Node* ldb(std.akd* a, MTPA_OrdrCtgry* _Keyval)
+    {
+        return (std.akw._Node*)TBound(a, (int)*_Keyval, false, 41);
+    }
+
+    internal static unsafe std.akq* ldj(std.akd.const_iterator* a)
+    {
+        return lcv(*(std.akw._Node**)((byte*)a + 8));
+    }
+
+    internal static unsafe std.akd.const_iterator* ldi(std.akd.const_iterator* a, std.akw._Node* _Pnode, std.akd* _Plist)
+    {
+        TInit(a, _Pnode, _Plist);
+        return a;
+    }
+
+    internal static unsafe std.akw._Node** lfh(std.akd* a)
+    {
+        return (std.akw._Node**)THead(a);
+    }
+
+    internal static unsafe void lfq(std.akd.const_iterator* a)
+    {
+        TStep(a, 41);
+    }
+
+    internal static unsafe void lfp(std.akd.const_iterator* a)
+    {
+        TStep(a, 41, true);
+    }
+
+    internal static unsafe sbyte* lcr(std.akw._Node* _Pnode)
+    {
+        return (sbyte*)_Pnode + 41;
+    }
+
+    internal static unsafe std.akw._Node** lcu(std.akw._Node* _Pnode)
+    {
+        return (std.akw._Node**)((byte*)_Pnode + 16);
+    }
+
+    internal static unsafe bool lav(std.akd.const_iterator* a, std.akd.const_iterator* _Right)
+    {
+        return TEqual(a, _Right);
+    }
+
+    /// <summary>end(): the iterator at the head.</summary>
+    internal static unsafe std.akd.iterator* lam(std.akd* a, std.akd.iterator* b)
+    {
+        return InitIteratorAt(b, (std.akw._Node*)THead(a), a);
+    }
+
+    internal static unsafe std.akw._Node* lln(ulong _Count, int unused)
+    {
+        return (std.akw._Node*)TAllocate(_Count, 48);
+    }
+
+    internal static unsafe void lmb(std.akw._Node* node)
+    {
+    }
+
+    internal static unsafe void kxt(std.akd* a)
+    {
+        TTidy(a, 41);
+        ResetAkr((std.akr*)a);
+    }
+
+    /// <summary>~_Container_base_aux_alloc_real: frees the aux block.</summary>
+    internal static unsafe void laq(std.alc* a)
+    {
+        DeallocateAuxContainer(null, *(std._Aux_cont**)a, 1);
+    }
+
+    // ---- map<MTPA_OrdrTimeInForce, …> (ake, akx nodes) ----
+
+    internal static unsafe std.aks* ldq(std.akx._Node* _Pnode)
+    {
+        return (std.aks*)((byte*)_Pnode + 24);
+    }
+
+    internal static unsafe std.akx._Node* ldw(std.ake* a, MTPA_OrdrTimeInForce* _Keyval)
+    {
+        return (std.akx._Node*)TBound(a, (int)*_Keyval, false, 41);
+    }
+
+    internal static unsafe std.aks* lee(std.ake.const_iterator* a)
+    {
+        return ldq(*(std.akx._Node**)((byte*)a + 8));
+    }
+
+    internal static unsafe std.ake.const_iterator* led(std.ake.const_iterator* a, std.akx._Node* _Pnode, std.ake* _Plist)
+    {
+        TInit(a, _Pnode, _Plist);
+        return a;
+    }
+
+    internal static unsafe std.akx._Node** lfv(std.ake* a)
+    {
+        return (std.akx._Node**)THead(a);
+    }
+
+    internal static unsafe void lge(std.ake.const_iterator* a)
+    {
+        TStep(a, 41);
+    }
+
+    internal static unsafe void lgd(std.ake.const_iterator* a)
+    {
+        TStep(a, 41, true);
+    }
+
+    internal static unsafe sbyte* ldm(std.akx._Node* _Pnode)
+    {
+        return (sbyte*)_Pnode + 41;
+    }
+
+    internal static unsafe std.akx._Node** ldp(std.akx._Node* _Pnode)
+    {
+        return (std.akx._Node**)((byte*)_Pnode + 16);
+    }
+
+    internal static unsafe bool lbi(std.ake.const_iterator* a, std.ake.const_iterator* _Right)
+    {
+        return TEqual(a, _Right);
+    }
+
+    internal static unsafe std.ake.iterator* lnx(std.ake.iterator* a, std.akj* c)
+    {
+        return InitIteratorFromNode(a, (std.akx._Node*)THead(c), (std.ake*)c);
+    }
+
+    internal static unsafe std.akx._Node* llr(ulong _Count, int unused)
+    {
+        return (std.akx._Node*)TAllocate(_Count, 48);
+    }
+
+    internal static unsafe void lmc(std.akx._Node* node)
+    {
+    }
+
+    internal static unsafe void kxx(std.ake* a)
+    {
+        TTidy(a, 41);
+        ResetAkt((std.akt*)a);
+    }
+
+    internal static unsafe void lbd(std.ale* a)
+    {
+        DeallocateAuxContainer(null, *(std._Aux_cont**)a, 1);
+    }
+
+    // ---- OrderedList (map keyed by uint, 48-byte values, aaz = NodePointerBase nodes) ----
+
+    internal static unsafe std.aad* kza(std.OrderedList.const_iterator* a)
+    {
+        return lbp(*(std.aaz._Node**)((byte*)a + 8));
+    }
+
+    internal static unsafe std.aad* lbp(std.aaz._Node* _Pnode)
+    {
+        return (std.aad*)((byte*)_Pnode + 24);
+    }
+
+    internal static unsafe std.NodePointerBase._Node* lbu(std.OrderedList* a, uint* _Keyval)
+    {
+        return (std.NodePointerBase._Node*)TBound(a, (int)*_Keyval, true, 73);
+    }
+
+    internal static unsafe std.OrderedList.const_iterator* hxu(std.OrderedList.const_iterator* a, std.NodePointerBase._Node* _Pnode, std.OrderedList* _Plist)
+    {
+        TInit(a, _Pnode, _Plist);
+        return a;
+    }
+
+    /// <summary>equal_range: the lower- and upper-bound iterators, written into the pair.</summary>
+    internal static unsafe std.abj* lbr(std.OrderedList* a, std.abj* b, uint* _Keyval)
+    {
+        TInit(b, TBound(a, (int)*_Keyval, true, 73), a);
+        TInit((byte*)b + 16, TBound(a, (int)*_Keyval, true, 73, true), a);
+        return b;
+    }
+
+    internal static unsafe void ley(std.OrderedList.const_iterator* a)
+    {
+        TStep(a, 73, true);
+    }
+
+    internal static unsafe std.aaz._Node* llf(ulong _Count, int unused)
+    {
+        return (std.aaz._Node*)TAllocate(_Count, 80);
+    }
+
+    // ---- ListContainer2 (map keyed by uint, 48-byte values, aba = NodeHeadBase nodes) ----
+
+    internal static unsafe std.aaq* lei(std.ListContainer2.const_iterator* a)
+    {
+        return lbx(*(std.aba._Node**)((byte*)a + 8));
+    }
+
+    internal static unsafe std.aaq* lbx(std.aba._Node* _Pnode)
+    {
+        return (std.aaq*)((byte*)_Pnode + 24);
+    }
+
+    internal static unsafe std.NodeHeadBase._Node* lcb(std.ListContainer2* a, uint* _Keyval)
+    {
+        return (std.NodeHeadBase._Node*)TBound(a, (int)*_Keyval, true, 73);
+    }
+
+    internal static unsafe void lgi(std.ListContainer2.const_iterator* a)
+    {
+        TStep(a, 73);
+    }
+
+    internal static unsafe std.aba._Node* lli(ulong _Count, int unused)
+    {
+        return (std.aba._Node*)TAllocate(_Count, 80);
+    }
+
+    // ---- DequeContainer (set<uint>, abb = NodeTailBase nodes) ----
+
+    internal static unsafe uint* lcm(std.abb._Node* _Pnode)
+    {
+        return (uint*)((byte*)_Pnode + 24);
+    }
+
+    internal static unsafe uint* lmo(std.DequeContainer.const_iterator* a)
+    {
+        return lcm(*(std.abb._Node**)((byte*)a + 8));
+    }
+
+    internal static unsafe void lgf(std.DequeContainer.const_iterator* a)
+    {
+        TStep(a, 29);
+    }
+
+    internal static unsafe bool icn(std.DequeContainer.const_iterator* a, std.DequeContainer.const_iterator* _Right)
+    {
+        return TEqual(a, _Right);
+    }
+
+    internal static unsafe std.abb._Node* llb(ulong _Count, int unused)
+    {
+        return (std.abb._Node*)TAllocate(_Count, 32);
+    }
+
+    /// <summary>boost::begin for the foreach range.</summary>
+    internal static unsafe std.DequeContainer.iterator* lny(std.DequeContainer.iterator* a, std.zs* r)
+    {
+        return BeginDequeIterator((std.DequeContainer*)r, a);
+    }
+
+    /// <summary>boost::end for the foreach range.</summary>
+    internal static unsafe std.DequeContainer.iterator* lnz(std.DequeContainer.iterator* a, std.zs* r)
+    {
+        return InitDequeIteratorAt(a, (std.NodeTailBase._Node*)THead(r), (std.DequeContainer*)r);
+    }
+
+    // ---- CColorPairs: map<eColorType, COLORREF> (ax, wm nodes) ----
+
+    internal static unsafe std.wm._Node* knd(ulong _Count, std.wm._Node* unused)
+    {
+        return (std.wm._Node*)TAllocate(_Count, 40);
+    }
+
+    internal static unsafe std.vf* knk(std.vf* a)
+    {
+        TConstruct(a, 40, 33);
+        return a;
+    }
+
+    /// <summary>Sets the colour kept for the colour type (map operator[]).</summary>
+    internal static unsafe void lpt(WTLControls.CColorPairs* a, WTLControls.eColorType type, uint clr)
+    {
+        *(uint*)(TFindOrInsert(a, (int)type, false, 33, 40) + 28) = clr;
+    }
+
+    // ---- ATL / WTL windows ----
+
+    internal static unsafe ATL.CWindow* hnu(ATL.CWindow* a, HWND__* hWnd)
+    {
+        *(HWND__**)a = hWnd;
+        return a;
+    }
+
+    /// <summary>CWindowImplRoot constructor: no window, no thunk yet, no current message, state 0.</summary>
+    private static unsafe byte* WndConstruct(void* a, bool withSuperProc)
+    {
+        var b = (byte*)a;
+        memset(b + 8, 0, 56);
+        if (withSuperProc) *(long*)(b + 64) = (long)DefWindowProcAddress;
+        return b;
+    }
+
+    internal static unsafe ATL.vj* ResetVj(ATL.vj* a)
+    {
+        return (ATL.vj*)WndConstruct(a, false);
+    }
+
+    internal static unsafe ATL.vh* kmp(ATL.vh* a)
+    {
+        return (ATL.vh*)WndConstruct(a, false);
+    }
+
+    /// <summary>CWindowImplBaseT constructor: the super window procedure starts as DefWindowProc.</summary>
+    internal static unsafe ATL.zo* kxc(ATL.zo* a)
+    {
+        return (ATL.zo*)WndConstruct(a, true);
+    }
+
+    internal static unsafe ATL.MapContainerBase* kwg(ATL.MapContainerBase* a)
+    {
+        return (ATL.MapContainerBase*)WndConstruct(a, true);
+    }
+
+    /// <summary>~CWindowImplRoot: the thunk member frees its code block.</summary>
+    internal static unsafe void kmh(ATL.vs* a)
+    {
+        FreeDynamicThunk((ATL.CDynamicStdCallThunk*)((byte*)a + 40));
+    }
+
+    /// <summary>CWindowImplBaseT::DefWindowProc(): the current message goes to the super window procedure.</summary>
+    internal static unsafe long kwi(ATL.MapContainerBase* a)
+    {
+        var b = (byte*)a;
+        var msg = *(byte**)(b + 48);
+        return msg == null ? 0 : CallWindowProcW(*(long*)(b + 64), *(HWND__**)(b + 8), *(uint*)(msg + 8), *(ulong*)(msg + 16), *(long*)(msg + 24));
+    }
+
+    /// <summary>CWindowImpl::SubclassWindow: the thunk becomes the window procedure, the old one the super procedure.</summary>
+    private static unsafe int WndSubclass(void* a, HWND__* hWnd)
+    {
+        var b = (byte*)a;
+        var thunk = (ATL.CDynamicStdCallThunk*)(b + 40);
+        if (InitDynamicThunk(thunk, (ulong)(long)AtlWindowProcAddress, a) == 0) return 0;
+        long super = SetWindowLongPtrW(hWnd, -4, (long)GetDynamicThunkAddress(thunk));
+        if (super == 0) return 0;
+        *(long*)(b + 64) = super;
+        *(HWND__**)(b + 8) = hWnd;
+        return 1;
+    }
+
+    private static readonly HostWndProc atlWindowProc = AtlWindowProc;
+    private static readonly IntPtr AtlWindowProcAddress = Marshal.GetFunctionPointerForDelegate(atlWindowProc);
+
+    /// <summary>
+    /// CWindowImplBaseT::WindowProc, reached through the thunk with the object in place of the
+    /// window: the message map (vtable slot 0, ProcessWindowMessage) runs first, the super window
+    /// procedure takes what it leaves; WM_NCDESTROY unsubclasses and detaches the window.
+    /// </summary>
+    private static unsafe IntPtr AtlWindowProc(IntPtr pThis, uint uMsg, UIntPtr wParam, IntPtr lParam)
+    {
+        var b = (byte*)pThis;
+        var hWnd = *(HWND__**)(b + 8);
+        byte* msg = stackalloc byte[56];
+        *(HWND__**)msg = hWnd;
+        *(uint*)(msg + 8) = uMsg;
+        *(ulong*)(msg + 16) = (ulong)wParam;
+        *(long*)(msg + 24) = (long)lParam;
+        *(int*)(msg + 48) = 1;
+        long old = *(long*)(b + 48), result = 0;
+        *(long*)(b + 48) = (long)msg;
+        int handled = *(void**)b == null ? 0 : VtblFn<ProcessWindowMessageFn>(b, 0)(pThis, (IntPtr)hWnd, uMsg, wParam, lParam, &result, 0);
+        *(long*)(b + 48) = old;
+        if (handled == 0) result = CallWindowProcW(*(long*)(b + 64), hWnd, uMsg, (ulong)wParam, (long)lParam);
+        if (uMsg == 0x82)
+        {
+            SetWindowLongPtrW(hWnd, -4, *(long*)(b + 64));
+            *(HWND__**)(b + 8) = null;
+        }
+        return (IntPtr)result;
+    }
+
+    private unsafe delegate int ProcessWindowMessageFn(IntPtr pThis, IntPtr hWnd, uint uMsg, UIntPtr wParam, IntPtr lParam, long* lResult, uint dwMsgMapID);
+
+    internal static unsafe int lip(ATL.zo* a, HWND__* hWnd)
+    {
+        return WndSubclass(a, hWnd);
+    }
+
+    /// <summary>CWinTraits of CControlWinTraits (WS_CHILD | WS_VISIBLE | WS_CLIPCHILDREN | WS_CLIPSIBLINGS, no ex style).</summary>
+    internal static uint los(uint dwStyle)
+    {
+        return dwStyle == 0 ? 0x56000000u : dwStyle;
+    }
+
+    internal static uint lor(uint dwExStyle)
+    {
+        return dwExStyle;
+    }
+
+    /// <summary>WTL _FixTrackMenuPopupX: a point on no monitor is pulled into the nearest one's work area.</summary>
+    internal static unsafe int knz(int x, int y)
+    {
+        if (MonitorFromPoint(x, y, 0) != 0) return x;
+        nint near = MonitorFromPoint(x, y, 2);
+        int* info = stackalloc int[10];
+        info[0] = 40;
+        if (near != 0 && GetMonitorInfoW(near, info) != 0) x = x < info[5] ? info[5] : x > info[7] ? info[7] : x;
+        return x;
+    }
+
+    private static int themingSupported = -1;
+
+    /// <summary>WTL CTheme::IsThemingSupported: uxtheme.dll can be loaded (checked once).</summary>
+    internal static unsafe bool IsThemingSupported()
+    {
+        if (themingSupported == -1)
+        {
+            fixed (char* name = "uxtheme.dll")
+            {
+                HINSTANCE__* module = LoadLibraryW(name);
+                themingSupported = module != null ? 1 : 0;
+                if (module != null) FreeLibrary(module);
+            }
+        }
+        return themingSupported == 1;
+    }
+
+    internal static int kns()
+    {
+        return IsAppThemed();
+    }
+
+    // ---- Buttons (CButtonST) ----
+
+    internal static unsafe WTLControls.CColorPairs* lpu(CButtonST* a)
+    {
+        return (WTLControls.CColorPairs*)((byte*)a + 72);
+    }
+
+    /// <summary>Sets the button's style flags and returns the previous ones.</summary>
+    internal static unsafe uint kof(CButtonST* a, uint dwStyle)
+    {
+        var flags = (uint*)((byte*)a + 104);
+        uint previous = *flags;
+        *flags = dwStyle;
+        return previous;
+    }
+
+    /// <summary>Subclasses the button, then makes it owner-drawn (BS_OWNERDRAW in BS_TYPEMASK, SWP_FRAMECHANGED).</summary>
+    internal static unsafe int kly(CButtonST* a, HWND__* hWnd)
+    {
+        int result = WndSubclass(a, hWnd);
+        if (result != 0) ModifyWindowStyle((ATL.CWindow*)((byte*)a + 8), 0xF, 0xB, 0x20);
+        return result;
+    }
+
+    /// <summary>Repaints the button now (RDW_INVALIDATE | RDW_UPDATENOW).</summary>
+    internal static unsafe void lch(WTL.ButtonBaseCore* a)
+    {
+        RedrawWindowRegion((ATL.CWindow*)((byte*)a + 8), null, null, 0x101);
+    }
+
+    // ---- Number editor ----
+
+    /// <summary>
+    /// Steps the number shown by delta units of its last displayed digit: a key gives ±1, the mouse
+    /// wheel its delta in notches of 120 (WHEEL_DELTA).
+    /// </summary>
+    internal static unsafe void kqi(WTLControls.NumberEditors.CNumberEditCtrl* a, int delta, bool byKey)
+    {
+        var hWnd = *(HWND__**)((byte*)a + 8);
+        int steps = byKey ? delta : delta / 120, length = GetWindowTextLengthW((nint)hWnd);
+        if (steps == 0) return;
+        char* buffer = stackalloc char[length + 1];
+        GetWindowTextW((nint)hWnd, buffer, length + 1);
+        string text = new string(buffer).Trim();
+        decimal.TryParse(text, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal value);
+        int point = text.IndexOf('.'), decimals = point < 0 ? 0 : text.Length - point - 1;
+        value += steps / (decimal)Math.Pow(10, decimals);
+        fixed (char* result = value.ToString("F" + decimals, CultureInfo.InvariantCulture)) SendMessage(hWnd, 12, 0, (long)result);
+    }
+
+    // ---- Calendars (date-time pickers) ----
+
+    /// <summary>After subclassing, limits the picker to the dates tsDateTime holds (days 2..65380).</summary>
+    internal static unsafe void kst(WTLControls.CActualCalendar* a)
+    {
+        ushort* range = stackalloc ushort[16];
+        DayToSystemTime(2, range);
+        DayToSystemTime(65380, range + 8);
+        SetDateTimePickerValue((WTL.aal*)((byte*)a + 8), 3, (_SYSTEMTIME*)range);
+    }
+
+    /// <summary>DTN_DATETIMECHANGE: a valid picked date is kept as the calendar's value.</summary>
+    internal static unsafe void ksu(WTLControls.CActualCalendar* a)
+    {
+        ushort* st = stackalloc ushort[8];
+        if (GetDateTimePickerValue((WTL.aal*)((byte*)a + 8), (_SYSTEMTIME*)st) == 0) ksg((tsDateTime.SDateTime*)((byte*)a + 72), (_SYSTEMTIME*)st);
+    }
+
+    /// <summary>Good-till-date: the earliest date that can be picked is today.</summary>
+    internal static unsafe void ktb(WTLControls.CGTDCalendar* a)
+    {
+        ushort* range = stackalloc ushort[16];
+        GetLocalTime((_SYSTEMTIME*)range);
+        DayToSystemTime(65380, range + 8);
+        SetDateTimePickerValue((WTL.aal*)((byte*)a + 8), 3, (_SYSTEMTIME*)range);
+    }
+
+    // ---- Order confirmation dialog ----
+
+    /// <summary>CDialogImpl::EndDialog.</summary>
+    internal static unsafe int kxi(ATL.zr* a, ushort nRetCode)
+    {
+        return EndDialog(*(HWND__**)((byte*)a + 8), nRetCode);
+    }
+
+    /// <summary>Shows (SW_SHOW) or hides (SW_HIDE) the dialog's control with the id.</summary>
+    internal static unsafe void kvf(ForexBoard.COrderConfirmationDlg.CCtrlsLayout* a, uint id, int show)
+    {
+        ShowWindow(GetDlgItem(*(HWND__**)a, (int)id), show != 0 ? 5 : 0);
+    }
+
+    /// <summary>Order type selector (218) changed: the layout of the category picked there is applied.</summary>
+    internal static unsafe void kuo(ForexBoard.COrderConfirmationDlg* a)
+    {
+        var dialog = *(HWND__**)((byte*)a + 8);
+        var combo = GetDlgItem(dialog, 218);
+        int selected = (int)SendMessage(combo, 0x147, 0, 0);
+        ApplyOrderCategoryLayout((ForexBoard.COrderConfirmationDlg.CCtrlsLayout*)&dialog, (MTPA_OrdrCtgry)(int)GetItemData((WTL.ahc*)&combo, selected));
+    }
+
+    /// <summary>Repaints the dialog and its controls after a change (RDW_INVALIDATE | RDW_ERASE | RDW_ALLCHILDREN | RDW_UPDATENOW).</summary>
+    internal static unsafe void kuz(ForexBoard.COrderConfirmationDlg* a)
+    {
+        RedrawWindowRegion((ATL.CWindow*)((byte*)a + 8), null, null, 0x185);
+    }
+
+    /// <summary>Time-in-force selector (221) changed: the dialog is repainted to show it.</summary>
+    internal static unsafe void kux(ForexBoard.COrderConfirmationDlg* a)
+    {
+        kuz(a);
+    }
+
+    // ---- COM pointers and IIDs ----
+
+    /// <summary>~_com_ptr_t&lt;IQtyCalculatorWnd&gt;.</summary>
+    internal static unsafe void lad(aaj* a)
+    {
+        if (*(IntPtr*)a != IntPtr.Zero) Marshal.Release(*(IntPtr*)a);
+    }
+
+    /// <summary>~CComPtr&lt;IMCPropertyContext&gt;.</summary>
+    internal static unsafe void kxn(ATL.akl* a)
+    {
+        if (*(IntPtr*)a != IntPtr.Zero) Marshal.Release(*(IntPtr*)a);
+    }
+
+    private static unsafe _GUID* lckIid;
+
+    /// <summary>
+    /// __uuidof of a product interface that the code does not name: one stable IID, made from the
+    /// MD5 of "Module1.lck" with the RFC 4122 name-based (version 3) bits.
+    /// </summary>
+    internal static unsafe _GUID* lck()
+    {
+        if (lckIid == null)
+        {
+            byte[] hash;
+            using (var md5 = MD5.Create()) hash = md5.ComputeHash(Encoding.UTF8.GetBytes("Module1.lck"));
+            hash[6] = (byte)(hash[6] & 0x0F | 0x30);
+            hash[8] = (byte)(hash[8] & 0x3F | 0x80);
+            var iid = (byte*)malloc(16);
+            Marshal.Copy(hash, 0, (IntPtr)iid, 16);
+            lckIid = (_GUID*)iid;
+        }
+        return lckIid;
+    }
+
+    // ---- Property dialog (CMCPropDSDllCaller) ----
+
+    /// <summary>
+    /// CMCPropDSDllCaller keeps the property-dialog library's entry point in its one slot (zeroed by
+    /// ResetDllCaller), finds it on first use and calls the library through it.
+    /// </summary>
+    internal static unsafe int CallPropertyDialog(CMCPropDSDllCaller* a, HWND__* hwndParent)
+    {
+        if (*(IntPtr*)a == IntPtr.Zero) *(IntPtr*)a = MCPropDSShowPropertyDialogAddress;
+        return Marshal.GetDelegateForFunctionPointer<MCPropDSShowPropertyDialogFn>(*(IntPtr*)a)((IntPtr)hwndParent);
+    }
+
+    // ---- GDI+ bitmap resources (System.Drawing stands in for GDI+) ----
+
+    /// <summary>Gdiplus::Image destructor (GdipDisposeImage).</summary>
+    internal static unsafe void klo(Gdiplus.Image* a)
+    {
+        var handle = (IntPtr*)((byte*)a + 8);
+        if (*handle == IntPtr.Zero) return;
+        var image = GCHandle.FromIntPtr(*handle);
+        ((IDisposable)image.Target).Dispose();
+        image.Free();
+        *handle = IntPtr.Zero;
+    }
+
+    /// <summary>
+    /// CGdiPlusBitmapResource::Load(pName, pType, hInst) with the name as a resource pointer
+    /// (MAKEINTRESOURCE): the old bitmap goes, then the resource is found and decoded. Missing or
+    /// unreadable art leaves a blank 16 x 16 placeholder in m_pBitmap and returns false.
+    /// </summary>
+    internal static unsafe bool LoadBitmapResource(CGdiPlusBitmapResource* a, ulong pName, char* pType, HINSTANCE__* hInst)
+    {
+        var slot = (byte**)((byte*)a + 8);
+        if (*slot != null)
+        {
+            klo((Gdiplus.Image*)*slot);
+            delete(*slot);
+        }
+        HRSRC__* resource = FindResourceW(hInst, pName, (long)pType);
+        uint size = resource == null ? 0 : SizeofResource(hInst, resource);
+        var data = size == 0 ? null : (byte*)LockResource(LoadResource(hInst, resource));
+        System.Drawing.Bitmap bitmap = null;
+        if (data != null)
+        {
+            try
+            {
+                using (var stream = new UnmanagedMemoryStream(data, size))
+                using (var decoded = new System.Drawing.Bitmap(stream)) bitmap = new System.Drawing.Bitmap(decoded);
+            }
+            catch (ArgumentException)
+            {
+            }
+        }
+        *slot = (byte*)@new(24);
+        *(long*)*slot = 0;
+        *(IntPtr*)(*slot + 8) = GCHandle.ToIntPtr(GCHandle.Alloc(bitmap ?? new System.Drawing.Bitmap(16, 16)));
+        *(int*)(*slot + 16) = 0;
+        return bitmap != null;
+    }
+}
