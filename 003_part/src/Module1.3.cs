@@ -125,8 +125,8 @@ partial class Module1
             {
                 hue = (float)(60.0 * (4.0 + greenDistance - redDistance));
             }
-            // Only the red-maximum case can go past 360, so one subtraction is enough.
-            if (hue > 360.0)
+            // Only the red-maximum case can reach 360, so one subtraction is enough.
+            if (hue >= 360.0)
             {
                 hue = (float)(hue - 360.0);
             }
@@ -1042,13 +1042,9 @@ partial class Module1
         return result;
     }
 
-    /// <summary>
-    /// The name says increment, but the body calls DecrementSettingConstIterator, so this moves the
-    /// iterator backward.
-    /// </summary>
     internal static unsafe std.SettingsMap.iterator* IncrementSettingIterator(std.SettingsMap.iterator* self)
     {
-        DecrementSettingConstIterator((std.SettingsMap.const_iterator*)self);
+        IncrementSettingConstIterator((std.SettingsMap.const_iterator*)self);
         std.SettingsMap.iterator* result = self;
         return result;
     }

@@ -14,7 +14,7 @@ internal static partial class Module1 {
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool BstrEquals(_bstr_t* a, _bstr_t* str) {
-        return CompareBstr(a, str) != 0;
+        return CompareBstr(a, str) == 0;
     }
 
     internal static unsafe void ClearVariant2(_variant_t* a) {
