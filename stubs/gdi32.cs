@@ -3,7 +3,9 @@
 // GetDC in user32.cs) keeps its selected object of each kind and its background colour; text
 // extents come from a fixed 8x16 cell per character; drawing leaves no picture. ExcludeClipRect
 // reports SIMPLEREGION (2) until a non-empty rectangle was excluded, then COMPLEXREGION (3).
+// ExtTextOutW with ETO_OPAQUE (2) logs the DC, its background colour and the rectangle in OpaqueFills.
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 internal partial class Module1
@@ -85,9 +87,15 @@ internal partial class Module1
         return previous;
     }
 
+    internal static readonly List<(long Hdc, uint Color, int Left, int Top, int Right, int Bottom)> OpaqueFills = new List<(long, uint, int, int, int, int)>();
+
     internal static unsafe int ExtTextOutW(nint hdc, int x, int y, uint options, tagRECT* lprect, nint lpString, uint c, nint lpDx)
     {
-        return HostGet<HostDC>(hdc) != null ? 1 : 0;
+        var dc = HostGet<HostDC>(hdc);
+        if (dc == null) return 0;
+        var r = (int*)lprect;
+        if ((options & 2) != 0 && r != null) lock (OpaqueFills) OpaqueFills.Add((hdc, dc.BkColor, r[0], r[1], r[2], r[3]));
+        return 1;
     }
 
     internal static unsafe int ExcludeClipRect(HDC__* hdc, int left, int top, int right, int bottom)

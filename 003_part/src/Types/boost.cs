@@ -27,7 +27,7 @@ namespace boost
 
 namespace boost._bi
 {
-    internal struct aed { }
+    internal struct aed { internal long t; }
     internal struct aff { }
     internal struct afi { }
     internal struct list0 { }

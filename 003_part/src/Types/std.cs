@@ -22,7 +22,7 @@ namespace std
     internal struct abz { }
     internal struct aca { }
     internal struct adx { }
-    internal struct ady { internal struct const_iterator { } internal struct iterator { } }
+    internal struct ady { internal struct const_iterator { } internal struct iterator { internal long aux, node; } }
     internal struct aek { }
     internal struct aeq { }
     internal struct aer { }
