@@ -231,54 +231,7 @@ internal unsafe partial class Module1
                 *(byte**)(head + (left ? 0 : 16)) = n;
             }
         }
-        for (p = n; (*(byte**)(p + 8))[32] == 0;)
-        {
-            byte* parent = *(byte**)(p + 8), grand = *(byte**)(parent + 8);
-            int side = parent == *(byte**)grand ? 0 : 16, other = 16 - side;
-            byte* uncle = *(byte**)(grand + other);
-            if (uncle[32] == 0)
-            {
-                parent[32] = uncle[32] = 1;
-                grand[32] = 0;
-                p = grand;
-                continue;
-            }
-            if (p == *(byte**)(parent + other))
-            {
-                p = parent;
-                RotateStringNode(head, p, other);
-            }
-            (*(byte**)(p + 8))[32] = 1;
-            grand = *(byte**)(*(byte**)(p + 8) + 8);
-            grand[32] = 0;
-            RotateStringNode(head, grand, side);
-        }
-        (*(byte**)(head + 8))[32] = 1;
-    }
-
-    /// <summary>
-    /// _Lrotate (up = 16) and _Rrotate (up = 0): the child on the up side takes x's place.
-    /// </summary>
-    static void RotateStringNode(byte* head, byte* x, int up)
-    {
-        int down = 16 - up;
-        byte* y = *(byte**)(x + up), parent = *(byte**)(x + 8);
-        *(byte**)(x + up) = *(byte**)(y + down);
-        if ((*(byte**)(y + down))[StringSetNil] == 0)
-        {
-            *(byte**)(*(byte**)(y + down) + 8) = x;
-        }
-        *(byte**)(y + 8) = parent;
-        if (x == *(byte**)(head + 8))
-        {
-            *(byte**)(head + 8) = y;
-        }
-        else
-        {
-            *(byte**)(parent + (x == *(byte**)parent ? 0 : 16)) = y;
-        }
-        *(byte**)(y + down) = x;
-        *(byte**)(x + 8) = y;
+        TRebalance(head, n, StringSetNil);
     }
 
     /// <summary>

@@ -4,7 +4,7 @@
 // profile sink's COM map and AtlInternalQueryInterface; boost shared_count and bind glue; the ATL
 // lock, thunk, module and window-class destructors; and the rect archive reader and writer.
 //
-// Layouts are those of Module1.Missing56.cs, whose tree helpers (T*) these members share: a tree
+// Layouts are those of Module1.Missing56.cs, whose tree helpers these members share: a tree
 // holds its _Aux_cont* at 0, _Myhead at 16, _Mysize at 24; a node _Left 0, _Parent 8, _Right 16,
 // the value from 24, then _Color and _Isnil; an iterator the _Aux_cont* at 0 and the node at 8.
 // _Isnil offset / node size: OrderedList, ListContainer2 73/80; DequeContainer 29/32; SettingsMap
@@ -41,7 +41,7 @@ internal partial class Module1
 
     internal static unsafe void IncrementConstIterator(std.OrderedList.const_iterator* self)
     {
-        TStep(self, 73);
+        TreeStep(self, 73, true);
     }
 
     internal static unsafe bool AreEqualConstIterators(std.OrderedList.const_iterator* self, std.OrderedList.const_iterator* _Right)
@@ -60,7 +60,7 @@ internal partial class Module1
     /// <summary>~_Tree: erases the nodes, frees the head, then the base destructors free the aux block.</summary>
     internal static unsafe void ReleaseOrderedList(std.OrderedList* self)
     {
-        TTidy(self, 73);
+        TreeTidy(self, 73, null);
         ReleaseListNodeBase((std.ListNodeBaseHolder*)self);
     }
 
@@ -113,7 +113,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseListContainer2(std.ListContainer2* self)
     {
-        TTidy(self, 73);
+        TreeTidy(self, 73, null);
         ReleaseTreeBase((std.TreeBaseHolder*)self);
     }
 
@@ -165,7 +165,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseDequeCore(std.DequeContainer* self)
     {
-        TTidy(self, 29);
+        TreeTidy(self, 29, null);
         ReleaseMapNodeBase((std.MapNodeBaseHolder*)self);
     }
 
@@ -215,12 +215,12 @@ internal partial class Module1
 
     internal static unsafe void IncrementSettingConstIteratorCore(std.SettingsMap.const_iterator* self)
     {
-        TStep(self, 41);
+        TreeStep(self, 41, true);
     }
 
     internal static unsafe void DecrementSettingConstIteratorCore(std.SettingsMap.const_iterator* self)
     {
-        TStep(self, 41, true);
+        TreeStep(self, 41, false);
     }
 
     internal static unsafe bool AreEqualSettingIterators(std.SettingsMap.const_iterator* self, std.SettingsMap.const_iterator* _Right)
@@ -238,7 +238,7 @@ internal partial class Module1
 
     internal static unsafe std.NodeSlotBase._Node* AllocateSettingNodesCore(ulong _Count, std.NodeSlotBase._Node* unused)
     {
-        return (std.NodeSlotBase._Node*)TAllocate(_Count, 48);
+        return (std.NodeSlotBase._Node*)AllocateElements(_Count, 48);
     }
 
     internal static unsafe void DeallocateSettingNodeCore(std.NodeSlotBase._Node* _Ptr)
@@ -257,7 +257,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseSettingsMap(std.SettingsMap* self)
     {
-        TTidy(self, 41);
+        TreeTidy(self, 41, null);
         ReleaseSetNodeBase((std.SetNodeBaseHolder*)self);
     }
 
@@ -285,7 +285,7 @@ internal partial class Module1
 
     internal static unsafe void ito(std.ax.const_iterator* a)
     {
-        TStep(a, 33);
+        TreeStep(a, 33, true);
     }
 
     internal static unsafe std.ax.const_iterator* itt(std.ax.const_iterator* a, std.wm._Node* _Pnode, std.ax* _Plist)
@@ -306,7 +306,7 @@ internal partial class Module1
 
     internal static unsafe void iue(std.ax* a)
     {
-        TTidy(a, 33);
+        TreeTidy(a, 33, null);
         DestroyNodeRoot((std.wk*)a);
     }
 
@@ -356,12 +356,12 @@ internal partial class Module1
 
     internal static unsafe void jcp(std.ady.const_iterator* a)
     {
-        TStep(a, 49);
+        TreeStep(a, 49, true);
     }
 
     internal static unsafe void jdx(std.ady.const_iterator* a)
     {
-        TStep(a, 49, true);
+        TreeStep(a, 49, false);
     }
 
     internal static unsafe sbyte* jcu(std.aet._Node* _Pnode)
@@ -396,7 +396,7 @@ internal partial class Module1
 
     internal static unsafe std.aet._Node* jfd(ulong _Count, std.aet._Node* unused)
     {
-        return (std.aet._Node*)TAllocate(_Count, 56);
+        return (std.aet._Node*)AllocateElements(_Count, 56);
     }
 
     /// <summary>~_Node: destroys the stored pair.</summary>
@@ -425,19 +425,6 @@ internal partial class Module1
     }
 
     // ---- _com_ptr_t holders ----
-
-    /// <summary>_com_ptr_t::operator=(Interface*): the new pointer is AddRef'd, then the old one released.</summary>
-    private static unsafe T* ComSlotAssign<T>(T* slot, void* p) where T : unmanaged
-    {
-        void* old = *(void**)slot;
-        if (old != p)
-        {
-            *(void**)slot = p;
-            ComSlotAddRef(slot);
-            if (old != null) Marshal.Release((IntPtr)old);
-        }
-        return slot;
-    }
 
     internal static unsafe void AddRefAtmTrading(AtmTradingHolder* self)
     {
@@ -516,22 +503,22 @@ internal partial class Module1
 
     internal static unsafe TradingProfileHolder* hxe(TradingProfileHolder* a, IUnknown* pInterface)
     {
-        return ComSlotAssign(a, pInterface);
+        return (TradingProfileHolder*)AssignComSlot(a, (long)pInterface);
     }
 
     internal static unsafe ProfileSetHolder* jby(ProfileSetHolder* a, ITS_TradingCenter.ITC_TradingProfileS* pInterface)
     {
-        return ComSlotAssign(a, pInterface);
+        return (ProfileSetHolder*)AssignComSlot(a, (long)pInterface);
     }
 
     internal static unsafe ProfileHolder* igw(ProfileHolder* a, IUnknown* pInterface)
     {
-        return ComSlotAssign(a, pInterface);
+        return (ProfileHolder*)AssignComSlot(a, (long)pInterface);
     }
 
     internal static unsafe abh* iyj(abh* a, IConnectionPoint* pInterface)
     {
-        return ComSlotAssign(a, pInterface);
+        return (abh*)AssignComSlot(a, (long)pInterface);
     }
 
     /// <summary>_com_ptr_t&lt;IFXTCurrentState&gt;::_QueryInterface on the trading object.</summary>

@@ -22,8 +22,6 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Runtime.InteropServices;
-using System.Security.Cryptography;
-using System.Text;
 using System.Threading;
 using ITS_TradingPluginAPI;
 
@@ -336,12 +334,6 @@ internal partial class Module1
         return where;
     }
 
-    /// <summary>Iterator ++ (<paramref name="back"/>: --), the VC9 _Inc/_Dec that TreeStep does.</summary>
-    private static unsafe void TStep(void* it, int nil, bool back = false)
-    {
-        TreeStep(it, nil, !back);
-    }
-
     private static unsafe void TInit(void* it, void* node, void* tree)
     {
         BindIteratorToContainer((std._Iterator_base_aux*)it, (std._Container_base_aux*)tree);
@@ -353,28 +345,17 @@ internal partial class Module1
         return *(void**)((byte*)left + 8) == *(void**)((byte*)right + 8);
     }
 
-    private static unsafe void* TAllocate(ulong count, ulong size)
-    {
-        return AllocateElements(count, size);
-    }
-
     /// <summary>_Container_base_aux_alloc_real and _Tree::_Init: the aux block and the nil head.</summary>
     private static unsafe void TConstruct(void* tree, ulong nodeSize, int nil)
     {
         *(std._Aux_cont**)tree = StoreContainerBase(AllocateAuxContainer(null, 1), (std._Container_base_aux*)tree);
-        var head = (byte*)TAllocate(1, nodeSize);
+        var head = (byte*)AllocateElements(1, nodeSize);
         memset(head, 0, nodeSize);
         head[nil - 1] = 1;
         head[nil] = 1;
         *(byte**)head = *(byte**)(head + 8) = *(byte**)(head + 16) = head;
         *(byte**)((byte*)tree + 16) = head;
         *(ulong*)((byte*)tree + 24) = 0;
-    }
-
-    /// <summary>_Tree::_Tidy (values are trivially destructible).</summary>
-    private static unsafe void TTidy(void* tree, int nil)
-    {
-        TreeTidy(tree, nil, null);
     }
 
     /// <summary>Finds the node with the key, or inserts a zeroed value with it and rebalances (_Insert).</summary>
@@ -389,7 +370,7 @@ internal partial class Module1
             parent = p;
             addLeft = TLess(key, *(int*)(p + 24), unsignedKeys);
         }
-        var node = (byte*)TAllocate(1, nodeSize);
+        var node = (byte*)AllocateElements(1, nodeSize);
         memset(node, 0, nodeSize);
         *(byte**)node = *(byte**)(node + 16) = head;
         *(byte**)(node + 8) = parent;
@@ -401,6 +382,13 @@ internal partial class Module1
             *(byte**)(parent + (addLeft ? 0 : 16)) = node;
             if (parent == *(byte**)(head + (addLeft ? 0 : 16))) *(byte**)(head + (addLeft ? 0 : 16)) = node;
         }
+        TRebalance(head, node, nil);
+        return node;
+    }
+
+    /// <summary>_Insert's rebalancing once a new red node is linked in: recolour or rotate up the tree.</summary>
+    private static unsafe void TRebalance(byte* head, byte* node, int nil)
+    {
         for (byte* p = node; (*(byte**)(p + 8))[nil - 1] == 0;)
         {
             byte* up = *(byte**)(p + 8), grand = *(byte**)(up + 8);
@@ -424,7 +412,6 @@ internal partial class Module1
             TRotate(head, *(byte**)(up + 8), 16 - side, nil);
         }
         (*(byte**)(head + 8))[nil - 1] = 1;
-        return node;
     }
 
     /// <summary>_Lrotate (down = 0) or _Rrotate (down = 16) around w.</summary>
@@ -471,12 +458,12 @@ internal partial class Module1
 
     internal static unsafe void lfq(std.akd.const_iterator* a)
     {
-        TStep(a, 41);
+        TreeStep(a, 41, true);
     }
 
     internal static unsafe void lfp(std.akd.const_iterator* a)
     {
-        TStep(a, 41, true);
+        TreeStep(a, 41, false);
     }
 
     internal static unsafe sbyte* lcr(std.akw._Node* _Pnode)
@@ -502,7 +489,7 @@ internal partial class Module1
 
     internal static unsafe std.akw._Node* lln(ulong _Count, int unused)
     {
-        return (std.akw._Node*)TAllocate(_Count, 48);
+        return (std.akw._Node*)AllocateElements(_Count, 48);
     }
 
     internal static unsafe void lmb(std.akw._Node* node)
@@ -511,7 +498,7 @@ internal partial class Module1
 
     internal static unsafe void kxt(std.akd* a)
     {
-        TTidy(a, 41);
+        TreeTidy(a, 41, null);
         ResetAkr((std.akr*)a);
     }
 
@@ -551,12 +538,12 @@ internal partial class Module1
 
     internal static unsafe void lge(std.ake.const_iterator* a)
     {
-        TStep(a, 41);
+        TreeStep(a, 41, true);
     }
 
     internal static unsafe void lgd(std.ake.const_iterator* a)
     {
-        TStep(a, 41, true);
+        TreeStep(a, 41, false);
     }
 
     internal static unsafe sbyte* ldm(std.akx._Node* _Pnode)
@@ -581,7 +568,7 @@ internal partial class Module1
 
     internal static unsafe std.akx._Node* llr(ulong _Count, int unused)
     {
-        return (std.akx._Node*)TAllocate(_Count, 48);
+        return (std.akx._Node*)AllocateElements(_Count, 48);
     }
 
     internal static unsafe void lmc(std.akx._Node* node)
@@ -590,7 +577,7 @@ internal partial class Module1
 
     internal static unsafe void kxx(std.ake* a)
     {
-        TTidy(a, 41);
+        TreeTidy(a, 41, null);
         ResetAkt((std.akt*)a);
     }
 
@@ -632,12 +619,12 @@ internal partial class Module1
 
     internal static unsafe void ley(std.OrderedList.const_iterator* a)
     {
-        TStep(a, 73, true);
+        TreeStep(a, 73, false);
     }
 
     internal static unsafe std.aaz._Node* llf(ulong _Count, int unused)
     {
-        return (std.aaz._Node*)TAllocate(_Count, 80);
+        return (std.aaz._Node*)AllocateElements(_Count, 80);
     }
 
     // ---- ListContainer2 (map keyed by uint, 48-byte values, aba = NodeHeadBase nodes) ----
@@ -659,12 +646,12 @@ internal partial class Module1
 
     internal static unsafe void lgi(std.ListContainer2.const_iterator* a)
     {
-        TStep(a, 73);
+        TreeStep(a, 73, true);
     }
 
     internal static unsafe std.aba._Node* lli(ulong _Count, int unused)
     {
-        return (std.aba._Node*)TAllocate(_Count, 80);
+        return (std.aba._Node*)AllocateElements(_Count, 80);
     }
 
     // ---- DequeContainer (set<uint>, abb = NodeTailBase nodes) ----
@@ -681,7 +668,7 @@ internal partial class Module1
 
     internal static unsafe void lgf(std.DequeContainer.const_iterator* a)
     {
-        TStep(a, 29);
+        TreeStep(a, 29, true);
     }
 
     internal static unsafe bool icn(std.DequeContainer.const_iterator* a, std.DequeContainer.const_iterator* _Right)
@@ -691,7 +678,7 @@ internal partial class Module1
 
     internal static unsafe std.abb._Node* llb(ulong _Count, int unused)
     {
-        return (std.abb._Node*)TAllocate(_Count, 32);
+        return (std.abb._Node*)AllocateElements(_Count, 32);
     }
 
     /// <summary>boost::begin for the foreach range.</summary>
@@ -710,7 +697,7 @@ internal partial class Module1
 
     internal static unsafe std.wm._Node* knd(ulong _Count, std.wm._Node* unused)
     {
-        return (std.wm._Node*)TAllocate(_Count, 40);
+        return (std.wm._Node*)AllocateElements(_Count, 40);
     }
 
     internal static unsafe std.vf* knk(std.vf* a)
@@ -998,25 +985,12 @@ internal partial class Module1
         if (*(IntPtr*)a != IntPtr.Zero) Marshal.Release(*(IntPtr*)a);
     }
 
-    private static unsafe _GUID* lckIid;
-
     /// <summary>
-    /// __uuidof of a product interface that the code does not name: one stable IID, made from the
-    /// MD5 of "Module1.lck" with the RFC 4122 name-based (version 3) bits.
+    /// __uuidof of a product interface that the code does not name: one stable name-based IID.
     /// </summary>
     internal static unsafe _GUID* lck()
     {
-        if (lckIid == null)
-        {
-            byte[] hash;
-            using (var md5 = MD5.Create()) hash = md5.ComputeHash(Encoding.UTF8.GetBytes("Module1.lck"));
-            hash[6] = (byte)(hash[6] & 0x0F | 0x30);
-            hash[8] = (byte)(hash[8] & 0x3F | 0x80);
-            var iid = (byte*)malloc(16);
-            Marshal.Copy(hash, 0, (IntPtr)iid, 16);
-            lckIid = (_GUID*)iid;
-        }
-        return lckIid;
+        return IidOf("Module1.lck");
     }
 
     // ---- Property dialog (CMCPropDSDllCaller) ----
