@@ -30,11 +30,6 @@ internal partial class Module1
         return SysAllocStringByteLen((long)psz, len * 2);
     }
 
-    internal static unsafe char* SysAllocString(char* psz)
-    {
-        return psz == null ? null : SysAllocStringLen(psz, (uint)wcslen(psz));
-    }
-
     internal static unsafe void SysFreeString(long bstr)
     {
         if (bstr != 0) Marshal.FreeBSTR((IntPtr)bstr);

@@ -3,7 +3,7 @@
 // as GetWindowLongW indexes them), text, parent, position and size (all of it client area), the DCs
 // handed out and the menus. Nothing is drawn. Every SendMessageW is logged in SentMessages; the
 // window keeps WM_SETTEXT/WM_GETTEXT/WM_GETTEXTLENGTH, SendMessageReply answers the rest (else 0).
-// MessageBoxW logs to MessageBoxes and answers MessageBoxAnswer, else the type's default button;
+// MessageBoxW answers the type's default button, as Enter would;
 // TrackPopupMenuEx picks PopupMenuCommand (0: dismissed). CreateWindowExW and CreatePopupMenu
 // register windows and menus for whoever needs them. Window procedures (GWLP_WNDPROC kept per
 // window, DefWindowProcW with the window's text, CallWindowProcW), ShowWindow, EndDialog (the result
@@ -39,8 +39,6 @@ internal partial class Module1
     private static long lastHostHandle = 0x10000;
     internal static readonly List<(long Hwnd, uint Msg, ulong WParam, long LParam)> SentMessages = new List<(long, uint, ulong, long)>();
     internal static Func<long, uint, ulong, long, long> SendMessageReply;
-    internal static readonly List<(string Text, string Caption, uint Type)> MessageBoxes = new List<(string, string, uint)>();
-    internal static int? MessageBoxAnswer;
     internal static int PopupMenuCommand;
     private static readonly int[][] messageBoxButtons = { new[] { 1 }, new[] { 1, 2 }, new[] { 3, 4, 5 }, new[] { 6, 7, 2 }, new[] { 6, 7 }, new[] { 4, 2 }, new[] { 2, 10, 11 } };
 
@@ -206,8 +204,6 @@ internal partial class Module1
 
     internal static unsafe int MessageBoxW(HWND__* hWnd, char* lpText, char* lpCaption, uint uType)
     {
-        lock (MessageBoxes) MessageBoxes.Add((lpText == null ? "" : new string(lpText), lpCaption == null ? "Error" : new string(lpCaption), uType));
-        if (MessageBoxAnswer.HasValue) return MessageBoxAnswer.Value;
         if ((uType & 0xF) >= messageBoxButtons.Length) return 0;
         int[] buttons = messageBoxButtons[uType & 0xF];
         return buttons[(uType >> 8 & 0xF) < buttons.Length ? uType >> 8 & 0xF : 0];

@@ -901,20 +901,14 @@ internal unsafe partial class Module1
         }
     }
 
-    static string BstrText(_bstr_t* a)
-    {
-        char* s = GetBstrChars(a);
-        return s == null ? "" : new string(s, 0, (int)BstrLength(a));
-    }
-
     internal static unsafe int WriteUIntProperty(mcstg_helpers.CMCStgSaveArhive* _arch, uint* _data, _bstr_t* _PropName)
     {
-        return ArchiveField(_arch, true, BstrText(_PropName), _data, 4);
+        return ArchiveField(_arch, true, iwi(_PropName), _data, 4);
     }
 
     internal static unsafe int ReadUIntProperty(mcstg_helpers.CMCStgLoadArhive* _arch, uint* _data, _bstr_t* _PropName)
     {
-        return ArchiveField(_arch, false, BstrText(_PropName), _data, 4);
+        return ArchiveField(_arch, false, iwi(_PropName), _data, 4);
     }
 
     internal static unsafe void WriteSymbolInfoFields(ForexBoard.CFXTSymbolList.TSymbolInfo* _obj, mcstg_helpers.CMCStgSaveArhive* _arch)

@@ -89,7 +89,7 @@ internal partial class Module1
 
     internal static unsafe std.ListContainer2.const_iterator* InitListConstIteratorAt(std.ListContainer2.const_iterator* self, std.NodeHeadBase._Node* _Pnode, std.ListContainer2* _Plist)
     {
-        TInit(self, _Pnode, _Plist);
+        InitIterator(self, _Pnode, _Plist);
         return self;
     }
 
@@ -141,7 +141,7 @@ internal partial class Module1
 
     internal static unsafe std.DequeContainer.const_iterator* InitDequeConstIteratorAt(std.DequeContainer.const_iterator* self, std.NodeTailBase._Node* _Pnode, std.DequeContainer* _Plist)
     {
-        TInit(self, _Pnode, _Plist);
+        InitIterator(self, _Pnode, _Plist);
         return self;
     }
 
@@ -209,7 +209,7 @@ internal partial class Module1
 
     internal static unsafe std.SettingsMap.const_iterator* InitSettingConstIteratorAt(std.SettingsMap.const_iterator* self, std.NodeSlotBase._Node* _Pnode, std.SettingsMap* _Plist)
     {
-        TInit(self, _Pnode, _Plist);
+        InitIterator(self, _Pnode, _Plist);
         return self;
     }
 
@@ -290,7 +290,7 @@ internal partial class Module1
 
     internal static unsafe std.ax.const_iterator* itt(std.ax.const_iterator* a, std.wm._Node* _Pnode, std.ax* _Plist)
     {
-        TInit(a, _Pnode, _Plist);
+        InitIterator(a, _Pnode, _Plist);
         return a;
     }
 
@@ -340,7 +340,7 @@ internal partial class Module1
 
     internal static unsafe std.ady.const_iterator* jcm(std.ady.const_iterator* a, std.aet._Node* _Pnode, std.ady* _Plist)
     {
-        TInit(a, _Pnode, _Plist);
+        InitIterator(a, _Pnode, _Plist);
         return a;
     }
 
@@ -382,8 +382,8 @@ internal partial class Module1
     /// <summary>equal_range: the lower- and upper-bound iterators, written into the pair.</summary>
     internal static unsafe std.aew* jdb(std.ady* a, std.aew* b, _bstr_t* _Keyval)
     {
-        TInit(b, ProfileBound(a, _Keyval, false), a);
-        TInit((byte*)b + 16, ProfileBound(a, _Keyval, true), a);
+        InitIterator(b, ProfileBound(a, _Keyval, false), a);
+        InitIterator((byte*)b + 16, ProfileBound(a, _Keyval, true), a);
         return b;
     }
 

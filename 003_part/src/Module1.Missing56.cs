@@ -334,12 +334,6 @@ internal partial class Module1
         return where;
     }
 
-    private static unsafe void TInit(void* it, void* node, void* tree)
-    {
-        BindIteratorToContainer((std._Iterator_base_aux*)it, (std._Container_base_aux*)tree);
-        *(void**)((byte*)it + 8) = node;
-    }
-
     private static unsafe bool TEqual(void* left, void* right)
     {
         return *(void**)((byte*)left + 8) == *(void**)((byte*)right + 8);
@@ -447,7 +441,7 @@ internal partial class Module1
 
     internal static unsafe std.akd.const_iterator* ldi(std.akd.const_iterator* a, std.akw._Node* _Pnode, std.akd* _Plist)
     {
-        TInit(a, _Pnode, _Plist);
+        InitIterator(a, _Pnode, _Plist);
         return a;
     }
 
@@ -527,7 +521,7 @@ internal partial class Module1
 
     internal static unsafe std.ake.const_iterator* led(std.ake.const_iterator* a, std.akx._Node* _Pnode, std.ake* _Plist)
     {
-        TInit(a, _Pnode, _Plist);
+        InitIterator(a, _Pnode, _Plist);
         return a;
     }
 
@@ -605,15 +599,15 @@ internal partial class Module1
 
     internal static unsafe std.OrderedList.const_iterator* hxu(std.OrderedList.const_iterator* a, std.NodePointerBase._Node* _Pnode, std.OrderedList* _Plist)
     {
-        TInit(a, _Pnode, _Plist);
+        InitIterator(a, _Pnode, _Plist);
         return a;
     }
 
     /// <summary>equal_range: the lower- and upper-bound iterators, written into the pair.</summary>
     internal static unsafe std.abj* lbr(std.OrderedList* a, std.abj* b, uint* _Keyval)
     {
-        TInit(b, TBound(a, (int)*_Keyval, true, 73), a);
-        TInit((byte*)b + 16, TBound(a, (int)*_Keyval, true, 73, true), a);
+        InitIterator(b, TBound(a, (int)*_Keyval, true, 73), a);
+        InitIterator((byte*)b + 16, TBound(a, (int)*_Keyval, true, 73, true), a);
         return b;
     }
 
