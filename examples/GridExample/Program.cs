@@ -27,8 +27,6 @@ internal static class Program
         var form = new Form { Text = Info.ProductName + " " + Info.ProductVersion, Width = 480, Height = 240 };
         var grid = new DataGridViewControl { Dock = DockStyle.Fill };
         form.Controls.Add(grid);
-        grid.Initialize(quotes);
-        grid.InitHeaderMenu();
 
         DataGridViewControl.ColumnsData layout = null;
         var menu = new ContextMenuStrip();
@@ -38,7 +36,29 @@ internal static class Program
             if (layout == null) Info.MessageBox(form, "No layout saved yet.");
             else grid.PersistData = layout;
         });
-        grid.Menu = menu;
+        // Set up on Load: under Mono the grid binds again when the form is shown, and the columns
+        // generated then would come back after the swapped bool column.
+        form.Load += (s, e) =>
+        {
+            grid.Initialize(quotes);
+            grid.InitHeaderMenu();
+            grid.Menu = menu;
+        };
+        // Mono's DataGridView opens neither a header cell's nor a column's menu, so the example
+        // opens them on a right-click, after the control's own selection rules have run on mouse down.
+        if (Type.GetType("Mono.Runtime") != null)
+        {
+            DataGridViewCellMouseEventHandler openMenu = (s, e) =>
+            {
+                if (e.Button == MouseButtons.Right && e.ColumnIndex >= 0)
+                {
+                    var column = grid.Columns[e.ColumnIndex];
+                    (e.RowIndex < 0 ? column.HeaderCell.ContextMenuStrip : column.ContextMenuStrip).Show(Cursor.Position);
+                }
+            };
+            grid.ColumnHeaderMouseClick += openMenu;
+            grid.CellMouseClick += openMenu;
+        }
         Application.Run(form);
     }
 }
