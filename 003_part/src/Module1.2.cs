@@ -92,7 +92,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Reads the raw interface pointer out of cp and lets AssignComPointer handle the reference
+	/// Reads the raw interface pointer out of cp and lets AssignSymbolPointer handle the reference
 	/// counting for target.
 	/// </summary>
 	internal static unsafe ComPointer* CopyInterface(ComPointer* target, ComPointer* cp)

@@ -60,7 +60,7 @@ internal unsafe partial class Module1
 
     internal static unsafe bool fqz(std.ListContainer.const_iterator* a, std.ListContainer.const_iterator* _Right)
     {
-        return ((long*)a)[1] == ((long*)_Right)[1];
+        return TEqual(a, _Right);
     }
 
     internal static unsafe void fow(std.ListContainer.const_iterator* a, std.ListLink._Node* _Pnode, std.ListContainer* _Plist)
@@ -162,7 +162,7 @@ internal unsafe partial class Module1
 
     internal static unsafe bool gcy(std.StringMap.const_iterator* a, std.StringMap.const_iterator* _Right)
     {
-        return ((long*)a)[1] == ((long*)_Right)[1];
+        return TEqual(a, _Right);
     }
 
     internal static unsafe std.StringNodeHolder._Node* ged(std.StringMap* a, _bstr_t* _Keyval)
@@ -183,55 +183,6 @@ internal unsafe partial class Module1
     internal static unsafe std.StringMap.iterator* EndStringMapIterator(std.StringMap* a, std.StringMap.iterator* __result)
     {
         return SetStringMapIteratorNode(__result, ggy(a), a);
-    }
-
-    /// <summary>
-    /// set::insert: adds a node holding a copy of key unless an equal key is there, then restores
-    /// the red-black rules as VC9's _Insert does (colours: 0 red, 1 black; the head is black).
-    /// </summary>
-    static void InsertStringKey(std.StringMap* set, _bstr_t* key)
-    {
-        byte* head = *(byte**)((byte*)set + 16), where = head, p = *(byte**)(head + 8), n;
-        bool left = true;
-        while (p[StringSetNil] == 0)
-        {
-            where = p;
-            left = BstrLessThan(null, key, (_bstr_t*)(p + 24));
-            p = *(byte**)(p + (left ? 0 : 16));
-        }
-        if (!left || where != *(byte**)head)
-        {
-            long* it = stackalloc long[2] { 0, (long)where };
-            if (left)
-            {
-                TreeStep(it, StringSetNil, false);
-            }
-            if (!BstrLessThan(null, (_bstr_t*)(it[1] + 24), key))
-            {
-                return;
-            }
-        }
-        n = (byte*)AllocateElements(1, 40);
-        *(byte**)n = head;
-        *(byte**)(n + 8) = where;
-        *(byte**)(n + 16) = head;
-        fhk((_bstr_t*)(n + 24), key);
-        n[32] = 0;
-        n[StringSetNil] = 0;
-        ++*(ulong*)((byte*)set + 24);
-        if (where == head)
-        {
-            *(byte**)head = *(byte**)(head + 8) = *(byte**)(head + 16) = n;
-        }
-        else
-        {
-            *(byte**)(where + (left ? 0 : 16)) = n;
-            if (where == *(byte**)(head + (left ? 0 : 16)))
-            {
-                *(byte**)(head + (left ? 0 : 16)) = n;
-            }
-        }
-        TRebalance(head, n, StringSetNil);
     }
 
     /// <summary>
@@ -618,7 +569,7 @@ internal unsafe partial class Module1
 
     internal static unsafe bool fzc(std.SymbolInfoVectorBase* a, std.SymbolInfoVectorBase* _Right)
     {
-        return ((long*)a)[1] == ((long*)_Right)[1];
+        return TEqual(a, _Right);
     }
 
     internal static unsafe ForexBoard.CFXTSymbolList.TSymbolInfo* UnwrapSymbolIterator(std.SymbolInfoVector* _It)
@@ -753,12 +704,12 @@ internal unsafe partial class Module1
 
     internal static unsafe bool IsEqual(std.SymbolInfoForeachRange.Cursor* a, std.SymbolInfoForeachRange.Cursor* _Right)
     {
-        return ((long*)a)[1] == ((long*)_Right)[1];
+        return TEqual(a, _Right);
     }
 
     internal static unsafe bool IsEqualRange(std.SymbolInfoForeachRange.RangeCursor* a, std.SymbolInfoForeachRange.RangeCursor* _Right)
     {
-        return ((long*)a)[1] == ((long*)_Right)[1];
+        return TEqual(a, _Right);
     }
 
     /// <summary>
@@ -893,14 +844,6 @@ internal unsafe partial class Module1
         return hr;
     }
 
-    static void ArchiveCheck(int hr)
-    {
-        if (hr < 0)
-        {
-            _com_issue_error(hr);
-        }
-    }
-
     internal static unsafe int WriteUIntProperty(mcstg_helpers.CMCStgSaveArhive* _arch, uint* _data, _bstr_t* _PropName)
     {
         return ArchiveField(_arch, true, iwi(_PropName), _data, 4);
@@ -913,21 +856,21 @@ internal unsafe partial class Module1
 
     internal static unsafe void WriteSymbolInfoFields(ForexBoard.CFXTSymbolList.TSymbolInfo* _obj, mcstg_helpers.CMCStgSaveArhive* _arch)
     {
-        ArchiveCheck(ArchiveField(_arch, true, "Position", _obj, 4));
-        ArchiveCheck(ArchiveBstr(_arch, true, "Symbol", (_bstr_t*)((byte*)_obj + 8)));
+        gen(ArchiveField(_arch, true, "Position", _obj, 4));
+        gen(ArchiveBstr(_arch, true, "Symbol", (_bstr_t*)((byte*)_obj + 8)));
     }
 
     internal static unsafe void ReadSymbolInfoFields(ForexBoard.CFXTSymbolList.TSymbolInfo* _obj, mcstg_helpers.CMCStgLoadArhive* _arch)
     {
-        ArchiveCheck(ArchiveField(_arch, false, "Position", _obj, 4));
-        ArchiveCheck(ArchiveBstr(_arch, false, "Symbol", (_bstr_t*)((byte*)_obj + 8)));
+        gen(ArchiveField(_arch, false, "Position", _obj, 4));
+        gen(ArchiveBstr(_arch, false, "Symbol", (_bstr_t*)((byte*)_obj + 8)));
     }
 
     internal static unsafe void WriteNmItems(mcstg_helpers.CMCStgSaveArhive* _arh, std.ForeachNm* _obj)
     {
         byte* first = *(byte**)((byte*)_obj + 16), last = *(byte**)((byte*)_obj + 24);
         uint count = (uint)((last - first) / 16);
-        ArchiveCheck(ArchiveField(_arh, true, "Count", &count, 4));
+        gen(ArchiveField(_arh, true, "Count", &count, 4));
         for (; first != last; first += 16)
         {
             SaveSymbolInfo((ForexBoard.CFXTSymbolList.TSymbolInfo*)first, _arh);
@@ -941,7 +884,7 @@ internal unsafe partial class Module1
     internal static unsafe void ReadNmItems(mcstg_helpers.CMCStgLoadArhive* _arh, std.ForeachNm* _obj)
     {
         uint count;
-        ArchiveCheck(ArchiveField(_arh, false, "Count", &count, 4));
+        gen(ArchiveField(_arh, false, "Count", &count, 4));
         byte* items = (byte*)goa(count, 0), p;
         memset(items, 0, count * 16UL);
         for (p = items; p != items + count * 16UL; p += 16)
@@ -964,12 +907,12 @@ internal unsafe partial class Module1
     internal static unsafe void WriteNoItems(mcstg_helpers.CMCStgSaveArhive* _arh, std.ForeachNo* _obj)
     {
         uint count = *(uint*)((byte*)_obj + 24);
-        ArchiveCheck(ArchiveField(_arh, true, "Count", &count, 4));
+        gen(ArchiveField(_arh, true, "Count", &count, 4));
         long head = *(long*)((byte*)_obj + 16);
         long* it = stackalloc long[2] { 0, *(long*)head };
         for (; it[1] != head; TreeStep(it, StringSetNil, true))
         {
-            ArchiveCheck(ArchiveBstr(_arh, true, "Item", (_bstr_t*)(it[1] + 24)));
+            gen(ArchiveBstr(_arh, true, "Item", (_bstr_t*)(it[1] + 24)));
         }
     }
 
@@ -979,13 +922,14 @@ internal unsafe partial class Module1
     internal static unsafe void ReadNoItems(mcstg_helpers.CMCStgLoadArhive* _arh, std.ForeachNo* _obj)
     {
         uint count;
-        ArchiveCheck(ArchiveField(_arh, false, "Count", &count, 4));
+        gen(ArchiveField(_arh, false, "Count", &count, 4));
         ClearStringSet(_obj);
         for (uint i = 0; i < count; i++)
         {
             long item = 0;
-            ArchiveCheck(ArchiveBstr(_arh, false, "Item", (_bstr_t*)&item));
-            InsertStringKey((std.StringMap*)_obj, (_bstr_t*)&item);
+            gen(ArchiveBstr(_arh, false, "Item", (_bstr_t*)&item));
+            var key = (_bstr_t*)&item;
+            TFindOrInsert(_obj, StringSetNil, 40, v => BstrLessThan(null, (_bstr_t*)v, key), v => BstrLessThan(null, key, (_bstr_t*)v), v => fhk((_bstr_t*)v, key));
             FreeBstr((_bstr_t*)&item);
         }
     }

@@ -67,7 +67,7 @@ internal partial class Module1
     /// <summary>~_Container_base_aux_alloc_real: frees the aux block.</summary>
     internal static unsafe void ReleaseNodeValueCore(std.NodeValueCore* self)
     {
-        DeallocateAuxContainer(null, *(std._Aux_cont**)self, 1);
+        ReleaseOwnedAux(self);
     }
 
     // ---- ListContainer2 (NodeHeadBase nodes) ----
@@ -119,7 +119,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseNodeRefCore(std.NodeRefCore* self)
     {
-        DeallocateAuxContainer(null, *(std._Aux_cont**)self, 1);
+        ReleaseOwnedAux(self);
     }
 
     // ---- DequeContainer (set<uint>, NodeTailBase nodes) ----
@@ -171,7 +171,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseNodeRootCore(std.NodeRootCore* self)
     {
-        DeallocateAuxContainer(null, *(std._Aux_cont**)self, 1);
+        ReleaseOwnedAux(self);
     }
 
     /// <summary>size() of the tree the foreach walks.</summary>
@@ -231,7 +231,7 @@ internal partial class Module1
     /// <summary>find: the lower bound when its key equals _Keyval, else the head (end()).</summary>
     internal static unsafe std.NodeSlotBase._Node* FindSettingNode(std.SettingsMap* self, appearance_settings.eAppearanceSettings* _Keyval)
     {
-        byte* head = THead(self), where = TBound(self, (int)*_Keyval, false, 41);
+        byte* head = THead(self), where = (byte*)TreeLbound(self, 41, v => IsSettingLess(null, (appearance_settings.eAppearanceSettings*)v, _Keyval));
         bool missing = where == head || IsSettingLess(null, _Keyval, (appearance_settings.eAppearanceSettings*)(where + 24));
         return (std.NodeSlotBase._Node*)(missing ? head : where);
     }
@@ -263,14 +263,14 @@ internal partial class Module1
 
     internal static unsafe void ReleaseNodeLeafCore(std.NodeLeafCore* self)
     {
-        DeallocateAuxContainer(null, *(std._Aux_cont**)self, 1);
+        ReleaseOwnedAux(self);
     }
 
     // ---- CColorPairs: map<eColorType, COLORREF> (ax, wm nodes) ----
 
     internal static unsafe void ist(std.wr* a)
     {
-        DeallocateAuxContainer(null, *(std._Aux_cont**)a, 1);
+        ReleaseOwnedAux(a);
     }
 
     internal static unsafe bool ita(std.ax.const_iterator* a, std.ax.const_iterator* _Right)
@@ -311,22 +311,6 @@ internal partial class Module1
     }
 
     // ---- map<_bstr_t, boost::shared_ptr<CFXTProfile>> (ady, aet nodes) ----
-
-    /// <summary>_Lbound (or _Ubound with <paramref name="upper"/>), keys ordered by _bstr_t::operator&lt;.</summary>
-    private static unsafe byte* ProfileBound(std.ady* map, _bstr_t* key, bool upper)
-    {
-        byte* where = THead(map), p = *(byte**)(where + 8);
-        while (p[49] == 0)
-        {
-            if (upper ? IsLessThanBstr(key, (_bstr_t*)(p + 24)) : !IsLessThanBstr((_bstr_t*)(p + 24), key))
-            {
-                where = p;
-                p = *(byte**)p;
-            }
-            else p = *(byte**)(p + 16);
-        }
-        return where;
-    }
 
     internal static unsafe ulong jbe(std.ady* a)
     {
@@ -382,15 +366,15 @@ internal partial class Module1
     /// <summary>equal_range: the lower- and upper-bound iterators, written into the pair.</summary>
     internal static unsafe std.aew* jdb(std.ady* a, std.aew* b, _bstr_t* _Keyval)
     {
-        InitIterator(b, ProfileBound(a, _Keyval, false), a);
-        InitIterator((byte*)b + 16, ProfileBound(a, _Keyval, true), a);
+        InitIterator(b, (void*)TreeLbound(a, 49, v => IsLessThanBstr((_bstr_t*)v, _Keyval)), a);
+        InitIterator((byte*)b + 16, (void*)TreeLbound(a, 49, v => !IsLessThanBstr(_Keyval, (_bstr_t*)v)), a);
         return b;
     }
 
     /// <summary>find: the lower bound when its key equals _Keyval, else the head (end()).</summary>
     internal static unsafe std.aet._Node* jde(std.ady* a, _bstr_t* _Keyval)
     {
-        byte* head = THead(a), where = ProfileBound(a, _Keyval, false);
+        byte* head = THead(a), where = (byte*)TreeLbound(a, 49, v => IsLessThanBstr((_bstr_t*)v, _Keyval));
         return (std.aet._Node*)(where == head || IsLessThanBstr(_Keyval, (_bstr_t*)(where + 24)) ? head : where);
     }
 
@@ -421,7 +405,7 @@ internal partial class Module1
 
     internal static unsafe void jcg(std.aex* a)
     {
-        DeallocateAuxContainer(null, *(std._Aux_cont**)a, 1);
+        ReleaseOwnedAux(a);
     }
 
     // ---- _com_ptr_t holders ----
@@ -632,12 +616,12 @@ internal partial class Module1
     /// <summary>intrusive_ptr_add_ref: the sink's COM reference count.</summary>
     internal static unsafe void enn(void* p)
     {
-        Marshal.AddRef((IntPtr)p);
+        hcz((long)p);
     }
 
     internal static unsafe void eno(void* p)
     {
-        Marshal.Release((IntPtr)p);
+        ifg((long)p);
     }
 
     private delegate void CountedBaseCall(IntPtr self);
@@ -820,12 +804,12 @@ internal partial class Module1
     /// <summary>A rect is four LONG properties, left, top, right and bottom, in the archive's format.</summary>
     internal static unsafe void ReadNm(mcstg_helpers.CMCStgLoadArhive* _arch, tagRECT* _obj)
     {
-        for (int i = 0; i < 4; i++) ArchiveCheck(ArchiveField(_arch, false, RectFields[i], (int*)_obj + i, 4));
+        for (int i = 0; i < 4; i++) gen(ArchiveField(_arch, false, RectFields[i], (int*)_obj + i, 4));
     }
 
     internal static unsafe void WriteNm(mcstg_helpers.CMCStgSaveArhive* _arch, tagRECT* _obj)
     {
-        for (int i = 0; i < 4; i++) ArchiveCheck(ArchiveField(_arch, true, RectFields[i], (int*)_obj + i, 4));
+        for (int i = 0; i < 4; i++) gen(ArchiveField(_arch, true, RectFields[i], (int*)_obj + i, 4));
     }
 
     private static readonly string[] RectFields = { "left", "top", "right", "bottom" };

@@ -32,7 +32,7 @@ internal partial class Module1
     /// <summary>_com_util::CheckError: a failed HRESULT is raised through _com_issue_error.</summary>
     internal static void ThrowIfFailed(int hr)
     {
-        if (hr < 0) _com_issue_error(hr);
+        gen(hr);
     }
 
     /// <summary>AtlThrow: raises the HRESULT as a COM error.</summary>
@@ -313,27 +313,6 @@ internal partial class Module1
         return *(byte**)((byte*)tree + 16);
     }
 
-    private static bool TLess(int left, int right, bool unsignedKeys)
-    {
-        return unsignedKeys ? (uint)left < (uint)right : left < right;
-    }
-
-    /// <summary>_Lbound (or _Ubound with <paramref name="upper"/>): the first node whose key is not less (greater).</summary>
-    private static unsafe byte* TBound(void* tree, int key, bool unsignedKeys, int nil, bool upper = false)
-    {
-        byte* where = THead(tree), p = *(byte**)(where + 8);
-        while (p[nil] == 0)
-        {
-            if (upper ? TLess(key, *(int*)(p + 24), unsignedKeys) : !TLess(*(int*)(p + 24), key, unsignedKeys))
-            {
-                where = p;
-                p = *(byte**)p;
-            }
-            else p = *(byte**)(p + 16);
-        }
-        return where;
-    }
-
     private static unsafe bool TEqual(void* left, void* right)
     {
         return *(void**)((byte*)left + 8) == *(void**)((byte*)right + 8);
@@ -352,23 +331,30 @@ internal partial class Module1
         *(ulong*)((byte*)tree + 24) = 0;
     }
 
-    /// <summary>Finds the node with the key, or inserts a zeroed value with it and rebalances (_Insert).</summary>
-    private static unsafe byte* TFindOrInsert(void* tree, int key, bool unsignedKeys, int nil, ulong nodeSize)
+    /// <summary>
+    /// map::operator[] and set::insert: the node whose key equals the searched one (nodeLess tells
+    /// whether a node's key is less than it, keyLess whether it is less than a node's key), or a new
+    /// zeroed node of nodeSize bytes, its value made by construct, linked in and rebalanced (_Insert).
+    /// </summary>
+    private static unsafe byte* TFindOrInsert(void* tree, int nil, ulong nodeSize, Func<IntPtr, bool> nodeLess, Func<IntPtr, bool> keyLess, Action<IntPtr> construct)
     {
-        byte* head = THead(tree), where = TBound(tree, key, unsignedKeys, nil);
-        if (where != head && !TLess(key, *(int*)(where + 24), unsignedKeys)) return where;
+        byte* head = THead(tree), where = (byte*)TreeLbound(tree, nil, nodeLess);
+        if (where != head && !keyLess((IntPtr)(where + 24)))
+        {
+            return where;
+        }
         byte* parent = head;
         bool addLeft = true;
         for (byte* p = *(byte**)(head + 8); p[nil] == 0; p = *(byte**)(p + (addLeft ? 0 : 16)))
         {
             parent = p;
-            addLeft = TLess(key, *(int*)(p + 24), unsignedKeys);
+            addLeft = keyLess((IntPtr)(p + 24));
         }
         var node = (byte*)AllocateElements(1, nodeSize);
         memset(node, 0, nodeSize);
         *(byte**)node = *(byte**)(node + 16) = head;
         *(byte**)(node + 8) = parent;
-        *(int*)(node + 24) = key;
+        construct((IntPtr)(node + 24));
         (*(ulong*)((byte*)tree + 24))++;
         if (parent == head) *(byte**)head = *(byte**)(head + 8) = *(byte**)(head + 16) = node;
         else
@@ -431,7 +417,7 @@ internal partial class Module1
 
     internal static unsafe std.akw._Node* ldb(std.akd* a, MTPA_OrdrCtgry* _Keyval)
     {
-        return (std.akw._Node*)TBound(a, (int)*_Keyval, false, 41);
+        return (std.akw._Node*)TreeLbound(a, 41, v => *(MTPA_OrdrCtgry*)v < *_Keyval);
     }
 
     internal static unsafe std.akq* ldj(std.akd.const_iterator* a)
@@ -499,7 +485,7 @@ internal partial class Module1
     /// <summary>~_Container_base_aux_alloc_real: frees the aux block.</summary>
     internal static unsafe void laq(std.alc* a)
     {
-        DeallocateAuxContainer(null, *(std._Aux_cont**)a, 1);
+        ReleaseOwnedAux(a);
     }
 
     // ---- map<MTPA_OrdrTimeInForce, …> (ake, akx nodes) ----
@@ -511,7 +497,7 @@ internal partial class Module1
 
     internal static unsafe std.akx._Node* ldw(std.ake* a, MTPA_OrdrTimeInForce* _Keyval)
     {
-        return (std.akx._Node*)TBound(a, (int)*_Keyval, false, 41);
+        return (std.akx._Node*)TreeLbound(a, 41, v => *(MTPA_OrdrTimeInForce*)v < *_Keyval);
     }
 
     internal static unsafe std.aks* lee(std.ake.const_iterator* a)
@@ -577,7 +563,7 @@ internal partial class Module1
 
     internal static unsafe void lbd(std.ale* a)
     {
-        DeallocateAuxContainer(null, *(std._Aux_cont**)a, 1);
+        ReleaseOwnedAux(a);
     }
 
     // ---- OrderedList (map keyed by uint, 48-byte values, aaz = NodePointerBase nodes) ----
@@ -594,7 +580,7 @@ internal partial class Module1
 
     internal static unsafe std.NodePointerBase._Node* lbu(std.OrderedList* a, uint* _Keyval)
     {
-        return (std.NodePointerBase._Node*)TBound(a, (int)*_Keyval, true, 73);
+        return (std.NodePointerBase._Node*)TreeLbound(a, 73, v => *(uint*)v < *_Keyval);
     }
 
     internal static unsafe std.OrderedList.const_iterator* hxu(std.OrderedList.const_iterator* a, std.NodePointerBase._Node* _Pnode, std.OrderedList* _Plist)
@@ -606,8 +592,8 @@ internal partial class Module1
     /// <summary>equal_range: the lower- and upper-bound iterators, written into the pair.</summary>
     internal static unsafe std.abj* lbr(std.OrderedList* a, std.abj* b, uint* _Keyval)
     {
-        InitIterator(b, TBound(a, (int)*_Keyval, true, 73), a);
-        InitIterator((byte*)b + 16, TBound(a, (int)*_Keyval, true, 73, true), a);
+        InitIterator(b, (void*)TreeLbound(a, 73, v => *(uint*)v < *_Keyval), a);
+        InitIterator((byte*)b + 16, (void*)TreeLbound(a, 73, v => *(uint*)v <= *_Keyval), a);
         return b;
     }
 
@@ -635,7 +621,7 @@ internal partial class Module1
 
     internal static unsafe std.NodeHeadBase._Node* lcb(std.ListContainer2* a, uint* _Keyval)
     {
-        return (std.NodeHeadBase._Node*)TBound(a, (int)*_Keyval, true, 73);
+        return (std.NodeHeadBase._Node*)TreeLbound(a, 73, v => *(uint*)v < *_Keyval);
     }
 
     internal static unsafe void lgi(std.ListContainer2.const_iterator* a)
@@ -703,7 +689,8 @@ internal partial class Module1
     /// <summary>Sets the colour kept for the colour type (map operator[]).</summary>
     internal static unsafe void lpt(WTLControls.CColorPairs* a, WTLControls.eColorType type, uint clr)
     {
-        *(uint*)(TFindOrInsert(a, (int)type, false, 33, 40) + 28) = clr;
+        byte* node = TFindOrInsert(a, 33, 40, v => *(WTLControls.eColorType*)v < type, v => type < *(WTLControls.eColorType*)v, v => *(WTLControls.eColorType*)v = type);
+        *(uint*)(node + 28) = clr;
     }
 
     // ---- ATL / WTL windows ----
@@ -970,13 +957,13 @@ internal partial class Module1
     /// <summary>~_com_ptr_t&lt;IQtyCalculatorWnd&gt;.</summary>
     internal static unsafe void lad(aaj* a)
     {
-        if (*(IntPtr*)a != IntPtr.Zero) Marshal.Release(*(IntPtr*)a);
+        ComSlotRelease(a);
     }
 
     /// <summary>~CComPtr&lt;IMCPropertyContext&gt;.</summary>
     internal static unsafe void kxn(ATL.akl* a)
     {
-        if (*(IntPtr*)a != IntPtr.Zero) Marshal.Release(*(IntPtr*)a);
+        ComSlotRelease(a);
     }
 
     /// <summary>

@@ -100,7 +100,7 @@ internal unsafe partial class Module1
 
     internal static unsafe bool gji(std.bs.const_iterator* a, std.bs.const_iterator* _Right)
     {
-        return ((long*)a)[1] == ((long*)_Right)[1];
+        return TEqual(a, _Right);
     }
 
     internal static unsafe sbyte* gjv(long _Pnode)
@@ -128,7 +128,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe void gjb(std.ha* a)
     {
-        delete((void*)*(long*)a);
+        ReleaseOwnedAux(a);
     }
 
     internal static unsafe void gkm(std.bs* a)
@@ -163,7 +163,7 @@ internal unsafe partial class Module1
 
     internal static unsafe bool gml(std.bl.const_iterator* a, std.bl.const_iterator* _Right)
     {
-        return ((long*)a)[1] == ((long*)_Right)[1];
+        return TEqual(a, _Right);
     }
 
     internal static unsafe std.hy* gpe(std.ht._Node* _Pnode)
@@ -206,7 +206,7 @@ internal unsafe partial class Module1
 
     internal static unsafe void glj(std.hp* a)
     {
-        delete((void*)*(long*)a);
+        ReleaseOwnedAux(a);
     }
 
     internal static unsafe void gmb(std.bl* a)
@@ -228,7 +228,7 @@ internal unsafe partial class Module1
 
     internal static unsafe bool gpn(std.bp.const_iterator* a, std.bp.const_iterator* _Right)
     {
-        return ((long*)a)[1] == ((long*)_Right)[1];
+        return TEqual(a, _Right);
     }
 
     internal static unsafe void gov(std.bp.const_iterator* a)
@@ -248,7 +248,7 @@ internal unsafe partial class Module1
 
     internal static unsafe void gok(std.im* a)
     {
-        delete((void*)*(long*)a);
+        ReleaseOwnedAux(a);
     }
 
     internal static unsafe void gpb(std.bp* a)
@@ -292,7 +292,7 @@ internal unsafe partial class Module1
 
     internal static unsafe bool huy(std.sw.const_iterator* a, std.sw.const_iterator* _Right)
     {
-        return ((long*)a)[1] == ((long*)_Right)[1];
+        return TEqual(a, _Right);
     }
 
     /// <summary>
@@ -339,7 +339,7 @@ internal unsafe partial class Module1
 
     internal static unsafe void hus(std.to* a)
     {
-        delete((void*)*(long*)a);
+        ReleaseOwnedAux(a);
     }
 
     internal static unsafe void htn(std.sw* a)
@@ -745,16 +745,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe _bstr_t* ggn(_bstr_t* a, sbyte* s)
     {
-        string text = s == null ? null : new string(s);
-        fixed (char* p = text)
-        {
-            char* w = p == null ? null : SysAllocStringLen(p, (uint)text.Length);
-            if (w == null && p != null)
-            {
-                _com_issue_error(-2147024882);
-            }
-            return NewBstrData(a, w);
-        }
+        return hyy(a, s == null ? null : new string(s));
     }
 
     internal static unsafe void haj(_bstr_t* a)

@@ -152,7 +152,8 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// _Lbound: the leftmost node whose key is not less than the searched one (nodeLess tells,
-    /// given a node's value, whether its key is less), or the head when there is none.
+    /// given a node's value, whether its key is less), or the head when there is none. Given
+    /// whether a node's key is not greater, it is _Ubound: the first node whose key is greater.
     /// </summary>
     static long TreeLbound(void* map, int nil, Func<IntPtr, bool> nodeLess)
     {
@@ -288,23 +289,17 @@ internal unsafe partial class Module1
 
     internal static unsafe std.vr.const_iterator* iko(std.vr.const_iterator* a, std.wq._Node* _Pnode, std.vr* _Plist)
     {
-        BindIteratorToContainer((std._Iterator_base_aux*)a, (std._Container_base_aux*)_Plist);
-        ((long*)a)[1] = (long)_Pnode;
-        return a;
+        return (std.vr.const_iterator*)InitIterator(a, _Pnode, _Plist);
     }
 
     internal static unsafe std.vs.const_iterator* ikv(std.vs.const_iterator* a, std.wr._Node* _Pnode, std.vs* _Plist)
     {
-        BindIteratorToContainer((std._Iterator_base_aux*)a, (std._Container_base_aux*)_Plist);
-        ((long*)a)[1] = (long)_Pnode;
-        return a;
+        return (std.vs.const_iterator*)InitIterator(a, _Pnode, _Plist);
     }
 
     internal static unsafe std.vu.const_iterator* ila(std.vu.const_iterator* a, std.ws._Node* _Pnode, std.vu* _Plist)
     {
-        BindIteratorToContainer((std._Iterator_base_aux*)a, (std._Container_base_aux*)_Plist);
-        ((long*)a)[1] = (long)_Pnode;
-        return a;
+        return (std.vu.const_iterator*)InitIterator(a, _Pnode, _Plist);
     }
 
     internal static unsafe std.wd* iha(std.vr.const_iterator* a)
@@ -324,17 +319,17 @@ internal unsafe partial class Module1
 
     internal static unsafe bool ihb(std.vr.const_iterator* a, std.vr.const_iterator* _Right)
     {
-        return ((long*)a)[1] == ((long*)_Right)[1];
+        return TEqual(a, _Right);
     }
 
     internal static unsafe bool ihq(std.vs.const_iterator* a, std.vs.const_iterator* _Right)
     {
-        return ((long*)a)[1] == ((long*)_Right)[1];
+        return TEqual(a, _Right);
     }
 
     internal static unsafe bool ihu(std.vu.const_iterator* a, std.vu.const_iterator* _Right)
     {
-        return ((long*)a)[1] == ((long*)_Right)[1];
+        return TEqual(a, _Right);
     }
 
     /// <summary>
@@ -421,29 +416,27 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe void igc(std.xe* a)
     {
-        delete((void*)*(long*)a);
+        ReleaseOwnedAux(a);
     }
 
     internal static unsafe void igm(std.xn* a)
     {
-        delete((void*)*(long*)a);
+        ReleaseOwnedAux(a);
     }
 
     internal static unsafe void igw(std.xw* a)
     {
-        delete((void*)*(long*)a);
+        ReleaseOwnedAux(a);
     }
 
     internal static unsafe void ifs(std.ww* a)
     {
-        delete((void*)*(long*)a);
+        ReleaseOwnedAux(a);
     }
 
     internal static unsafe std.lz.iterator* hcv(std.lz.iterator* a, std.mu._Node* _Pnode, std.lz* _Plist)
     {
-        BindIteratorToContainer((std._Iterator_base_aux*)a, (std._Container_base_aux*)_Plist);
-        ((long*)a)[1] = (long)_Pnode;
-        return a;
+        return (std.lz.iterator*)InitIterator(a, _Pnode, _Plist);
     }
 
     internal static unsafe std.mn* hde(std.mu._Node* _Pnode)
@@ -481,7 +474,7 @@ internal unsafe partial class Module1
             ixy((boost.mk*)((byte*)n + 32));
             haj((_bstr_t*)((byte*)n + 24));
         });
-        delete((void*)*(long*)a);
+        ReleaseOwnedAux(a);
     }
 
     // ---- vector<raw_symbol_info> and its iterators ({aux pointer, element pointer}) ----
@@ -493,9 +486,7 @@ internal unsafe partial class Module1
 
     internal static unsafe std.vq* ina(std.vq* a, raw_symbol_info* _Ptr, std._Container_base_aux* _Pvector)
     {
-        BindIteratorToContainer((std._Iterator_base_aux*)a, _Pvector);
-        ((long*)a)[1] = (long)_Ptr;
-        return a;
+        return (std.vq*)InitIterator(a, _Ptr, _Pvector);
     }
 
     internal static unsafe std.vq* ioi(std.vq* a, long _Off)
@@ -506,7 +497,7 @@ internal unsafe partial class Module1
 
     internal static unsafe bool ioq(std.vq* a, std.vq* _Right)
     {
-        return ((long*)a)[1] == ((long*)_Right)[1];
+        return TEqual(a, _Right);
     }
 
     internal static unsafe raw_symbol_info* iqz(std.vq* a)
@@ -1011,11 +1002,7 @@ internal unsafe partial class Module1
     {
         ITS_tsudfcom.ItsTable* t = iwf(table);
         double value = 0;
-        int hr = VtblFn<TableDoubleField>(t, 7)((IntPtr)t, fieldId, &value);
-        if (hr < 0)
-        {
-            _com_issue_error(hr);
-        }
+        gen(VtblFn<TableDoubleField>(t, 7)((IntPtr)t, fieldId, &value));
         return value;
     }
 
@@ -1023,11 +1010,7 @@ internal unsafe partial class Module1
     {
         ITS_tsudfcom.ItsTable* t = iwf(table);
         int value = 0;
-        int hr = VtblFn<TableLongField>(t, 8)((IntPtr)t, fieldId, &value);
-        if (hr < 0)
-        {
-            _com_issue_error(hr);
-        }
+        gen(VtblFn<TableLongField>(t, 8)((IntPtr)t, fieldId, &value));
         return value;
     }
 

@@ -33,7 +33,6 @@ namespace ATL
     internal struct CollectionHolder { }
     internal struct CWindow { }
     internal struct fw { }
-    internal struct HandleHolder { }
     internal struct IAtlStringMgr { }
     internal struct ir { }
     internal struct je { }
