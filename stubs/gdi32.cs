@@ -32,16 +32,6 @@ internal partial class Module1
         return (HFONT__*)HostAddGdiObject(6, lplf, 92);
     }
 
-    internal static unsafe HPEN__* CreatePenIndirect(tagLOGPEN* plpen)
-    {
-        return (HPEN__*)HostAddGdiObject(1, plpen, 16);
-    }
-
-    internal static unsafe HBRUSH__* CreateBrushIndirect(tagLOGBRUSH* plbrush)
-    {
-        return (HBRUSH__*)HostAddGdiObject(2, plbrush, 16);
-    }
-
     internal static int DeleteObject(nint ho)
     {
         return HostRemove<HostGdiObject>(ho) ? 1 : 0;

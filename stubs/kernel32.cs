@@ -4,8 +4,9 @@
 // lock per section address), and libraries: LoadLibraryW reads a PE file found as named or beside
 // the program into unmanaged memory (its address is the handle, counted per load) and the
 // resource calls walk that copy's PE resource directory (type, name, first language) as Windows
-// walks a mapped image. The thread id is the managed thread id. FlushInstructionCache has nothing
-// to flush on x64 once the range is real; GetLocalTime reads the clock.
+// walks a mapped image; uxtheme.dll (uxtheme.cs) is always loaded. The thread id is the managed
+// thread id. FlushInstructionCache has nothing to flush on x64 once the range is real; GetLocalTime
+// reads the clock.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -132,13 +133,15 @@ internal partial class Module1
     /// <summary>
     /// A name without an extension gets ".dll"; a missing file gives ERROR_MOD_NOT_FOUND (126), a
     /// file that is not a PE image ERROR_BAD_EXE_FORMAT (193). Loading a loaded file again gives
-    /// the same handle and one more load to free.
+    /// the same handle and one more load to free. uxtheme.dll is stubs/uxtheme.cs: a handle-table
+    /// entry without an image, held by the process as well, so it is never unloaded.
     /// </summary>
     internal static unsafe HINSTANCE__* LoadLibraryW(char* lpLibFileName)
     {
         string name = new string(lpLibFileName).Replace('\\', Path.DirectorySeparatorChar);
         if (Path.GetExtension(name) == "") name += ".dll";
-        string path = Path.GetFullPath(File.Exists(name) ? name : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name));
+        bool standIn = Path.GetFileName(name).ToLowerInvariant() == "uxtheme.dll";
+        string path = standIn ? "uxtheme.dll" : Path.GetFullPath(File.Exists(name) ? name : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name));
         lock (HostHandles)
         {
             foreach (var entry in HostHandles)
@@ -148,6 +151,10 @@ internal partial class Module1
                     loaded.Loads++;
                     return (HINSTANCE__*)entry.Key;
                 }
+            }
+            if (standIn)
+            {
+                return (HINSTANCE__*)HostAdd(new HostLibrary { Path = path, Loads = 2 });
             }
             if (!File.Exists(path))
             {

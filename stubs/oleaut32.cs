@@ -87,8 +87,9 @@ internal partial class Module1
     /// <summary>
     /// Converts between VT_EMPTY, VT_NULL, the integer, real, DATE, BSTR and BOOL types with the
     /// thread's culture, integers rounding half to even: DISP_E_TYPEMISMATCH for text or a type
-    /// that does not convert, DISP_E_OVERFLOW for a value out of range, DISP_E_BADVARTYPE for an
-    /// unknown target. VT_BOOL gives "-1"/"0" as text unless wFlags has VARIANT_ALPHABOOL (2).
+    /// that does not convert (none becomes VT_DISPATCH or VT_UNKNOWN), DISP_E_OVERFLOW for a value
+    /// out of range, DISP_E_BADVARTYPE for an unknown target. VT_BOOL gives "-1"/"0" as text unless
+    /// wFlags has VARIANT_ALPHABOOL (2).
     /// </summary>
     internal static unsafe int VariantChangeType(tagVARIANT* dest, tagVARIANT* src, ushort wFlags, ushort vt)
     {
@@ -144,6 +145,7 @@ internal partial class Module1
                 case 19: case 23: *(uint*)&bits = Convert.ToUInt32(value, culture); break;
                 case 20: bits = Convert.ToInt64(value, culture); break;
                 case 21: *(ulong*)&bits = Convert.ToUInt64(value, culture); break;
+                case 9: case 13: return unchecked((int)0x80020005);
                 default: return unchecked((int)0x80020008);
             }
         }

@@ -1,13 +1,12 @@
 // Stand-in for user32, without a window manager or a screen: one handle table (shared with the
 // gdi32 and kernel32 stand-ins) keeps each window's longs (style -16, exstyle -20, control id -12,
 // as GetWindowLongW indexes them), text, parent, position and size (all of it client area), the DCs
-// handed out and the menus. Nothing is drawn. Every SendMessageW is logged in SentMessages; the
-// window keeps WM_SETTEXT/WM_GETTEXT/WM_GETTEXTLENGTH, SendMessageReply answers the rest (else 0).
+// handed out and the menus. Nothing is drawn. SendMessageW calls the window's procedure.
 // MessageBoxW answers the type's default button, as Enter would;
-// TrackPopupMenuEx picks PopupMenuCommand (0: dismissed). CreateWindowExW and CreatePopupMenu
-// register windows and menus for whoever needs them. Window procedures (GWLP_WNDPROC kept per
-// window, DefWindowProcW with the window's text, CallWindowProcW), ShowWindow, EndDialog (the result
-// kept in DialogResults) and monitors (from System.Windows.Forms.Screen) complete it.
+// TrackPopupMenuEx picks PopupMenuCommand (0: dismissed). Window procedures (GWLP_WNDPROC kept per
+// window, DefWindowProcW with the window's text, CallWindowProcW following ATL thunks), ShowWindow,
+// EndDialog (the result kept in DialogResults) and monitors (from System.Windows.Forms.Screen)
+// complete it.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -37,8 +36,6 @@ internal partial class Module1
 
     internal static readonly Dictionary<long, object> HostHandles = new Dictionary<long, object>();
     private static long lastHostHandle = 0x10000;
-    internal static readonly List<(long Hwnd, uint Msg, ulong WParam, long LParam)> SentMessages = new List<(long, uint, ulong, long)>();
-    internal static Func<long, uint, ulong, long, long> SendMessageReply;
     internal static int PopupMenuCommand;
     private static readonly int[][] messageBoxButtons = { new[] { 1 }, new[] { 1, 2 }, new[] { 3, 4, 5 }, new[] { 6, 7, 2 }, new[] { 6, 7 }, new[] { 4, 2 }, new[] { 2, 10, 11 } };
 
@@ -66,18 +63,6 @@ internal partial class Module1
         var window = HostGet<HostWindow>(hWnd);
         if (window == null) SetLastError(1400);
         return window;
-    }
-
-    /// <summary>
-    /// Registers a window; a child's hMenu is its control id, as on Windows.
-    /// </summary>
-    internal static unsafe HWND__* CreateWindowExW(uint dwExStyle, char* lpClassName, char* lpWindowName, uint dwStyle, int X, int Y, int nWidth, int nHeight, HWND__* hWndParent, HMENU__* hMenu, HINSTANCE__* hInstance, void* lpParam)
-    {
-        var window = new HostWindow { Parent = (long)hWndParent, Text = lpWindowName == null ? "" : new string(lpWindowName), X = X, Y = Y, Cx = nWidth, Cy = nHeight };
-        window.Longs[-16] = (int)dwStyle;
-        window.Longs[-20] = (int)dwExStyle;
-        window.Longs[-12] = (int)(long)hMenu;
-        return (HWND__*)HostAdd(window);
     }
 
     internal static int IsWindow(nint hWnd)
@@ -184,22 +169,7 @@ internal partial class Module1
 
     internal static unsafe long SendMessageW(HWND__* hWnd, uint Msg, ulong wParam, long lParam)
     {
-        lock (SentMessages) SentMessages.Add(((long)hWnd, Msg, wParam, lParam));
-        var window = HostGet<HostWindow>((long)hWnd);
-        if (window != null && Msg == 12)
-        {
-            window.Text = lParam == 0 ? "" : new string((char*)lParam);
-            return 1;
-        }
-        if (window != null && Msg == 13)
-        {
-            int count = wParam == 0 ? 0 : (int)Math.Min((ulong)window.Text.Length, wParam - 1);
-            fixed (char* text = window.Text) Buffer.MemoryCopy(text, (void*)lParam, count * 2L, count * 2L);
-            if (wParam != 0) ((char*)lParam)[count] = '\0';
-            return count;
-        }
-        if (window != null && Msg == 14) return window.Text.Length;
-        return SendMessageReply?.Invoke((long)hWnd, Msg, wParam, lParam) ?? 0;
+        return CallWindowProcW(GetWindowLongPtrW(hWnd, -4), hWnd, Msg, wParam, lParam);
     }
 
     internal static unsafe int MessageBoxW(HWND__* hWnd, char* lpText, char* lpCaption, uint uType)
@@ -207,11 +177,6 @@ internal partial class Module1
         if ((uType & 0xF) >= messageBoxButtons.Length) return 0;
         int[] buttons = messageBoxButtons[uType & 0xF];
         return buttons[(uType >> 8 & 0xF) < buttons.Length ? uType >> 8 & 0xF : 0];
-    }
-
-    internal static unsafe HMENU__* CreatePopupMenu()
-    {
-        return (HMENU__*)HostAdd(new HostMenu());
     }
 
     internal static unsafe int IsMenu(HMENU__* hMenu)
@@ -304,8 +269,17 @@ internal partial class Module1
         return count;
     }
 
+    /// <summary>
+    /// An ATL window thunk (x64 code: mov rcx, pThis; mov rax, proc; jmp rax), which this host cannot
+    /// run, is followed as the processor would: proc is called with pThis in place of hWnd.
+    /// </summary>
     internal static unsafe long CallWindowProcW(long lpPrevWndFunc, HWND__* hWnd, uint Msg, ulong wParam, long lParam)
     {
+        var code = (byte*)lpPrevWndFunc;
+        if (code != null && *(ushort*)code == 0xB948 && *(ushort*)(code + 10) == 0xB848 && *(ushort*)(code + 20) == 0xE0FF)
+        {
+            return CallWindowProcW(*(long*)(code + 12), *(HWND__**)(code + 2), Msg, wParam, lParam);
+        }
         return lpPrevWndFunc == 0 ? 0 : (long)Marshal.GetDelegateForFunctionPointer<HostWndProc>((IntPtr)lpPrevWndFunc)((IntPtr)hWnd, Msg, (UIntPtr)wParam, (IntPtr)lParam);
     }
 

@@ -101,6 +101,9 @@ public unsafe class Native003ComTests
         var failing = new FakeCom();
         (*(IntPtr**)failing.Pointer)[0] = Native.Fn(new FakeCom.QueryFn((s, iid, ppv) => -2147024882));
         Assert.Equal(-2147024882, HResult(() => Module1.AttachPersist(slot, (IUnknown*)failing.Pointer)));
+        var i4 = Native.Zeroed(24);
+        *i4 = 3;
+        Assert.Equal(-2147352571, HResult(() => Module1.SetVariantValue((TradingProfileHolder*)Native.Slot(), (_variant_t*)i4)));
     }
 
     [Fact]

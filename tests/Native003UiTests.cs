@@ -9,7 +9,7 @@ using Xunit;
 using static Module1;
 
 // 003_part GDI, window, control and dialog helpers and the containers, through Module1 against the
-// host stand-ins (user32 windows and SentMessages, gdi32 DCs and OpaqueFills).
+// host stand-ins (user32 windows and their procedures, gdi32 DCs and OpaqueFills).
 public unsafe class Native003UiTests
 {
     delegate int Pwm(IntPtr pThis, IntPtr hWnd, uint uMsg, UIntPtr wParam, IntPtr lParam, long* lResult, uint id);
@@ -36,7 +36,16 @@ public unsafe class Native003UiTests
     }
 
     static HWND__* Win(string text = "", uint style = 0, HWND__* parent = null, int id = 0) =>
-        CreateWindowExW(0, null, Str(text), style, 1, 2, 30, 40, parent, (HMENU__*)id, null, null);
+        (HWND__*)HostAdd(new HostWindow { Parent = (long)parent, Text = text, X = 1, Y = 2, Cx = 30, Cy = 40, Longs = { [-16] = (int)style, [-12] = id } });
+
+    static byte* Held(object o) => Hold((void*)HostAdd(o));
+
+    // A window procedure that answers as the control's own would.
+    static HWND__* Proc(HWND__* h, Func<uint, ulong, long, long> reply)
+    {
+        SetWindowLongPtrW(h, -4, (long)Native.Fn(new HostWndProc((w, m, wp, lp) => (IntPtr)reply(m, (ulong)wp, (long)lp))));
+        return h;
+    }
 
     // The trees no member of the module builds, laid out as VC9's _Tree (aux @0, head @16, size @24;
     // node links 0/8/16, key @24, colour at nil-1), keys placed by unsigned order.
@@ -136,8 +145,8 @@ public unsafe class Native003UiTests
         lf[28] = (byte)'A';
         byte* font = Blk(8), buf = Blk(96), empty = Blk(8);
         var hf = CreateFontHandle((WTL.FontHandleHolder*)font, (tagLOGFONTW*)lf);
-        var pen = Hold(CreatePenIndirect((tagLOGPEN*)Blk(16)));
-        var brush = Hold(CreateBrushIndirect((tagLOGBRUSH*)Blk(16)));
+        var pen = Held(new HostGdiObject { Kind = 1, Data = new byte[16] });
+        var brush = Held(new HostGdiObject { Kind = 2, Data = new byte[16] });
         Assert.Equal(((long)hf, 92, -13, (byte)'A', 16, 16), (*(long*)font, GetFontObject((WTL.FontObjectHolder*)font, (tagLOGFONTW*)buf), *(int*)buf, buf[28],
             GetPenObject((WTL.PenObjectHolder*)pen, (tagLOGPEN*)buf), GetBrushObject((WTL.BrushObjectHolder*)brush, (tagLOGBRUSH*)buf)));
         long stale = *(long*)brush;
@@ -192,7 +201,7 @@ public unsafe class Native003UiTests
     [Fact]
     public void MenusAndThunks()
     {
-        var menu = Hold(CreatePopupMenu());
+        var menu = Held(new HostMenu());
         long hm = *(long*)menu;
         var stale = (WTL.vt*)Hold((void*)hm);
         PopupMenuCommand = 9;
@@ -214,13 +223,11 @@ public unsafe class Native003UiTests
     [Fact]
     public void EditComboAndPickerMessages()
     {
-        var w = Hold(Win());
-        long h = *(long*)w;
+        var sent = new List<(uint, ulong, long)>();
+        var w = Hold(Proc(Win(), (m, wp, lp) => { sent.Add((m, wp, lp)); return m == 336 ? 0x55 : 0; }));
         var e = (WTL.zv*)w;
         var p = (int*)Blk(8);
         var st = (_SYSTEMTIME*)Blk(16);
-        int n = SentMessages.Count;
-        SendMessageReply = (hw, m, wp, lp) => m == 336 ? 0x55 : 0;
         GetEditSelection(e, p, p + 1);
         SetEditMargins(e, 0x12345, 0x6789A);
         SetEditLimitText(e, 80);
@@ -232,9 +239,8 @@ public unsafe class Native003UiTests
         SetDateTimePickerValue((WTL.aal*)w, 3, st);
         SetDateTimePickerRange((WTL.aal*)w, 0, st);
         GetDateTimePickerValue((WTL.aal*)w, st);
-        SendMessageReply = null;
         Assert.Equal(new (uint, ulong, long)[] { (176, (ulong)p, (long)(p + 1)), (211, 3, 0x789A2345), (197, 80, 0), (177, 2, 5), (177, 0, -1), (183, 0, 0), (177, ulong.MaxValue, 0),
-            (337, 3, 0xABC), (336, 3, 0), (4100, 3, (long)st), (4098, 0, (long)st), (4097, 0, (long)st) }, SentMessages.Skip(n).Where(m => m.Hwnd == h).Select(m => (m.Msg, m.WParam, m.LParam)));
+            (337, 3, 0xABC), (336, 3, 0), (4100, 3, (long)st), (4098, 0, (long)st), (4097, 0, (long)st) }, sent);
         Assert.Equal(0x55UL, data);
     }
 
@@ -243,7 +249,7 @@ public unsafe class Native003UiTests
     {
         var dlg = Win();
         long[] controls = new[] { 224, 219, 225, 220 }.Select(id => (long)Win("", 0, dlg, id)).ToArray();
-        Win("", 0, dlg, 218);
+        Proc(Win("", 0, dlg, 218), (m, wp, lp) => m == 0x147 ? 1 : m == 336 && wp == 1 ? (long)MTPA_OrdrCtgry.Stop : 0);
         var layout = (ForexBoard.COrderConfirmationDlg.CCtrlsLayout*)Hold(dlg);
         var shown = new List<string>();
         void Note() => shown.Add(string.Concat(controls.Select(c => GetWindowLongW((nint)c, -16) >> 28 & 1)));
@@ -253,15 +259,19 @@ public unsafe class Native003UiTests
             Note();
         }
         var d = (ForexBoard.COrderConfirmationDlg*)Obj(dlg);
-        SendMessageReply = (hw, m, wp, lp) => m == 0x147 ? 1 : m == 336 && wp == 1 ? (long)MTPA_OrdrCtgry.Stop : 0;
         long picked = OnOrderDialogMessage(d, 0, 218, null, null);
         Note();
         ApplyOrderCategoryLayout(layout, MTPA_OrdrCtgry.Limit);
         long other = OnOrderDialogMessage(d, 0, 221, null, null) + OnOrderDialogMessage(d, 0, 300, null, null);
         Note();
-        SendMessageReply = null;
         Assert.Equal(new[] { "0011", "1100", "0000", "1111", "1111", "1100", "0011" }, shown);
         Assert.Equal((0L, 0L, 0L, 2L), (picked, other, OnOrderDialogCommand(d, 0, 2, null, null), DialogResults[(long)dlg]));
+    }
+
+    [Fact]
+    public void ThemingIsSupportedAndFollowsIsAppThemed()
+    {
+        Assert.Equal((true, IsAppThemed()), (IsThemingSupported(), IsThemedAndActive()));
     }
 
     static List<(int, uint)> Pairs(byte* button)
@@ -328,7 +338,7 @@ public unsafe class Native003UiTests
     public void CalendarsAndPropertyDialog()
     {
         var ranges = new List<int[]>();
-        SendMessageReply = (h, m, wp, lp) =>
+        Func<uint, ulong, long, long> picker = (m, wp, lp) =>
         {
             var st = (ushort*)lp;
             if (m == 4100) ranges.Add(new int[] { (int)wp, st[0], st[1], st[3], st[8], st[9], st[11] });
@@ -344,13 +354,12 @@ public unsafe class Native003UiTests
             }
             return 0;
         };
-        var hw = Win();
+        var hw = Proc(Win(), picker);
         byte* cal = Blk(80), gtd = Blk(80);
         int made = CreateCalendarWindow((WTLControls.CActualCalendar*)cal, hw);
         long proc = GetWindowLongPtrW(hw, -4);
         HandleCalendarNotify((WTLControls.CActualCalendar*)cal, 0x4E, 0, 0, null);
-        int gtdMade = CreateGtdCalendar((WTLControls.CGTDCalendar*)gtd, Win());
-        SendMessageReply = null;
+        int gtdMade = CreateGtdCalendar((WTLControls.CGTDCalendar*)gtd, Proc(Win(), picker));
         var today = DateTime.Now;
         Assert.Equal((1, *(long*)(cal + 40), (long)hw, 1), (made, proc, *(long*)(cal + 8), gtdMade));
         Assert.Equal(new DateTime(2020, 5, 17, 10, 20, 30, 400).Ticks, *(long*)(cal + 72));
