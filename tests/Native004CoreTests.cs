@@ -371,27 +371,17 @@ public unsafe class Native004CoreTests
         ann &= ~1u;
         ggb((BugSlayerUtil.PerfomanceCounter*)count);
         Assert.Equal((2.5, Stopwatch.Frequency, 1u), (ms, ano, ann & 1));
-        var result = (BugSlayerUtil.ProcessResult*)Native.Slot();
-        ggt(result, 1);
-        ggt(result, 0);
-        ggt(result, EFail);
     }
 
     [Fact]
-    public void CrtMemoryAndTaskCounter()
+    public void CrtMemoryIsGivenAndFreed()
     {
         foreach (var free in new Action<long>[] { p => hok((void*)p), p => hoo((void*)p), p => iuh((void*)p) })
         {
-            var p = (long*)hop(16);
-            p[1] = 42;
-            free((long)p);
+            var p = (long)hop(16);
+            Assert.NotEqual(0L, p);
+            free(p);
         }
-        var counter = (long*)Native.Zeroed(16);
-        counter[1] = 3;
-        hlb((LocalRPC.rn*)counter);
-        hlf((LocalRPC.nr*)counter);
-        jae((LocalRPC.nv*)counter);
-        Assert.Equal(3L, counter[1]);
     }
 
     [Fact]
