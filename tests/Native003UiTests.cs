@@ -236,11 +236,11 @@ public unsafe class Native003UiTests
         ClearEditSelection(e, 1);
         SetItemData((WTL.ahc*)w, 3, 0xABC);
         ulong data = GetItemData((WTL.ahc*)w, 3);
-        SetDateTimePickerValue((WTL.aal*)w, 3, st);
-        SetDateTimePickerRange((WTL.aal*)w, 0, st);
+        SetDateTimePickerValue((WTL.aal*)w, 0, st);
+        SetDateTimePickerRange((WTL.aal*)w, 3, st);
         GetDateTimePickerValue((WTL.aal*)w, st);
         Assert.Equal(new (uint, ulong, long)[] { (176, (ulong)p, (long)(p + 1)), (211, 3, 0x789A2345), (197, 80, 0), (177, 2, 5), (177, 0, -1), (183, 0, 0), (177, ulong.MaxValue, 0),
-            (337, 3, 0xABC), (336, 3, 0), (4100, 3, (long)st), (4098, 0, (long)st), (4097, 0, (long)st) }, sent);
+            (337, 3, 0xABC), (336, 3, 0), (4098, 0, (long)st), (4100, 3, (long)st), (4097, 0, (long)st) }, sent);
         Assert.Equal(0x55UL, data);
     }
 

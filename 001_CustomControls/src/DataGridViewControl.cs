@@ -253,7 +253,10 @@ namespace CustomControls
       {
         FirstDisplayedScrollingRowIndex = 0;
       }
-      catch (ApplicationException)
+      catch (ArgumentOutOfRangeException)
+      {
+      }
+      catch (InvalidOperationException)
       {
       }
     }
@@ -292,7 +295,7 @@ namespace CustomControls
     {
       // The key is opened writable, or created if missing, so the default below can be written on
       // first use.
-      var Key = Registry.CurrentUser.OpenSubKey(KeyName, true) ??
+      using var Key = Registry.CurrentUser.OpenSubKey(KeyName, true) ??
                 Registry.CurrentUser.CreateSubKey(KeyName, RegistryKeyPermissionCheck.ReadWriteSubTree);
 
       if (Key != null)

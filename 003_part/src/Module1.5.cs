@@ -199,7 +199,7 @@ internal static partial class Module1 {
         if (pBuffer == null || msg == null) {
             return false;
         }
-        memset((void*)pBuffer, 0, (ulong)nBufSize);
+        memset((void*)pBuffer, 0, (ulong)nBufSize * 2);
         swprintf_s(pBuffer, (ulong)nBufSize, msg, MinVal, MaxVal);
         return true;
     }
@@ -211,7 +211,7 @@ internal static partial class Module1 {
         if (pBuffer == null || msg == null) {
             return false;
         }
-        memset((void*)pBuffer, 0, (ulong)nBufSize);
+        memset((void*)pBuffer, 0, (ulong)nBufSize * 2);
         swprintf_s(pBuffer, (ulong)nBufSize, msg, MinVal, MaxVal);
         return true;
     }
@@ -678,16 +678,16 @@ internal static partial class Module1 {
     internal static unsafe void EmptyWindowHandler(ATL.zo* a, HWND__* hWnd) {
     }
 
-    internal static unsafe int SetDateTimePickerValue(WTL.aal* a, uint dwFlags, _SYSTEMTIME* lpSysTimeArray) {
-        return (int)SendMessage(*(HWND__**)a, 4100u, dwFlags, (long)lpSysTimeArray);
+    internal static unsafe int SetDateTimePickerValue(WTL.aal* a, uint dwFlags, _SYSTEMTIME* lpSysTime) {
+        return (int)SendMessage(*(HWND__**)a, 4098u, dwFlags, (long)lpSysTime);
     }
 
     internal static unsafe uint GetDateTimePickerValue(WTL.aal* a, _SYSTEMTIME* lpSysTime) {
         return (uint)SendMessage(*(HWND__**)a, 4097u, 0ul, (long)lpSysTime);
     }
 
-    internal static unsafe int SetDateTimePickerRange(WTL.aal* a, uint dwFlags, _SYSTEMTIME* lpSysTime) {
-        return (int)SendMessage(*(HWND__**)a, 4098u, dwFlags, (long)lpSysTime);
+    internal static unsafe int SetDateTimePickerRange(WTL.aal* a, uint dwFlags, _SYSTEMTIME* lpSysTimeArray) {
+        return (int)SendMessage(*(HWND__**)a, 4100u, dwFlags, (long)lpSysTimeArray);
     }
 
     internal static unsafe ATL.akh* ResetAkh(ATL.akh* a) {

@@ -898,7 +898,7 @@ internal partial class Module1
         ushort* range = stackalloc ushort[16];
         DayToSystemTime(2, range);
         DayToSystemTime(65380, range + 8);
-        SetDateTimePickerValue((WTL.aal*)((byte*)a + 8), 3, (_SYSTEMTIME*)range);
+        SetDateTimePickerRange((WTL.aal*)((byte*)a + 8), 3, (_SYSTEMTIME*)range);
     }
 
     /// <summary>DTN_DATETIMECHANGE: a valid picked date is kept as the calendar's value.</summary>
@@ -914,7 +914,7 @@ internal partial class Module1
         ushort* range = stackalloc ushort[16];
         GetLocalTime((_SYSTEMTIME*)range);
         DayToSystemTime(65380, range + 8);
-        SetDateTimePickerValue((WTL.aal*)((byte*)a + 8), 3, (_SYSTEMTIME*)range);
+        SetDateTimePickerRange((WTL.aal*)((byte*)a + 8), 3, (_SYSTEMTIME*)range);
     }
 
     // ---- Order confirmation dialog ----
