@@ -225,7 +225,7 @@ public unsafe class Native003ComTests
         var it = (std.akd.iterator*)Native.Zeroed(16);
         var end = (std.akd.iterator*)Native.Zeroed(16);
         var seen = new List<int>();
-        for (Module1.SetListIteratorValue(it, (std.aki*)set), Module1.SetListIteratorValueAlt(end, (std.aki*)set);
+        for (Module1.SetListIteratorValue(it, (std.aki*)set), Module1.EndOrderCategorySetRange(end, (std.aki*)set);
              Module1.IsNotEqualConst((std.akd.const_iterator*)it, (std.akd.const_iterator*)end); Module1.ResetListIterator(it))
             seen.Add(*(int*)Module1.GetAkqFromIterator(it));
         foreach (var key in new[] { 2, 0, 9 })
@@ -241,7 +241,7 @@ public unsafe class Native003ComTests
         var at = (std.ake.iterator*)Native.Zeroed(16);
         var last = (std.ake.iterator*)Native.Zeroed(16);
         seen.Clear();
-        for (Module1.AssignKeyIteratorAlt(at, (std.akj*)tif), Module1.AssignKeyIteratorBack(last, (std.akj*)tif);
+        for (Module1.BeginTimeInForceSetRange(at, (std.akj*)tif), Module1.AssignKeyIteratorBack(last, (std.akj*)tif);
              Module1.IsNotEqualKeyConst((std.ake.const_iterator*)at, (std.ake.const_iterator*)last); Module1.ResetKeyIterator(at))
             seen.Add(*(int*)Module1.GetValueRef(at));
         foreach (var key in new[] { 0, -1, 8 })

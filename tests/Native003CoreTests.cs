@@ -66,8 +66,8 @@ public unsafe class Native003CoreTests
     [Fact]
     public void CheckedArithmeticFailsOnOverflowAndLeavesResult()
     {
-        var adds = new CheckedFn[] { Module1.AddUintChecked, Module1.AddUInt32Checked, Module1.AddUInt32Unchecked, Module1.AddUnsignedChecked };
-        var muls = new CheckedFn[] { Module1.MultiplyUintChecked, Module1.MultiplyUInt32Checked, Module1.MultiplyUInt32Unchecked, Module1.MultiplyUnsignedChecked };
+        var adds = new CheckedFn[] { Module1.AddUintChecked, Module1.AddUInt32Checked, Module1.AddUInt32WithOverflowCheck, Module1.AddUnsignedChecked };
+        var muls = new CheckedFn[] { Module1.MultiplyUintChecked, Module1.MultiplyUInt32Checked, Module1.MultiplyUInt32WithOverflowCheck, Module1.MultiplyUnsignedChecked };
         (int, uint) Run(CheckedFn f, uint a, uint b)
         {
             uint r = 7;
@@ -263,7 +263,7 @@ public unsafe class Native003CoreTests
     {
         var cs = Native.Zeroed(48);
         for (var i = 0; i < 48; i++) cs[i] = 0xFF;
-        Module1.ZeroCriticalSection2((CComCriticalSection*)cs);
+        Module1.ZeroCriticalSection((CComCriticalSection*)cs);
         Assert.Equal((0, 0xFF), (Enumerable.Range(0, 40).Sum(i => cs[i]), (int)cs[40]));
         var c = (CComCriticalSection*)cs;
         Assert.Equal(new[] { 0, 0, 0, 0, 0 }, new[]
@@ -301,10 +301,10 @@ public unsafe class Native003CoreTests
         *(long*)(v + 8) = (long)Marshal.StringToBSTR("x");
         Module1.ClearVariant((_variant_t*)v);
         Assert.Equal(0, *(ushort*)v);
-        Module1.ClearVariant2((_variant_t*)v);
+        Module1.ClearVariantChecked((_variant_t*)v);
         *(ushort*)v = 0x2003;
         *(tagSAFEARRAY**)(v + 8) = Array(1);
-        Assert.Equal(unchecked((int)0x8002000D), HResult(() => Module1.ClearVariant2((_variant_t*)v)));
+        Assert.Equal(unchecked((int)0x8002000D), HResult(() => Module1.ClearVariantChecked((_variant_t*)v)));
 
         var slot = (ATL.SafeArrayHolder*)Native.Slot();
         Assert.Equal(0, Module1.UnlockAndDestroySafeArray(slot));
@@ -330,7 +330,7 @@ public unsafe class Native003CoreTests
         Func<IntPtr>[] providers =
         {
             () => (IntPtr)Module1.NewGuid(), () => (IntPtr)Module1.NewPersistGuid(), () => (IntPtr)Module1.CreateGuid(),
-            () => (IntPtr)Module1.GetNullGuid2(), () => (IntPtr)Module1.GetEmptyGuid(), () => (IntPtr)Module1.GetGuidPointer(),
+            () => (IntPtr)Module1.GetTradingProfileIid(), () => (IntPtr)Module1.GetEmptyGuid(), () => (IntPtr)Module1.GetGuidPointer(),
         };
         var first = providers.Select(p => Native.Iid((_GUID*)p())).ToArray();
         Assert.Equal(first, providers.Select(p => Native.Iid((_GUID*)p())).ToArray());

@@ -123,7 +123,7 @@ public unsafe class Native003UiTests
     {
         var r = (int*)Blk(16);
         r[2] = r[3] = 10;
-        InflateRectangle((WTL.CRect*)r, 2, 3);
+        DeflateRectangle((WTL.CRect*)r, 2, 3);
         var dc = Hold(GetDC(null));
         long hdc = *(long*)dc;
         var size = (int*)Blk(8);
@@ -157,8 +157,8 @@ public unsafe class Native003UiTests
         Assert.Equal((1, 0L, 0, stale), (deleted, cleared, DeleteBitmapHandle(bitmap), *(long*)brush));
         var dc = Hold(GetDC(null));
         long hdc = *(long*)dc;
-        ReleaseDC2((WTL.vp*)empty);
-        ReleaseDC2((WTL.vp*)dc);
+        DetachAndDeleteDC((WTL.vp*)empty);
+        DetachAndDeleteDC((WTL.vp*)dc);
         Assert.Equal((0L, 0L, uint.MaxValue), (*(long*)empty, *(long*)dc, SetBkColor((nint)hdc, 0)));
     }
 
@@ -420,8 +420,8 @@ public unsafe class Native003UiTests
         uint k = 0xA0000000, seven = 7, four = 4;
         FindIteratorByKey(ol, (std.OrderedList.iterator*)end, &k);
         BeginIterator(ol, (std.OrderedList.iterator*)it);
-        Assert.Equal(new uint[] { 1, 3, 7, 0x90000000 }, Walk(it, end, (a, b) => IsNotEqualConstIterator((std.OrderedList.const_iterator*)a, (std.OrderedList.const_iterator*)b), a => IncrementConstIterator2((std.OrderedList.const_iterator*)a)));
-        NormalizeIterator2((std.OrderedList.iterator*)it);
+        Assert.Equal(new uint[] { 1, 3, 7, 0x90000000 }, Walk(it, end, (a, b) => IsNotEqualConstIterator((std.OrderedList.const_iterator*)a, (std.OrderedList.const_iterator*)b), a => IncrementOrderedListConstIterator((std.OrderedList.const_iterator*)a)));
+        StepBackOrderedListIterator((std.OrderedList.iterator*)it);
         FindByKeyInto(ol, (std.abj*)range, &seven);
         FindByKeyInto(ol, (std.abj*)empty, &four);
         Assert.Equal(new uint[] { 0x90000000, 7, 0x90000000, 7, 7 }, new[] { Key(it), Key(range), Key(range + 16), Key(empty), Key(empty + 16) });
@@ -438,7 +438,7 @@ public unsafe class Native003UiTests
         var d = Tree(32, 29, 8, 0xFFFFFFF0, 2);
         lny((std.DequeContainer.iterator*)it, (std.zs*)d);
         lnz((std.DequeContainer.iterator*)end, (std.zs*)d);
-        Assert.Equal(new uint[] { 2, 8, 0xFFFFFFF0 }, Walk(it, end, (a, b) => IsNotEqualDequeIterator((std.DequeContainer.const_iterator*)a, (std.DequeContainer.const_iterator*)b), a => PreIncrementZd((std.DequeContainer.iterator*)a)));
+        Assert.Equal(new uint[] { 2, 8, 0xFFFFFFF0 }, Walk(it, end, (a, b) => IsNotEqualDequeIterator((std.DequeContainer.const_iterator*)a, (std.DequeContainer.const_iterator*)b), a => AdvanceDequeIterator((std.DequeContainer.iterator*)a)));
         ReleaseDequeContainer((std.DequeHolder*)d);
         Assert.Equal((0L, 0L, 0L), (*(long*)(o + 16), *(long*)(l + 16), *(long*)(d + 16)));
     }

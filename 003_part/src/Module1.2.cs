@@ -287,7 +287,7 @@ internal partial class Module1
 
 	internal static unsafe void ReleaseNode(std.NodeAllocator* allocator, std.NodeList._Node* _Ptr)
 	{
-		Module1.ReleaseNodeValue2(_Ptr);
+		Module1.ReleaseNodeListValue(_Ptr);
 	}
 
 	/// <summary>
@@ -506,7 +506,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void ReleaseNodeValue2(std.NodeList._Node* _Ptr)
+	internal static unsafe void ReleaseNodeListValue(std.NodeList._Node* _Ptr)
 	{
 	}
 
@@ -705,7 +705,7 @@ internal partial class Module1
 		Module1.WriteNoRecord(_arh, _obj);
 	}
 
-	internal static unsafe ForexBoard.IFXTSymbolList* GetSymbolListInterface2(SymbolListPointer* pointer)
+	internal static unsafe ForexBoard.IFXTSymbolList* GetSymbolListInterfaceUnchecked(SymbolListPointer* pointer)
 	{
 		return (ForexBoard.IFXTSymbolList*)(*(long*)pointer);
 	}
@@ -730,7 +730,7 @@ internal partial class Module1
 		Module1.WriteNoItems(_arh, _obj);
 	}
 
-	internal static unsafe std.SymbolInfoForeachRange.UncheckedCursor* ConstructRangeNode(std.SymbolInfoForeachRange.UncheckedCursor* cursor, std.OkBase._Node* _Pnode, std.SymbolInfoForeachRange* _Plist)
+	internal static unsafe std.SymbolInfoForeachRange.UncheckedCursor* ConstructRangeNode(std.SymbolInfoForeachRange.UncheckedCursor* cursor, std.SymbolInfoMapNodeBase._Node* _Pnode, std.SymbolInfoForeachRange* _Plist)
 	{
 		Module1.ConstructRangeCursor((std.SymbolInfoForeachRange.RangeCursor*)cursor, _Pnode, _Plist);
 		return cursor;

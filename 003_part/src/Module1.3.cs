@@ -881,7 +881,7 @@ partial class Module1
         DestroyListNodePointerCore(_Ptr);
     }
 
-    internal static unsafe std.OrderedList.const_iterator* IncrementConstIterator2(std.OrderedList.const_iterator* self)
+    internal static unsafe std.OrderedList.const_iterator* IncrementOrderedListConstIterator(std.OrderedList.const_iterator* self)
     {
         IncrementConstIterator(self);
         std.OrderedList.const_iterator* result = self;
@@ -986,7 +986,7 @@ partial class Module1
 
     internal static unsafe std.SetIteratorHolder* ResetSetIteratorHolder(std.SetIteratorHolder* self)
     {
-        ResetIteratorAuxAlt((std.IteratorAuxAlt*)self);
+        ResetSetIteratorHolderBase((std.SetIteratorHolderBase*)self);
         return self;
     }
 
@@ -996,7 +996,7 @@ partial class Module1
         return self;
     }
 
-    internal static unsafe std.IteratorAuxAlt* ResetIteratorAuxAlt(std.IteratorAuxAlt* self)
+    internal static unsafe std.SetIteratorHolderBase* ResetSetIteratorHolderBase(std.SetIteratorHolderBase* self)
     {
         ClearIteratorBase((std._Iterator_base_aux*)self);
         return self;
@@ -1006,7 +1006,7 @@ partial class Module1
     /// Walks the links that GetNodeRightLink returns until the next node is the nil marker. The
     /// starting node must not be nil itself.
     /// </summary>
-    internal static unsafe std.NodePointerBase._Node* FindLeftmostNode3(std.NodePointerBase._Node* _Pnode)
+    internal static unsafe std.NodePointerBase._Node* FindRightmostOrderedListNode(std.NodePointerBase._Node* _Pnode)
     {
         while (*GetNodeIsNil(*(std.NodePointerBase._Node**)GetNodeRightLink(_Pnode)) == 0)
         {
@@ -1020,7 +1020,7 @@ partial class Module1
     /// Follows the first pointer field of each node (GetNodeHeadLink reinterprets the node) until
     /// the next one is nil.
     /// </summary>
-    internal static unsafe std.NodePointerBase._Node* FindRightmostNode3(std.NodePointerBase._Node* _Pnode)
+    internal static unsafe std.NodePointerBase._Node* FindLeftmostOrderedListNode(std.NodePointerBase._Node* _Pnode)
     {
         while (*GetNodeIsNil(*(std.NodePointerBase._Node**)GetNodeHeadLink(_Pnode)) == 0)
         {
@@ -1069,7 +1069,7 @@ partial class Module1
         return result;
     }
 
-    internal static unsafe std.NodeHeadBase._Node* FindLeftmostListNode2(std.NodeHeadBase._Node* _Pnode)
+    internal static unsafe std.NodeHeadBase._Node* FindRightmostListNode2(std.NodeHeadBase._Node* _Pnode)
     {
         while (*GetListNodeIsNil(*(std.NodeHeadBase._Node**)GetListNodeRightLink(_Pnode)) == 0)
         {
@@ -1079,7 +1079,7 @@ partial class Module1
         return result;
     }
 
-    internal static unsafe std.NodeHeadBase._Node* FindRightmostListNode2(std.NodeHeadBase._Node* _Pnode)
+    internal static unsafe std.NodeHeadBase._Node* FindLeftmostListNode2(std.NodeHeadBase._Node* _Pnode)
     {
         while (*GetListNodeIsNil(*(std.NodeHeadBase._Node**)GetNodeHeadLinkAlt(_Pnode)) == 0)
         {
@@ -1094,7 +1094,7 @@ partial class Module1
         DestroyListNodeCore(_Ptr);
     }
 
-    internal static unsafe std.NodeTailBase._Node* FindLeftmostTreeNode2(std.NodeTailBase._Node* _Pnode)
+    internal static unsafe std.NodeTailBase._Node* FindRightmostDequeNode(std.NodeTailBase._Node* _Pnode)
     {
         while (*GetTreeNodeIsNil(*(std.NodeTailBase._Node**)GetTreeNodeRightLink(_Pnode)) == 0)
         {
@@ -1104,7 +1104,7 @@ partial class Module1
         return result;
     }
 
-    internal static unsafe std.NodeTailBase._Node* FindRightmostTreeNode2(std.NodeTailBase._Node* _Pnode)
+    internal static unsafe std.NodeTailBase._Node* FindLeftmostDequeNode(std.NodeTailBase._Node* _Pnode)
     {
         while (*GetTreeNodeIsNil(*(std.NodeTailBase._Node**)GetTreeHeadLink(_Pnode)) == 0)
         {
@@ -1119,7 +1119,7 @@ partial class Module1
         DestroyTreeNodeCore(_Ptr);
     }
 
-    internal static unsafe std.NodeSlotBase._Node* FindLeftmostSettingNode(std.NodeSlotBase._Node* _Pnode)
+    internal static unsafe std.NodeSlotBase._Node* FindRightmostSettingNode(std.NodeSlotBase._Node* _Pnode)
     {
         while (*GetSettingNodeIsNil(*(std.NodeSlotBase._Node**)GetSettingNodeRightLink(_Pnode)) == 0)
         {
@@ -1129,7 +1129,7 @@ partial class Module1
         return result;
     }
 
-    internal static unsafe std.NodeSlotBase._Node* FindRightmostSettingNode(std.NodeSlotBase._Node* _Pnode)
+    internal static unsafe std.NodeSlotBase._Node* FindLeftmostSettingNode(std.NodeSlotBase._Node* _Pnode)
     {
         while (*GetSettingNodeIsNil(*(std.NodeSlotBase._Node**)GetSetNodeLink(_Pnode)) == 0)
         {

@@ -6,7 +6,7 @@ internal partial class Module1
   /// The signs of x and y are inverted before InflateRect, so positive values shrink the rectangle;
   /// for example x = 2 takes 2 pixels off each side, 4 off the width.
   /// </summary>
-  internal static unsafe void InflateRectangle(WTL.CRect* a, int x, int y)
+  internal static unsafe void DeflateRectangle(WTL.CRect* a, int x, int y)
   {
     InflateRect((tagRECT*)a, -x, -y);
   }
@@ -153,7 +153,7 @@ internal partial class Module1
   /// Detaches first and then deletes, so the holder is empty afterwards; an empty holder is left
   /// alone.
   /// </summary>
-  internal static unsafe void ReleaseDC2(WTL.vp* a)
+  internal static unsafe void DetachAndDeleteDC(WTL.vp* a)
   {
     if (*(nint*)a != 0)
     {
@@ -254,10 +254,10 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// Walks left links until a node whose flag byte is non-zero (the sentinel head) is reached,
+  /// Walks right links until a node whose flag byte is non-zero (the sentinel head) is reached,
   /// returning the last real node on that path.
   /// </summary>
-  internal static unsafe std.wm._Node* FindLeftmostNode4(std.wm._Node* _Pnode)
+  internal static unsafe std.wm._Node* FindRightmostColorPairsTreeNode(std.wm._Node* _Pnode)
   {
     while (*itn(*(nint*)iub(_Pnode)) == 0)
     {
@@ -278,9 +278,9 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// Same walk as FindLeftmostNode4, but through the link at offset 0 of the node.
+  /// Same walk as FindRightmostColorPairsTreeNode, but through the link at offset 0 of the node.
   /// </summary>
-  internal static unsafe std.wm._Node* FindRightmostNode4(std.wm._Node* _Pnode)
+  internal static unsafe std.wm._Node* FindLeftmostColorPairsTreeNode(std.wm._Node* _Pnode)
   {
     while (*itn(*(nint*)NodeLinkAccess(_Pnode)) == 0)
     {
@@ -934,7 +934,7 @@ internal partial class Module1
     return result;
   }
 
-  internal static unsafe _GUID* GetNullGuid2()
+  internal static unsafe _GUID* GetTradingProfileIid()
   {
     _GUID* result = izm();
     return result;
@@ -1018,7 +1018,7 @@ internal partial class Module1
   /// Same overflow test as AddUInt32Checked: returns -1 and leaves *puResult unwritten when the sum
   /// wraps.
   /// </summary>
-  internal static unsafe int AddUInt32Unchecked(uint uAugend, uint uAddend, uint* puResult)
+  internal static unsafe int AddUInt32WithOverflowCheck(uint uAugend, uint uAddend, uint* puResult)
   {
     int result;
     if (uAugend + uAddend < uAddend)
@@ -1038,7 +1038,7 @@ internal partial class Module1
   /// Same 64-bit product test as MultiplyUInt32Checked: -1 on overflow, otherwise 0 and the low 32
   /// bits written.
   /// </summary>
-  internal static unsafe int MultiplyUInt32Unchecked(uint uMultiplicand, uint uMultiplier, uint* puResult)
+  internal static unsafe int MultiplyUInt32WithOverflowCheck(uint uMultiplicand, uint uMultiplier, uint* puResult)
   {
     ulong num = (ulong)uMultiplicand * (ulong)uMultiplier;
     ulong num2 = num;
@@ -1171,7 +1171,7 @@ internal partial class Module1
     return result;
   }
 
-  internal static unsafe ForexBoard.CFXTProfile* GetProfileTargetAlt(boost.aen* a)
+  internal static unsafe ForexBoard.CFXTProfile* GetRawProfilePointer(boost.aen* a)
   {
     ForexBoard.CFXTProfile* num = *(ForexBoard.CFXTProfile**)a;
     ForexBoard.CFXTProfile* result = num;
@@ -1186,7 +1186,7 @@ internal partial class Module1
 
   internal static unsafe std.ady.iterator* AdvanceMapIterator(std.ady.iterator* a)
   {
-    AdvanceMapConstIterator2((std.ady.const_iterator*)a);
+    IncrementProfileMapConstIterator((std.ady.const_iterator*)a);
     std.ady.iterator* result = a;
     return result;
   }
@@ -1197,7 +1197,7 @@ internal partial class Module1
     return result;
   }
 
-  internal static unsafe std.ady.const_iterator* AdvanceMapConstIterator2(std.ady.const_iterator* a)
+  internal static unsafe std.ady.const_iterator* IncrementProfileMapConstIterator(std.ady.const_iterator* a)
   {
     jcp(a);
     std.ady.const_iterator* result = a;
@@ -1336,7 +1336,7 @@ internal partial class Module1
     DestroyNodePointer(_Ptr);
   }
 
-  internal static unsafe std.ady.const_iterator* AdvanceMapConstIteratorAlt(std.ady.const_iterator* a)
+  internal static unsafe std.ady.const_iterator* DecrementProfileMapConstIterator(std.ady.const_iterator* a)
   {
     jdx(a);
     std.ady.const_iterator* result = a;
@@ -1359,9 +1359,9 @@ internal partial class Module1
     DestroyMapNodeValue(_Ptr);
   }
 
-  internal static unsafe std.ady.iterator* AdvanceMapIteratorAlt(std.ady.iterator* a)
+  internal static unsafe std.ady.iterator* StepBackProfileMapIterator(std.ady.iterator* a)
   {
-    AdvanceMapConstIteratorAlt((std.ady.const_iterator*)a);
+    DecrementProfileMapConstIterator((std.ady.const_iterator*)a);
     std.ady.iterator* result = a;
     return result;
   }
@@ -1453,7 +1453,7 @@ internal partial class Module1
     FreeMapNode(_Ptr, 0u);
   }
 
-  internal static unsafe std.afb* ConstructNodeAllocatorAlt(std.afb* a, std.aev* b)
+  internal static unsafe std.afb* ConstructProfileMapNodeAllocator(std.afb* a, std.aev* b)
   {
     std.afb* result = a;
     return result;

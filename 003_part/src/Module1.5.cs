@@ -17,7 +17,7 @@ internal static partial class Module1 {
         return CompareBstr(a, str) == 0;
     }
 
-    internal static unsafe void ClearVariant2(_variant_t* a) {
+    internal static unsafe void ClearVariantChecked(_variant_t* a) {
         // ThrowIfFailed is given the HRESULT from VariantClear.
         ThrowIfFailed(VariantClear((tagVARIANT*)a));
     }
@@ -25,7 +25,7 @@ internal static partial class Module1 {
     internal static unsafe tagVARIANT* ClearAndGetVariant(_variant_t* a) {
         // The variant is cleared before its address is handed back, so the caller receives an
         // empty VARIANT to fill.
-        ClearVariant2(a);
+        ClearVariantChecked(a);
         return (tagVARIANT*)a;
     }
 
@@ -626,7 +626,7 @@ internal static partial class Module1 {
         SetEditSelection(a, -1, 0, bNoScroll);
     }
 
-    internal static unsafe int GetEditCount(WTL.zv* a) {
+    internal static unsafe int HideEditBalloonTip(WTL.zv* a) {
         return (int)SendMessage(*(HWND__**)a, 5380u, 0ul, 0L);
     }
 
@@ -819,7 +819,7 @@ internal static partial class Module1 {
     }
 
     internal static unsafe std.OrderedList.iterator* ResetIteratorPosition(std.OrderedList.iterator* a) {
-        IncrementConstIterator2((std.OrderedList.const_iterator*)a);
+        IncrementOrderedListConstIterator((std.OrderedList.const_iterator*)a);
         return a;
     }
 

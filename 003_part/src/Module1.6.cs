@@ -31,9 +31,9 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.DequeContainer.iterator* PreIncrementZd(std.DequeContainer.iterator* iter)
+    internal static unsafe std.DequeContainer.iterator* AdvanceDequeIterator(std.DequeContainer.iterator* iter)
     {
-        Module1.StepZdConstIterator((std.DequeContainer.const_iterator*)iter);
+        Module1.AdvanceDequeConstIterator((std.DequeContainer.const_iterator*)iter);
         std.DequeContainer.iterator* ptr = iter;
         return ptr;
     }
@@ -77,7 +77,7 @@ internal partial class Module1
         return ptr;
     }
 
-    internal static unsafe std.OrderedList.const_iterator* NormalizeConstIterator2(std.OrderedList.const_iterator* iter)
+    internal static unsafe std.OrderedList.const_iterator* DecrementOrderedListConstIterator(std.OrderedList.const_iterator* iter)
     {
         Module1.ley(iter);
         std.OrderedList.const_iterator* ptr = iter;
@@ -139,7 +139,7 @@ internal partial class Module1
         return ptr;
     }
 
-    internal static unsafe std.akd.const_iterator* AdvanceConstIterator2(std.akd.const_iterator* iter)
+    internal static unsafe std.akd.const_iterator* IncrementOrderCategorySetConstIterator(std.akd.const_iterator* iter)
     {
         Module1.lfq(iter);
         std.akd.const_iterator* ptr = iter;
@@ -181,16 +181,16 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void FreeNodeAlt(std.alj* self, std.akx._Node* _Ptr, ulong unused)
+    internal static unsafe void FreeTimeInForceSetNode(std.alj* self, std.akx._Node* _Ptr, ulong unused)
     {
         // The unused count is ignored, and the node is released with delete.
         Module1.delete(_Ptr);
     }
 
-    internal static unsafe void DestroyNodePtrAlt(std.alk* self, std.akx._Node **_Ptr)
+    internal static unsafe void DestroyTimeInForceSetNodePtr(std.alk* self, std.akx._Node **_Ptr)
     {
         // The pointer slot needs no destruction, so the call does nothing.
-        Module1.NoOpNodePtrAlt(_Ptr);
+        Module1.DestroyTimeInForceSetNodePtrCore(_Ptr);
     }
 
     internal static unsafe std.ake.iterator* InitIteratorFromNode(std.ake.iterator* iter, std.akx._Node* _Pnode, std.ake *_Plist)
@@ -214,7 +214,7 @@ internal partial class Module1
         return ptr;
     }
 
-    internal static unsafe std.DequeContainer.const_iterator* StepZdConstIterator(std.DequeContainer.const_iterator* iter)
+    internal static unsafe std.DequeContainer.const_iterator* AdvanceDequeConstIterator(std.DequeContainer.const_iterator* iter)
     {
         Module1.lgf(iter);
         std.DequeContainer.const_iterator* ptr = iter;
@@ -294,9 +294,9 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.OrderedList.iterator* NormalizeIterator2(std.OrderedList.iterator* iter)
+    internal static unsafe std.OrderedList.iterator* StepBackOrderedListIterator(std.OrderedList.iterator* iter)
     {
-        Module1.NormalizeConstIterator2((std.OrderedList.const_iterator*)iter);
+        Module1.DecrementOrderedListConstIterator((std.OrderedList.const_iterator*)iter);
         std.OrderedList.iterator* ptr = iter;
         return ptr;
     }
@@ -402,7 +402,7 @@ internal partial class Module1
         Module1.CopyNodePtrAbb(_Ptr, _Val);
     }
 
-    internal static unsafe std.akw._Node* FindLeftmostNode5(std.akw._Node* _Pnode)
+    internal static unsafe std.akw._Node* FindRightmostOrderCategorySetNode(std.akw._Node* _Pnode)
     {
         // The loop descends while the value read through lcr on the next node is zero and stops at
         // the last node before that value turns nonzero. The start node must itself satisfy that
@@ -415,9 +415,9 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.akw._Node* FindRightmostNode5(std.akw._Node* _Pnode)
+    internal static unsafe std.akw._Node* FindLeftmostOrderCategorySetNode(std.akw._Node* _Pnode)
     {
-        // This mirrors FindLeftmostNode5 but follows the link stored at offset zero of the node,
+        // This mirrors FindRightmostOrderCategorySetNode but follows the link stored at offset zero of the node,
         // as read through NodeToLinkPtr.
         while (*Module1.lcr(*Module1.NodeToLinkPtr(_Pnode)) == 0)
         {
@@ -460,7 +460,7 @@ internal partial class Module1
         Module1.CopyNodePtrAkw(_Ptr, _Val);
     }
 
-    internal static unsafe std.akx._Node* FindLeftmostNodeAlt(std.akx._Node* _Pnode)
+    internal static unsafe std.akx._Node* FindRightmostTimeInForceSetNode(std.akx._Node* _Pnode)
     {
         // The loop descends through the ldp link until the ldm value of the next node is nonzero,
         // and it returns the last node reached before that.
@@ -472,9 +472,9 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.akx._Node* FindRightmostNodeAlt(std.akx._Node* _Pnode)
+    internal static unsafe std.akx._Node* FindLeftmostTimeInForceSetNode(std.akx._Node* _Pnode)
     {
-        // This is the mirror of FindLeftmostNodeAlt, following the link at offset zero of the
+        // This is the mirror of FindRightmostTimeInForceSetNode, following the link at offset zero of the
         // node, as read through NodeToHeadPtr.
         while (*Module1.ldm(*Module1.NodeToHeadPtr(_Pnode)) == 0)
         {
@@ -574,7 +574,7 @@ internal partial class Module1
         return ptr;
     }
 
-    internal static unsafe boost.@foreach.alu* MakeListForeachRangeAlt(std.aki **source, boost_foreach_argument_dependent_lookup_hack hack)
+    internal static unsafe boost.@foreach.alu* MakeOrderCategorySetLightweightProxyTag(std.aki **source, boost_foreach_argument_dependent_lookup_hack hack)
     {
         boost.@foreach.alu* ptr = default(boost.@foreach.alu*);
         return ptr;
@@ -659,7 +659,7 @@ internal partial class Module1
         return ptr;
     }
 
-    internal static unsafe boost.@foreach.amg* MakeKeyForeachRangeAlt(std.akj **source, boost_foreach_argument_dependent_lookup_hack hack)
+    internal static unsafe boost.@foreach.amg* MakeTimeInForceSetLightweightProxyTag(std.akj **source, boost_foreach_argument_dependent_lookup_hack hack)
     {
         boost.@foreach.amg* ptr = default(boost.@foreach.amg*);
         return ptr;
@@ -743,7 +743,7 @@ internal partial class Module1
         return ptr;
     }
 
-    internal static unsafe boost.@foreach.ams* MakeZsForeachRangeAlt(std.zs **source, boost_foreach_argument_dependent_lookup_hack hack)
+    internal static unsafe boost.@foreach.ams* MakeDequeLightweightProxyTag(std.zs **source, boost_foreach_argument_dependent_lookup_hack hack)
     {
         boost.@foreach.ams* ptr = default(boost.@foreach.ams*);
         return ptr;
@@ -773,21 +773,21 @@ internal partial class Module1
         return ptr;
     }
 
-    internal static unsafe bool ZdForeachAtEnd(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.auto_any_base* end, boost.foreach_detail_.amx* unused)
+    internal static unsafe bool DequeForeachAtEnd(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.auto_any_base* end, boost.foreach_detail_.amx* unused)
     {
         // Both slots must hold deque iterators, compared through icn.
-        return Module1.icn((std.DequeContainer.const_iterator*)Module1.CastToZdIterator(cur), (std.DequeContainer.const_iterator*)Module1.CastToZdIterator(end));
+        return Module1.icn((std.DequeContainer.const_iterator*)Module1.CastToDequeIterator(cur), (std.DequeContainer.const_iterator*)Module1.CastToDequeIterator(end));
     }
 
-    internal static unsafe void ZdForeachAdvance(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.amx* unused)
+    internal static unsafe void DequeForeachAdvance(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.amx* unused)
     {
         // The deque iterator moves forward one element.
-        Module1.ResetZdIterator(Module1.CastToZdIterator(cur));
+        Module1.StepDequeIterator(Module1.CastToDequeIterator(cur));
     }
 
-    internal static unsafe uint* ZdForeachCurrent(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.amx* unused)
+    internal static unsafe uint* DequeForeachCurrent(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.amx* unused)
     {
-        uint* result = Module1.GetZdRef(Module1.CastToZdIterator(cur));
+        uint* result = Module1.GetDequeValueRef(Module1.CastToDequeIterator(cur));
         return result;
     }
 
@@ -796,7 +796,7 @@ internal partial class Module1
 
     }
 
-    internal static unsafe void NoOpNodePtrAlt(std.akx._Node **_Ptr)
+    internal static unsafe void DestroyTimeInForceSetNodePtrCore(std.akx._Node **_Ptr)
     {
 
     }
@@ -904,8 +904,8 @@ internal partial class Module1
 
     internal static unsafe void DeallocateNodeAkx(std.akx._Node *_Ptr)
     {
-        // Flags of 0 mean the node is not freed by DeleteNodeOptionalAlt. Only the lmc step runs.
-        Module1.DeleteNodeOptionalAlt(_Ptr, 0);
+        // Flags of 0 mean the node is not freed by DeleteTimeInForceSetNodeOptional. Only the lmc step runs.
+        Module1.DeleteTimeInForceSetNodeOptional(_Ptr, 0);
     }
 
     internal static unsafe void CopyNodePtrAkx(std.akx._Node **_Ptr, std.akx._Node **_Val)
@@ -957,7 +957,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void* DeleteNodeOptionalAlt(std.akx._Node *node, uint flags)
+    internal static unsafe void* DeleteTimeInForceSetNodeOptional(std.akx._Node *node, uint flags)
     {
         // The lmc step always runs, and memory is freed only when bit 0 of flags is set.
         // DeallocateNodeAkx passes 0.
@@ -979,7 +979,7 @@ internal partial class Module1
 
     internal static unsafe std.akd.iterator* ResetListIterator(std.akd.iterator* iter)
     {
-        Module1.AdvanceConstIterator2((std.akd.const_iterator*)iter);
+        Module1.IncrementOrderCategorySetConstIterator((std.akd.const_iterator*)iter);
         std.akd.iterator* result = iter;
         return result;
     }
@@ -998,13 +998,13 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe uint* GetZdRef(std.DequeContainer.iterator* iter)
+    internal static unsafe uint* GetDequeValueRef(std.DequeContainer.iterator* iter)
     {
         uint* result = Module1.lmo((std.DequeContainer.const_iterator*)iter);
         return result;
     }
 
-    internal static unsafe std.DequeContainer.iterator* ResetZdIterator(std.DequeContainer.iterator* iter)
+    internal static unsafe std.DequeContainer.iterator* StepDequeIterator(std.DequeContainer.iterator* iter)
     {
         Module1.IncrementDequeConstIterator((std.DequeContainer.const_iterator*)iter);
         std.DequeContainer.iterator* result = iter;
@@ -1050,9 +1050,9 @@ internal partial class Module1
         return ptr;
     }
 
-    internal static unsafe std.akd.iterator* SetListIteratorValueAlt(std.akd.iterator* iter, std.aki *r)
+    internal static unsafe std.akd.iterator* EndOrderCategorySetRange(std.akd.iterator* iter, std.aki *r)
     {
-        Module1.AssignListIteratorAlt(iter, r);
+        Module1.GetOrderCategorySetRangeEnd(iter, r);
         std.akd.iterator* ptr = iter;
         return ptr;
     }
@@ -1075,7 +1075,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.ake.iterator* AssignKeyIteratorAlt(std.ake.iterator* iter, std.akj *r)
+    internal static unsafe std.ake.iterator* BeginTimeInForceSetRange(std.ake.iterator* iter, std.akj *r)
     {
         Module1.AssignKeyIterator(iter, r);
         std.ake.iterator* ptr = iter;
@@ -1107,21 +1107,21 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.DequeContainer.iterator* AssignZdIterator(std.DequeContainer.iterator* iter, std.zs *r)
+    internal static unsafe std.DequeContainer.iterator* BeginDequeRange(std.DequeContainer.iterator* iter, std.zs *r)
     {
         Module1.lny(iter, r);
         std.DequeContainer.iterator* ptr = iter;
         return ptr;
     }
 
-    internal static unsafe std.DequeContainer.iterator* AssignZdIteratorAlt(std.DequeContainer.iterator* iter, std.zs *r)
+    internal static unsafe std.DequeContainer.iterator* EndDequeRange(std.DequeContainer.iterator* iter, std.zs *r)
     {
         Module1.lnz(iter, r);
         std.DequeContainer.iterator* ptr = iter;
         return ptr;
     }
 
-    internal static unsafe std.DequeContainer.iterator* CastToZdIterator(boost.foreach_detail_.auto_any_base* source)
+    internal static unsafe std.DequeContainer.iterator* CastToDequeIterator(boost.foreach_detail_.auto_any_base* source)
     {
         std.DequeContainer.iterator* ptr = (std.DequeContainer.iterator*)source;
         return ptr;
@@ -1199,7 +1199,7 @@ internal partial class Module1
         return ptr;
     }
 
-    internal static unsafe std.akd.iterator* AssignListIteratorAlt(std.akd.iterator* iter, std.aki *c)
+    internal static unsafe std.akd.iterator* GetOrderCategorySetRangeEnd(std.akd.iterator* iter, std.aki *c)
     {
         Module1.lam((std.akd*)c, iter);
         std.akd.iterator* ptr = iter;

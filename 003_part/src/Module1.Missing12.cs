@@ -610,7 +610,7 @@ internal unsafe partial class Module1
         {
             next = *(byte**)p;
             FreeBstr((_bstr_t*)(p + 16));
-            DeallocateOkNode(null, (std.OkBase._Node*)p, 1);
+            DeallocateOkNode(null, (std.SymbolInfoMapNodeBase._Node*)p, 1);
         }
         delete(head);
         *(long*)((byte*)list + 16) = *(long*)((byte*)list + 24) = 0;
@@ -619,7 +619,7 @@ internal unsafe partial class Module1
     internal static unsafe void fzt(std.SymbolInfoMap* a)
     {
         TidySymbolInfoList(a);
-        DestroyOhBase((std.OhBase*)a);
+        DestroyOhBase((std.SymbolInfoMapValueBase*)a);
     }
 
     internal static unsafe void fzv(std.SymbolInfoVectorRef* a)
@@ -628,31 +628,31 @@ internal unsafe partial class Module1
         ReleaseOwnedAux(a);
     }
 
-    internal static unsafe std.OkBase._Node* ghj(std.SymbolInfoMap* a)
+    internal static unsafe std.SymbolInfoMapNodeBase._Node* ghj(std.SymbolInfoMap* a)
     {
-        return *(std.OkBase._Node**)((byte*)a + 16);
+        return *(std.SymbolInfoMapNodeBase._Node**)((byte*)a + 16);
     }
 
-    internal static unsafe std.SymbolInfoMap.iterator* MakeMapIterator(std.SymbolInfoMap.iterator* a, std.OkBase._Node* _Pnode, std.SymbolInfoMap* _Plist)
+    internal static unsafe std.SymbolInfoMap.iterator* MakeMapIterator(std.SymbolInfoMap.iterator* a, std.SymbolInfoMapNodeBase._Node* _Pnode, std.SymbolInfoMap* _Plist)
     {
         return (std.SymbolInfoMap.iterator*)InitIterator(a, _Pnode, _Plist);
     }
 
-    internal static unsafe std.OkBase._Node* goj(ulong _Count, long __unnamed001)
+    internal static unsafe std.SymbolInfoMapNodeBase._Node* goj(ulong _Count, long __unnamed001)
     {
-        return (std.OkBase._Node*)AllocateElements(_Count, 56);
+        return (std.SymbolInfoMapNodeBase._Node*)AllocateElements(_Count, 56);
     }
 
-    internal static unsafe void ConstructNodeHandleCopy(std.OkBase._Node** _Ptr, std.OkBase._Node** _Val)
+    internal static unsafe void ConstructNodeHandleCopy(std.SymbolInfoMapNodeBase._Node** _Ptr, std.SymbolInfoMapNodeBase._Node** _Val)
     {
-        var slot = (std.OkBase._Node**)PlacementNew(8, _Ptr);
+        var slot = (std.SymbolInfoMapNodeBase._Node**)PlacementNew(8, _Ptr);
         if (slot != null)
         {
             *slot = *_Val;
         }
     }
 
-    internal static unsafe void DestroyHandleOk(std.OkBase._Node** _Ptr)
+    internal static unsafe void DestroyHandleOk(std.SymbolInfoMapNodeBase._Node** _Ptr)
     {
     }
 
@@ -686,7 +686,7 @@ internal unsafe partial class Module1
         return (ForexBoard.SymbolInfo*)(((long*)a)[1] + 16);
     }
 
-    internal static unsafe std.SymbolInfoForeachRange.RangeCursor* ConstructRangeCursor(std.SymbolInfoForeachRange.RangeCursor* a, std.OkBase._Node* _Pnode,
+    internal static unsafe std.SymbolInfoForeachRange.RangeCursor* ConstructRangeCursor(std.SymbolInfoForeachRange.RangeCursor* a, std.SymbolInfoMapNodeBase._Node* _Pnode,
         std.SymbolInfoForeachRange* _Plist)
     {
         return (std.SymbolInfoForeachRange.RangeCursor*)InitIterator(a, _Pnode, _Plist);

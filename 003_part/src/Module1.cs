@@ -41,7 +41,7 @@ internal partial class Module1
     /// <summary>
     /// Returns the same pointer, so the call can be chained with the initialization that follows.
     /// </summary>
-    internal static unsafe CComCriticalSection* ZeroCriticalSection2(CComCriticalSection* a)
+    internal static unsafe CComCriticalSection* ZeroCriticalSection(CComCriticalSection* a)
     {
         // Writes 40 bytes of zero over the section before it is initialized, so the size here must
         // match the native critical-section layout.
@@ -265,7 +265,7 @@ internal partial class Module1
     /// stops at the last node whose successor is flagged. The starting node must not itself be a
     /// flagged sentinel.
     /// </summary>
-    internal static unsafe std.ListLink._Node* FindLeftmostNode(std.ListLink._Node* _Pnode)
+    internal static unsafe std.ListLink._Node* FindRightmostNode(std.ListLink._Node* _Pnode)
     {
         while (*frx(*fsn(_Pnode)) == 0)
         {
@@ -304,10 +304,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same walk as the leftmost search, but it follows the first pointer slot of each node
+    /// Same walk as the rightmost search, but it follows the first pointer slot of each node
     /// instead.
     /// </summary>
-    internal static unsafe std.ListLink._Node* FindRightmostNode(std.ListLink._Node* _Pnode)
+    internal static unsafe std.ListLink._Node* FindLeftmostNode(std.ListLink._Node* _Pnode)
     {
         while (*frx(*NodeLinkSlot(_Pnode)) == 0)
         {
@@ -762,7 +762,7 @@ internal partial class Module1
         gaf((ATL.AtlCollectionBase*)a);
     }
 
-    internal static unsafe char* NullCharPointer2()
+    internal static unsafe char* GetNullCharPointer()
     {
         char* result = null;
         return result;
@@ -1057,9 +1057,9 @@ internal partial class Module1
         gcd((std.OyBaseTarget*)a);
     }
 
-    internal static unsafe void DestroyOhBase(std.OhBase* a)
+    internal static unsafe void DestroyOhBase(std.SymbolInfoMapValueBase* a)
     {
-        DestroyOkBase((std.OhBaseTarget*)a);
+        DestroyOkBase((std.SymbolInfoMapPointerBase*)a);
     }
 
     internal static unsafe void DestroyOiBase(std.OiBase* a)
@@ -1072,9 +1072,9 @@ internal partial class Module1
         DestroyOmBase((std.OjBaseTarget*)a);
     }
 
-    internal static unsafe void DestroyOkBase(std.OhBaseTarget* a)
+    internal static unsafe void DestroyOkBase(std.SymbolInfoMapPointerBase* a)
     {
-        DestroyOzBase((std.OkBase*)a);
+        DestroyOzBase((std.SymbolInfoMapNodeBase*)a);
     }
 
     internal static unsafe void DestroyOlBase(std.OiBaseTarget* a)
@@ -1087,7 +1087,7 @@ internal partial class Module1
         DestroyOqBase((std.OmBase*)a);
     }
 
-    internal static unsafe void DestroyOzBase(std.OkBase* a)
+    internal static unsafe void DestroyOzBase(std.SymbolInfoMapNodeBase* a)
     {
         gcl((std.OzBase*)a);
     }
@@ -1168,9 +1168,9 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe std.OkBase._Node** OkNodeLinkSlot(std.OkBase._Node* _Pnode)
+    internal static unsafe std.SymbolInfoMapNodeBase._Node** GetSymbolInfoMapNextLink(std.SymbolInfoMapNodeBase._Node* _Pnode)
     {
-        var result = (std.OkBase._Node**)_Pnode;
+        var result = (std.SymbolInfoMapNodeBase._Node**)_Pnode;
         return result;
     }
 
@@ -1264,23 +1264,23 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void DeallocateOkNode(std.OkAllocator* a, std.OkBase._Node* _Ptr, ulong __unnamed001)
+    internal static unsafe void DeallocateOkNode(std.SymbolInfoMapNodeAllocator* a, std.SymbolInfoMapNodeBase._Node* _Ptr, ulong __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe std.OkBase._Node* AllocateOkNode(std.OkAllocator* a, ulong _Count)
+    internal static unsafe std.SymbolInfoMapNodeBase._Node* AllocateOkNode(std.SymbolInfoMapNodeAllocator* a, ulong _Count)
     {
         var result = goj(_Count, 0L);
         return result;
     }
 
-    internal static unsafe void ConstructOkSlot(std.OkAllocatorBinding* a, std.OkBase._Node** _Ptr, std.OkBase._Node** _Val)
+    internal static unsafe void ConstructOkSlot(std.SymbolInfoMapNodePointerAllocator* a, std.SymbolInfoMapNodeBase._Node** _Ptr, std.SymbolInfoMapNodeBase._Node** _Val)
     {
         ConstructNodeHandleCopy(_Ptr, _Val);
     }
 
-    internal static unsafe void ReleaseOkSlot(std.OkAllocatorBinding* a, std.OkBase._Node** _Ptr)
+    internal static unsafe void ReleaseOkSlot(std.SymbolInfoMapNodePointerAllocator* a, std.SymbolInfoMapNodeBase._Node** _Ptr)
     {
         DestroyHandleOk(_Ptr);
     }
@@ -1297,7 +1297,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe std.SymbolInfoMap.iterator* BeginSymbolInfoMapIterator(std.SymbolInfoMap* a, std.SymbolInfoMap.iterator* __result)
     {
-        MakeMapIterator(__result, *(std.OkBase._Node**)ghj(a), a);
+        MakeMapIterator(__result, *(std.SymbolInfoMapNodeBase._Node**)ghj(a), a);
         return __result;
     }
 

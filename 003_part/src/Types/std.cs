@@ -117,7 +117,7 @@ namespace std
     internal struct ir { }
     internal struct it { }
     internal struct IteratorAux { }
-    internal struct IteratorAuxAlt { }
+    internal struct SetIteratorHolderBase { }
     internal struct IteratorBaseHolder { }
     internal struct IteratorBaseRef { }
     internal struct IteratorCopyHolder { }
@@ -176,15 +176,15 @@ namespace std
     internal struct NodeValueBase { }
     internal struct NodeValueCore { }
     internal struct OdHolder { }
-    internal struct OhBase { }
-    internal struct OhBaseTarget { }
+    internal struct SymbolInfoMapValueBase { }
+    internal struct SymbolInfoMapPointerBase { }
     internal struct OiBase { }
     internal struct OiBaseTarget { }
     internal struct OjBase { }
     internal struct OjBaseTarget { }
-    internal struct OkAllocator { }
-    internal struct OkAllocatorBinding { }
-    internal struct OkBase { internal struct _Node { } }
+    internal struct SymbolInfoMapNodeAllocator { }
+    internal struct SymbolInfoMapNodePointerAllocator { }
+    internal struct SymbolInfoMapNodeBase { internal struct _Node { } }
     internal struct OlAllocator { }
     internal struct OlAllocatorBinding { }
     internal struct OlBase { internal struct _Node { } }
