@@ -62,6 +62,34 @@ internal partial class Module1
         return n;
     }
 
+    internal static unsafe int wcscmp(char* s1, char* s2)
+    {
+        while (*s1 == *s2 && *s1 != '\0')
+        {
+            s1++;
+            s2++;
+        }
+        return *s1 == *s2 ? 0 : *s1 < *s2 ? -1 : 1;
+    }
+
+    internal static unsafe char* wcspbrk(char* str, char* set)
+    {
+        for (; *str != '\0'; str++)
+        {
+            if (wcschr(set, *str) != null) return str;
+        }
+        return null;
+    }
+
+    internal static unsafe char* wcschr(char* str, char c)
+    {
+        for (; ; str++)
+        {
+            if (*str == c) return str;
+            if (*str == '\0') return null;
+        }
+    }
+
     /// <summary>
     /// Compares at most count characters, ignoring the case of ASCII letters as the CRT's C locale
     /// does; a null string gives the CRT's error value INT_MAX.

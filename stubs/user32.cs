@@ -5,8 +5,8 @@
 // MessageBoxW answers the type's default button, as Enter would;
 // TrackPopupMenuEx picks PopupMenuCommand (0: dismissed). Window procedures (GWLP_WNDPROC kept per
 // window, DefWindowProcW with the window's text, CallWindowProcW following ATL thunks), ShowWindow,
-// EndDialog (the result kept in DialogResults) and monitors (from System.Windows.Forms.Screen)
-// complete it.
+// EndDialog (the result kept in DialogResults), monitors (from System.Windows.Forms.Screen) and
+// CharNextW complete it.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -340,5 +340,10 @@ internal partial class Module1
         }
         lpmi[9] = screen.Primary ? 1 : 0;
         return 1;
+    }
+
+    internal static unsafe char* CharNextW(char* p)
+    {
+        return *p != '\0' ? p + 1 : p;
     }
 }

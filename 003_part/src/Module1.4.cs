@@ -21,7 +21,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void FreeThunk(void* pThunk)
   {
-    mcs(pThunk);
+    __FreeStdCallThunk(pThunk);
   }
 
   /// <summary>
@@ -506,7 +506,7 @@ internal partial class Module1
 
   internal static unsafe void* AllocateThunkData(ulong a)
   {
-    void* result = mct();
+    void* result = __AllocStdCallThunk();
     return result;
   }
 
@@ -597,7 +597,7 @@ internal partial class Module1
 
   internal static unsafe int QuerySinkInterface(ForexBoard.CProfileDataSink* a, _GUID* iid, void** ppvObject)
   {
-    int result = fgn((void*)a, ivu(), iid, ppvObject);
+    int result = AtlInternalQueryInterface((void*)a, ivu(), iid, ppvObject);
     return result;
   }
 

@@ -115,8 +115,8 @@ internal static partial class Module1 {
     }
 
     internal static int IsThemedAndActive() {
-        // Returns 1 only when both IsThemingSupported() holds and kns() is nonzero. Otherwise it returns 0.
-        return IsThemingSupported() && kns() != 0 ? 1 : 0;
+        // Returns 1 only when both IsThemingSupported() holds and IsAppThemed() is nonzero. Otherwise it returns 0.
+        return IsThemingSupported() && IsAppThemed() != 0 ? 1 : 0;
     }
 
     internal static unsafe int IsMenuHandle(WTL.vt* a) {
@@ -124,7 +124,7 @@ internal static partial class Module1 {
     }
 
     internal static unsafe int TrackMenuPopup(WTL.vt* a, uint uFlags, int x, int y, HWND__* hWnd, tagTPMPARAMS* lptpm) {
-        x = knz(x, y);
+        x = _FixTrackMenuPopupX(x, y);
         return TrackPopupMenuEx(*(HMENU__**)a, uFlags, x, y, hWnd, lptpm);
     }
 
@@ -537,7 +537,7 @@ internal static partial class Module1 {
     }
 
     internal static unsafe int FindCharIndex(ATL.jf* a, char* pszCharSet) {
-        char* found = lpe(fcm((ATL.je*)a), pszCharSet);
+        char* found = wcspbrk(fcm((ATL.je*)a), pszCharSet);
         if (found == null) {
             return -1;
         }
@@ -563,16 +563,16 @@ internal static partial class Module1 {
         // non-target character follows. At the end of the loop it points at the trailing run only.
         // For example, "1.50  " with targets " " is cut to length 4.
         while (*current != '\0') {
-            if (kiq(pszTargets, *current) != null) {
+            if (wcschr(pszTargets, *current) != null) {
                 if (last == null) {
                     last = current;
                 }
             } else {
                 last = null;
             }
-            // Advance through lpd rather than ++, so the step is whatever lpd defines per
+            // Advance through CharNextW rather than ++, so the step is whatever CharNextW defines per
             // character.
-            current = lpd(current);
+            current = CharNextW(current);
         }
         if (last != null) {
             SetStringLength((ATL.je*)a, (int)(last - fcm((ATL.je*)a)));
@@ -752,12 +752,12 @@ internal static partial class Module1 {
     }
 
     internal static unsafe int CompareTextChecked(ATL.jf* a, char* psz) {
-        // Fails with E_FAIL through ffl when lou returns 0 for the string, checked up to
+        // Fails with E_FAIL through AtlThrow when AtlIsValidString returns 0 for the string, checked up to
         // int.MaxValue characters. The comparison only runs after that check.
-        if (lou(psz, 2147483647ul) == 0) {
-            ffl(-2147467259);
+        if (AtlIsValidString(psz, 2147483647ul) == 0) {
+            AtlThrow(-2147467259);
         }
-        return lot(fcm((ATL.je*)a), psz);
+        return wcscmp(fcm((ATL.je*)a), psz);
     }
 
     internal static unsafe void SetStringLength(ATL.je* a, int nNewLength) {

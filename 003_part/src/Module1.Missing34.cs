@@ -576,7 +576,7 @@ internal partial class Module1
     /// whose IID matches (or a blind entry, IID null) answers, a simple entry (pFunc 1) by the
     /// interface at pThis + dw, AddRef'd, any other through pFunc(pThis, iid, ppv, dw).
     /// </summary>
-    internal static unsafe int fgn(void* pThis, ATL._ATL_INTMAP_ENTRY* pEntries, _GUID* iid, void** ppvObject)
+    internal static unsafe int AtlInternalQueryInterface(void* pThis, ATL._ATL_INTMAP_ENTRY* pEntries, _GUID* iid, void** ppvObject)
     {
         if (pThis == null || pEntries == null) return -2147024809;
         if (ppvObject == null) return -2147467261;
@@ -691,12 +691,12 @@ internal partial class Module1
     }
 
     /// <summary>__AllocStdCallThunk: an executable block for one 22-byte _stdcallthunk.</summary>
-    internal static unsafe void* mct()
+    internal static unsafe void* __AllocStdCallThunk()
     {
         return VirtualAlloc(0, 22, 0x3000, 0x40);
     }
 
-    internal static unsafe void mcs(void* pThunk)
+    internal static unsafe void __FreeStdCallThunk(void* pThunk)
     {
         VirtualFree(pThunk, 0, 0x8000);
     }

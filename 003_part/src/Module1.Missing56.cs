@@ -36,48 +36,13 @@ internal partial class Module1
     }
 
     /// <summary>AtlThrow: raises the HRESULT as a COM error.</summary>
-    internal static void ffl(int hr)
+    internal static void AtlThrow(int hr)
     {
         _com_issue_error(hr);
     }
 
-    // ---- CRT / Win32 string helpers, written as the module's own code ----
-
-    internal static unsafe int lot(char* s1, char* s2)
-    {
-        while (*s1 == *s2 && *s1 != '\0')
-        {
-            s1++;
-            s2++;
-        }
-        return *s1 == *s2 ? 0 : *s1 < *s2 ? -1 : 1;
-    }
-
-    internal static unsafe char* lpe(char* str, char* set)
-    {
-        for (; *str != '\0'; str++)
-        {
-            if (kiq(set, *str) != null) return str;
-        }
-        return null;
-    }
-
-    internal static unsafe char* kiq(char* str, char c)
-    {
-        for (; ; str++)
-        {
-            if (*str == c) return str;
-            if (*str == '\0') return null;
-        }
-    }
-
-    internal static unsafe char* lpd(char* p)
-    {
-        return *p != '\0' ? p + 1 : p;
-    }
-
     /// <summary>AtlIsValidString: ATL 9 checks only that the pointer is not null.</summary>
-    internal static unsafe int lou(char* psz, ulong nMaxLength)
+    internal static unsafe int AtlIsValidString(char* psz, ulong nMaxLength)
     {
         return psz != null ? 1 : 0;
     }
@@ -117,7 +82,7 @@ internal partial class Module1
     internal static unsafe void fda(ATL.je* a, int nNewLength)
     {
         byte* d = StrData(a);
-        if (nNewLength < 0 || nNewLength > *(int*)(d + 12)) ffl(-2147024809);
+        if (nNewLength < 0 || nNewLength > *(int*)(d + 12)) AtlThrow(-2147024809);
         *(int*)(d + 8) = nNewLength;
         fcm(a)[nNewLength] = '\0';
     }
@@ -128,7 +93,7 @@ internal partial class Module1
         int oldLength = *(int*)(old + 8);
         var mgr = VtblFn<StringMgrClone>(*(void**)old, 4)(*(IntPtr*)old);
         var d = (byte*)VtblFn<StringMgrAllocate>((void*)mgr, 0)(mgr, n, 2);
-        if (d == null) ffl(-2147024882);
+        if (d == null) AtlThrow(-2147024882);
         int count = Math.Min(oldLength, n) + 1;
         Buffer.MemoryCopy(old + 24, d + 24, count * 2L, count * 2L);
         *(int*)(d + 8) = oldLength;
@@ -139,9 +104,9 @@ internal partial class Module1
     private static unsafe void StrReallocate(ATL.je* a, int n)
     {
         byte* old = StrData(a);
-        if (*(int*)(old + 12) >= n || n <= 0) ffl(-2147024882);
+        if (*(int*)(old + 12) >= n || n <= 0) AtlThrow(-2147024882);
         var d = (byte*)VtblFn<StrMgrRealloc>(*(void**)old, 2)(*(IntPtr*)old, (IntPtr)old, n, 2);
-        if (d == null) ffl(-2147024882);
+        if (d == null) AtlThrow(-2147024882);
         *(char**)a = (char*)(d + 24);
     }
 
@@ -156,7 +121,7 @@ internal partial class Module1
         var s = (ATL.je*)a;
         if (pszTargets == null || *pszTargets == '\0') return a;
         char* p = fcm(s);
-        while (*p != '\0' && kiq(pszTargets, *p) != null) p = lpd(p);
+        while (*p != '\0' && wcschr(pszTargets, *p) != null) p = CharNextW(p);
         if (p != fcm(s))
         {
             int first = (int)(p - fcm(s)), length = *(int*)(StrData(s) + 8);
@@ -170,10 +135,10 @@ internal partial class Module1
     /// <summary>CSimpleStringT(pchSrc, nLength, pStringMgr).</summary>
     internal static unsafe ATL.je* fby(ATL.je* a, char* pch, int nLength, ATL.IAtlStringMgr* pStringMgr)
     {
-        if (pStringMgr == null) ffl(-2147467259);
-        if (pch == null && nLength != 0) ffl(-2147024809);
+        if (pStringMgr == null) AtlThrow(-2147467259);
+        if (pch == null && nLength != 0) AtlThrow(-2147024809);
         var d = (byte*)VtblFn<StringMgrAllocate>(pStringMgr, 0)((IntPtr)pStringMgr, nLength, 2);
-        if (d == null) ffl(-2147024882);
+        if (d == null) AtlThrow(-2147024882);
         *(char**)a = (char*)(d + 24);
         fda(a, nLength);
         memcpy_s(fcm(a), (ulong)nLength * 2, pch, (ulong)nLength * 2);
@@ -183,7 +148,7 @@ internal partial class Module1
     /// <summary>CSimpleStringT(pStringMgr): attaches the manager's nil string.</summary>
     internal static unsafe ATL.je* fby(ATL.je* a, ATL.IAtlStringMgr* pStringMgr)
     {
-        if (pStringMgr == null) ffl(-2147467259);
+        if (pStringMgr == null) AtlThrow(-2147467259);
         *(char**)a = (char*)((byte*)VtblFn<StringMgrClone>(pStringMgr, 3)((IntPtr)pStringMgr) + 24);
         return a;
     }
@@ -808,7 +773,7 @@ internal partial class Module1
     }
 
     /// <summary>WTL _FixTrackMenuPopupX: a point on no monitor is pulled into the nearest one's work area.</summary>
-    internal static unsafe int knz(int x, int y)
+    internal static unsafe int _FixTrackMenuPopupX(int x, int y)
     {
         if (MonitorFromPoint(x, y, 0) != 0) return x;
         nint near = MonitorFromPoint(x, y, 2);
@@ -833,11 +798,6 @@ internal partial class Module1
             }
         }
         return themingSupported == 1;
-    }
-
-    internal static int kns()
-    {
-        return IsAppThemed();
     }
 
     // ---- Buttons (CButtonST) ----

@@ -684,7 +684,7 @@ internal partial class Module1
 
     internal static unsafe int QueryCFXTSymbolListInterface(ForexBoard.CFXTSymbolList* a, _GUID* iid, void** ppvObject)
     {
-        var result = fgn(a, fvl(), iid, ppvObject);
+        var result = AtlInternalQueryInterface(a, fvl(), iid, ppvObject);
         return result;
     }
 
@@ -930,14 +930,14 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// An empty pointer here reports E_FAIL through ffl, while the smart-pointer accessors report
+    /// An empty pointer here reports E_FAIL through AtlThrow, while the smart-pointer accessors report
     /// E_POINTER instead.
     /// </summary>
     internal static unsafe ForexBoard.IFXTSymbol* GetSymbolListPointer(ATL.SymbolListBase* a)
     {
         if (*(long*)a == 0L)
         {
-            ffl(-2147467259);
+            AtlThrow(-2147467259);
         }
 
         var result = *(long*)a;
@@ -1022,14 +1022,14 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same check as above: an empty collection pointer reports E_FAIL through ffl before the
+    /// Same check as above: an empty collection pointer reports E_FAIL through AtlThrow before the
     /// stored value is returned.
     /// </summary>
     internal static unsafe ForexBoard.IFXTSymbolList* GetCollectionInterface(ATL.AtlCollectionBase* a)
     {
         if (*(long*)a == 0L)
         {
-            ffl(-2147467259);
+            AtlThrow(-2147467259);
         }
 
         var result = *(long*)a;

@@ -816,7 +816,7 @@ internal partial class Module1
     internal static unsafe int hqr(void* pThis, ATL._ATL_INTMAP_ENTRY* pEntries, _GUID* iid, void** ppvObject)
     {
         int a;
-        int b = hqq(pThis, pEntries, iid, ppvObject);
+        int b = AtlInternalQueryInterface(pThis, pEntries, iid, ppvObject);
         a = b;
         return a;
     }

@@ -31,15 +31,15 @@ unsafe partial class Module1
         {
             if (xxa == 22 || xxa == 34)
             {
-                gfd(-2147024809);
+                AtlThrow(-2147024809);
             }
             else if (xxa == 12)
             {
-                gfd(-2147024882);
+                AtlThrow(-2147024882);
             }
             else
             {
-                gfd(-2147467259);
+                AtlThrow(-2147467259);
             }
         }
 
@@ -93,7 +93,7 @@ unsafe partial class Module1
     }
     internal static void hyd()
     {
-        gfd(-2147024882);
+        AtlThrow(-2147024882);
     }
     internal static unsafe void hye(char* pchDest, ulong nDestLen, char* pchSrc, int nChars)
     {

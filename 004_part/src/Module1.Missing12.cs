@@ -502,11 +502,6 @@ internal unsafe partial class Module1
         return SimpleComMap(ref requestInfoMap, (IntPtr)IidOf("IRequestInfo"));
     }
 
-    internal static unsafe int hqq(void* pThis, ATL._ATL_INTMAP_ENTRY* pEntries, _GUID* iid, void** ppvObject)
-    {
-        return fgn(pThis, pEntries, iid, ppvObject);
-    }
-
     /// <summary>
     /// ~sink of the user sink helper: the object is its IUserSink vtable pointer and, at 8, the
     /// CComObjectRootEx count; the module declares no other member, so its root base's destructor

@@ -587,15 +587,7 @@ internal unsafe partial class Module1
         return AddMilliseconds(a, aMilisecond);
     }
 
-    // ---- ATL CString data and AtlThrow ----
-
-    /// <summary>
-    /// AtlThrow, as ffl: the HRESULT is raised as a COM error.
-    /// </summary>
-    internal static void gfd(int hr)
-    {
-        ffl(hr);
-    }
+    // ---- ATL CString data ----
 
     /// <summary>
     /// CStringData: pStringMgr at 0, nDataLength at 8, nAllocLength at 12, nRefs at 16, the
