@@ -109,14 +109,14 @@ public unsafe class Native003ComTests
     [Fact]
     public void QueryInterfaceOrCreateMakesASymbolListOrQueriesTheObject()
     {
-        var list = *(_GUID**)Module1.fvl();
+        var list = *(_GUID**)Module1.GetSymbolListComMap();
         void* pv, other;
         Assert.Equal((ENoInterface, 0L), (Module1.QueryInterfaceOrCreate(null, Module1.NewGuid(), &other), (long)other));
         Assert.Equal(0, Module1.QueryInterfaceOrCreate(null, list, &pv));
-        Assert.Equal((1, 0, 2), (*(int*)((byte*)pv + 8), Module1.QueryInterfaceOrCreate(pv, Module1.izn(), &other), *(int*)((byte*)pv + 8)));
+        Assert.Equal((1, 0, 2), (*(int*)((byte*)pv + 8), Module1.QueryInterfaceOrCreate(pv, Module1.GetIUnknownGuid(), &other), *(int*)((byte*)pv + 8)));
         Assert.Equal((ENoInterface, 0L), (Module1.QueryInterfaceOrCreate(pv, Module1.NewGuid(), &other), (long)other));
         var fake = new FakeCom();
-        Assert.Equal((0, fake.Address, 2), (Module1.QueryInterfaceOrCreate((void*)fake.Pointer, Module1.izn(), &other), (long)other, fake.Refs));
+        Assert.Equal((0, fake.Address, 2), (Module1.QueryInterfaceOrCreate((void*)fake.Pointer, Module1.GetIUnknownGuid(), &other), (long)other, fake.Refs));
     }
 
     [Fact]
@@ -177,7 +177,7 @@ public unsafe class Native003ComTests
         *(byte**)(vector + 16) = loaded = Native.Zeroed(32);
         *(byte**)(vector + 24) = *(byte**)(vector + 32) = loaded + 32;
         *(int*)(loaded + 16) = 3;
-        Module1.fhk((_bstr_t*)(loaded + 8), (_bstr_t*)(info + 8));
+        Module1.CopyConstructBstr((_bstr_t*)(loaded + 8), (_bstr_t*)(info + 8));
         Module1.hyy((_bstr_t*)(loaded + 24), "GBPJPY");
         bytes.Clear();
         Module1.SaveNm((std.ForeachNm*)vector, (mcstg_helpers.CMCStgSaveArhive*)Archive(bytes));
@@ -281,7 +281,7 @@ public unsafe class Native003ComTests
         *(long*)(count + 8) = 0x100000001;
         var key = B("Key");
         var node = Native.Zeroed(56);
-        Module1.fhk((_bstr_t*)(node + 24), key);
+        Module1.CopyConstructBstr((_bstr_t*)(node + 24), key);
         *(byte**)(node + 40) = count;
         var before = Refs(key);
         Module1.FreeMapNode((std.aet._Node*)node, 1);

@@ -27,7 +27,7 @@ public unsafe class Native003CoreTests
     private static ATL.jf* S(string s)
     {
         var p = (ATL.jf*)Native.Slot();
-        fixed (char* c = s) Module1.AssignCharBuffer(p, c, s.Length, Module1.fbz());
+        fixed (char* c = s) Module1.AssignCharBuffer(p, c, s.Length, Module1.GetDefaultAtlStringManager());
         return p;
     }
 

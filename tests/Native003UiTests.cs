@@ -276,10 +276,10 @@ public unsafe class Native003UiTests
 
     static List<(int, uint)> Pairs(byte* button)
     {
-        var map = (std.ax*)lpu((CButtonST*)button);
+        var map = (std.ax*)GetButtonColorPairs((CButtonST*)button);
         byte* it = Blk(16), end = Blk(16);
         var pairs = new List<(int, uint)>();
-        InitIterator((std.ax.iterator*)end, (std.wm._Node*)itv(map), map);
+        InitIterator((std.ax.iterator*)end, (std.wm._Node*)GetColorPairsTreeHead(map), map);
         for (BeginIterator(map, (std.ax.iterator*)it); IsIteratorNotEqual((std.ax.const_iterator*)it, (std.ax.const_iterator*)end); AdvanceConstIterator((std.ax.const_iterator*)it))
             pairs.Add(((int)Key(it), *(uint*)(*(long*)(it + 8) + 28)));
         return pairs;
@@ -289,16 +289,16 @@ public unsafe class Native003UiTests
     public void BuySellButtonColoursInTheColourPairs()
     {
         byte* buy = Blk(112), sell = Blk(112);
-        ResetColorPairs(lpu((CButtonST*)buy));
-        ResetColorPairs(lpu((CButtonST*)sell));
+        ResetColorPairs(GetButtonColorPairs((CButtonST*)buy));
+        ResetColorPairs(GetButtonColorPairs((CButtonST*)sell));
         InitBuyButtonColors((WTLControls.CButtonSTForBuyAction*)buy, 1);
         InitSellButtonColors((WTLControls.CButtonSTForSellAction*)sell, 0);
         Assert.Equal(new[] { (0, 0xF1D0C0u), (1, 0xCBB0A0u) }, Pairs(buy));
         Assert.Equal(new[] { (0, 0xC5C5F1u), (1, 0x8181D7u) }, Pairs(sell));
-        Assert.Equal((37u, 5u), (kof((CButtonST*)buy, 0), kof((CButtonST*)sell, 0)));
+        Assert.Equal((37u, 5u), (SetButtonStyleFlags((CButtonST*)buy, 0), SetButtonStyleFlags((CButtonST*)sell, 0)));
         InitSellButtonColors((WTLControls.CButtonSTForSellAction*)buy, 1);
         Assert.Equal(new[] { (0, 0xC5C5F1u), (1, 0x8181D7u) }, Pairs(buy));
-        ClearColorPairs(lpu((CButtonST*)buy));
+        ClearColorPairs(GetButtonColorPairs((CButtonST*)buy));
         Assert.Equal(0L, *(long*)(buy + 72 + 16));
     }
 
@@ -436,8 +436,8 @@ public unsafe class Native003UiTests
         Assert.Equal(20u, *(uint*)GetElementRef((std.ListContainer2.iterator*)range));
         ReleaseListContainer((std.ListContainerHolder*)l);
         var d = Tree(32, 29, 8, 0xFFFFFFF0, 2);
-        lny((std.DequeContainer.iterator*)it, (std.zs*)d);
-        lnz((std.DequeContainer.iterator*)end, (std.zs*)d);
+        GetDequeRangeBegin((std.DequeContainer.iterator*)it, (std.zs*)d);
+        GetDequeRangeEnd((std.DequeContainer.iterator*)end, (std.zs*)d);
         Assert.Equal(new uint[] { 2, 8, 0xFFFFFFF0 }, Walk(it, end, (a, b) => IsNotEqualDequeIterator((std.DequeContainer.const_iterator*)a, (std.DequeContainer.const_iterator*)b), a => AdvanceDequeIterator((std.DequeContainer.iterator*)a)));
         ReleaseDequeContainer((std.DequeHolder*)d);
         Assert.Equal((0L, 0L, 0L), (*(long*)(o + 16), *(long*)(l + 16), *(long*)(d + 16)));

@@ -37,7 +37,7 @@ internal partial class Module1
 
   internal static unsafe void ReleaseHandle(ATL.vh* a)
   {
-    irk((ATL.wj*)a);
+    DestroyWindowImplRoot((ATL.wj*)a);
   }
 
   internal static unsafe void ReleaseHandleBase(ATL.vg* a)
@@ -76,7 +76,7 @@ internal partial class Module1
       uMsg = 513u;
     }
 
-    long result = irt(hWnd, uMsg, wParam, lParam);
+    long result = ForwardMessageToWindowProc(hWnd, uMsg, wParam, lParam);
     return result;
   }
 
@@ -119,12 +119,12 @@ internal partial class Module1
   {
     // The top and left edges stop one pixel short (cx - 1, cy - 1), so the corner pixels belong to
     // the bottom-right colour.
-    isd(a, x, y, cx - 1, 1, clrTopLeft);
-    isd(a, x, y, 1, cy - 1, clrTopLeft);
+    FillSolidRectBySize(a, x, y, cx - 1, 1, clrTopLeft);
+    FillSolidRectBySize(a, x, y, 1, cy - 1, clrTopLeft);
     // Right and bottom edges are drawn with a negative extent from x + cx and y + cy, so they
     // occupy the last pixel inside the cx by cy box and meet the top-left edges at the corners.
-    isd(a, x + cx, y, -1, cy, clrBottomRight);
-    isd(a, x, y + cy, cx, -1, clrBottomRight);
+    FillSolidRectBySize(a, x + cx, y, -1, cy, clrBottomRight);
+    FillSolidRectBySize(a, x, y + cy, cx, -1, clrBottomRight);
   }
 
   /// <summary>
@@ -194,19 +194,19 @@ internal partial class Module1
 
   internal static unsafe void LockInitSection(WTL.CStaticDataInitCriticalSectionLock* a)
   {
-    eyy((ATL.ir*)a);
+    DestroyCritSecLock((ATL.ir*)a);
   }
 
   internal static unsafe int TryLockInitSection(WTL.CStaticDataInitCriticalSectionLock* a)
   {
-    int num = eyz((ATL.ir*)a);
+    int num = AcquireCritSecLock((ATL.ir*)a);
     int result = num;
     return result;
   }
 
   internal static unsafe void UnlockInitSection(WTL.CStaticDataInitCriticalSectionLock* a)
   {
-    eyx((ATL.ir*)a);
+    ReleaseCritSecLock((ATL.ir*)a);
   }
 
   internal static unsafe void OnRendererStub(CButtonSTRenderer* a)
@@ -215,7 +215,7 @@ internal partial class Module1
 
   internal static unsafe void DestroyNodeBase(std.wn* a)
   {
-    ist((std.wr*)a);
+    ReleaseColorPairsTreeAux((std.wr*)a);
   }
 
   internal static unsafe void DestroyNodeMiddle(std.wm* a)
@@ -240,7 +240,7 @@ internal partial class Module1
   internal static unsafe bool IsIteratorNotEqual(std.ax.const_iterator* a, std.ax.const_iterator* _Right)
   {
     int num;
-    if (!ita(a, _Right))
+    if (!AreColorPairsTreeIteratorsEqual(a, _Right))
     {
       num = 1;
     }
@@ -259,9 +259,9 @@ internal partial class Module1
   /// </summary>
   internal static unsafe std.wm._Node* FindRightmostColorPairsTreeNode(std.wm._Node* _Pnode)
   {
-    while (*itn(*(nint*)iub(_Pnode)) == 0)
+    while (*GetColorPairsTreeNilFlag(*(nint*)GetColorPairsTreeRightLink(_Pnode)) == 0)
     {
-      _Pnode = *(std.wm._Node**)iub(_Pnode);
+      _Pnode = *(std.wm._Node**)GetColorPairsTreeRightLink(_Pnode);
     }
 
     std.wm._Node* result = _Pnode;
@@ -282,7 +282,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe std.wm._Node* FindLeftmostColorPairsTreeNode(std.wm._Node* _Pnode)
   {
-    while (*itn(*(nint*)NodeLinkAccess(_Pnode)) == 0)
+    while (*GetColorPairsTreeNilFlag(*(nint*)NodeLinkAccess(_Pnode)) == 0)
     {
       _Pnode = *(std.wm._Node**)NodeLinkAccess(_Pnode);
     }
@@ -293,7 +293,7 @@ internal partial class Module1
 
   internal static unsafe std.ax.const_iterator* AdvanceConstIterator(std.ax.const_iterator* a)
   {
-    ito(a);
+    IncrementColorPairsTreeIterator(a);
     std.ax.const_iterator* result = a;
     return result;
   }
@@ -312,13 +312,13 @@ internal partial class Module1
 
   internal static unsafe std.ax.iterator* InitIterator(std.ax.iterator* a, std.wm._Node* _Pnode, std.ax* _Plist)
   {
-    itt((std.ax.const_iterator*)a, _Pnode, _Plist);
+    ConstructColorPairsTreeIterator((std.ax.const_iterator*)a, _Pnode, _Plist);
     return a;
   }
 
   internal static unsafe std.ax.iterator* BeginIterator(std.ax* a, std.ax.iterator* b)
   {
-    InitIterator(b, *(std.wm._Node**)itv(a), a);
+    InitIterator(b, *(std.wm._Node**)GetColorPairsTreeHead(a), a);
     std.ax.iterator* result = b;
     return result;
   }
@@ -348,7 +348,7 @@ internal partial class Module1
 
   internal static unsafe void ClearContainer(std.vf* a)
   {
-    iue((std.ax*)a);
+    DestroyColorPairsTree((std.ax*)a);
   }
 
   internal static unsafe void ClearColorPairs(WTLControls.CColorPairs* a)
@@ -399,7 +399,7 @@ internal partial class Module1
   {
     if (*(nint*)a != 0)
     {
-      iuo(*(void**)a);
+      ReleaseCountedBase(*(void**)a);
     }
   }
 
@@ -451,7 +451,7 @@ internal partial class Module1
 
   internal static unsafe ATL.jf* AssignCharBuffer(ATL.jf* a, char* pch, int nLength, ATL.IAtlStringMgr* pStringMgr)
   {
-    fby((ATL.je*)a, pch, nLength, pStringMgr);
+    ConstructAtlString((ATL.je*)a, pch, nLength, pStringMgr);
     return a;
   }
 
@@ -469,7 +469,7 @@ internal partial class Module1
 
   internal static unsafe ATL.jf* AssignEmptyString(ATL.jf* a)
   {
-    fby((ATL.je*)a, fbz());
+    ConstructAtlString((ATL.je*)a, GetDefaultAtlStringManager());
     return a;
   }
 
@@ -525,7 +525,7 @@ internal partial class Module1
     }
     else
     {
-      result = ivf(*(ATL._stdcallthunk**)a, proc, pThis);
+      result = InitStdCallThunk(*(ATL._stdcallthunk**)a, proc, pThis);
     }
 
     return result;
@@ -597,7 +597,7 @@ internal partial class Module1
 
   internal static unsafe int QuerySinkInterface(ForexBoard.CProfileDataSink* a, _GUID* iid, void** ppvObject)
   {
-    int result = AtlInternalQueryInterface((void*)a, ivu(), iid, ppvObject);
+    int result = AtlInternalQueryInterface((void*)a, GetProfileSinkComMap(), iid, ppvObject);
     return result;
   }
 
@@ -626,13 +626,13 @@ internal partial class Module1
 
   internal static unsafe TradingProfileHolder* AssignHandle(TradingProfileHolder* a, TradingProfileHolder* cp)
   {
-    TradingProfileHolder* result = hxe(a, *(IUnknown**)cp);
+    TradingProfileHolder* result = AssignTradingProfileInterface(a, *(IUnknown**)cp);
     return result;
   }
 
   internal static unsafe void ReleaseConnectionPoint(zy* a)
   {
-    ixz(a);
+    ReleaseConnectionPointContainer(a);
   }
 
   internal static unsafe boost.adp* ResetSharedPointer(boost.adp* a)
@@ -648,7 +648,7 @@ internal partial class Module1
   {
     if (*(nint*)a != 0)
     {
-      eno(*(void**)a);
+      ReleaseProfileSinkIntrusivePtr(*(void**)a);
     }
   }
 
@@ -670,7 +670,7 @@ internal partial class Module1
   internal static unsafe ManualTradingHolder* AssignComPointer(ManualTradingHolder* a, ManualTradingHolder* cp)
   {
     *(IUnknown**)a = *(IUnknown**)cp;
-    ihs(a);
+    AddRefManualTrading(a);
     return a;
   }
 
@@ -680,7 +680,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe ITS_TradingCenter.ITC_ManualTrading** GetManualTradingAddress(ManualTradingHolder* a)
   {
-    hyl(a);
+    ReleaseManualTradingInterface(a);
     *(nint*)a = 0;
     ITS_TradingCenter.ITC_ManualTrading** result = (ITS_TradingCenter.ITC_ManualTrading**)a;
     return result;
@@ -704,13 +704,13 @@ internal partial class Module1
       _com_issue_error(-2147467261);
     }
 
-    abh* result = iyj(a, null);
+    abh* result = AssignConnectionPointInterface(a, null);
     return result;
   }
 
   internal static unsafe void ReleaseConnectionPointRef(abh* a)
   {
-    iyk(a);
+    ReleaseConnectionPointInterface(a);
   }
 
   /// <summary>
@@ -719,7 +719,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe IConnectionPoint** GetConnectionPointAddress(abh* a)
   {
-    iyk(a);
+    ReleaseConnectionPointInterface(a);
     *(nint*)a = 0;
     IConnectionPoint** result = (IConnectionPoint**)a;
     return result;
@@ -822,7 +822,7 @@ internal partial class Module1
     *(ForexBoard.CProfileDataSink**)a = p;
     if (*(nint*)a != 0 && add_ref)
     {
-      enn(*(void**)a);
+      AddRefProfileSinkIntrusivePtr(*(void**)a);
     }
 
     return a;
@@ -853,7 +853,7 @@ internal partial class Module1
     *(ForexBoard.CProfileDataSink**)a = *(ForexBoard.CProfileDataSink**)rhs;
     if (*(nint*)a != 0)
     {
-      enn(*(void**)a);
+      AddRefProfileSinkIntrusivePtr(*(void**)a);
     }
 
     return a;
@@ -878,7 +878,7 @@ internal partial class Module1
   internal static unsafe ComHolder* InitUnknownFromSink(ComHolder* a, ForexBoard.CProfileDataSink* p)
   {
     *(nint*)a = 0;
-    int num = iza(a, p);
+    int num = QuerySinkUnknown(a, p);
     int num2 = num;
     if (num2 < 0 && num2 != -2147467262)
     {
@@ -936,7 +936,7 @@ internal partial class Module1
 
   internal static unsafe _GUID* GetTradingProfileIid()
   {
-    _GUID* result = izm();
+    _GUID* result = GetTradingProfileGuid();
     return result;
   }
 
@@ -946,13 +946,13 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void SetConnectionPointContainer(zy* a, IConnectionPointContainer* pInterface)
   {
-    ixz(a);
+    ReleaseConnectionPointContainer(a);
     *(IConnectionPointContainer**)a = pInterface;
   }
 
   internal static unsafe _GUID* GetEmptyGuid()
   {
-    _GUID* result = izn();
+    _GUID* result = GetIUnknownGuid();
     return result;
   }
 
@@ -962,7 +962,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void SetUnknownPointer(ComHolder* a, IUnknown* pInterface)
   {
-    esv(a);
+    ReleaseComHolderInterface(a);
     *(IUnknown**)a = pInterface;
   }
 
@@ -1058,12 +1058,12 @@ internal partial class Module1
 
   internal static unsafe void ClearListContainer(std.aek* a)
   {
-    jbb((std.ady*)a);
+    DestroyProfileMap((std.ady*)a);
   }
 
   internal static unsafe ProfileSetHolder* AssignTradingProfile(ProfileSetHolder* a, ProfileSetHolder* cp)
   {
-    ProfileSetHolder* result = jby(a, *(ITS_TradingCenter.ITC_TradingProfileS**)cp);
+    ProfileSetHolder* result = AssignProfileSetInterface(a, *(ITS_TradingCenter.ITC_TradingProfileS**)cp);
     return result;
   }
 
@@ -1074,7 +1074,7 @@ internal partial class Module1
       _com_issue_error(-2147467261);
     }
 
-    ProfileSetHolder* result = jby(a, null);
+    ProfileSetHolder* result = AssignProfileSetInterface(a, null);
     return result;
   }
 
@@ -1098,7 +1098,7 @@ internal partial class Module1
 
   internal static unsafe ProfileHolder* AssignCurrentState(ProfileHolder* a, ProfileHolder* cp)
   {
-    ProfileHolder* result = igw(a, *(IUnknown**)cp);
+    ProfileHolder* result = AssignProfileInterface(a, *(IUnknown**)cp);
     return result;
   }
 
@@ -1109,7 +1109,7 @@ internal partial class Module1
       _com_issue_error(-2147467261);
     }
 
-    ProfileHolder* result = igw(a, null);
+    ProfileHolder* result = AssignProfileInterface(a, null);
     return result;
   }
 
@@ -1127,14 +1127,14 @@ internal partial class Module1
 
   internal static unsafe std.ady.iterator* BeginMapIterator(std.ady* a, std.ady.iterator* b)
   {
-    InitMapIterator(b, *(std.aet._Node**)jce(a), a);
+    InitMapIterator(b, *(std.aet._Node**)GetProfileMapHead(a), a);
     std.ady.iterator* result = b;
     return result;
   }
 
   internal static unsafe std.ady.const_iterator* BeginMapConstIterator(std.ady* a, std.ady.const_iterator* b)
   {
-    jcm(b, *(std.aet._Node**)jce(a), a);
+    ConstructProfileMapIterator(b, *(std.aet._Node**)GetProfileMapHead(a), a);
     std.ady.const_iterator* result = b;
     return result;
   }
@@ -1146,7 +1146,7 @@ internal partial class Module1
   internal static unsafe bool IsMapEmpty(std.ady* a)
   {
     int num;
-    if (jbe(a) == 0L)
+    if (GetProfileMapSize(a) == 0L)
     {
       num = 1;
     }
@@ -1161,7 +1161,7 @@ internal partial class Module1
 
   internal static unsafe void DestroyEntryContainer(aep* a)
   {
-    jci(a);
+    DestroyProfileMapEntry(a);
   }
 
   internal static unsafe ForexBoard.CFXTProfile* GetProfileTarget(boost.aen* a)
@@ -1193,13 +1193,13 @@ internal partial class Module1
 
   internal static unsafe std.aeq* GetMapConstIteratorValue(std.ady.const_iterator* a)
   {
-    std.aeq* result = jcn(a);
+    std.aeq* result = GetProfileMapIteratorValue(a);
     return result;
   }
 
   internal static unsafe std.ady.const_iterator* IncrementProfileMapConstIterator(std.ady.const_iterator* a)
   {
-    jcp(a);
+    IncrementProfileMapIterator(a);
     std.ady.const_iterator* result = a;
     return result;
   }
@@ -1208,7 +1208,7 @@ internal partial class Module1
   internal static unsafe bool IsMapConstIteratorNotEqual(std.ady.const_iterator* a, std.ady.const_iterator* _Right)
   {
     int num;
-    if (!jco(a, _Right))
+    if (!AreProfileMapIteratorsEqual(a, _Right))
     {
       num = 1;
     }
@@ -1238,25 +1238,25 @@ internal partial class Module1
 
   internal static unsafe void DestroyMapHead(std.aeu* a)
   {
-    jcg((std.aex*)a);
+    ReleaseProfileMapAux((std.aex*)a);
   }
 
   internal static unsafe _bstr_t* GetMapKeyString(std.aet._Node* _Pnode)
   {
-    _bstr_t* result = GetMapKeyValue(jcy(_Pnode));
+    _bstr_t* result = GetMapKeyValue(GetProfileMapNodeValue(_Pnode));
     return result;
   }
 
   internal static unsafe std.ady.iterator* FindMapIterator(std.ady* a, std.ady.iterator* b, _bstr_t* _Keyval)
   {
-    InitMapIterator(b, jde(a, _Keyval), a);
+    InitMapIterator(b, FindProfileMapNode(a, _Keyval), a);
     std.ady.iterator* result = b;
     return result;
   }
 
   internal static unsafe std.aew* InsertMapKey(std.ady* a, std.aew* b, _bstr_t* _Keyval)
   {
-    jdb(a, b, _Keyval);
+    GetProfileMapEqualRange(a, b, _Keyval);
     std.aew* result = b;
     return result;
   }
@@ -1269,13 +1269,13 @@ internal partial class Module1
 
   internal static unsafe std.ady.iterator* InitMapIterator(std.ady.iterator* a, std.aet._Node* _Pnode, std.ady* _Plist)
   {
-    jcm((std.ady.const_iterator*)a, _Pnode, _Plist);
+    ConstructProfileMapIterator((std.ady.const_iterator*)a, _Pnode, _Plist);
     return a;
   }
 
   internal static unsafe std.aeq* GetMapIteratorPointer(std.ady.iterator* a)
   {
-    std.aeq* result = jcn((std.ady.const_iterator*)a);
+    std.aeq* result = GetProfileMapIteratorValue((std.ady.const_iterator*)a);
     return result;
   }
 
@@ -1302,7 +1302,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe std.aet._Node* FindLeftmostMapNode(std.aet._Node* _Pnode)
   {
-    while (*jcu(*(std.aet._Node**)GetNodeLinkAddress(_Pnode)) == 0)
+    while (*GetProfileMapNilFlag(*(std.aet._Node**)GetNodeLinkAddress(_Pnode)) == 0)
     {
       _Pnode = *(std.aet._Node**)GetNodeLinkAddress(_Pnode);
     }
@@ -1338,16 +1338,16 @@ internal partial class Module1
 
   internal static unsafe std.ady.const_iterator* DecrementProfileMapConstIterator(std.ady.const_iterator* a)
   {
-    jdx(a);
+    DecrementProfileMapIterator(a);
     std.ady.const_iterator* result = a;
     return result;
   }
 
   internal static unsafe std.aet._Node* FindRightmostMapNode(std.aet._Node* _Pnode)
   {
-    while (*jcu(*(std.aet._Node**)jcx(_Pnode)) == 0)
+    while (*GetProfileMapNilFlag(*(std.aet._Node**)GetProfileMapRightLink(_Pnode)) == 0)
     {
-      _Pnode = *(std.aet._Node**)jcx(_Pnode);
+      _Pnode = *(std.aet._Node**)GetProfileMapRightLink(_Pnode);
     }
 
     std.aet._Node* result = _Pnode;
@@ -1388,7 +1388,7 @@ internal partial class Module1
 
   internal static unsafe std.aet._Node* AllocateMapNodes(std.afb* a, ulong _Count)
   {
-    std.aet._Node* result = jfd(_Count, null);
+    std.aet._Node* result = AllocateProfileMapNodes(_Count, null);
     return result;
   }
 
@@ -1413,7 +1413,7 @@ internal partial class Module1
 
   internal static unsafe std.adx* InsertListElement(std.adx* a, std.aek* _Cont, std.ady.iterator _Where)
   {
-    jfx(a, _Cont, _Where);
+    ConstructProfileMapInserter(a, _Cont, _Where);
     std.adx* result = a;
     return result;
   }
@@ -1486,7 +1486,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void* FreeMapNode(std.aet._Node* a, uint b)
   {
-    jfh(a);
+    DestroyProfileMapNode(a);
     if ((b & 1u) != 0)
     {
       delete((nint)a);
@@ -1527,7 +1527,7 @@ internal partial class Module1
   internal static unsafe TradingProfileHolder* SetVariantValue(TradingProfileHolder* a, _variant_t* varSrc)
   {
     *(nint*)a = 0;
-    int num = jgi(a, varSrc);
+    int num = QueryTradingProfileFromVariant(a, varSrc);
     int num2 = num;
     if (num2 < 0 && num2 != -2147467262)
     {

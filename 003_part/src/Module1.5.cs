@@ -9,7 +9,7 @@ internal static partial class Module1 {
     }
 
     internal static unsafe void ConvertBitmapToImage(Gdiplus.Bitmap* a) {
-        klo((Gdiplus.Image*)a);
+        DisposeGdiplusImage((Gdiplus.Image*)a);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -30,7 +30,7 @@ internal static partial class Module1 {
     }
 
     internal static unsafe ATL.CWindow* GetDlgItemWindow(ATL.CWindow* a, ATL.CWindow* b, int nID) {
-        hnu(b, GetDlgItem(*(HWND__**)a, nID));
+        AssignWindowHandle(b, GetDlgItem(*(HWND__**)a, nID));
         return b;
     }
 
@@ -39,7 +39,7 @@ internal static partial class Module1 {
     }
 
     internal static unsafe void ReleaseWindowState(ATL.vs* a) {
-        kmh(a);
+        FreeWindowImplThunk(a);
     }
 
     internal static unsafe void ReleaseWtlWindowState(WTL.ve* a) {
@@ -47,7 +47,7 @@ internal static partial class Module1 {
     }
 
     internal static unsafe WTL.wx* AttachWindowHandle(WTL.wx* a, HWND__* hWnd) {
-        hnu((ATL.CWindow*)a, hWnd);
+        AssignWindowHandle((ATL.CWindow*)a, hWnd);
         return a;
     }
 
@@ -61,12 +61,12 @@ internal static partial class Module1 {
     }
 
     internal static unsafe ATL.vg* ResetHandlerChain(ATL.vg* a) {
-        kmp((ATL.vh*)a);
+        ConstructWindowImplRoot((ATL.vh*)a);
         return a;
     }
 
     internal static unsafe WTL.vr* AttachDialogWindow(WTL.vr* a, HWND__* hWnd) {
-        hnu((ATL.CWindow*)a, hWnd);
+        AssignWindowHandle((ATL.CWindow*)a, hWnd);
         return a;
     }
 
@@ -89,7 +89,7 @@ internal static partial class Module1 {
     }
 
     internal static unsafe std.wm._Node* AllocateNodes(std.wv* a, ulong _Count) {
-        return knd(_Count, null);
+        return AllocateColorPairsTreeNodes(_Count, null);
     }
 
     internal static unsafe void AllocateNodeLink(std.wm._Node** _Ptr, std.wm._Node** _Val) {
@@ -110,7 +110,7 @@ internal static partial class Module1 {
     }
 
     internal static unsafe WTLControls.CColorPairs* ResetColorPairs(WTLControls.CColorPairs* a) {
-        knk((std.vf*)a);
+        ConstructColorPairsTree((std.vf*)a);
         return a;
     }
 
@@ -227,26 +227,26 @@ internal static partial class Module1 {
 
     internal static unsafe long HandleNumberEditCommand(WTLControls.NumberEditors.CNumberEditCtrl* a, uint message, ulong wParam, long lParam, int* bHandled) {
         // The high word of wParam, the notification code, is passed as a signed short.
-        kqi(a, (short)((wParam >> 16) & 65535ul), false);
+        StepNumberEditValue(a, (short)((wParam >> 16) & 65535ul), false);
         return 0L;
     }
 
     internal static unsafe long HandleNumberEditKey(WTLControls.NumberEditors.CNumberEditCtrl* a, uint message, ulong wParam, long lParam, int* bHandled) {
         switch (wParam) {
         // 38 and 40 are the Up and Down virtual-key codes. They step the value by +1 and -1; other
-        // keys change nothing before kwi runs.
+        // keys change nothing before CallSuperWindowProc runs.
         case 38ul:
-            kqi(a, 1, true);
+            StepNumberEditValue(a, 1, true);
             break;
         case 40ul:
-            kqi(a, -1, true);
+            StepNumberEditValue(a, -1, true);
             break;
         }
-        return kwi((ATL.MapContainerBase*)a);
+        return CallSuperWindowProc((ATL.MapContainerBase*)a);
     }
 
     internal static unsafe ATL.MapContainerHolder* ResetNumberEdit(ATL.MapContainerHolder* a) {
-        kwg((ATL.MapContainerBase*)a);
+        ConstructNumberEditWindowBase((ATL.MapContainerBase*)a);
         return a;
     }
 
@@ -264,17 +264,17 @@ internal static partial class Module1 {
     }
 
     internal static tsDateTime.EDayOfWeek GetDayOfWeek(int aDays) {
-        return lii(aDays);
+        return ComputeDayOfWeek(aDays);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool DayNumberToDate(int aDays, tsDateTime.TDate* aDate, int* aDaysFromJan1) {
-        return lij(aDays, aDate, aDaysFromJan1);
+        return ComputeDateFromDayNumber(aDays, aDate, aDaysFromJan1);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool DateToDayNumber(tsDateTime.TDate* aDate, int* aDays) {
-        return lik(aDate, aDays);
+        return ComputeDayNumberFromDate(aDate, aDays);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -352,7 +352,7 @@ internal static partial class Module1 {
 
     internal static unsafe tsDateTime.SDateTime* SetDateAndTime(tsDateTime.SDateTime* a, _SYSTEMTIME* aDate) {
         *(long*)a = 599266080000000000L;
-        ksg(a, aDate);
+        SetDateTimeFromSystemTime(a, aDate);
         return a;
     }
 
@@ -383,15 +383,15 @@ internal static partial class Module1 {
     }
 
     internal static unsafe int CreateCalendarWindow(WTLControls.CActualCalendar* a, HWND__* hWnd) {
-        // lip creates the window before kst runs. The result of lip is returned regardless of what
-        // kst does.
-        int result = lip((ATL.zo*)a, hWnd);
-        kst(a);
+        // SubclassCalendarWindow creates the window before LimitCalendarDateRange runs. The result of SubclassCalendarWindow is returned regardless of what
+        // LimitCalendarDateRange does.
+        int result = SubclassCalendarWindow((ATL.zo*)a, hWnd);
+        LimitCalendarDateRange(a);
         return result;
     }
 
     internal static unsafe long HandleCalendarNotify(WTLControls.CActualCalendar* a, uint message, ulong wParam, long lParam, int* bHandled) {
-        ksu(a);
+        StorePickedCalendarDate(a);
         return 0L;
     }
 
@@ -399,56 +399,56 @@ internal static partial class Module1 {
     }
 
     internal static unsafe ATL.zn* ResetCalendar(ATL.zn* a) {
-        kxc((ATL.zo*)a);
+        ConstructCalendarWindowBase((ATL.zo*)a);
         return a;
     }
 
     internal static unsafe int CreateGtdCalendar(WTLControls.CGTDCalendar* a, HWND__* hWnd) {
-        // Base calendar setup runs before ktb.
+        // Base calendar setup runs before LimitGtdCalendarFromToday.
         int result = CreateCalendarWindow((WTLControls.CActualCalendar*)a, hWnd);
-        ktb(a);
+        LimitGtdCalendarFromToday(a);
         return result;
     }
 
     internal static unsafe void ResetGtdCalendar(WTLControls.CGTDCalendar* a) {
-        ktb(a);
+        LimitGtdCalendarFromToday(a);
     }
 
     internal static unsafe int CreateBuyButton(WTLControls.CButtonSTForBuyAction* a, HWND__* hWnd, int bIsDefault) {
-        // The colours and the style passed to kof are set before kly creates the control with
+        // The colours and the style passed to SetButtonStyleFlags are set before SubclassButtonAsOwnerDraw creates the control with
         // hWnd.
         InitBuyButtonColors(a, bIsDefault);
-        return kly((CButtonST*)a, hWnd);
+        return SubclassButtonAsOwnerDraw((CButtonST*)a, hWnd);
     }
 
     internal static unsafe void InitBuyButtonColors(WTLControls.CButtonSTForBuyAction* a, int bIsDefault) {
-        WTLControls.CColorPairs* colors = lpu((CButtonST*)a);
-        lpt(colors, WTLControls.eColorType.BkIn, 15847616u);
-        lpt(colors, WTLControls.eColorType.BkOut, 13349024u);
-        // A default button passes 37 to kof, any other passes 5. This is the same choice as for
+        WTLControls.CColorPairs* colors = GetButtonColorPairs((CButtonST*)a);
+        SetColorPairsColor(colors, WTLControls.eColorType.BkIn, 15847616u);
+        SetColorPairsColor(colors, WTLControls.eColorType.BkOut, 13349024u);
+        // A default button passes 37 to SetButtonStyleFlags, any other passes 5. This is the same choice as for
         // the sell button.
         if (bIsDefault != 0) {
-            kof((CButtonST*)a, 37u);
+            SetButtonStyleFlags((CButtonST*)a, 37u);
         } else {
-            kof((CButtonST*)a, 5u);
+            SetButtonStyleFlags((CButtonST*)a, 5u);
         }
     }
 
     internal static unsafe int CreateSellButton(WTLControls.CButtonSTForSellAction* a, HWND__* hWnd, int bIsDefault) {
-        // As for the buy button, colours and style are applied before kly creates the control, and
+        // As for the buy button, colours and style are applied before SubclassButtonAsOwnerDraw creates the control, and
         // only the colour values differ.
         InitSellButtonColors(a, bIsDefault);
-        return kly((CButtonST*)a, hWnd);
+        return SubclassButtonAsOwnerDraw((CButtonST*)a, hWnd);
     }
 
     internal static unsafe void InitSellButtonColors(WTLControls.CButtonSTForSellAction* a, int bIsDefault) {
-        WTLControls.CColorPairs* colors = lpu((CButtonST*)a);
-        lpt(colors, WTLControls.eColorType.BkIn, 12961265u);
-        lpt(colors, WTLControls.eColorType.BkOut, 8487383u);
+        WTLControls.CColorPairs* colors = GetButtonColorPairs((CButtonST*)a);
+        SetColorPairsColor(colors, WTLControls.eColorType.BkIn, 12961265u);
+        SetColorPairsColor(colors, WTLControls.eColorType.BkOut, 8487383u);
         if (bIsDefault != 0) {
-            kof((CButtonST*)a, 37u);
+            SetButtonStyleFlags((CButtonST*)a, 37u);
         } else {
-            kof((CButtonST*)a, 5u);
+            SetButtonStyleFlags((CButtonST*)a, 5u);
         }
     }
 
@@ -464,7 +464,7 @@ internal static partial class Module1 {
     }
 
     internal static unsafe void ResetPropertyContext(ATL.akh* a) {
-        kxn((ATL.akl*)a);
+        ReleasePropertyContextComPtr((ATL.akl*)a);
     }
 
     internal static unsafe int ShowPropertyDialog(CMCPropertyDialogWrap* a, HWND__* hwndParent) {
@@ -477,31 +477,31 @@ internal static partial class Module1 {
     }
 
     internal static unsafe long OnOrderDialogCommand(ForexBoard.COrderConfirmationDlg* a, ushort wNotifyCode, ushort wID, HWND__* hWndCtl, int* bHandled) {
-        kxi((ATL.zr*)a, wID);
+        EndDialogWithCode((ATL.zr*)a, wID);
         return 0L;
     }
 
     internal static unsafe long OnOrderDialogMessage(ForexBoard.COrderConfirmationDlg* a, ushort wNotifyCode, ushort wID, HWND__* hWndCtl, int* bHandled) {
-        // Command 218 runs kuo before kuz. Command 221 runs kux. Other IDs do nothing and still
+        // Command 218 runs ApplySelectedOrderCategory before RedrawOrderDialog. Command 221 runs OnTimeInForceChanged. Other IDs do nothing and still
         // return 0.
         switch (wID) {
         case 218:
-            kuo(a);
-            kuz(a);
+            ApplySelectedOrderCategory(a);
+            RedrawOrderDialog(a);
             break;
         case 221:
-            kux(a);
+            OnTimeInForceChanged(a);
             break;
         }
         return 0L;
     }
 
     internal static unsafe void ResetStdAki(std.aki* a) {
-        kxt((std.akd*)a);
+        DestroyOrderCategorySet((std.akd*)a);
     }
 
     internal static unsafe void ResetStdAkj(std.akj* a) {
-        kxx((std.ake*)a);
+        DestroyTimeInForceSet((std.ake*)a);
     }
 
     internal static unsafe void ApplyOrderCategoryLayout(ForexBoard.COrderConfirmationDlg.CCtrlsLayout* a, ITS_TradingPluginAPI.MTPA_OrdrCtgry newOrderType) {
@@ -510,46 +510,46 @@ internal static partial class Module1 {
         // visibility as it is.
         switch (newOrderType) {
         case ITS_TradingPluginAPI.MTPA_OrdrCtgry.Market:
-            kvf(a, 224u, 0);
-            kvf(a, 219u, 0);
-            kvf(a, 225u, 0);
-            kvf(a, 220u, 0);
+            ShowLayoutControl(a, 224u, 0);
+            ShowLayoutControl(a, 219u, 0);
+            ShowLayoutControl(a, 225u, 0);
+            ShowLayoutControl(a, 220u, 0);
             break;
         case ITS_TradingPluginAPI.MTPA_OrdrCtgry.Limit:
-            kvf(a, 224u, 0);
-            kvf(a, 219u, 0);
-            kvf(a, 225u, 1);
-            kvf(a, 220u, 1);
+            ShowLayoutControl(a, 224u, 0);
+            ShowLayoutControl(a, 219u, 0);
+            ShowLayoutControl(a, 225u, 1);
+            ShowLayoutControl(a, 220u, 1);
             break;
         case ITS_TradingPluginAPI.MTPA_OrdrCtgry.Stop:
-            kvf(a, 224u, 1);
-            kvf(a, 219u, 1);
-            kvf(a, 225u, 0);
-            kvf(a, 220u, 0);
+            ShowLayoutControl(a, 224u, 1);
+            ShowLayoutControl(a, 219u, 1);
+            ShowLayoutControl(a, 225u, 0);
+            ShowLayoutControl(a, 220u, 0);
             break;
         case ITS_TradingPluginAPI.MTPA_OrdrCtgry.StopLimit:
-            kvf(a, 224u, 1);
-            kvf(a, 219u, 1);
-            kvf(a, 225u, 1);
-            kvf(a, 220u, 1);
+            ShowLayoutControl(a, 224u, 1);
+            ShowLayoutControl(a, 219u, 1);
+            ShowLayoutControl(a, 225u, 1);
+            ShowLayoutControl(a, 220u, 1);
             break;
         }
     }
 
     internal static unsafe int FindCharIndex(ATL.jf* a, char* pszCharSet) {
-        char* found = wcspbrk(fcm((ATL.je*)a), pszCharSet);
+        char* found = wcspbrk(GetAtlStringChars((ATL.je*)a), pszCharSet);
         if (found == null) {
             return -1;
         }
         // Zero-based character offset of the first match, or -1 when no character from the set
         // occurs.
-        return (int)(found - fcm((ATL.je*)a));
+        return (int)(found - GetAtlStringChars((ATL.je*)a));
     }
 
     internal static unsafe ATL.jf* TrimTargetChars(ATL.jf* a, char* pszTargets) {
-        // Trailing target characters are removed first, then kvm is applied to the result with the
+        // Trailing target characters are removed first, then TrimAtlStringLeft is applied to the result with the
         // same set.
-        return kvm(RemoveTargetChars(a, pszTargets), pszTargets);
+        return TrimAtlStringLeft(RemoveTargetChars(a, pszTargets), pszTargets);
     }
 
     internal static unsafe ATL.jf* RemoveTargetChars(ATL.jf* a, char* pszTargets) {
@@ -557,7 +557,7 @@ internal static partial class Module1 {
         if (pszTargets == null || *pszTargets == '\0') {
             return a;
         }
-        char* current = fcm((ATL.je*)a);
+        char* current = GetAtlStringChars((ATL.je*)a);
         char* last = null;
         // last marks the start of the current run of target characters and resets whenever a
         // non-target character follows. At the end of the loop it points at the trailing run only.
@@ -575,14 +575,14 @@ internal static partial class Module1 {
             current = CharNextW(current);
         }
         if (last != null) {
-            SetStringLength((ATL.je*)a, (int)(last - fcm((ATL.je*)a)));
+            SetStringLength((ATL.je*)a, (int)(last - GetAtlStringChars((ATL.je*)a)));
         }
         return a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsEqualString(ATL.jf* str1, ATL.jf* str2) {
-        return CompareTextChecked(str1, fdk((ATL.je*)str2)) == 0;
+        return CompareTextChecked(str1, CastAtlStringToChars((ATL.je*)str2)) == 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -643,14 +643,14 @@ internal static partial class Module1 {
     }
 
     internal static unsafe std.aad* GetConstIteratorValue(std.OrderedList.const_iterator* a) {
-        return kza(a);
+        return GetOrderedListIteratorValue(a);
     }
 
     internal static unsafe void HandleEmptyCallback(ATL.MapContainerBase* a, HWND__* hWnd) {
     }
 
     internal static unsafe WTL.aaf* AttachAafWindow(WTL.aaf* a, HWND__* hWnd) {
-        hnu((ATL.CWindow*)a, hWnd);
+        AssignWindowHandle((ATL.CWindow*)a, hWnd);
         return a;
     }
 
@@ -664,7 +664,7 @@ internal static partial class Module1 {
     }
 
     internal static unsafe void ReleaseAaj(aaj* a) {
-        lad(a);
+        ReleaseQtyCalculatorWndPtr(a);
     }
 
     internal static unsafe ITS_MCDlg.IQtyCalculatorWnd* GetQtyCalculator(aaj* a) {
@@ -744,11 +744,11 @@ internal static partial class Module1 {
     }
 
     internal static unsafe void ResetAky(std.aky* a) {
-        laq((std.alc*)a);
+        ReleaseOrderCategorySetAux((std.alc*)a);
     }
 
     internal static unsafe void ResetAkz(std.akz* a) {
-        lbd((std.ale*)a);
+        ReleaseTimeInForceSetAux((std.ale*)a);
     }
 
     internal static unsafe int CompareTextChecked(ATL.jf* a, char* psz) {
@@ -757,21 +757,21 @@ internal static partial class Module1 {
         if (AtlIsValidString(psz, 2147483647ul) == 0) {
             AtlThrow(-2147467259);
         }
-        return wcscmp(fcm((ATL.je*)a), psz);
+        return wcscmp(GetAtlStringChars((ATL.je*)a), psz);
     }
 
     internal static unsafe void SetStringLength(ATL.je* a, int nNewLength) {
-        // fcv is called before fda with the same new length.
-        fcv(a, nNewLength);
-        fda(a, nNewLength);
+        // GetAtlStringBuffer is called before SetAtlStringLength with the same new length.
+        GetAtlStringBuffer(a, nNewLength);
+        SetAtlStringLength(a, nNewLength);
     }
 
     internal static uint GetWindowStyleFlags(uint dwStyle) {
-        return los(dwStyle);
+        return GetControlWindowStyle(dwStyle);
     }
 
     internal static uint GetWindowExStyleFlags(uint dwExStyle) {
-        return lor(dwExStyle);
+        return GetControlWindowExStyle(dwExStyle);
     }
 
     internal static unsafe std.ala* ReturnStdAla(std.ala* a) {
@@ -779,21 +779,21 @@ internal static partial class Module1 {
     }
 
     internal static unsafe uint* GetNodeValuePointer(std.aaz._Node* _Pnode) {
-        return CastAadToUint(lbp(_Pnode));
+        return CastAadToUint(GetOrderedListNodeValue(_Pnode));
     }
 
     internal static unsafe std.OrderedList.iterator* FindIteratorByKey(std.OrderedList* a, std.OrderedList.iterator* b, uint* _Keyval) {
-        InitIteratorAt(b, lbu(a, _Keyval), a);
+        InitIteratorAt(b, FindOrderedListLowerBound(a, _Keyval), a);
         return b;
     }
 
     internal static unsafe std.OrderedList.const_iterator* FindConstIteratorByKey(std.OrderedList* a, std.OrderedList.const_iterator* b, uint* _Keyval) {
-        hxu(b, lbu(a, _Keyval), a);
+        ConstructOrderedListIterator(b, FindOrderedListLowerBound(a, _Keyval), a);
         return b;
     }
 
     internal static unsafe std.abj* FindByKeyInto(std.OrderedList* a, std.abj* b, uint* _Keyval) {
-        lbr(a, b, _Keyval);
+        GetOrderedListEqualRange(a, b, _Keyval);
         return b;
     }
 
@@ -815,7 +815,7 @@ internal static partial class Module1 {
     }
 
     internal static unsafe std.aad* GetConstIteratorFromIterator(std.OrderedList.iterator* a) {
-        return kza((std.OrderedList.const_iterator*)a);
+        return GetOrderedListIteratorValue((std.OrderedList.const_iterator*)a);
     }
 
     internal static unsafe std.OrderedList.iterator* ResetIteratorPosition(std.OrderedList.iterator* a) {
@@ -827,9 +827,9 @@ internal static partial class Module1 {
     }
 
     internal static unsafe long HandleMessageUnhandled(WTL.ButtonBaseCore* a, uint message, ulong wParam, long lParam, int* bHandled) {
-        // lch runs, then *bHandled is set to 0 so the message continues to other handlers, even
+        // RedrawButtonNow runs, then *bHandled is set to 0 so the message continues to other handlers, even
         // though 1 is returned.
-        lch(a);
+        RedrawButtonNow(a);
         *bHandled = 0;
         return 1L;
     }
@@ -851,7 +851,7 @@ internal static partial class Module1 {
     }
 
     internal static unsafe uint* GetNodeValuePtr(std.abb._Node* _Pnode) {
-        return ReturnPointer(lcm(_Pnode));
+        return ReturnPointer(GetDequeNodeValue(_Pnode));
     }
 
     internal static unsafe uint* ReturnPointer(uint* _Val) {
@@ -864,11 +864,11 @@ internal static partial class Module1 {
     }
 
     internal static unsafe ITS_TradingPluginAPI.MTPA_OrdrCtgry* GetOrderCategoryPointer(std.akw._Node* _Pnode) {
-        return AsOrderCategory(lcv(_Pnode));
+        return AsOrderCategory(GetOrderCategorySetNodeValue(_Pnode));
     }
 
     internal static unsafe std.akd.iterator* FindOrderCategoryByKey(std.akd* a, std.akd.iterator* b, ITS_TradingPluginAPI.MTPA_OrdrCtgry* _Keyval) {
-        InitIteratorAt(b, ldb(a, _Keyval), a);
+        InitIteratorAt(b, FindOrderCategorySetLowerBound(a, _Keyval), a);
         return b;
     }
 
@@ -883,10 +883,10 @@ internal static partial class Module1 {
     }
 
     internal static unsafe std.akq* GetAkqFromIterator(std.akd.iterator* a) {
-        return ldj((std.akd.const_iterator*)a);
+        return GetOrderCategorySetIteratorValue((std.akd.const_iterator*)a);
     }
 
     internal static unsafe ITS_TradingPluginAPI.MTPA_OrdrTimeInForce* GetTimeInForcePointer(std.akx._Node* _Pnode) {
-        return AsTimeInForce(ldq(_Pnode));
+        return AsTimeInForce(GetTimeInForceSetNodeValue(_Pnode));
     }
 }

@@ -5,9 +5,9 @@ internal partial class Module1
 {
     internal static unsafe std.ake.iterator* InsertByKey(std.ake* self, std.ake.iterator* iter, MTPA_OrdrTimeInForce* _Keyval)
     {
-        // The node found through ldw for the key becomes the iterator position, and the iterator
+        // The node found through FindTimeInForceSetLowerBound for the key becomes the iterator position, and the iterator
         // is bound to self.
-        Module1.InitIteratorFromNode(iter, Module1.ldw(self, _Keyval), self);
+        Module1.InitIteratorFromNode(iter, Module1.FindTimeInForceSetLowerBound(self, _Keyval), self);
         std.ake.iterator* ptr = iter;
         return ptr;
     }
@@ -27,7 +27,7 @@ internal partial class Module1
 
     internal static unsafe std.aks* GetValueRef(std.ake.iterator* iter)
     {
-        std.aks* result = Module1.lee((std.ake.const_iterator*)iter);
+        std.aks* result = Module1.GetTimeInForceSetIteratorValue((std.ake.const_iterator*)iter);
         return result;
     }
 
@@ -46,14 +46,14 @@ internal partial class Module1
 
     internal static unsafe ATL.aai* ReleaseAtlBase(ATL.aai* self)
     {
-        Module1.kmp((ATL.vh*)self);
+        Module1.ConstructWindowImplRoot((ATL.vh*)self);
         ATL.aai* ptr = self;
         return ptr;
     }
 
     internal static unsafe WTL.zv* AttachWindow(WTL.zv* self, HWND__* hWnd)
     {
-        Module1.hnu((ATL.CWindow*)self, hWnd);
+        Module1.AssignWindowHandle((ATL.CWindow*)self, hWnd);
         WTL.zv* ptr = self;
         return ptr;
     }
@@ -79,14 +79,14 @@ internal partial class Module1
 
     internal static unsafe std.OrderedList.const_iterator* DecrementOrderedListConstIterator(std.OrderedList.const_iterator* iter)
     {
-        Module1.ley(iter);
+        Module1.DecrementOrderedListIterator(iter);
         std.OrderedList.const_iterator* ptr = iter;
         return ptr;
     }
 
     internal static unsafe WTL.aal* AttachWindowAal(WTL.aal* self, HWND__* hWnd)
     {
-        Module1.hnu((ATL.CWindow*)self, hWnd);
+        Module1.AssignWindowHandle((ATL.CWindow*)self, hWnd);
         WTL.aal* ptr = self;
         return ptr;
     }
@@ -101,8 +101,8 @@ internal partial class Module1
 
     internal static unsafe std.akd.iterator* InsertIntoList(std.akd* self, std.akd.iterator* iter)
     {
-        // The iterator starts at the node read through lfh, bound to this list.
-        Module1.InitIteratorAt(iter, *Module1.lfh(self), self);
+        // The iterator starts at the node read through GetOrderCategorySetHead, bound to this list.
+        Module1.InitIteratorAt(iter, *Module1.GetOrderCategorySetHead(self), self);
         std.akd.iterator* ptr = iter;
         return ptr;
     }
@@ -134,21 +134,21 @@ internal partial class Module1
 
     internal static unsafe std.akd.iterator* InitIteratorAt(std.akd.iterator* iter, std.akw._Node* _Pnode, std.akd *_Plist)
     {
-        Module1.ldi((std.akd.const_iterator*)iter, _Pnode, _Plist);
+        Module1.ConstructOrderCategorySetIterator((std.akd.const_iterator*)iter, _Pnode, _Plist);
         std.akd.iterator* ptr = iter;
         return ptr;
     }
 
     internal static unsafe std.akd.const_iterator* IncrementOrderCategorySetConstIterator(std.akd.const_iterator* iter)
     {
-        Module1.lfq(iter);
+        Module1.IncrementOrderCategorySetIterator(iter);
         std.akd.const_iterator* ptr = iter;
         return ptr;
     }
 
     internal static unsafe std.akd.const_iterator* RetreatConstIterator(std.akd.const_iterator* iter)
     {
-        Module1.lfp(iter);
+        Module1.DecrementOrderCategorySetIterator(iter);
         std.akd.const_iterator* ptr = iter;
         return ptr;
     }
@@ -163,8 +163,8 @@ internal partial class Module1
 
     internal static unsafe std.ake.iterator* InsertFromList(std.ake* self, std.ake.iterator* iter)
     {
-        // The iterator starts at the node read through lfv, bound to this list.
-        Module1.InitIteratorFromNode(iter, *Module1.lfv(self), self);
+        // The iterator starts at the node read through GetTimeInForceSetHead, bound to this list.
+        Module1.InitIteratorFromNode(iter, *Module1.GetTimeInForceSetHead(self), self);
         std.ake.iterator* ptr = iter;
         return ptr;
     }
@@ -195,28 +195,28 @@ internal partial class Module1
 
     internal static unsafe std.ake.iterator* InitIteratorFromNode(std.ake.iterator* iter, std.akx._Node* _Pnode, std.ake *_Plist)
     {
-        Module1.led((std.ake.const_iterator*)iter, _Pnode, _Plist);
+        Module1.ConstructTimeInForceSetIterator((std.ake.const_iterator*)iter, _Pnode, _Plist);
         std.ake.iterator* ptr = iter;
         return ptr;
     }
 
     internal static unsafe std.ake.const_iterator* StepConstIterator(std.ake.const_iterator* iter)
     {
-        Module1.lge(iter);
+        Module1.IncrementTimeInForceSetIterator(iter);
         std.ake.const_iterator* ptr = iter;
         return ptr;
     }
 
     internal static unsafe std.ake.const_iterator* StepBackConstIterator(std.ake.const_iterator* iter)
     {
-        Module1.lgd(iter);
+        Module1.DecrementTimeInForceSetIterator(iter);
         std.ake.const_iterator* ptr = iter;
         return ptr;
     }
 
     internal static unsafe std.DequeContainer.const_iterator* AdvanceDequeConstIterator(std.DequeContainer.const_iterator* iter)
     {
-        Module1.lgf(iter);
+        Module1.IncrementDequeIterator(iter);
         std.DequeContainer.const_iterator* ptr = iter;
         return ptr;
     }
@@ -303,7 +303,7 @@ internal partial class Module1
 
     internal static unsafe std.abb._Node* AllocateNodes(std.abz* self, ulong _Count)
     {
-        std.abb._Node* result = Module1.llb(_Count, 0);
+        std.abb._Node* result = Module1.AllocateDequeNodes(_Count, 0);
         return result;
     }
 
@@ -316,8 +316,8 @@ internal partial class Module1
 
     internal static unsafe bool IsNotEqualConst(std.akd.const_iterator* self, std.akd.const_iterator* _Right)
     {
-        // This is the negation of lav, so it is true when the iterators differ.
-        return !Module1.lav(self, _Right);
+        // This is the negation of AreOrderCategorySetIteratorsEqual, so it is true when the iterators differ.
+        return !Module1.AreOrderCategorySetIteratorsEqual(self, _Right);
     }
 
     internal static unsafe std.ake.iterator* StepBackKeyIterator(std.ake.iterator* iter)
@@ -329,8 +329,8 @@ internal partial class Module1
 
     internal static unsafe bool IsNotEqualKeyConst(std.ake.const_iterator* self, std.ake.const_iterator* _Right)
     {
-        // This is the negation of lbi.
-        return !Module1.lbi(self, _Right);
+        // This is the negation of AreTimeInForceSetIteratorsEqual.
+        return !Module1.AreTimeInForceSetIteratorsEqual(self, _Right);
     }
 
     internal static unsafe std.ListContainer2.iterator* StepYuIterator(std.ListContainer2.iterator* iter)
@@ -360,7 +360,7 @@ internal partial class Module1
 
     internal static unsafe std.aaz._Node* AllocateNodesAbu(std.abu* self, ulong _Count)
     {
-        std.aaz._Node* result = Module1.llf(_Count, 0);
+        std.aaz._Node* result = Module1.AllocateOrderedListNodes(_Count, 0);
         return result;
     }
 
@@ -404,12 +404,12 @@ internal partial class Module1
 
     internal static unsafe std.akw._Node* FindRightmostOrderCategorySetNode(std.akw._Node* _Pnode)
     {
-        // The loop descends while the value read through lcr on the next node is zero and stops at
+        // The loop descends while the value read through GetOrderCategorySetNilFlag on the next node is zero and stops at
         // the last node before that value turns nonzero. The start node must itself satisfy that
         // condition, or the walk reads through an invalid link.
-        while (*Module1.lcr(*Module1.lcu(_Pnode)) == 0)
+        while (*Module1.GetOrderCategorySetNilFlag(*Module1.GetOrderCategorySetRightLink(_Pnode)) == 0)
         {
-            _Pnode = *Module1.lcu(_Pnode);
+            _Pnode = *Module1.GetOrderCategorySetRightLink(_Pnode);
         }
         std.akw._Node* result = _Pnode;
         return result;
@@ -419,7 +419,7 @@ internal partial class Module1
     {
         // This mirrors FindRightmostOrderCategorySetNode but follows the link stored at offset zero of the node,
         // as read through NodeToLinkPtr.
-        while (*Module1.lcr(*Module1.NodeToLinkPtr(_Pnode)) == 0)
+        while (*Module1.GetOrderCategorySetNilFlag(*Module1.NodeToLinkPtr(_Pnode)) == 0)
         {
             _Pnode = *Module1.NodeToLinkPtr(_Pnode);
         }
@@ -446,7 +446,7 @@ internal partial class Module1
 
     internal static unsafe std.akw._Node* AllocateNodesAlg(std.alg* self, ulong _Count)
     {
-        std.akw._Node* result = Module1.lln(_Count, 0);
+        std.akw._Node* result = Module1.AllocateOrderCategorySetNodes(_Count, 0);
         return result;
     }
 
@@ -462,11 +462,11 @@ internal partial class Module1
 
     internal static unsafe std.akx._Node* FindRightmostTimeInForceSetNode(std.akx._Node* _Pnode)
     {
-        // The loop descends through the ldp link until the ldm value of the next node is nonzero,
+        // The loop descends through the GetTimeInForceSetRightLink link until the GetTimeInForceSetNilFlag value of the next node is nonzero,
         // and it returns the last node reached before that.
-        while (*Module1.ldm(*Module1.ldp(_Pnode)) == 0)
+        while (*Module1.GetTimeInForceSetNilFlag(*Module1.GetTimeInForceSetRightLink(_Pnode)) == 0)
         {
-            _Pnode = *Module1.ldp(_Pnode);
+            _Pnode = *Module1.GetTimeInForceSetRightLink(_Pnode);
         }
         std.akx._Node* result = _Pnode;
         return result;
@@ -476,7 +476,7 @@ internal partial class Module1
     {
         // This is the mirror of FindRightmostTimeInForceSetNode, following the link at offset zero of the
         // node, as read through NodeToHeadPtr.
-        while (*Module1.ldm(*Module1.NodeToHeadPtr(_Pnode)) == 0)
+        while (*Module1.GetTimeInForceSetNilFlag(*Module1.NodeToHeadPtr(_Pnode)) == 0)
         {
             _Pnode = *Module1.NodeToHeadPtr(_Pnode);
         }
@@ -503,7 +503,7 @@ internal partial class Module1
 
     internal static unsafe std.akx._Node* AllocateNodesAlj(std.alj* self, ulong _Count)
     {
-        std.akx._Node* result = Module1.llr(_Count, 0);
+        std.akx._Node* result = Module1.AllocateTimeInForceSetNodes(_Count, 0);
         return result;
     }
 
@@ -608,7 +608,7 @@ internal partial class Module1
     {
         // The foreach storage is reinterpreted as a list iterator, so cur and end must hold
         // iterators of that list type. The result is the equality of the two iterators.
-        return Module1.lav((std.akd.const_iterator*)Module1.CastToListIterator(cur), (std.akd.const_iterator*)Module1.CastToListIterator(end));
+        return Module1.AreOrderCategorySetIteratorsEqual((std.akd.const_iterator*)Module1.CastToListIterator(cur), (std.akd.const_iterator*)Module1.CastToListIterator(end));
     }
 
     internal static unsafe void ListForeachAdvance(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.alz* unused)
@@ -692,7 +692,7 @@ internal partial class Module1
     internal static unsafe bool KeyForeachAtEnd(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.auto_any_base* end, boost.foreach_detail_.aml* unused)
     {
         // Both auto_any_base slots must hold key-list iterators for this cast to be valid.
-        return Module1.lbi((std.ake.const_iterator*)Module1.CastToKeyIterator(cur), (std.ake.const_iterator*)Module1.CastToKeyIterator(end));
+        return Module1.AreTimeInForceSetIteratorsEqual((std.ake.const_iterator*)Module1.CastToKeyIterator(cur), (std.ake.const_iterator*)Module1.CastToKeyIterator(end));
     }
 
     internal static unsafe void KeyForeachAdvance(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.aml* unused)
@@ -775,8 +775,8 @@ internal partial class Module1
 
     internal static unsafe bool DequeForeachAtEnd(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.auto_any_base* end, boost.foreach_detail_.amx* unused)
     {
-        // Both slots must hold deque iterators, compared through icn.
-        return Module1.icn((std.DequeContainer.const_iterator*)Module1.CastToDequeIterator(cur), (std.DequeContainer.const_iterator*)Module1.CastToDequeIterator(end));
+        // Both slots must hold deque iterators, compared through AreDequeIteratorsEqual.
+        return Module1.AreDequeIteratorsEqual((std.DequeContainer.const_iterator*)Module1.CastToDequeIterator(cur), (std.DequeContainer.const_iterator*)Module1.CastToDequeIterator(end));
     }
 
     internal static unsafe void DequeForeachAdvance(boost.foreach_detail_.auto_any_base* cur, boost.foreach_detail_.amx* unused)
@@ -882,7 +882,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateNodeAkw(std.akw._Node *_Ptr)
     {
-        // Flags of 0 mean the node is not freed by DeleteNodeOptional. Only the lmb step runs.
+        // Flags of 0 mean the node is not freed by DeleteNodeOptional. Only the DestroyOrderCategorySetNode step runs.
         Module1.DeleteNodeOptional(_Ptr, 0);
     }
 
@@ -904,7 +904,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateNodeAkx(std.akx._Node *_Ptr)
     {
-        // Flags of 0 mean the node is not freed by DeleteTimeInForceSetNodeOptional. Only the lmc step runs.
+        // Flags of 0 mean the node is not freed by DeleteTimeInForceSetNodeOptional. Only the DestroyTimeInForceSetNode step runs.
         Module1.DeleteTimeInForceSetNodeOptional(_Ptr, 0);
     }
 
@@ -946,9 +946,9 @@ internal partial class Module1
 
     internal static unsafe void* DeleteNodeOptional(std.akw._Node *node, uint flags)
     {
-        // The lmb step always runs. Memory is freed only when bit 0 of flags is set.
+        // The DestroyOrderCategorySetNode step always runs. Memory is freed only when bit 0 of flags is set.
         // DeallocateNodeAkw passes 0, so on that path the node memory is not released here.
-        Module1.lmb(node);
+        Module1.DestroyOrderCategorySetNode(node);
         if ((flags & 1) != 0)
         {
             Module1.delete(node);
@@ -959,9 +959,9 @@ internal partial class Module1
 
     internal static unsafe void* DeleteTimeInForceSetNodeOptional(std.akx._Node *node, uint flags)
     {
-        // The lmc step always runs, and memory is freed only when bit 0 of flags is set.
+        // The DestroyTimeInForceSetNode step always runs, and memory is freed only when bit 0 of flags is set.
         // DeallocateNodeAkx passes 0.
-        Module1.lmc(node);
+        Module1.DestroyTimeInForceSetNode(node);
         if ((flags & 1) != 0)
         {
             Module1.delete(node);
@@ -1000,7 +1000,7 @@ internal partial class Module1
 
     internal static unsafe uint* GetDequeValueRef(std.DequeContainer.iterator* iter)
     {
-        uint* result = Module1.lmo((std.DequeContainer.const_iterator*)iter);
+        uint* result = Module1.GetDequeIteratorValue((std.DequeContainer.const_iterator*)iter);
         return result;
     }
 
@@ -1084,7 +1084,7 @@ internal partial class Module1
 
     internal static unsafe std.ake.iterator* AssignKeyIteratorBack(std.ake.iterator* iter, std.akj *r)
     {
-        Module1.lnx(iter, r);
+        Module1.GetTimeInForceSetEnd(iter, r);
         std.ake.iterator* ptr = iter;
         return ptr;
     }
@@ -1109,14 +1109,14 @@ internal partial class Module1
 
     internal static unsafe std.DequeContainer.iterator* BeginDequeRange(std.DequeContainer.iterator* iter, std.zs *r)
     {
-        Module1.lny(iter, r);
+        Module1.GetDequeRangeBegin(iter, r);
         std.DequeContainer.iterator* ptr = iter;
         return ptr;
     }
 
     internal static unsafe std.DequeContainer.iterator* EndDequeRange(std.DequeContainer.iterator* iter, std.zs *r)
     {
-        Module1.lnz(iter, r);
+        Module1.GetDequeRangeEnd(iter, r);
         std.DequeContainer.iterator* ptr = iter;
         return ptr;
     }
@@ -1201,7 +1201,7 @@ internal partial class Module1
 
     internal static unsafe std.akd.iterator* GetOrderCategorySetRangeEnd(std.akd.iterator* iter, std.aki *c)
     {
-        Module1.lam((std.akd*)c, iter);
+        Module1.GetOrderCategorySetEnd((std.akd*)c, iter);
         std.akd.iterator* ptr = iter;
         return ptr;
     }

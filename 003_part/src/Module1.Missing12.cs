@@ -15,37 +15,37 @@ internal unsafe partial class Module1
     /// </summary>
     const int UIntSetNil = 29;
 
-    internal static unsafe std.ListLink._Node* fou(std.ListContainer* a, uint* _Keyval)
+    internal static unsafe std.ListLink._Node* FindListLowerBound(std.ListContainer* a, uint* _Keyval)
     {
         return (std.ListLink._Node*)TreeLbound(a, UIntSetNil, v => IsLessUInt(null, (uint*)v, _Keyval));
     }
 
-    internal static unsafe void foy(std.ListContainer.const_iterator* a)
+    internal static unsafe void IncrementListIterator(std.ListContainer.const_iterator* a)
     {
         TreeStep(a, UIntSetNil, true);
     }
 
-    internal static unsafe void fry(std.ListContainer.const_iterator* a)
+    internal static unsafe void DecrementListIterator(std.ListContainer.const_iterator* a)
     {
         TreeStep(a, UIntSetNil, false);
     }
 
-    internal static unsafe std.UIntHolder* fpr(std.ListLink._Node* _Pnode)
+    internal static unsafe std.UIntHolder* GetListNodeValue(std.ListLink._Node* _Pnode)
     {
         return (std.UIntHolder*)((byte*)_Pnode + 24);
     }
 
-    internal static unsafe std.UIntHolder* fps(std.ListContainer.const_iterator* a)
+    internal static unsafe std.UIntHolder* GetListIteratorValue(std.ListContainer.const_iterator* a)
     {
-        return fpr(*(std.ListLink._Node**)((byte*)a + 8));
+        return GetListNodeValue(*(std.ListLink._Node**)((byte*)a + 8));
     }
 
-    internal static unsafe sbyte* frx(std.ListLink._Node* _Pnode)
+    internal static unsafe sbyte* GetListNilFlag(std.ListLink._Node* _Pnode)
     {
         return (sbyte*)_Pnode + UIntSetNil;
     }
 
-    internal static unsafe std.ListLink._Node** fsn(std.ListLink._Node* _Pnode)
+    internal static unsafe std.ListLink._Node** GetListRightLink(std.ListLink._Node* _Pnode)
     {
         return (std.ListLink._Node**)((byte*)_Pnode + 16);
     }
@@ -53,27 +53,27 @@ internal unsafe partial class Module1
     /// <summary>
     /// The head node, whose _Left is the leftmost node.
     /// </summary>
-    internal static unsafe std.ListLink._Node* fsh(std.ListContainer* a)
+    internal static unsafe std.ListLink._Node* GetListHead(std.ListContainer* a)
     {
         return *(std.ListLink._Node**)((byte*)a + 16);
     }
 
-    internal static unsafe bool fqz(std.ListContainer.const_iterator* a, std.ListContainer.const_iterator* _Right)
+    internal static unsafe bool AreListIteratorsEqual(std.ListContainer.const_iterator* a, std.ListContainer.const_iterator* _Right)
     {
         return TEqual(a, _Right);
     }
 
-    internal static unsafe void fow(std.ListContainer.const_iterator* a, std.ListLink._Node* _Pnode, std.ListContainer* _Plist)
+    internal static unsafe void ConstructListIterator(std.ListContainer.const_iterator* a, std.ListLink._Node* _Pnode, std.ListContainer* _Plist)
     {
         InitIterator(a, _Pnode, _Plist);
     }
 
-    internal static unsafe std._Aux_cont* fpx(ulong _Count, long __unnamed001)
+    internal static unsafe std._Aux_cont* AllocateAuxContainerStorage(ulong _Count, long __unnamed001)
     {
         return (std._Aux_cont*)AllocateElements(_Count, 8);
     }
 
-    internal static unsafe std.ListLink._Node* fqi(ulong _Count, long __unnamed001)
+    internal static unsafe std.ListLink._Node* AllocateListNodes(ulong _Count, long __unnamed001)
     {
         return (std.ListLink._Node*)AllocateElements(_Count, 32);
     }
@@ -81,7 +81,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// ~_Tree: erases the nodes, frees the head, then runs the base destructors.
     /// </summary>
-    internal static unsafe void fsq(std.ListContainer* a)
+    internal static unsafe void DestroyList(std.ListContainer* a)
     {
         TreeTidy(a, UIntSetNil, null);
         DestroyListRoot((std.ListRoot*)a);
@@ -97,12 +97,12 @@ internal unsafe partial class Module1
         DeallocateAuxContainer(null, *(std._Aux_cont**)a, 1);
     }
 
-    internal static unsafe void fog(std.ListBase* a)
+    internal static unsafe void ReleaseListBaseAux(std.ListBase* a)
     {
         ReleaseOwnedAux(a);
     }
 
-    internal static unsafe void fqr(std.ListNodeTail* a)
+    internal static unsafe void ReleaseListAux(std.ListNodeTail* a)
     {
         ReleaseOwnedAux(a);
     }
@@ -122,7 +122,7 @@ internal unsafe partial class Module1
         ReleaseOwnedAux(a);
     }
 
-    internal static unsafe void gcl(std.OzBase* a)
+    internal static unsafe void ReleaseSymbolInfoMapAux(std.OzBase* a)
     {
         ReleaseOwnedAux(a);
     }
@@ -150,39 +150,39 @@ internal unsafe partial class Module1
 
     const int StringSetNil = 33;
 
-    internal static unsafe std.StringValue* gdz(std.StringNodeHolder._Node* _Pnode)
+    internal static unsafe std.StringValue* GetStringMapNodeValue(std.StringNodeHolder._Node* _Pnode)
     {
         return (std.StringValue*)((byte*)_Pnode + 24);
     }
 
-    internal static unsafe std.StringValue* gcx(std.StringMap.const_iterator* a)
+    internal static unsafe std.StringValue* GetStringMapIteratorValue(std.StringMap.const_iterator* a)
     {
-        return gdz(*(std.StringNodeHolder._Node**)((byte*)a + 8));
+        return GetStringMapNodeValue(*(std.StringNodeHolder._Node**)((byte*)a + 8));
     }
 
-    internal static unsafe bool gcy(std.StringMap.const_iterator* a, std.StringMap.const_iterator* _Right)
+    internal static unsafe bool AreStringMapIteratorsEqual(std.StringMap.const_iterator* a, std.StringMap.const_iterator* _Right)
     {
         return TEqual(a, _Right);
     }
 
-    internal static unsafe std.StringNodeHolder._Node* ged(std.StringMap* a, _bstr_t* _Keyval)
+    internal static unsafe std.StringNodeHolder._Node* FindStringMapLowerBound(std.StringMap* a, _bstr_t* _Keyval)
     {
         return (std.StringNodeHolder._Node*)TreeLbound(a, StringSetNil, v => BstrLessThan(null, (_bstr_t*)v, _Keyval));
     }
 
-    internal static unsafe std.StringMap.const_iterator* gfm(std.StringMap.const_iterator* a, std.StringNodeHolder._Node* _Pnode, std.StringMap* _Plist)
+    internal static unsafe std.StringMap.const_iterator* ConstructStringMapIterator(std.StringMap.const_iterator* a, std.StringNodeHolder._Node* _Pnode, std.StringMap* _Plist)
     {
         return (std.StringMap.const_iterator*)InitIterator(a, _Pnode, _Plist);
     }
 
-    internal static unsafe std.StringNodeHolder._Node* ggy(std.StringMap* a)
+    internal static unsafe std.StringNodeHolder._Node* GetStringMapHead(std.StringMap* a)
     {
         return *(std.StringNodeHolder._Node**)((byte*)a + 16);
     }
 
     internal static unsafe std.StringMap.iterator* EndStringMapIterator(std.StringMap* a, std.StringMap.iterator* __result)
     {
-        return SetStringMapIteratorNode(__result, ggy(a), a);
+        return SetStringMapIteratorNode(__result, GetStringMapHead(a), a);
     }
 
     /// <summary>
@@ -208,7 +208,7 @@ internal unsafe partial class Module1
         return gfm(a, s);
     }
 
-    internal static unsafe _bstr_t* fhk(_bstr_t* a, _bstr_t* s)
+    internal static unsafe _bstr_t* CopyConstructBstr(_bstr_t* a, _bstr_t* s)
     {
         return ggn(a, s);
     }
@@ -242,7 +242,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Data_t::_Free: frees the BSTR and the narrow copy.
     /// </summary>
-    internal static unsafe void ftp(_bstr_t.Data_t* a)
+    internal static unsafe void FreeBstrDataStrings(_bstr_t.Data_t* a)
     {
         long* d = (long*)a;
         if (d[0] != 0)
@@ -258,7 +258,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Data_t::Release: the last reference deletes the block.
     /// </summary>
-    internal static unsafe uint fts(_bstr_t.Data_t* a)
+    internal static unsafe uint ReleaseBstrDataReference(_bstr_t.Data_t* a)
     {
         uint count = (uint)Interlocked.Decrement(ref *(int*)((byte*)a + 16));
         if (count == 0)
@@ -299,47 +299,47 @@ internal unsafe partial class Module1
         return slot;
     }
 
-    internal static unsafe void gba(ComPointer* a)
+    internal static unsafe void AddRefSymbolPtr(ComPointer* a)
     {
         ComSlotAddRef(a);
     }
 
-    internal static unsafe ComPointer* gay(ComPointer* a, long pInterface)
+    internal static unsafe ComPointer* AssignSymbolPtrInterface(ComPointer* a, long pInterface)
     {
         return (ComPointer*)AssignComSlot(a, pInterface);
     }
 
-    internal static unsafe void gaz(ComPointer* a)
+    internal static unsafe void ReleaseSymbolPtr(ComPointer* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe void gcw(SymbolListPointer* a)
+    internal static unsafe void AddRefSymbolListPtr(SymbolListPointer* a)
     {
         ComSlotAddRef(a);
     }
 
-    internal static unsafe SymbolListPointer* gcu(SymbolListPointer* a, long pInterface)
+    internal static unsafe SymbolListPointer* AssignSymbolListPtrInterface(SymbolListPointer* a, long pInterface)
     {
         return (SymbolListPointer*)AssignComSlot(a, pInterface);
     }
 
-    internal static unsafe void gcv(SymbolListPointer* a)
+    internal static unsafe void ReleaseSymbolListPtr(SymbolListPointer* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe void ftn(BugSlayerHolder* a)
+    internal static unsafe void ReleaseBugSlayerInterface(BugSlayerHolder* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe void fzl(ATL.SymbolListBase* a)
+    internal static unsafe void ReleaseSymbolComPtr(ATL.SymbolListBase* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe void gaf(ATL.AtlCollectionBase* a)
+    internal static unsafe void ReleaseSymbolListComPtr(ATL.AtlCollectionBase* a)
     {
         ComSlotRelease(a);
     }
@@ -392,7 +392,7 @@ internal unsafe partial class Module1
     /// CComCreator&lt;CComObject&lt;CFXTSymbolList&gt;&gt;::CreateInstance: a new object (vtable, then
     /// m_dwRef) that answers through the class's interface map; it is freed when the query fails.
     /// </summary>
-    internal static unsafe int gde(void* pv, _GUID* riid, void** ppv)
+    internal static unsafe int CreateSymbolListInstance(void* pv, _GUID* riid, void** ppv)
     {
         *ppv = null;
         if (symbolListVtbl == IntPtr.Zero)
@@ -414,7 +414,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// The path for an existing object: QueryInterface on pv through its own vtable.
     /// </summary>
-    internal static unsafe int gdf(void* pv, _GUID* riid, void** ppv)
+    internal static unsafe int QueryExistingObjectInterface(void* pv, _GUID* riid, void** ppv)
     {
         Guid iid = *(Guid*)riid;
         int hr = Marshal.QueryInterface((IntPtr)pv, ref iid, out IntPtr result);
@@ -423,7 +423,7 @@ internal unsafe partial class Module1
     }
 
 
-    internal static unsafe ATL._ATL_INTMAP_ENTRY* fvl()
+    internal static unsafe ATL._ATL_INTMAP_ENTRY* GetSymbolListComMap()
     {
         return SimpleComMap(ref symbolListMap, (IntPtr)IidOf("IFXTSymbolList"));
     }
@@ -433,11 +433,11 @@ internal unsafe partial class Module1
     internal static unsafe ForexBoard.CFXTSymbolList.TSymbolInfo* CopySymbolInfo(ForexBoard.CFXTSymbolList.TSymbolInfo* a, ForexBoard.CFXTSymbolList.TSymbolInfo* b)
     {
         *(long*)a = *(long*)b;
-        fhk((_bstr_t*)((byte*)a + 8), (_bstr_t*)((byte*)b + 8));
+        CopyConstructBstr((_bstr_t*)((byte*)a + 8), (_bstr_t*)((byte*)b + 8));
         return a;
     }
 
-    internal static unsafe ForexBoard.CFXTSymbolList.TSymbolInfo* fvc(ForexBoard.CFXTSymbolList.TSymbolInfo* a, ForexBoard.CFXTSymbolList.TSymbolInfo* b)
+    internal static unsafe ForexBoard.CFXTSymbolList.TSymbolInfo* ConstructSymbolInfoCopy(ForexBoard.CFXTSymbolList.TSymbolInfo* a, ForexBoard.CFXTSymbolList.TSymbolInfo* b)
     {
         return CopySymbolInfo(a, b);
     }
@@ -447,7 +447,7 @@ internal unsafe partial class Module1
         FreeBstr((_bstr_t*)((byte*)a + 8));
     }
 
-    internal static unsafe void fvw(ForexBoard.CFXTSymbolList.TSymbolInfo* a)
+    internal static unsafe void FreeSymbolInfoName(ForexBoard.CFXTSymbolList.TSymbolInfo* a)
     {
         DestroySymbolInfo(a);
     }
@@ -513,7 +513,7 @@ internal unsafe partial class Module1
         return _Dest;
     }
 
-    internal static unsafe ForexBoard.CFXTSymbolList.TSymbolInfo* goa(ulong _Count, long __unnamed001)
+    internal static unsafe ForexBoard.CFXTSymbolList.TSymbolInfo* AllocateSymbolInfoArray(ulong _Count, long __unnamed001)
     {
         return (ForexBoard.CFXTSymbolList.TSymbolInfo*)AllocateElements(_Count, 16);
     }
@@ -544,30 +544,30 @@ internal unsafe partial class Module1
         return _Dest;
     }
 
-    internal static unsafe ForexBoard.CFXTSymbolList.StoredData* gog(ulong _Count, long __unnamed001)
+    internal static unsafe ForexBoard.CFXTSymbolList.StoredData* AllocateStoredDataArray(ulong _Count, long __unnamed001)
     {
         return (ForexBoard.CFXTSymbolList.StoredData*)AllocateElements(_Count, StoredDataSize);
     }
 
     // ---- vector<TSymbolInfo> (ForeachNm): _Myfirst @16, _Mylast @24, _Myend @32 ----
 
-    internal static unsafe std.SymbolInfoVectorBase* gei(std.SymbolInfoVectorBase* a, ForexBoard.CFXTSymbolList.TSymbolInfo* _Ptr, std._Container_base_aux* _Pvector)
+    internal static unsafe std.SymbolInfoVectorBase* ConstructSymbolInfoVectorIterator(std.SymbolInfoVectorBase* a, ForexBoard.CFXTSymbolList.TSymbolInfo* _Ptr, std._Container_base_aux* _Pvector)
     {
         return (std.SymbolInfoVectorBase*)InitIterator(a, _Ptr, _Pvector);
     }
 
-    internal static unsafe ForexBoard.CFXTSymbolList.TSymbolInfo* gcf(std.SymbolInfoVectorBase* a)
+    internal static unsafe ForexBoard.CFXTSymbolList.TSymbolInfo* GetSymbolInfoVectorIteratorValue(std.SymbolInfoVectorBase* a)
     {
         return *(ForexBoard.CFXTSymbolList.TSymbolInfo**)((byte*)a + 8);
     }
 
-    internal static unsafe std.SymbolInfoVectorBase* gcg(std.SymbolInfoVectorBase* a)
+    internal static unsafe std.SymbolInfoVectorBase* IncrementSymbolInfoVectorIterator(std.SymbolInfoVectorBase* a)
     {
         *(long*)((byte*)a + 8) += 16;
         return a;
     }
 
-    internal static unsafe bool fzc(std.SymbolInfoVectorBase* a, std.SymbolInfoVectorBase* _Right)
+    internal static unsafe bool AreSymbolInfoVectorIteratorsEqual(std.SymbolInfoVectorBase* a, std.SymbolInfoVectorBase* _Right)
     {
         return TEqual(a, _Right);
     }
@@ -591,11 +591,11 @@ internal unsafe partial class Module1
 
     // ---- list<SymbolInfo> (SymbolInfoMap, its foreach range, SymbolInfoVectorRef) and list<int> ----
     // A VC9 list holds its head at 16 and its size at 24; a node holds _Next, _Prev at 0, 8 and the
-    // value at 16. SymbolInfo is 40 bytes led by its _bstr_t name; the other 32 are plain data.
+    // value at 16. SymbolInfo is 40 bytes ConstructTimeInForceSetIterator by its _bstr_t name; the other 32 are plain data.
 
     internal static unsafe ForexBoard.SymbolInfo* CopySymbolInfoEntry(ForexBoard.SymbolInfo* a, ForexBoard.SymbolInfo* b)
     {
-        fhk((_bstr_t*)a, (_bstr_t*)b);
+        CopyConstructBstr((_bstr_t*)a, (_bstr_t*)b);
         Buffer.MemoryCopy((byte*)b + 8, (byte*)a + 8, 32, 32);
         return a;
     }
@@ -616,19 +616,19 @@ internal unsafe partial class Module1
         *(long*)((byte*)list + 16) = *(long*)((byte*)list + 24) = 0;
     }
 
-    internal static unsafe void fzt(std.SymbolInfoMap* a)
+    internal static unsafe void DestroySymbolInfoMap(std.SymbolInfoMap* a)
     {
         TidySymbolInfoList(a);
         DestroyOhBase((std.SymbolInfoMapValueBase*)a);
     }
 
-    internal static unsafe void fzv(std.SymbolInfoVectorRef* a)
+    internal static unsafe void DestroySymbolInfoVectorRef(std.SymbolInfoVectorRef* a)
     {
         TidySymbolInfoList(a);
         ReleaseOwnedAux(a);
     }
 
-    internal static unsafe std.SymbolInfoMapNodeBase._Node* ghj(std.SymbolInfoMap* a)
+    internal static unsafe std.SymbolInfoMapNodeBase._Node* GetSymbolInfoMapHead(std.SymbolInfoMap* a)
     {
         return *(std.SymbolInfoMapNodeBase._Node**)((byte*)a + 16);
     }
@@ -638,7 +638,7 @@ internal unsafe partial class Module1
         return (std.SymbolInfoMap.iterator*)InitIterator(a, _Pnode, _Plist);
     }
 
-    internal static unsafe std.SymbolInfoMapNodeBase._Node* goj(ulong _Count, long __unnamed001)
+    internal static unsafe std.SymbolInfoMapNodeBase._Node* AllocateSymbolInfoMapNodes(ulong _Count, long __unnamed001)
     {
         return (std.SymbolInfoMapNodeBase._Node*)AllocateElements(_Count, 56);
     }
@@ -766,7 +766,7 @@ internal unsafe partial class Module1
     /// basic_string&lt;wchar_t&gt;::c_str: the 8-character buffer at 16 while _Myres (at 40) is below
     /// 8, else the heap pointer stored there.
     /// </summary>
-    internal static unsafe char* gfu(std.PlChars* a)
+    internal static unsafe char* GetWideStringChars(std.PlChars* a)
     {
         return *(ulong*)((byte*)a + 40) < 8 ? (char*)((byte*)a + 16) : *(char**)((byte*)a + 16);
     }
@@ -885,7 +885,7 @@ internal unsafe partial class Module1
     {
         uint count;
         gen(ArchiveField(_arh, false, "Count", &count, 4));
-        byte* items = (byte*)goa(count, 0), p;
+        byte* items = (byte*)AllocateSymbolInfoArray(count, 0), p;
         memset(items, 0, count * 16UL);
         for (p = items; p != items + count * 16UL; p += 16)
         {
@@ -929,7 +929,7 @@ internal unsafe partial class Module1
             long item = 0;
             gen(ArchiveBstr(_arh, false, "Item", (_bstr_t*)&item));
             var key = (_bstr_t*)&item;
-            TFindOrInsert(_obj, StringSetNil, 40, v => BstrLessThan(null, (_bstr_t*)v, key), v => BstrLessThan(null, key, (_bstr_t*)v), v => fhk((_bstr_t*)v, key));
+            TFindOrInsert(_obj, StringSetNil, 40, v => BstrLessThan(null, (_bstr_t*)v, key), v => BstrLessThan(null, key, (_bstr_t*)v), v => CopyConstructBstr((_bstr_t*)v, key));
             FreeBstr((_bstr_t*)&item);
         }
     }

@@ -36,7 +36,7 @@ internal partial class Module1
 
     internal static unsafe std.OrderedList.const_iterator* InitConstIteratorAt(std.OrderedList.const_iterator* self, std.NodePointerBase._Node* _Pnode, std.OrderedList* _Plist)
     {
-        return hxu(self, _Pnode, _Plist);
+        return ConstructOrderedListIterator(self, _Pnode, _Plist);
     }
 
     internal static unsafe void IncrementConstIterator(std.OrderedList.const_iterator* self)
@@ -147,12 +147,12 @@ internal partial class Module1
 
     internal static unsafe void IncrementDequeConstIteratorCore(std.DequeContainer.const_iterator* self)
     {
-        lgf(self);
+        IncrementDequeIterator(self);
     }
 
     internal static unsafe bool AreEqualDequeIterators(std.DequeContainer.const_iterator* self, std.DequeContainer.const_iterator* _Right)
     {
-        return icn(self, _Right);
+        return AreDequeIteratorsEqual(self, _Right);
     }
 
     internal static unsafe void DestroyTreeNodeCore(std.NodeTailBase._Node* _Ptr)
@@ -268,43 +268,43 @@ internal partial class Module1
 
     // ---- CColorPairs: map<eColorType, COLORREF> (ax, wm nodes) ----
 
-    internal static unsafe void ist(std.wr* a)
+    internal static unsafe void ReleaseColorPairsTreeAux(std.wr* a)
     {
         ReleaseOwnedAux(a);
     }
 
-    internal static unsafe bool ita(std.ax.const_iterator* a, std.ax.const_iterator* _Right)
+    internal static unsafe bool AreColorPairsTreeIteratorsEqual(std.ax.const_iterator* a, std.ax.const_iterator* _Right)
     {
         return TEqual(a, _Right);
     }
 
-    internal static unsafe sbyte* itn(nint _Pnode)
+    internal static unsafe sbyte* GetColorPairsTreeNilFlag(nint _Pnode)
     {
         return (sbyte*)_Pnode + 33;
     }
 
-    internal static unsafe void ito(std.ax.const_iterator* a)
+    internal static unsafe void IncrementColorPairsTreeIterator(std.ax.const_iterator* a)
     {
         TreeStep(a, 33, true);
     }
 
-    internal static unsafe std.ax.const_iterator* itt(std.ax.const_iterator* a, std.wm._Node* _Pnode, std.ax* _Plist)
+    internal static unsafe std.ax.const_iterator* ConstructColorPairsTreeIterator(std.ax.const_iterator* a, std.wm._Node* _Pnode, std.ax* _Plist)
     {
         InitIterator(a, _Pnode, _Plist);
         return a;
     }
 
-    internal static unsafe std.wm._Node** itv(std.ax* a)
+    internal static unsafe std.wm._Node** GetColorPairsTreeHead(std.ax* a)
     {
         return (std.wm._Node**)THead(a);
     }
 
-    internal static unsafe std.wm._Node** iub(std.wm._Node* _Pnode)
+    internal static unsafe std.wm._Node** GetColorPairsTreeRightLink(std.wm._Node* _Pnode)
     {
         return (std.wm._Node**)((byte*)_Pnode + 16);
     }
 
-    internal static unsafe void iue(std.ax* a)
+    internal static unsafe void DestroyColorPairsTree(std.ax* a)
     {
         TreeTidy(a, 33, null);
         DestroyNodeRoot((std.wk*)a);
@@ -312,59 +312,59 @@ internal partial class Module1
 
     // ---- map<_bstr_t, boost::shared_ptr<CFXTProfile>> (ady, aet nodes) ----
 
-    internal static unsafe ulong jbe(std.ady* a)
+    internal static unsafe ulong GetProfileMapSize(std.ady* a)
     {
         return *(ulong*)((byte*)a + 24);
     }
 
-    internal static unsafe std.aet._Node** jce(std.ady* a)
+    internal static unsafe std.aet._Node** GetProfileMapHead(std.ady* a)
     {
         return (std.aet._Node**)THead(a);
     }
 
-    internal static unsafe std.ady.const_iterator* jcm(std.ady.const_iterator* a, std.aet._Node* _Pnode, std.ady* _Plist)
+    internal static unsafe std.ady.const_iterator* ConstructProfileMapIterator(std.ady.const_iterator* a, std.aet._Node* _Pnode, std.ady* _Plist)
     {
         InitIterator(a, _Pnode, _Plist);
         return a;
     }
 
-    internal static unsafe std.aeq* jcn(std.ady.const_iterator* a)
+    internal static unsafe std.aeq* GetProfileMapIteratorValue(std.ady.const_iterator* a)
     {
-        return jcy(*(std.aet._Node**)((byte*)a + 8));
+        return GetProfileMapNodeValue(*(std.aet._Node**)((byte*)a + 8));
     }
 
-    internal static unsafe bool jco(std.ady.const_iterator* a, std.ady.const_iterator* _Right)
+    internal static unsafe bool AreProfileMapIteratorsEqual(std.ady.const_iterator* a, std.ady.const_iterator* _Right)
     {
         return TEqual(a, _Right);
     }
 
-    internal static unsafe void jcp(std.ady.const_iterator* a)
+    internal static unsafe void IncrementProfileMapIterator(std.ady.const_iterator* a)
     {
         TreeStep(a, 49, true);
     }
 
-    internal static unsafe void jdx(std.ady.const_iterator* a)
+    internal static unsafe void DecrementProfileMapIterator(std.ady.const_iterator* a)
     {
         TreeStep(a, 49, false);
     }
 
-    internal static unsafe sbyte* jcu(std.aet._Node* _Pnode)
+    internal static unsafe sbyte* GetProfileMapNilFlag(std.aet._Node* _Pnode)
     {
         return (sbyte*)_Pnode + 49;
     }
 
-    internal static unsafe std.aet._Node** jcx(std.aet._Node* _Pnode)
+    internal static unsafe std.aet._Node** GetProfileMapRightLink(std.aet._Node* _Pnode)
     {
         return (std.aet._Node**)((byte*)_Pnode + 16);
     }
 
-    internal static unsafe std.aeq* jcy(std.aet._Node* _Pnode)
+    internal static unsafe std.aeq* GetProfileMapNodeValue(std.aet._Node* _Pnode)
     {
         return (std.aeq*)((byte*)_Pnode + 24);
     }
 
     /// <summary>equal_range: the lower- and upper-bound iterators, written into the pair.</summary>
-    internal static unsafe std.aew* jdb(std.ady* a, std.aew* b, _bstr_t* _Keyval)
+    internal static unsafe std.aew* GetProfileMapEqualRange(std.ady* a, std.aew* b, _bstr_t* _Keyval)
     {
         InitIterator(b, (void*)TreeLbound(a, 49, v => IsLessThanBstr((_bstr_t*)v, _Keyval)), a);
         InitIterator((byte*)b + 16, (void*)TreeLbound(a, 49, v => !IsLessThanBstr(_Keyval, (_bstr_t*)v)), a);
@@ -372,38 +372,38 @@ internal partial class Module1
     }
 
     /// <summary>find: the lower bound when its key equals _Keyval, else the head (end()).</summary>
-    internal static unsafe std.aet._Node* jde(std.ady* a, _bstr_t* _Keyval)
+    internal static unsafe std.aet._Node* FindProfileMapNode(std.ady* a, _bstr_t* _Keyval)
     {
         byte* head = THead(a), where = (byte*)TreeLbound(a, 49, v => IsLessThanBstr((_bstr_t*)v, _Keyval));
         return (std.aet._Node*)(where == head || IsLessThanBstr(_Keyval, (_bstr_t*)(where + 24)) ? head : where);
     }
 
-    internal static unsafe std.aet._Node* jfd(ulong _Count, std.aet._Node* unused)
+    internal static unsafe std.aet._Node* AllocateProfileMapNodes(ulong _Count, std.aet._Node* unused)
     {
         return (std.aet._Node*)AllocateElements(_Count, 56);
     }
 
     /// <summary>~_Node: destroys the stored pair.</summary>
-    internal static unsafe void jfh(std.aet._Node* a)
+    internal static unsafe void DestroyProfileMapNode(std.aet._Node* a)
     {
-        jci((aep*)((byte*)a + 24));
+        DestroyProfileMapEntry((aep*)((byte*)a + 24));
     }
 
     /// <summary>~pair: the shared_ptr drops its count, then the _bstr_t key is released.</summary>
-    internal static unsafe void jci(aep* a)
+    internal static unsafe void DestroyProfileMapEntry(aep* a)
     {
         ReleaseSharedCount((boost.detail.shared_count*)((byte*)a + 16));
         FreeBstr((_bstr_t*)a);
     }
 
     /// <summary>~_Tree: each node's pair is destroyed before the node is freed, then the bases free the aux block.</summary>
-    internal static unsafe void jbb(std.ady* a)
+    internal static unsafe void DestroyProfileMap(std.ady* a)
     {
         TreeTidy(a, 49, p => DestroyMapNodeChain(null, (std.aet._Node*)p));
         DestroyMapContainer((std.aer*)a);
     }
 
-    internal static unsafe void jcg(std.aex* a)
+    internal static unsafe void ReleaseProfileMapAux(std.aex* a)
     {
         ReleaseOwnedAux(a);
     }
@@ -425,7 +425,7 @@ internal partial class Module1
         ComSlotAddRef(self);
     }
 
-    internal static unsafe void ihs(ManualTradingHolder* a)
+    internal static unsafe void AddRefManualTrading(ManualTradingHolder* a)
     {
         ComSlotAddRef(a);
     }
@@ -450,7 +450,7 @@ internal partial class Module1
         ComSlotRelease(self);
     }
 
-    internal static unsafe void hyl(ManualTradingHolder* a)
+    internal static unsafe void ReleaseManualTradingInterface(ManualTradingHolder* a)
     {
         ReleaseManualTrading(a);
     }
@@ -470,37 +470,37 @@ internal partial class Module1
         ComSlotRelease(self);
     }
 
-    internal static unsafe void esv(ComHolder* a)
+    internal static unsafe void ReleaseComHolderInterface(ComHolder* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe void ixz(zy* a)
+    internal static unsafe void ReleaseConnectionPointContainer(zy* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe void iyk(abh* a)
+    internal static unsafe void ReleaseConnectionPointInterface(abh* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe TradingProfileHolder* hxe(TradingProfileHolder* a, IUnknown* pInterface)
+    internal static unsafe TradingProfileHolder* AssignTradingProfileInterface(TradingProfileHolder* a, IUnknown* pInterface)
     {
         return (TradingProfileHolder*)AssignComSlot(a, (long)pInterface);
     }
 
-    internal static unsafe ProfileSetHolder* jby(ProfileSetHolder* a, ITS_TradingCenter.ITC_TradingProfileS* pInterface)
+    internal static unsafe ProfileSetHolder* AssignProfileSetInterface(ProfileSetHolder* a, ITS_TradingCenter.ITC_TradingProfileS* pInterface)
     {
         return (ProfileSetHolder*)AssignComSlot(a, (long)pInterface);
     }
 
-    internal static unsafe ProfileHolder* igw(ProfileHolder* a, IUnknown* pInterface)
+    internal static unsafe ProfileHolder* AssignProfileInterface(ProfileHolder* a, IUnknown* pInterface)
     {
         return (ProfileHolder*)AssignComSlot(a, (long)pInterface);
     }
 
-    internal static unsafe abh* iyj(abh* a, IConnectionPoint* pInterface)
+    internal static unsafe abh* AssignConnectionPointInterface(abh* a, IConnectionPoint* pInterface)
     {
         return (abh*)AssignComSlot(a, (long)pInterface);
     }
@@ -512,9 +512,9 @@ internal partial class Module1
     }
 
     /// <summary>_com_ptr_t&lt;IUnknown&gt;::_QueryInterface on the sink.</summary>
-    internal static unsafe int iza(ComHolder* a, ForexBoard.CProfileDataSink* p)
+    internal static unsafe int QuerySinkUnknown(ComHolder* a, ForexBoard.CProfileDataSink* p)
     {
-        return ComSlotQuery(a, p, izn());
+        return ComSlotQuery(a, p, GetIUnknownGuid());
     }
 
     /// <summary>
@@ -522,20 +522,20 @@ internal partial class Module1
     /// queried directly; anything else is converted to VT_DISPATCH, and on E_NOINTERFACE to
     /// VT_UNKNOWN, and the converted pointer is queried.
     /// </summary>
-    internal static unsafe int jgi(TradingProfileHolder* a, _variant_t* varSrc)
+    internal static unsafe int QueryTradingProfileFromVariant(TradingProfileHolder* a, _variant_t* varSrc)
     {
         ushort vt = *(ushort*)varSrc;
-        if (vt == 9 || vt == 13) return ComSlotQuery(a, *(void**)((byte*)varSrc + 8), izm());
+        if (vt == 9 || vt == 13) return ComSlotQuery(a, *(void**)((byte*)varSrc + 8), GetTradingProfileGuid());
         long* buffer = stackalloc long[3];
         var dest = (tagVARIANT*)buffer;
         VariantInit(dest);
         int hr = VariantChangeType(dest, (tagVARIANT*)varSrc, 0, 9);
-        if (hr >= 0) hr = ComSlotQuery(a, *(void**)((byte*)dest + 8), izm());
+        if (hr >= 0) hr = ComSlotQuery(a, *(void**)((byte*)dest + 8), GetTradingProfileGuid());
         if (hr == -2147467262)
         {
             VariantInit(dest);
             hr = VariantChangeType(dest, (tagVARIANT*)varSrc, 0, 13);
-            if (hr >= 0) hr = ComSlotQuery(a, *(void**)((byte*)dest + 8), izm());
+            if (hr >= 0) hr = ComSlotQuery(a, *(void**)((byte*)dest + 8), GetTradingProfileGuid());
         }
         VariantClear(dest);
         return hr;
@@ -548,12 +548,12 @@ internal partial class Module1
         return IidOf("IFXTCurrentState");
     }
 
-    internal static unsafe _GUID* izm()
+    internal static unsafe _GUID* GetTradingProfileGuid()
     {
         return IidOf("ITC_TradingProfile");
     }
 
-    internal static unsafe _GUID* izn()
+    internal static unsafe _GUID* GetIUnknownGuid()
     {
         return IidOf("IUnknown", "00000000-0000-0000-C000-000000000046");
     }
@@ -564,7 +564,7 @@ internal partial class Module1
     /// CProfileDataSink::_GetEntries: one simple entry, the event interface it is advised with; the
     /// code does not name that interface, so its IID is the name-based one of "CProfileDataSink".
     /// </summary>
-    internal static unsafe ATL._ATL_INTMAP_ENTRY* ivu()
+    internal static unsafe ATL._ATL_INTMAP_ENTRY* GetProfileSinkComMap()
     {
         return SimpleComMap(ref profileSinkMap, (IntPtr)IidOf("CProfileDataSink"));
     }
@@ -582,7 +582,7 @@ internal partial class Module1
         if (ppvObject == null) return -2147467261;
         *ppvObject = null;
         var e = (long*)pEntries;
-        bool unknown = *(Guid*)iid == *(Guid*)izn();
+        bool unknown = *(Guid*)iid == *(Guid*)GetIUnknownGuid();
         for (; e[2] != 0; e += 3)
         {
             bool blind = e[0] == 0;
@@ -614,12 +614,12 @@ internal partial class Module1
     // ---- boost: intrusive_ptr of the sink, shared_count, bind ----
 
     /// <summary>intrusive_ptr_add_ref: the sink's COM reference count.</summary>
-    internal static unsafe void enn(void* p)
+    internal static unsafe void AddRefProfileSinkIntrusivePtr(void* p)
     {
         hcz((long)p);
     }
 
-    internal static unsafe void eno(void* p)
+    internal static unsafe void ReleaseProfileSinkIntrusivePtr(void* p)
     {
         ifg((long)p);
     }
@@ -630,7 +630,7 @@ internal partial class Module1
     /// sp_counted_base::release: vptr 0, use_count_ 8, weak_count_ 12; the last use disposes the
     /// object (slot 1), the last weak reference destroys the count (slot 2).
     /// </summary>
-    internal static unsafe void iuo(void* pi)
+    internal static unsafe void ReleaseCountedBase(void* pi)
     {
         if (Interlocked.Decrement(ref *(int*)((byte*)pi + 8)) != 0) return;
         VtblFn<CountedBaseCall>(pi, 1)((IntPtr)pi);
@@ -654,7 +654,7 @@ internal partial class Module1
     }
 
     /// <summary>insert_iterator constructor: the container's address at 0, the position at 8.</summary>
-    internal static unsafe void jfx(std.adx* a, std.aek* _Cont, std.ady.iterator _Where)
+    internal static unsafe void ConstructProfileMapInserter(std.adx* a, std.aek* _Cont, std.ady.iterator _Where)
     {
         *(std.aek**)a = _Cont;
         *(std.ady.iterator*)((byte*)a + 8) = _Where;
@@ -669,13 +669,13 @@ internal partial class Module1
     // ---- ATL: static-data lock, thunks, module, window destructors ----
 
     /// <summary>CComCritSecLock::~CComCritSecLock: unlocks when still locked (m_cs @0, m_bLocked @8).</summary>
-    internal static unsafe void eyy(ATL.ir* a)
+    internal static unsafe void DestroyCritSecLock(ATL.ir* a)
     {
-        if (*((byte*)a + 8) != 0) eyx(a);
+        if (*((byte*)a + 8) != 0) ReleaseCritSecLock(a);
     }
 
     /// <summary>CComCritSecLock::Lock.</summary>
-    internal static unsafe int eyz(ATL.ir* a)
+    internal static unsafe int AcquireCritSecLock(ATL.ir* a)
     {
         int hr = EnterCriticalSectionSafe(*(CComCriticalSection**)a);
         if (hr < 0) return hr;
@@ -684,7 +684,7 @@ internal partial class Module1
     }
 
     /// <summary>CComCritSecLock::Unlock.</summary>
-    internal static unsafe void eyx(ATL.ir* a)
+    internal static unsafe void ReleaseCritSecLock(ATL.ir* a)
     {
         LeaveCriticalSectionSafe(*(CComCriticalSection**)a);
         *((byte*)a + 8) = 0;
@@ -705,7 +705,7 @@ internal partial class Module1
     /// _stdcallthunk::Init (x64): mov rcx, pThis; mov rax, proc; jmp rax; then the instruction
     /// cache is flushed for the 22 bytes.
     /// </summary>
-    internal static unsafe int ivf(ATL._stdcallthunk* a, ulong proc, void* pThis)
+    internal static unsafe int InitStdCallThunk(ATL._stdcallthunk* a, ulong proc, void* pThis)
     {
         var b = (byte*)a;
         *(ushort*)b = 0xB948;
@@ -718,35 +718,35 @@ internal partial class Module1
     }
 
     /// <summary>~CWindowImplRoot (the thunk member frees its code block).</summary>
-    internal static unsafe void irk(ATL.wj* a)
+    internal static unsafe void DestroyWindowImplRoot(ATL.wj* a)
     {
-        kmh((ATL.vs*)a);
+        FreeWindowImplThunk((ATL.vs*)a);
     }
 
     /// <summary>CWindowImplBaseT::WindowProc, which the window procedure forwards to.</summary>
-    internal static unsafe long irt(HWND__* hWnd, uint uMsg, ulong wParam, long lParam)
+    internal static unsafe long ForwardMessageToWindowProc(HWND__* hWnd, uint uMsg, ulong wParam, long lParam)
     {
         return (long)AtlWindowProc((IntPtr)hWnd, uMsg, (UIntPtr)wParam, (IntPtr)lParam);
     }
 
     internal static unsafe void ReleaseMapContainerCore(ATL.MapContainerCore* self)
     {
-        irk((ATL.wj*)self);
+        DestroyWindowImplRoot((ATL.wj*)self);
     }
 
     internal static unsafe void ReleaseSetBaseCore(ATL.SetBaseCore* self)
     {
-        irk((ATL.wj*)self);
+        DestroyWindowImplRoot((ATL.wj*)self);
     }
 
     internal static unsafe void ReleaseButtonBaseCore(WTL.ButtonBaseCore* self)
     {
-        irk((ATL.wj*)self);
+        DestroyWindowImplRoot((ATL.wj*)self);
     }
 
     internal static unsafe void ReleaseCollectionCore(ATL.CollectionCore* self)
     {
-        irk((ATL.wj*)self);
+        DestroyWindowImplRoot((ATL.wj*)self);
     }
 
     /// <summary>~CNumberEditCtrl: its window base (CWindowImpl) goes.</summary>
@@ -758,8 +758,8 @@ internal partial class Module1
     /// <summary>~CButtonST: the colour map member, then the window base.</summary>
     internal static unsafe void ReleaseButtonST(CButtonST* self)
     {
-        ClearColorPairs(lpu(self));
-        irk((ATL.wj*)self);
+        ClearColorPairs(GetButtonColorPairs(self));
+        DestroyWindowImplRoot((ATL.wj*)self);
     }
 
     private delegate void AtlTermFunc(IntPtr dw);
@@ -789,7 +789,7 @@ internal partial class Module1
     // ---- GDI, safe arrays, archives ----
 
     /// <summary>CDC::FillSolidRect(x, y, cx, cy, clr).</summary>
-    internal static unsafe void isd(ClipRegionHolder* a, int x, int y, int cx, int cy, uint clr)
+    internal static unsafe void FillSolidRectBySize(ClipRegionHolder* a, int x, int y, int cx, int cy, uint clr)
     {
         int* rect = stackalloc int[4] { x, y, x + cx, y + cy };
         FillSolidRect(a, (tagRECT*)rect, clr);

@@ -49,14 +49,14 @@ internal partial class Module1
 
     // ---- ATL CString (CSimpleStringT / CStringT) ----
 
-    internal static unsafe char* fcm(ATL.je* a)
+    internal static unsafe char* GetAtlStringChars(ATL.je* a)
     {
         return *(char**)a;
     }
 
-    internal static unsafe char* fdk(ATL.je* a)
+    internal static unsafe char* CastAtlStringToChars(ATL.je* a)
     {
-        return fcm(a);
+        return GetAtlStringChars(a);
     }
 
     private static unsafe byte* StrData(ATL.je* a)
@@ -65,7 +65,7 @@ internal partial class Module1
     }
 
     /// <summary>GetBuffer(nMinBufferLength): PrepareWrite forks a shared buffer and grows a short one.</summary>
-    internal static unsafe char* fcv(ATL.je* a, int nMinBufferLength)
+    internal static unsafe char* GetAtlStringBuffer(ATL.je* a, int nMinBufferLength)
     {
         byte* d = StrData(a);
         int refs = *(int*)(d + 16), alloc = *(int*)(d + 12), n = nMinBufferLength;
@@ -75,16 +75,16 @@ internal partial class Module1
             if (refs > 1) StrFork(a, n);
             else if (alloc < n) StrReallocate(a, Math.Max(alloc > 1024 ? alloc + 1024 : alloc * 2, n));
         }
-        return fcm(a);
+        return GetAtlStringChars(a);
     }
 
     /// <summary>ReleaseBufferSetLength / SetLength: E_INVALIDARG past the allocated length.</summary>
-    internal static unsafe void fda(ATL.je* a, int nNewLength)
+    internal static unsafe void SetAtlStringLength(ATL.je* a, int nNewLength)
     {
         byte* d = StrData(a);
         if (nNewLength < 0 || nNewLength > *(int*)(d + 12)) AtlThrow(-2147024809);
         *(int*)(d + 8) = nNewLength;
-        fcm(a)[nNewLength] = '\0';
+        GetAtlStringChars(a)[nNewLength] = '\0';
     }
 
     private static unsafe void StrFork(ATL.je* a, int n)
@@ -116,37 +116,37 @@ internal partial class Module1
     }
 
     /// <summary>CStringT::TrimLeft(pszTargets).</summary>
-    internal static unsafe ATL.jf* kvm(ATL.jf* a, char* pszTargets)
+    internal static unsafe ATL.jf* TrimAtlStringLeft(ATL.jf* a, char* pszTargets)
     {
         var s = (ATL.je*)a;
         if (pszTargets == null || *pszTargets == '\0') return a;
-        char* p = fcm(s);
+        char* p = GetAtlStringChars(s);
         while (*p != '\0' && wcschr(pszTargets, *p) != null) p = CharNextW(p);
-        if (p != fcm(s))
+        if (p != GetAtlStringChars(s))
         {
-            int first = (int)(p - fcm(s)), length = *(int*)(StrData(s) + 8);
-            char* buffer = fcv(s, length);
+            int first = (int)(p - GetAtlStringChars(s)), length = *(int*)(StrData(s) + 8);
+            char* buffer = GetAtlStringBuffer(s, length);
             Buffer.MemoryCopy(buffer + first, buffer, (length + 1) * 2L, (length - first + 1) * 2L);
-            fda(s, length - first);
+            SetAtlStringLength(s, length - first);
         }
         return a;
     }
 
     /// <summary>CSimpleStringT(pchSrc, nLength, pStringMgr).</summary>
-    internal static unsafe ATL.je* fby(ATL.je* a, char* pch, int nLength, ATL.IAtlStringMgr* pStringMgr)
+    internal static unsafe ATL.je* ConstructAtlString(ATL.je* a, char* pch, int nLength, ATL.IAtlStringMgr* pStringMgr)
     {
         if (pStringMgr == null) AtlThrow(-2147467259);
         if (pch == null && nLength != 0) AtlThrow(-2147024809);
         var d = (byte*)VtblFn<StringMgrAllocate>(pStringMgr, 0)((IntPtr)pStringMgr, nLength, 2);
         if (d == null) AtlThrow(-2147024882);
         *(char**)a = (char*)(d + 24);
-        fda(a, nLength);
-        memcpy_s(fcm(a), (ulong)nLength * 2, pch, (ulong)nLength * 2);
+        SetAtlStringLength(a, nLength);
+        memcpy_s(GetAtlStringChars(a), (ulong)nLength * 2, pch, (ulong)nLength * 2);
         return a;
     }
 
     /// <summary>CSimpleStringT(pStringMgr): attaches the manager's nil string.</summary>
-    internal static unsafe ATL.je* fby(ATL.je* a, ATL.IAtlStringMgr* pStringMgr)
+    internal static unsafe ATL.je* ConstructAtlString(ATL.je* a, ATL.IAtlStringMgr* pStringMgr)
     {
         if (pStringMgr == null) AtlThrow(-2147467259);
         *(char**)a = (char*)((byte*)VtblFn<StringMgrClone>(pStringMgr, 3)((IntPtr)pStringMgr) + 24);
@@ -167,7 +167,7 @@ internal partial class Module1
     /// The default string manager (CAtlStringMgr on the process heap): vptr @0, then its nil string
     /// (a CStringData with two references and an empty buffer) @8.
     /// </summary>
-    internal static unsafe ATL.IAtlStringMgr* fbz()
+    internal static unsafe ATL.IAtlStringMgr* GetDefaultAtlStringManager()
     {
         if (defaultStringMgr == null)
         {
@@ -211,12 +211,12 @@ internal partial class Module1
 
     // ---- tsDateTime date algorithms (day 0 = 1899-12-30, 693593 days after 0001-01-01) ----
 
-    internal static tsDateTime.EDayOfWeek lii(int aDays)
+    internal static tsDateTime.EDayOfWeek ComputeDayOfWeek(int aDays)
     {
         return (tsDateTime.EDayOfWeek)((aDays % 7 + 13) % 7);
     }
 
-    internal static unsafe bool lij(int aDays, tsDateTime.TDate* aDate, int* aDaysFromJan1)
+    internal static unsafe bool ComputeDateFromDayNumber(int aDays, tsDateTime.TDate* aDate, int* aDaysFromJan1)
     {
         if (!IsValidDayNumber(aDays)) return false;
         var date = new DateTime((aDays + 693593L) * 864000000000L);
@@ -228,7 +228,7 @@ internal partial class Module1
         return true;
     }
 
-    internal static unsafe bool lik(tsDateTime.TDate* aDate, int* aDays)
+    internal static unsafe bool ComputeDayNumberFromDate(tsDateTime.TDate* aDate, int* aDays)
     {
         var t = (short*)aDate;
         var january = (tsDateTime.EMonth)1;
@@ -244,7 +244,7 @@ internal partial class Module1
     }
 
     /// <summary>Sets the value from a SYSTEMTIME; an invalid field leaves it unchanged and gives false.</summary>
-    internal static unsafe bool ksg(tsDateTime.SDateTime* a, _SYSTEMTIME* aDate)
+    internal static unsafe bool SetDateTimeFromSystemTime(tsDateTime.SDateTime* a, _SYSTEMTIME* aDate)
     {
         var w = (ushort*)aDate;
         int zero = 0, lastHour = 23, lastMinute = 59, lastMs = 999, days;
@@ -253,7 +253,7 @@ internal partial class Module1
         date[0] = (short)w[0];
         date[1] = (short)w[1];
         date[2] = (short)w[3];
-        if (!lik((tsDateTime.TDate*)date, &days)) return false;
+        if (!ComputeDayNumberFromDate((tsDateTime.TDate*)date, &days)) return false;
         SetDateAndTime(a, days, w[4] * 3600 + w[5] * 60 + w[6]);
         AddMilliseconds(a, w[7]);
         return true;
@@ -264,10 +264,10 @@ internal partial class Module1
         short* date = stackalloc short[3];
         int dayOfYear;
         memset(st, 0, 16);
-        lij(aDays, (tsDateTime.TDate*)date, &dayOfYear);
+        ComputeDateFromDayNumber(aDays, (tsDateTime.TDate*)date, &dayOfYear);
         st[0] = (ushort)date[0];
         st[1] = (ushort)date[1];
-        st[2] = (ushort)lii(aDays);
+        st[2] = (ushort)ComputeDayOfWeek(aDays);
         st[3] = (ushort)date[2];
     }
 
@@ -375,199 +375,199 @@ internal partial class Module1
 
     // ---- map<MTPA_OrdrCtgry, …> (akd, akw nodes) ----
 
-    internal static unsafe std.akq* lcv(std.akw._Node* _Pnode)
+    internal static unsafe std.akq* GetOrderCategorySetNodeValue(std.akw._Node* _Pnode)
     {
         return (std.akq*)((byte*)_Pnode + 24);
     }
 
-    internal static unsafe std.akw._Node* ldb(std.akd* a, MTPA_OrdrCtgry* _Keyval)
+    internal static unsafe std.akw._Node* FindOrderCategorySetLowerBound(std.akd* a, MTPA_OrdrCtgry* _Keyval)
     {
         return (std.akw._Node*)TreeLbound(a, 41, v => *(MTPA_OrdrCtgry*)v < *_Keyval);
     }
 
-    internal static unsafe std.akq* ldj(std.akd.const_iterator* a)
+    internal static unsafe std.akq* GetOrderCategorySetIteratorValue(std.akd.const_iterator* a)
     {
-        return lcv(*(std.akw._Node**)((byte*)a + 8));
+        return GetOrderCategorySetNodeValue(*(std.akw._Node**)((byte*)a + 8));
     }
 
-    internal static unsafe std.akd.const_iterator* ldi(std.akd.const_iterator* a, std.akw._Node* _Pnode, std.akd* _Plist)
+    internal static unsafe std.akd.const_iterator* ConstructOrderCategorySetIterator(std.akd.const_iterator* a, std.akw._Node* _Pnode, std.akd* _Plist)
     {
         InitIterator(a, _Pnode, _Plist);
         return a;
     }
 
-    internal static unsafe std.akw._Node** lfh(std.akd* a)
+    internal static unsafe std.akw._Node** GetOrderCategorySetHead(std.akd* a)
     {
         return (std.akw._Node**)THead(a);
     }
 
-    internal static unsafe void lfq(std.akd.const_iterator* a)
+    internal static unsafe void IncrementOrderCategorySetIterator(std.akd.const_iterator* a)
     {
         TreeStep(a, 41, true);
     }
 
-    internal static unsafe void lfp(std.akd.const_iterator* a)
+    internal static unsafe void DecrementOrderCategorySetIterator(std.akd.const_iterator* a)
     {
         TreeStep(a, 41, false);
     }
 
-    internal static unsafe sbyte* lcr(std.akw._Node* _Pnode)
+    internal static unsafe sbyte* GetOrderCategorySetNilFlag(std.akw._Node* _Pnode)
     {
         return (sbyte*)_Pnode + 41;
     }
 
-    internal static unsafe std.akw._Node** lcu(std.akw._Node* _Pnode)
+    internal static unsafe std.akw._Node** GetOrderCategorySetRightLink(std.akw._Node* _Pnode)
     {
         return (std.akw._Node**)((byte*)_Pnode + 16);
     }
 
-    internal static unsafe bool lav(std.akd.const_iterator* a, std.akd.const_iterator* _Right)
+    internal static unsafe bool AreOrderCategorySetIteratorsEqual(std.akd.const_iterator* a, std.akd.const_iterator* _Right)
     {
         return TEqual(a, _Right);
     }
 
     /// <summary>end(): the iterator at the head.</summary>
-    internal static unsafe std.akd.iterator* lam(std.akd* a, std.akd.iterator* b)
+    internal static unsafe std.akd.iterator* GetOrderCategorySetEnd(std.akd* a, std.akd.iterator* b)
     {
         return InitIteratorAt(b, (std.akw._Node*)THead(a), a);
     }
 
-    internal static unsafe std.akw._Node* lln(ulong _Count, int unused)
+    internal static unsafe std.akw._Node* AllocateOrderCategorySetNodes(ulong _Count, int unused)
     {
         return (std.akw._Node*)AllocateElements(_Count, 48);
     }
 
-    internal static unsafe void lmb(std.akw._Node* node)
+    internal static unsafe void DestroyOrderCategorySetNode(std.akw._Node* node)
     {
     }
 
-    internal static unsafe void kxt(std.akd* a)
+    internal static unsafe void DestroyOrderCategorySet(std.akd* a)
     {
         TreeTidy(a, 41, null);
         ResetAkr((std.akr*)a);
     }
 
     /// <summary>~_Container_base_aux_alloc_real: frees the aux block.</summary>
-    internal static unsafe void laq(std.alc* a)
+    internal static unsafe void ReleaseOrderCategorySetAux(std.alc* a)
     {
         ReleaseOwnedAux(a);
     }
 
     // ---- map<MTPA_OrdrTimeInForce, …> (ake, akx nodes) ----
 
-    internal static unsafe std.aks* ldq(std.akx._Node* _Pnode)
+    internal static unsafe std.aks* GetTimeInForceSetNodeValue(std.akx._Node* _Pnode)
     {
         return (std.aks*)((byte*)_Pnode + 24);
     }
 
-    internal static unsafe std.akx._Node* ldw(std.ake* a, MTPA_OrdrTimeInForce* _Keyval)
+    internal static unsafe std.akx._Node* FindTimeInForceSetLowerBound(std.ake* a, MTPA_OrdrTimeInForce* _Keyval)
     {
         return (std.akx._Node*)TreeLbound(a, 41, v => *(MTPA_OrdrTimeInForce*)v < *_Keyval);
     }
 
-    internal static unsafe std.aks* lee(std.ake.const_iterator* a)
+    internal static unsafe std.aks* GetTimeInForceSetIteratorValue(std.ake.const_iterator* a)
     {
-        return ldq(*(std.akx._Node**)((byte*)a + 8));
+        return GetTimeInForceSetNodeValue(*(std.akx._Node**)((byte*)a + 8));
     }
 
-    internal static unsafe std.ake.const_iterator* led(std.ake.const_iterator* a, std.akx._Node* _Pnode, std.ake* _Plist)
+    internal static unsafe std.ake.const_iterator* ConstructTimeInForceSetIterator(std.ake.const_iterator* a, std.akx._Node* _Pnode, std.ake* _Plist)
     {
         InitIterator(a, _Pnode, _Plist);
         return a;
     }
 
-    internal static unsafe std.akx._Node** lfv(std.ake* a)
+    internal static unsafe std.akx._Node** GetTimeInForceSetHead(std.ake* a)
     {
         return (std.akx._Node**)THead(a);
     }
 
-    internal static unsafe void lge(std.ake.const_iterator* a)
+    internal static unsafe void IncrementTimeInForceSetIterator(std.ake.const_iterator* a)
     {
         TreeStep(a, 41, true);
     }
 
-    internal static unsafe void lgd(std.ake.const_iterator* a)
+    internal static unsafe void DecrementTimeInForceSetIterator(std.ake.const_iterator* a)
     {
         TreeStep(a, 41, false);
     }
 
-    internal static unsafe sbyte* ldm(std.akx._Node* _Pnode)
+    internal static unsafe sbyte* GetTimeInForceSetNilFlag(std.akx._Node* _Pnode)
     {
         return (sbyte*)_Pnode + 41;
     }
 
-    internal static unsafe std.akx._Node** ldp(std.akx._Node* _Pnode)
+    internal static unsafe std.akx._Node** GetTimeInForceSetRightLink(std.akx._Node* _Pnode)
     {
         return (std.akx._Node**)((byte*)_Pnode + 16);
     }
 
-    internal static unsafe bool lbi(std.ake.const_iterator* a, std.ake.const_iterator* _Right)
+    internal static unsafe bool AreTimeInForceSetIteratorsEqual(std.ake.const_iterator* a, std.ake.const_iterator* _Right)
     {
         return TEqual(a, _Right);
     }
 
-    internal static unsafe std.ake.iterator* lnx(std.ake.iterator* a, std.akj* c)
+    internal static unsafe std.ake.iterator* GetTimeInForceSetEnd(std.ake.iterator* a, std.akj* c)
     {
         return InitIteratorFromNode(a, (std.akx._Node*)THead(c), (std.ake*)c);
     }
 
-    internal static unsafe std.akx._Node* llr(ulong _Count, int unused)
+    internal static unsafe std.akx._Node* AllocateTimeInForceSetNodes(ulong _Count, int unused)
     {
         return (std.akx._Node*)AllocateElements(_Count, 48);
     }
 
-    internal static unsafe void lmc(std.akx._Node* node)
+    internal static unsafe void DestroyTimeInForceSetNode(std.akx._Node* node)
     {
     }
 
-    internal static unsafe void kxx(std.ake* a)
+    internal static unsafe void DestroyTimeInForceSet(std.ake* a)
     {
         TreeTidy(a, 41, null);
         ResetAkt((std.akt*)a);
     }
 
-    internal static unsafe void lbd(std.ale* a)
+    internal static unsafe void ReleaseTimeInForceSetAux(std.ale* a)
     {
         ReleaseOwnedAux(a);
     }
 
     // ---- OrderedList (map keyed by uint, 48-byte values, aaz = NodePointerBase nodes) ----
 
-    internal static unsafe std.aad* kza(std.OrderedList.const_iterator* a)
+    internal static unsafe std.aad* GetOrderedListIteratorValue(std.OrderedList.const_iterator* a)
     {
-        return lbp(*(std.aaz._Node**)((byte*)a + 8));
+        return GetOrderedListNodeValue(*(std.aaz._Node**)((byte*)a + 8));
     }
 
-    internal static unsafe std.aad* lbp(std.aaz._Node* _Pnode)
+    internal static unsafe std.aad* GetOrderedListNodeValue(std.aaz._Node* _Pnode)
     {
         return (std.aad*)((byte*)_Pnode + 24);
     }
 
-    internal static unsafe std.NodePointerBase._Node* lbu(std.OrderedList* a, uint* _Keyval)
+    internal static unsafe std.NodePointerBase._Node* FindOrderedListLowerBound(std.OrderedList* a, uint* _Keyval)
     {
         return (std.NodePointerBase._Node*)TreeLbound(a, 73, v => *(uint*)v < *_Keyval);
     }
 
-    internal static unsafe std.OrderedList.const_iterator* hxu(std.OrderedList.const_iterator* a, std.NodePointerBase._Node* _Pnode, std.OrderedList* _Plist)
+    internal static unsafe std.OrderedList.const_iterator* ConstructOrderedListIterator(std.OrderedList.const_iterator* a, std.NodePointerBase._Node* _Pnode, std.OrderedList* _Plist)
     {
         InitIterator(a, _Pnode, _Plist);
         return a;
     }
 
     /// <summary>equal_range: the lower- and upper-bound iterators, written into the pair.</summary>
-    internal static unsafe std.abj* lbr(std.OrderedList* a, std.abj* b, uint* _Keyval)
+    internal static unsafe std.abj* GetOrderedListEqualRange(std.OrderedList* a, std.abj* b, uint* _Keyval)
     {
         InitIterator(b, (void*)TreeLbound(a, 73, v => *(uint*)v < *_Keyval), a);
         InitIterator((byte*)b + 16, (void*)TreeLbound(a, 73, v => *(uint*)v <= *_Keyval), a);
         return b;
     }
 
-    internal static unsafe void ley(std.OrderedList.const_iterator* a)
+    internal static unsafe void DecrementOrderedListIterator(std.OrderedList.const_iterator* a)
     {
         TreeStep(a, 73, false);
     }
 
-    internal static unsafe std.aaz._Node* llf(ulong _Count, int unused)
+    internal static unsafe std.aaz._Node* AllocateOrderedListNodes(ulong _Count, int unused)
     {
         return (std.aaz._Node*)AllocateElements(_Count, 80);
     }
@@ -601,58 +601,58 @@ internal partial class Module1
 
     // ---- DequeContainer (set<uint>, abb = NodeTailBase nodes) ----
 
-    internal static unsafe uint* lcm(std.abb._Node* _Pnode)
+    internal static unsafe uint* GetDequeNodeValue(std.abb._Node* _Pnode)
     {
         return (uint*)((byte*)_Pnode + 24);
     }
 
-    internal static unsafe uint* lmo(std.DequeContainer.const_iterator* a)
+    internal static unsafe uint* GetDequeIteratorValue(std.DequeContainer.const_iterator* a)
     {
-        return lcm(*(std.abb._Node**)((byte*)a + 8));
+        return GetDequeNodeValue(*(std.abb._Node**)((byte*)a + 8));
     }
 
-    internal static unsafe void lgf(std.DequeContainer.const_iterator* a)
+    internal static unsafe void IncrementDequeIterator(std.DequeContainer.const_iterator* a)
     {
         TreeStep(a, 29, true);
     }
 
-    internal static unsafe bool icn(std.DequeContainer.const_iterator* a, std.DequeContainer.const_iterator* _Right)
+    internal static unsafe bool AreDequeIteratorsEqual(std.DequeContainer.const_iterator* a, std.DequeContainer.const_iterator* _Right)
     {
         return TEqual(a, _Right);
     }
 
-    internal static unsafe std.abb._Node* llb(ulong _Count, int unused)
+    internal static unsafe std.abb._Node* AllocateDequeNodes(ulong _Count, int unused)
     {
         return (std.abb._Node*)AllocateElements(_Count, 32);
     }
 
     /// <summary>boost::begin for the foreach range.</summary>
-    internal static unsafe std.DequeContainer.iterator* lny(std.DequeContainer.iterator* a, std.zs* r)
+    internal static unsafe std.DequeContainer.iterator* GetDequeRangeBegin(std.DequeContainer.iterator* a, std.zs* r)
     {
         return BeginDequeIterator((std.DequeContainer*)r, a);
     }
 
     /// <summary>boost::end for the foreach range.</summary>
-    internal static unsafe std.DequeContainer.iterator* lnz(std.DequeContainer.iterator* a, std.zs* r)
+    internal static unsafe std.DequeContainer.iterator* GetDequeRangeEnd(std.DequeContainer.iterator* a, std.zs* r)
     {
         return InitDequeIteratorAt(a, (std.NodeTailBase._Node*)THead(r), (std.DequeContainer*)r);
     }
 
     // ---- CColorPairs: map<eColorType, COLORREF> (ax, wm nodes) ----
 
-    internal static unsafe std.wm._Node* knd(ulong _Count, std.wm._Node* unused)
+    internal static unsafe std.wm._Node* AllocateColorPairsTreeNodes(ulong _Count, std.wm._Node* unused)
     {
         return (std.wm._Node*)AllocateElements(_Count, 40);
     }
 
-    internal static unsafe std.vf* knk(std.vf* a)
+    internal static unsafe std.vf* ConstructColorPairsTree(std.vf* a)
     {
         TConstruct(a, 40, 33);
         return a;
     }
 
     /// <summary>Sets the colour kept for the colour type (map operator[]).</summary>
-    internal static unsafe void lpt(WTLControls.CColorPairs* a, WTLControls.eColorType type, uint clr)
+    internal static unsafe void SetColorPairsColor(WTLControls.CColorPairs* a, WTLControls.eColorType type, uint clr)
     {
         byte* node = TFindOrInsert(a, 33, 40, v => *(WTLControls.eColorType*)v < type, v => type < *(WTLControls.eColorType*)v, v => *(WTLControls.eColorType*)v = type);
         *(uint*)(node + 28) = clr;
@@ -660,7 +660,7 @@ internal partial class Module1
 
     // ---- ATL / WTL windows ----
 
-    internal static unsafe ATL.CWindow* hnu(ATL.CWindow* a, HWND__* hWnd)
+    internal static unsafe ATL.CWindow* AssignWindowHandle(ATL.CWindow* a, HWND__* hWnd)
     {
         *(HWND__**)a = hWnd;
         return a;
@@ -680,30 +680,30 @@ internal partial class Module1
         return (ATL.vj*)WndConstruct(a, false);
     }
 
-    internal static unsafe ATL.vh* kmp(ATL.vh* a)
+    internal static unsafe ATL.vh* ConstructWindowImplRoot(ATL.vh* a)
     {
         return (ATL.vh*)WndConstruct(a, false);
     }
 
     /// <summary>CWindowImplBaseT constructor: the super window procedure starts as DefWindowProc.</summary>
-    internal static unsafe ATL.zo* kxc(ATL.zo* a)
+    internal static unsafe ATL.zo* ConstructCalendarWindowBase(ATL.zo* a)
     {
         return (ATL.zo*)WndConstruct(a, true);
     }
 
-    internal static unsafe ATL.MapContainerBase* kwg(ATL.MapContainerBase* a)
+    internal static unsafe ATL.MapContainerBase* ConstructNumberEditWindowBase(ATL.MapContainerBase* a)
     {
         return (ATL.MapContainerBase*)WndConstruct(a, true);
     }
 
     /// <summary>~CWindowImplRoot: the thunk member frees its code block.</summary>
-    internal static unsafe void kmh(ATL.vs* a)
+    internal static unsafe void FreeWindowImplThunk(ATL.vs* a)
     {
         FreeDynamicThunk((ATL.CDynamicStdCallThunk*)((byte*)a + 40));
     }
 
     /// <summary>CWindowImplBaseT::DefWindowProc(): the current message goes to the super window procedure.</summary>
-    internal static unsafe long kwi(ATL.MapContainerBase* a)
+    internal static unsafe long CallSuperWindowProc(ATL.MapContainerBase* a)
     {
         var b = (byte*)a;
         var msg = *(byte**)(b + 48);
@@ -756,18 +756,18 @@ internal partial class Module1
 
     private unsafe delegate int ProcessWindowMessageFn(IntPtr pThis, IntPtr hWnd, uint uMsg, UIntPtr wParam, IntPtr lParam, long* lResult, uint dwMsgMapID);
 
-    internal static unsafe int lip(ATL.zo* a, HWND__* hWnd)
+    internal static unsafe int SubclassCalendarWindow(ATL.zo* a, HWND__* hWnd)
     {
         return WndSubclass(a, hWnd);
     }
 
     /// <summary>CWinTraits of CControlWinTraits (WS_CHILD | WS_VISIBLE | WS_CLIPCHILDREN | WS_CLIPSIBLINGS, no ex style).</summary>
-    internal static uint los(uint dwStyle)
+    internal static uint GetControlWindowStyle(uint dwStyle)
     {
         return dwStyle == 0 ? 0x56000000u : dwStyle;
     }
 
-    internal static uint lor(uint dwExStyle)
+    internal static uint GetControlWindowExStyle(uint dwExStyle)
     {
         return dwExStyle;
     }
@@ -802,13 +802,13 @@ internal partial class Module1
 
     // ---- Buttons (CButtonST) ----
 
-    internal static unsafe WTLControls.CColorPairs* lpu(CButtonST* a)
+    internal static unsafe WTLControls.CColorPairs* GetButtonColorPairs(CButtonST* a)
     {
         return (WTLControls.CColorPairs*)((byte*)a + 72);
     }
 
     /// <summary>Sets the button's style flags and returns the previous ones.</summary>
-    internal static unsafe uint kof(CButtonST* a, uint dwStyle)
+    internal static unsafe uint SetButtonStyleFlags(CButtonST* a, uint dwStyle)
     {
         var flags = (uint*)((byte*)a + 104);
         uint previous = *flags;
@@ -817,7 +817,7 @@ internal partial class Module1
     }
 
     /// <summary>Subclasses the button, then makes it owner-drawn (BS_OWNERDRAW in BS_TYPEMASK, SWP_FRAMECHANGED).</summary>
-    internal static unsafe int kly(CButtonST* a, HWND__* hWnd)
+    internal static unsafe int SubclassButtonAsOwnerDraw(CButtonST* a, HWND__* hWnd)
     {
         int result = WndSubclass(a, hWnd);
         if (result != 0) ModifyWindowStyle((ATL.CWindow*)((byte*)a + 8), 0xF, 0xB, 0x20);
@@ -825,7 +825,7 @@ internal partial class Module1
     }
 
     /// <summary>Repaints the button now (RDW_INVALIDATE | RDW_UPDATENOW).</summary>
-    internal static unsafe void lch(WTL.ButtonBaseCore* a)
+    internal static unsafe void RedrawButtonNow(WTL.ButtonBaseCore* a)
     {
         RedrawWindowRegion((ATL.CWindow*)((byte*)a + 8), null, null, 0x101);
     }
@@ -836,7 +836,7 @@ internal partial class Module1
     /// Steps the number shown by delta units of its last displayed digit: a key gives ±1, the mouse
     /// wheel its delta in notches of 120 (WHEEL_DELTA).
     /// </summary>
-    internal static unsafe void kqi(WTLControls.NumberEditors.CNumberEditCtrl* a, int delta, bool byKey)
+    internal static unsafe void StepNumberEditValue(WTLControls.NumberEditors.CNumberEditCtrl* a, int delta, bool byKey)
     {
         var hWnd = *(HWND__**)((byte*)a + 8);
         int steps = byKey ? delta : delta / 120, length = GetWindowTextLengthW((nint)hWnd);
@@ -853,7 +853,7 @@ internal partial class Module1
     // ---- Calendars (date-time pickers) ----
 
     /// <summary>After subclassing, limits the picker to the dates tsDateTime holds (days 2..65380).</summary>
-    internal static unsafe void kst(WTLControls.CActualCalendar* a)
+    internal static unsafe void LimitCalendarDateRange(WTLControls.CActualCalendar* a)
     {
         ushort* range = stackalloc ushort[16];
         DayToSystemTime(2, range);
@@ -862,14 +862,14 @@ internal partial class Module1
     }
 
     /// <summary>DTN_DATETIMECHANGE: a valid picked date is kept as the calendar's value.</summary>
-    internal static unsafe void ksu(WTLControls.CActualCalendar* a)
+    internal static unsafe void StorePickedCalendarDate(WTLControls.CActualCalendar* a)
     {
         ushort* st = stackalloc ushort[8];
-        if (GetDateTimePickerValue((WTL.aal*)((byte*)a + 8), (_SYSTEMTIME*)st) == 0) ksg((tsDateTime.SDateTime*)((byte*)a + 72), (_SYSTEMTIME*)st);
+        if (GetDateTimePickerValue((WTL.aal*)((byte*)a + 8), (_SYSTEMTIME*)st) == 0) SetDateTimeFromSystemTime((tsDateTime.SDateTime*)((byte*)a + 72), (_SYSTEMTIME*)st);
     }
 
     /// <summary>Good-till-date: the earliest date that can be picked is today.</summary>
-    internal static unsafe void ktb(WTLControls.CGTDCalendar* a)
+    internal static unsafe void LimitGtdCalendarFromToday(WTLControls.CGTDCalendar* a)
     {
         ushort* range = stackalloc ushort[16];
         GetLocalTime((_SYSTEMTIME*)range);
@@ -880,19 +880,19 @@ internal partial class Module1
     // ---- Order confirmation dialog ----
 
     /// <summary>CDialogImpl::EndDialog.</summary>
-    internal static unsafe int kxi(ATL.zr* a, ushort nRetCode)
+    internal static unsafe int EndDialogWithCode(ATL.zr* a, ushort nRetCode)
     {
         return EndDialog(*(HWND__**)((byte*)a + 8), nRetCode);
     }
 
     /// <summary>Shows (SW_SHOW) or hides (SW_HIDE) the dialog's control with the id.</summary>
-    internal static unsafe void kvf(ForexBoard.COrderConfirmationDlg.CCtrlsLayout* a, uint id, int show)
+    internal static unsafe void ShowLayoutControl(ForexBoard.COrderConfirmationDlg.CCtrlsLayout* a, uint id, int show)
     {
         ShowWindow(GetDlgItem(*(HWND__**)a, (int)id), show != 0 ? 5 : 0);
     }
 
     /// <summary>Order type selector (218) changed: the layout of the category picked there is applied.</summary>
-    internal static unsafe void kuo(ForexBoard.COrderConfirmationDlg* a)
+    internal static unsafe void ApplySelectedOrderCategory(ForexBoard.COrderConfirmationDlg* a)
     {
         var dialog = *(HWND__**)((byte*)a + 8);
         var combo = GetDlgItem(dialog, 218);
@@ -901,27 +901,27 @@ internal partial class Module1
     }
 
     /// <summary>Repaints the dialog and its controls after a change (RDW_INVALIDATE | RDW_ERASE | RDW_ALLCHILDREN | RDW_UPDATENOW).</summary>
-    internal static unsafe void kuz(ForexBoard.COrderConfirmationDlg* a)
+    internal static unsafe void RedrawOrderDialog(ForexBoard.COrderConfirmationDlg* a)
     {
         RedrawWindowRegion((ATL.CWindow*)((byte*)a + 8), null, null, 0x185);
     }
 
     /// <summary>Time-in-force selector (221) changed: the dialog is repainted to show it.</summary>
-    internal static unsafe void kux(ForexBoard.COrderConfirmationDlg* a)
+    internal static unsafe void OnTimeInForceChanged(ForexBoard.COrderConfirmationDlg* a)
     {
-        kuz(a);
+        RedrawOrderDialog(a);
     }
 
     // ---- COM pointers and IIDs ----
 
     /// <summary>~_com_ptr_t&lt;IQtyCalculatorWnd&gt;.</summary>
-    internal static unsafe void lad(aaj* a)
+    internal static unsafe void ReleaseQtyCalculatorWndPtr(aaj* a)
     {
         ComSlotRelease(a);
     }
 
     /// <summary>~CComPtr&lt;IMCPropertyContext&gt;.</summary>
-    internal static unsafe void kxn(ATL.akl* a)
+    internal static unsafe void ReleasePropertyContextComPtr(ATL.akl* a)
     {
         ComSlotRelease(a);
     }
@@ -949,7 +949,7 @@ internal partial class Module1
     // ---- GDI+ bitmap resources (System.Drawing stands in for GDI+) ----
 
     /// <summary>Gdiplus::Image destructor (GdipDisposeImage).</summary>
-    internal static unsafe void klo(Gdiplus.Image* a)
+    internal static unsafe void DisposeGdiplusImage(Gdiplus.Image* a)
     {
         var handle = (IntPtr*)((byte*)a + 8);
         if (*handle == IntPtr.Zero) return;
@@ -969,7 +969,7 @@ internal partial class Module1
         var slot = (byte**)((byte*)a + 8);
         if (*slot != null)
         {
-            klo((Gdiplus.Image*)*slot);
+            DisposeGdiplusImage((Gdiplus.Image*)*slot);
             delete(*slot);
         }
         HRSRC__* resource = FindResourceW(hInst, pName, (long)pType);

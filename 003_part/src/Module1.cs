@@ -29,7 +29,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyAllocatorBase(std.ListAllocatorBase* a)
     {
-        fog((std.ListBase*)a);
+        ReleaseListBaseAux((std.ListBase*)a);
     }
 
     internal static unsafe ClientHolder* SetBugSlayerClient(ClientHolder* a, BugSlayerClient* object_)
@@ -79,14 +79,14 @@ internal partial class Module1
 
     internal static unsafe std.ListContainer.iterator* FindListIterator(std.ListContainer* a, std.ListContainer.iterator* __result, uint* _Keyval)
     {
-        // fou looks up the key and the result is wrapped as an iterator bound to this list.
-        SetIteratorNode(__result, fou(a, _Keyval), a);
+        // FindListLowerBound looks up the key and the result is wrapped as an iterator bound to this list.
+        SetIteratorNode(__result, FindListLowerBound(a, _Keyval), a);
         return __result;
     }
 
     internal static unsafe std.ListContainer.const_iterator* NormalizeConstIterator(std.ListContainer.const_iterator* a)
     {
-        foy(a);
+        IncrementListIterator(a);
         return a;
     }
 
@@ -111,7 +111,7 @@ internal partial class Module1
 
     internal static unsafe uint* NodeValuePointer(std.ListLink._Node* _Pnode)
     {
-        var result = ToUIntPointer(fpr(_Pnode));
+        var result = ToUIntPointer(GetListNodeValue(_Pnode));
         return result;
     }
 
@@ -133,7 +133,7 @@ internal partial class Module1
 
     internal static unsafe std.UIntHolder* IteratorToNodeValue(std.ListContainer.iterator* a)
     {
-        var result = fps((std.ListContainer.const_iterator*)a);
+        var result = GetListIteratorValue((std.ListContainer.const_iterator*)a);
         return result;
     }
 
@@ -149,7 +149,7 @@ internal partial class Module1
 
     internal static unsafe std._Aux_cont* AllocateAuxContainer(std.AuxAllocator* a, ulong _Count)
     {
-        var result = fpx(_Count, 0L);
+        var result = AllocateAuxContainerStorage(_Count, 0L);
         return result;
     }
 
@@ -180,7 +180,7 @@ internal partial class Module1
 
     internal static unsafe std.ListLink._Node* AllocateNodes(std.NodeAllocatorRef* a, ulong _Count)
     {
-        var result = fqi(_Count, 0L);
+        var result = AllocateListNodes(_Count, 0L);
         return result;
     }
 
@@ -228,7 +228,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyListNodeBase(std.ListNodeBase* a)
     {
-        fqr((std.ListNodeTail*)a);
+        ReleaseListAux((std.ListNodeTail*)a);
     }
 
     internal static unsafe void DestroyListNodeBaseRef(std.ListLink* a)
@@ -257,19 +257,19 @@ internal partial class Module1
 
     internal static unsafe bool ConstIteratorsNotEqual(std.ListContainer.const_iterator* a, std.ListContainer.const_iterator* _Right)
     {
-        return !fqz(a, _Right);
+        return !AreListIteratorsEqual(a, _Right);
     }
 
     /// <summary>
-    /// Follows the link returned by fsn for as long as the next node's flag byte reads zero, and
+    /// Follows the link returned by GetListRightLink for as long as the next node's flag byte reads zero, and
     /// stops at the last node whose successor is flagged. The starting node must not itself be a
     /// flagged sentinel.
     /// </summary>
     internal static unsafe std.ListLink._Node* FindRightmostNode(std.ListLink._Node* _Pnode)
     {
-        while (*frx(*fsn(_Pnode)) == 0)
+        while (*GetListNilFlag(*GetListRightLink(_Pnode)) == 0)
         {
-            _Pnode = *fsn(_Pnode);
+            _Pnode = *GetListRightLink(_Pnode);
         }
 
         return _Pnode;
@@ -309,7 +309,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe std.ListLink._Node* FindLeftmostNode(std.ListLink._Node* _Pnode)
     {
-        while (*frx(*NodeLinkSlot(_Pnode)) == 0)
+        while (*GetListNilFlag(*NodeLinkSlot(_Pnode)) == 0)
         {
             _Pnode = *NodeLinkSlot(_Pnode);
         }
@@ -319,7 +319,7 @@ internal partial class Module1
 
     internal static unsafe std.ListContainer.const_iterator* NextConstIterator(std.ListContainer.const_iterator* a)
     {
-        fry(a);
+        DecrementListIterator(a);
         return a;
     }
 
@@ -352,17 +352,17 @@ internal partial class Module1
 
     internal static unsafe std.ListContainer.iterator* SetIteratorNode(std.ListContainer.iterator* a, std.ListLink._Node* _Pnode, std.ListContainer* _Plist)
     {
-        fow((std.ListContainer.const_iterator*)a, _Pnode, _Plist);
+        ConstructListIterator((std.ListContainer.const_iterator*)a, _Pnode, _Plist);
         return a;
     }
 
     /// <summary>
-    /// The first slot of the structure returned by fsh is taken as the first node, and the iterator
+    /// The first slot of the structure returned by GetListHead is taken as the first node, and the iterator
     /// is bound to this container.
     /// </summary>
     internal static unsafe std.ListContainer.iterator* BeginListIterator(std.ListContainer* a, std.ListContainer.iterator* __result)
     {
-        SetIteratorNode(__result, *(std.ListLink._Node**)fsh(a), a);
+        SetIteratorNode(__result, *(std.ListLink._Node**)GetListHead(a), a);
         return __result;
     }
 
@@ -388,12 +388,12 @@ internal partial class Module1
 
     internal static unsafe void ClearListBase(std.ListClearer* a)
     {
-        fsq((std.ListContainer*)a);
+        DestroyList((std.ListContainer*)a);
     }
 
     internal static unsafe void DisposeBugSlayerHolder(BugSlayerHolder* a)
     {
-        ftn(a);
+        ReleaseBugSlayerInterface(a);
     }
 
     /// <summary>
@@ -503,7 +503,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseBstrData(_bstr_t.Data_t* a)
     {
-        ftp(a);
+        FreeBstrDataStrings(a);
     }
 
     /// <summary>
@@ -529,7 +529,7 @@ internal partial class Module1
     {
         if (*(long*)a != 0)
         {
-            fts(*(_bstr_t.Data_t**)a);
+            ReleaseBstrDataReference(*(_bstr_t.Data_t**)a);
             *(long*)a = 0L;
         }
     }
@@ -671,20 +671,20 @@ internal partial class Module1
     internal static unsafe ForexBoard.CFXTSymbolList.SymbolFinderByName* InitFinderByName(ForexBoard.CFXTSymbolList.SymbolFinderByName* a,
         _bstr_t* Symbol)
     {
-        fhk((_bstr_t*)a, Symbol);
+        CopyConstructBstr((_bstr_t*)a, Symbol);
         return a;
     }
 
     internal static unsafe ForexBoard.CFXTSymbolList.SymbolFinderByInfo* InitFinderByInfo(ForexBoard.CFXTSymbolList.SymbolFinderByInfo* a,
         ForexBoard.CFXTSymbolList.TSymbolInfo* Symbol)
     {
-        fvc((ForexBoard.CFXTSymbolList.TSymbolInfo*)a, Symbol);
+        ConstructSymbolInfoCopy((ForexBoard.CFXTSymbolList.TSymbolInfo*)a, Symbol);
         return a;
     }
 
     internal static unsafe int QueryCFXTSymbolListInterface(ForexBoard.CFXTSymbolList* a, _GUID* iid, void** ppvObject)
     {
-        var result = AtlInternalQueryInterface(a, fvl(), iid, ppvObject);
+        var result = AtlInternalQueryInterface(a, GetSymbolListComMap(), iid, ppvObject);
         return result;
     }
 
@@ -706,7 +706,7 @@ internal partial class Module1
 
     internal static unsafe ForexBoard.SymbolFinder* InitSymbolFinder(ForexBoard.SymbolFinder* a, _bstr_t* Symbol)
     {
-        fhk((_bstr_t*)a, Symbol);
+        CopyConstructBstr((_bstr_t*)a, Symbol);
         return a;
     }
 
@@ -720,17 +720,17 @@ internal partial class Module1
 
     internal static unsafe void ReleaseCollectionBase(ATL.CollectionBase* a)
     {
-        fzl((ATL.SymbolListBase*)a);
+        ReleaseSymbolComPtr((ATL.SymbolListBase*)a);
     }
 
     internal static unsafe void DestroyVectorBase(std.VectorBaseHolder* a)
     {
-        fzt((std.SymbolInfoMap*)a);
+        DestroySymbolInfoMap((std.SymbolInfoMap*)a);
     }
 
     internal static unsafe void DestroyVectorBaseRef(std.VectorBaseRefHolder* a)
     {
-        fzv((std.SymbolInfoVectorRef*)a);
+        DestroySymbolInfoVectorRef((std.SymbolInfoVectorRef*)a);
     }
 
     internal static unsafe void DisposeFinderByName(ForexBoard.CFXTSymbolList.SymbolFinderByName* a)
@@ -741,25 +741,25 @@ internal partial class Module1
     internal static unsafe ForexBoard.CFXTSymbolList.SymbolFinderByName* CopyFinderByName(ForexBoard.CFXTSymbolList.SymbolFinderByName* a,
         ForexBoard.CFXTSymbolList.SymbolFinderByName* b)
     {
-        fhk((_bstr_t*)a, (_bstr_t*)b);
+        CopyConstructBstr((_bstr_t*)a, (_bstr_t*)b);
         return a;
     }
 
     internal static unsafe void DisposeFinderByInfo(ForexBoard.CFXTSymbolList.SymbolFinderByInfo* a)
     {
-        fvw((ForexBoard.CFXTSymbolList.TSymbolInfo*)a);
+        FreeSymbolInfoName((ForexBoard.CFXTSymbolList.TSymbolInfo*)a);
     }
 
     internal static unsafe ForexBoard.CFXTSymbolList.SymbolFinderByInfo* CopyFinderByInfo(ForexBoard.CFXTSymbolList.SymbolFinderByInfo* a,
         ForexBoard.CFXTSymbolList.SymbolFinderByInfo* b)
     {
-        fvc((ForexBoard.CFXTSymbolList.TSymbolInfo*)a, (ForexBoard.CFXTSymbolList.TSymbolInfo*)b);
+        ConstructSymbolInfoCopy((ForexBoard.CFXTSymbolList.TSymbolInfo*)a, (ForexBoard.CFXTSymbolList.TSymbolInfo*)b);
         return a;
     }
 
     internal static unsafe void ReleaseAtlCollection(ATL.AtlCollection* a)
     {
-        gaf((ATL.AtlCollectionBase*)a);
+        ReleaseSymbolListComPtr((ATL.AtlCollectionBase*)a);
     }
 
     internal static unsafe char* GetNullCharPointer()
@@ -792,24 +792,24 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The raw pointer is copied before gba runs, so gba works on the value just stored.
+    /// The raw pointer is copied before AddRefSymbolPtr runs, so AddRefSymbolPtr works on the value just stored.
     /// </summary>
     internal static unsafe ComPointer* AssignComPointer(ComPointer* a, ComPointer* cp)
     {
         *(long*)a = *(long*)cp;
-        gba(a);
+        AddRefSymbolPtr(a);
         return a;
     }
 
     internal static unsafe ComPointer* AssignSymbolPointer(ComPointer* a, ForexBoard.IFXTSymbol* pInterface)
     {
         *(long*)a = (nint)pInterface;
-        gba(a);
+        AddRefSymbolPtr(a);
         return a;
     }
 
     /// <summary>
-    /// The flag is checked before gay runs, so a non-zero flag raises an error and leaves the
+    /// The flag is checked before AssignSymbolPtrInterface runs, so a non-zero flag raises an error and leaves the
     /// pointer untouched.
     /// </summary>
     internal static unsafe ComPointer* DetachComPointerChecked(ComPointer* a, int @null)
@@ -819,13 +819,13 @@ internal partial class Module1
             _com_issue_error(-2147467261);
         }
 
-        var result = gay(a, 0L);
+        var result = AssignSymbolPtrInterface(a, 0L);
         return result;
     }
 
     internal static unsafe void ReleaseComPointer(ComPointer* a)
     {
-        gaz(a);
+        ReleaseSymbolPtr(a);
     }
 
     /// <summary>
@@ -864,19 +864,19 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// A null pointer sends the request to gde with no object at all, and any other pointer is
-    /// queried through gdf. Both paths return the HRESULT unchanged.
+    /// A null pointer sends the request to CreateSymbolListInstance with no object at all, and any other pointer is
+    /// queried through QueryExistingObjectInterface. Both paths return the HRESULT unchanged.
     /// </summary>
     internal static unsafe int QueryInterfaceOrCreate(void* pv, _GUID* riid, void** ppv)
     {
         int result;
         if (pv == null)
         {
-            result = gde(null, riid, ppv);
+            result = CreateSymbolListInstance(null, riid, ppv);
         }
         else
         {
-            result = gdf(pv, riid, ppv);
+            result = QueryExistingObjectInterface(pv, riid, ppv);
         }
 
         return result;
@@ -896,7 +896,7 @@ internal partial class Module1
 
     internal static unsafe ForexBoard.CFXTSymbolList.TSymbolInfo* GetSymbolInfoValue(std.SymbolInfoVector* a)
     {
-        var result = gcf((std.SymbolInfoVectorBase*)a);
+        var result = GetSymbolInfoVectorIteratorValue((std.SymbolInfoVectorBase*)a);
         return result;
     }
 
@@ -908,13 +908,13 @@ internal partial class Module1
 
     internal static unsafe std.SymbolInfoVector* ClearSymbolInfoVector(std.SymbolInfoVector* a)
     {
-        gcg((std.SymbolInfoVectorBase*)a);
+        IncrementSymbolInfoVectorIterator((std.SymbolInfoVectorBase*)a);
         return a;
     }
 
     internal static unsafe bool VectorsNotEqual(std.SymbolInfoVectorBase* a, std.SymbolInfoVectorBase* _Right)
     {
-        return !fzc(a, _Right);
+        return !AreSymbolInfoVectorIteratorsEqual(a, _Right);
     }
 
     internal static unsafe std.SymbolInfoForeachRange* ForeachToMp(boost.foreach_detail_.ForeachCollectionNs* a)
@@ -945,34 +945,34 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The raw pointer is copied first and gcw runs afterwards on the new copy.
+    /// The raw pointer is copied first and AddRefSymbolListPtr runs afterwards on the new copy.
     /// </summary>
     internal static unsafe SymbolListPointer* CopySymbolList(SymbolListPointer* a, SymbolListPointer* cp)
     {
         *(long*)a = *(long*)cp;
-        gcw(a);
+        AddRefSymbolListPtr(a);
         return a;
     }
 
     internal static unsafe SymbolListPointer* AssignSymbolListPointer(SymbolListPointer* a, ForexBoard.IFXTSymbolList* pInterface)
     {
         *(long*)a = (nint)pInterface;
-        gcw(a);
+        AddRefSymbolListPtr(a);
         return a;
     }
 
     /// <summary>
-    /// gcu is given the raw pointer value from the source, so the source keeps its own reference.
+    /// AssignSymbolListPtrInterface is given the raw pointer value from the source, so the source keeps its own reference.
     /// </summary>
     internal static unsafe SymbolListPointer* AssignSymbolList(SymbolListPointer* a, SymbolListPointer* cp)
     {
-        var result = gcu(a, *(long*)cp);
+        var result = AssignSymbolListPtrInterface(a, *(long*)cp);
         return result;
     }
 
     internal static unsafe void ReleaseSymbolList(SymbolListPointer* a)
     {
-        gcv(a);
+        ReleaseSymbolListPtr(a);
     }
 
     internal static unsafe ForexBoard.IFXTSymbolList* GetSymbolListInterface(SymbolListPointer* a)
@@ -988,13 +988,13 @@ internal partial class Module1
 
     internal static unsafe std.StringValue* ConstIteratorToValue(std.StringMap.const_iterator* a)
     {
-        var result = gcx(a);
+        var result = GetStringMapIteratorValue(a);
         return result;
     }
 
     internal static unsafe bool StringConstIteratorsNotEqual(std.StringMap.const_iterator* a, std.StringMap.const_iterator* _Right)
     {
-        return !gcy(a, _Right);
+        return !AreStringMapIteratorsEqual(a, _Right);
     }
 
     internal static unsafe ComHolder* InitComHolder(ComHolder* a)
@@ -1004,12 +1004,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// esv runs on the holder first, and the slot is zeroed afterwards so no stale pointer is left
+    /// ReleaseComHolderInterface runs on the holder first, and the slot is zeroed afterwards so no stale pointer is left
     /// behind. The method returns the slot address, ready to be filled as an output parameter.
     /// </summary>
     internal static unsafe IUnknown** ReleaseComHolderUnknowns(ComHolder* a)
     {
-        esv(a);
+        ReleaseComHolderInterface(a);
         *(long*)a = 0L;
         var result = (IUnknown**)a;
         return result;
@@ -1089,7 +1089,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyOzBase(std.SymbolInfoMapNodeBase* a)
     {
-        gcl((std.OzBase*)a);
+        ReleaseSymbolInfoMapAux((std.OzBase*)a);
     }
 
     internal static unsafe void DestroyOoBase(std.OlBase* a)
@@ -1134,16 +1134,16 @@ internal partial class Module1
 
     internal static unsafe _bstr_t* NodeToBstr(std.StringNodeHolder._Node* _Pnode)
     {
-        var result = StringValueToBstr(gdz(_Pnode));
+        var result = StringValueToBstr(GetStringMapNodeValue(_Pnode));
         return result;
     }
 
     /// <summary>
-    /// ged takes the key and the node it returns is wrapped as an iterator bound to this map.
+    /// FindStringMapLowerBound takes the key and the node it returns is wrapped as an iterator bound to this map.
     /// </summary>
     internal static unsafe std.StringMap.iterator* InsertStringKeyIterator(std.StringMap* a, std.StringMap.iterator* __result, _bstr_t* _Keyval)
     {
-        SetStringMapIteratorNode(__result, ged(a, _Keyval), a);
+        SetStringMapIteratorNode(__result, FindStringMapLowerBound(a, _Keyval), a);
         return __result;
     }
 
@@ -1164,7 +1164,7 @@ internal partial class Module1
 
     internal static unsafe std.SymbolInfoVector* AssignSymbolInfoVector(std.SymbolInfoVector* a, ForexBoard.CFXTSymbolList.TSymbolInfo* _Ptr, std._Container_base_aux* _Pvector)
     {
-        gei((std.SymbolInfoVectorBase*)a, _Ptr, _Pvector);
+        ConstructSymbolInfoVectorIterator((std.SymbolInfoVectorBase*)a, _Ptr, _Pvector);
         return a;
     }
 
@@ -1193,13 +1193,13 @@ internal partial class Module1
 
     internal static unsafe std.StringMap.iterator* SetStringMapIteratorNode(std.StringMap.iterator* a, std.StringNodeHolder._Node* _Pnode, std.StringMap* _Plist)
     {
-        gfm((std.StringMap.const_iterator*)a, _Pnode, _Plist);
+        ConstructStringMapIterator((std.StringMap.const_iterator*)a, _Pnode, _Plist);
         return a;
     }
 
     internal static unsafe std.StringValue* StringIteratorToValue(std.StringMap.iterator* a)
     {
-        var result = gcx((std.StringMap.const_iterator*)a);
+        var result = GetStringMapIteratorValue((std.StringMap.const_iterator*)a);
         return result;
     }
 
@@ -1211,7 +1211,7 @@ internal partial class Module1
 
     internal static unsafe char* GetOxChars(std.OxChars* a)
     {
-        var result = gfu((std.PlChars*)a);
+        var result = GetWideStringChars((std.PlChars*)a);
         return result;
     }
 
@@ -1234,7 +1234,7 @@ internal partial class Module1
 
     internal static unsafe ForexBoard.CFXTSymbolList.TSymbolInfo* AllocateSymbolInfos(std.SymbolInfoAllocator* a, ulong _Count)
     {
-        var result = goa(_Count, 0L);
+        var result = AllocateSymbolInfoArray(_Count, 0L);
         return result;
     }
 
@@ -1245,16 +1245,16 @@ internal partial class Module1
 
     internal static unsafe ForexBoard.CFXTSymbolList.StoredData* AllocateStoredData(std.StoredDataVector* a, ulong _Count)
     {
-        var result = gog(_Count, 0L);
+        var result = AllocateStoredDataArray(_Count, 0L);
         return result;
     }
 
     /// <summary>
-    /// The first slot of the structure returned by ggy is taken as the first node of the map.
+    /// The first slot of the structure returned by GetStringMapHead is taken as the first node of the map.
     /// </summary>
     internal static unsafe std.StringMap.iterator* BeginStringMapIterator(std.StringMap* a, std.StringMap.iterator* __result)
     {
-        SetStringMapIteratorNode(__result, *(std.StringNodeHolder._Node**)ggy(a), a);
+        SetStringMapIteratorNode(__result, *(std.StringNodeHolder._Node**)GetStringMapHead(a), a);
         return __result;
     }
 
@@ -1271,7 +1271,7 @@ internal partial class Module1
 
     internal static unsafe std.SymbolInfoMapNodeBase._Node* AllocateOkNode(std.SymbolInfoMapNodeAllocator* a, ulong _Count)
     {
-        var result = goj(_Count, 0L);
+        var result = AllocateSymbolInfoMapNodes(_Count, 0L);
         return result;
     }
 
@@ -1292,12 +1292,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The first slot of the structure returned by ghj is taken as the first node, and the iterator
+    /// The first slot of the structure returned by GetSymbolInfoMapHead is taken as the first node, and the iterator
     /// is built for this map.
     /// </summary>
     internal static unsafe std.SymbolInfoMap.iterator* BeginSymbolInfoMapIterator(std.SymbolInfoMap* a, std.SymbolInfoMap.iterator* __result)
     {
-        MakeMapIterator(__result, *(std.SymbolInfoMapNodeBase._Node**)ghj(a), a);
+        MakeMapIterator(__result, *(std.SymbolInfoMapNodeBase._Node**)GetSymbolInfoMapHead(a), a);
         return __result;
     }
 

@@ -770,18 +770,18 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe ATL.IAtlStringMgr* hxf()
     {
-        return fbz();
+        return GetDefaultAtlStringManager();
     }
 
     internal static unsafe ATL.tw* hxe(ATL.tw* a, ATL.IAtlStringMgr* pStringMgr)
     {
-        fby((ATL.je*)a, pStringMgr);
+        ConstructAtlString((ATL.je*)a, pStringMgr);
         return a;
     }
 
     internal static unsafe char* hxo(ATL.tw* a, int nMinBufferLength)
     {
-        return fcv((ATL.je*)a, nMinBufferLength);
+        return GetAtlStringBuffer((ATL.je*)a, nMinBufferLength);
     }
 
     /// <summary>

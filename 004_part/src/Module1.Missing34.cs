@@ -636,7 +636,7 @@ internal unsafe partial class Module1
 
     internal static unsafe void hxt(ATL.tw* a, int nLength)
     {
-        fda((ATL.je*)a, nLength);
+        SetAtlStringLength((ATL.je*)a, nLength);
     }
 
     // ---- _bstr_t (Data_t: the BSTR at 0, the narrow copy at 8, the reference count at 16) ----
