@@ -14,7 +14,7 @@ public unsafe class Native003ComTests
 
     private static long At(void* p, int offset = 0) => *(long*)((byte*)p + offset);
 
-    private static _bstr_t* B(string s) => Module1.hyy((_bstr_t*)Native.Slot(), s);
+    private static _bstr_t* B(string s) => Module1.InitBstrFromString((_bstr_t*)Native.Slot(), s);
 
     private static string Text(void* b) => new string(Module1.GetBstrChars((_bstr_t*)b));
 
@@ -127,7 +127,7 @@ public unsafe class Native003ComTests
         for (var i = 0; i < pos.Length; i++)
         {
             *(int*)(v + 16 * i) = pos[i];
-            Module1.hyy((_bstr_t*)(v + 16 * i + 8), "S" + pos[i]);
+            Module1.InitBstrFromString((_bstr_t*)(v + 16 * i + 8), "S" + pos[i]);
         }
         Assert.Equal(new[] { true, false, false, true }, new[]
         {
@@ -140,7 +140,7 @@ public unsafe class Native003ComTests
         var finder = (ForexBoard.SymbolFinder*)Native.Slot();
         Module1.InitSymbolFinder(finder, (_bstr_t*)(v + 8));
         var entry = Native.Zeroed(40);
-        Module1.hyy((_bstr_t*)entry, "S" + int.MinValue);
+        Module1.InitBstrFromString((_bstr_t*)entry, "S" + int.MinValue);
         *(long*)(entry + 32) = 42;
         var copy = Native.Zeroed(40);
         Module1.ConstructSymbolInfoEntry((ForexBoard.SymbolInfo*)copy, (ForexBoard.SymbolInfo*)entry);
@@ -167,7 +167,7 @@ public unsafe class Native003ComTests
         var bytes = new List<byte>();
         var info = Native.Zeroed(16);
         *(int*)info = -7;
-        Module1.hyy((_bstr_t*)(info + 8), "EURUSD");
+        Module1.InitBstrFromString((_bstr_t*)(info + 8), "EURUSD");
         Module1.SaveSymbolInfo((ForexBoard.CFXTSymbolList.TSymbolInfo*)info, (mcstg_helpers.CMCStgSaveArhive*)Archive(bytes));
         var loaded = Native.Zeroed(16);
         Module1.LoadSymbolInfo((ForexBoard.CFXTSymbolList.TSymbolInfo*)loaded, (mcstg_helpers.CMCStgLoadArhive*)Archive(bytes));
@@ -178,7 +178,7 @@ public unsafe class Native003ComTests
         *(byte**)(vector + 24) = *(byte**)(vector + 32) = loaded + 32;
         *(int*)(loaded + 16) = 3;
         Module1.CopyConstructBstr((_bstr_t*)(loaded + 8), (_bstr_t*)(info + 8));
-        Module1.hyy((_bstr_t*)(loaded + 24), "GBPJPY");
+        Module1.InitBstrFromString((_bstr_t*)(loaded + 24), "GBPJPY");
         bytes.Clear();
         Module1.SaveNm((std.ForeachNm*)vector, (mcstg_helpers.CMCStgSaveArhive*)Archive(bytes));
         var back = Native.Zeroed(40);
@@ -188,8 +188,8 @@ public unsafe class Native003ComTests
             (At(back, 24) - (long)items, *(int*)items, Text(items + 8), *(int*)(items + 16), Text(items + 24)));
 
         var names = new[] { "AUD", "EUR", "USD" };
-        var set = Tree(40, 33, (n, i) => Module1.hyy((_bstr_t*)((byte*)n + 24), names[i]));
-        var other = Tree(40, 33, (n, i) => Module1.hyy((_bstr_t*)((byte*)n + 24), "X" + i));
+        var set = Tree(40, 33, (n, i) => Module1.InitBstrFromString((_bstr_t*)((byte*)n + 24), names[i]));
+        var other = Tree(40, 33, (n, i) => Module1.InitBstrFromString((_bstr_t*)((byte*)n + 24), "X" + i));
         bytes.Clear();
         Module1.SaveNo((std.ForeachNo*)set, (mcstg_helpers.CMCStgSaveArhive*)Archive(bytes));
         Module1.LoadSg((std.StoredSymbolSet*)other, (mcstg_helpers.CMCStgLoadArhive*)Archive(bytes));
@@ -257,7 +257,7 @@ public unsafe class Native003ComTests
     public void ProfilesMapFindsByNameAndBoundCallsKeepTheirData()
     {
         var names = new[] { "Alpha", "Beta", "Gamma" };
-        var map = Tree(56, 49, (n, i) => Module1.hyy((_bstr_t*)((byte*)n + 24), names[i]));
+        var map = Tree(56, 49, (n, i) => Module1.InitBstrFromString((_bstr_t*)((byte*)n + 24), names[i]));
         var head = (byte*)At(map, 16);
         byte* beta = (byte*)At(head, 8), gamma = (byte*)At(head, 16);
         var it = (std.ady.iterator*)Native.Zeroed(16);

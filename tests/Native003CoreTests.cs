@@ -19,7 +19,7 @@ public unsafe class Native003CoreTests
     private static _bstr_t* B(string s)
     {
         var p = (_bstr_t*)Native.Slot();
-        return s == null ? p : Module1.hyy(p, s);
+        return s == null ? p : Module1.InitBstrFromString(p, s);
     }
 
     private static int Refs(_bstr_t* b) => *(int*)(*(long*)b + 16);

@@ -459,7 +459,7 @@ public unsafe class Native003UiTests
         string Find(string key)
         {
             var b = (_bstr_t*)Native.Slot();
-            hyy(b, key);
+            InitBstrFromString(b, key);
             InsertStringKeyIterator(map, (std.StringMap.iterator*)it, b);
             return StringConstIteratorsNotEqual((std.StringMap.const_iterator*)it, (std.StringMap.const_iterator*)end) ? new string(GetBstrChars(StringValueToBstr(GetIteratorBase((std.StringMap.iterator*)it)))) : null;
         }

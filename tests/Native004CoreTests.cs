@@ -33,7 +33,7 @@ public unsafe class Native004CoreTests
 
     private static char* W(string s) => (char*)Marshal.StringToHGlobalUni(s);
 
-    private static _bstr_t* B(string s) => s == null ? (_bstr_t*)Native.Slot() : hyy((_bstr_t*)Native.Slot(), s);
+    private static _bstr_t* B(string s) => s == null ? (_bstr_t*)Native.Slot() : InitBstrFromString((_bstr_t*)Native.Slot(), s);
 
     private static byte[] Bytes(byte* p, int n)
     {
@@ -125,7 +125,7 @@ public unsafe class Native004CoreTests
     public void ErrnoBecomesComErrorOrPassesBack()
     {
         Assert.Equal(new[] { 0, 80, EInvalidArg, EInvalidArg, EOutOfMemory, EFail, EFail },
-            new[] { 0, 80, 22, 34, 12, 1, -5 }.Select(e => Hr(() => hxq(e))));
+            new[] { 0, 80, 22, 34, 12, 1, -5 }.Select(e => Hr(() => ThrowOnCrtError(e))));
     }
 
     [Fact]
@@ -135,44 +135,44 @@ public unsafe class Native004CoreTests
         for (var i = 0; i < 8; i++) d[i] = 'x';
         Assert.Equal(0, wmemcpy_s(d, 8, s, 2));
         var two = new string(d, 0, 3);
-        hxs(d, 8, s, -1);
+        CopySimpleStringChars(d, 8, s, -1);
         Assert.Equal(("abx", "abc\0x"), (two, new string(d, 0, 5)));
         Assert.Equal(new[] { 0, EInvalidArg, EInvalidArg, EInvalidArg },
-            new[] { Hr(() => { hxr(d, 3, s, 3); return 0; }), Hr(() => { hxr(d, 2, s, 3); return 0; }),
-                Hr(() => { hxs(d, 3, s, -1); return 0; }), Hr(() => { hxr(null, 3, s, 3); return 0; }) });
+            new[] { Hr(() => { CopyWideCharsChecked(d, 3, s, 3); return 0; }), Hr(() => { CopyWideCharsChecked(d, 2, s, 3); return 0; }),
+                Hr(() => { CopySimpleStringChars(d, 3, s, -1); return 0; }), Hr(() => { CopyWideCharsChecked(null, 3, s, 3); return 0; }) });
     }
 
     [Fact]
     public void CStringDataIsSharedCountedAndSized()
     {
         long* a = Native.Slot(), b = Native.Slot();
-        hxg((ATL.ty*)a);
-        var nil = (long)hxf() + 8;
-        Assert.Equal((nil, nil + 24), ((long)hyj((ATL.tw*)a), *a));
-        char* p = hxp((ATL.tw*)a, 5);
+        InitEmptyCString((ATL.ty*)a);
+        var nil = (long)GetDefaultStringManager() + 8;
+        Assert.Equal((nil, nil + 24), ((long)GetSimpleStringData((ATL.tw*)a), *a));
+        char* p = GetSimpleStringBufferForWrite((ATL.tw*)a, 5);
         for (var i = 0; i < 5; i++) p[i] = "hello"[i];
-        hxu((ATL.tw*)a, 4);
-        var d = (int*)hyj((ATL.tw*)a);
-        hxe((ATL.tw*)b, (ATL.tw*)a);
+        ChangeSimpleStringLength((ATL.tw*)a, 4);
+        var d = (int*)GetSimpleStringData((ATL.tw*)a);
+        CopySimpleString((ATL.tw*)b, (ATL.tw*)a);
         var shared = (*b == *a, d[4]);
-        hyl((ATL.tw*)b);
+        DestroySimpleString((ATL.tw*)b);
         Assert.Equal(((true, 2), 1, 4, "hell"), (shared, d[4], d[2], new string(p)));
-        Assert.Equal(EInvalidArg, Hr(() => { hxu((ATL.tw*)a, 100); return 0; }));
-        hyl((ATL.tw*)a);
+        Assert.Equal(EInvalidArg, Hr(() => { ChangeSimpleStringLength((ATL.tw*)a, 100); return 0; }));
+        DestroySimpleString((ATL.tw*)a);
     }
 
     [Fact]
     public void StringResourcesAreFoundByBlock()
     {
         long* res = Native.Slot(), none = Native.Slot(1);
-        hxx((common_res.CCommonRes*)res, W(ResourceFile()));
-        hxx((common_res.CCommonRes*)none, W("missing004"));
-        var h = hxw((common_res.CCommonRes*)res);
-        var hi = (ushort*)hxi(h, 37);
+        LoadCommonResLibrary((common_res.CCommonRes*)res, W(ResourceFile()));
+        LoadCommonResLibrary((common_res.CCommonRes*)none, W("missing004"));
+        var h = GetCommonResModule((common_res.CCommonRes*)res);
+        var hi = (ushort*)FindStringResourceImage(h, 37);
         Assert.Equal((2, "Hi"), (hi[0], new string((char*)hi + 1, 0, 2)));
-        Assert.Equal((long)hi, (long)hxi(h, 37 + (1u << 20)));
-        Assert.Equal(new long[] { 0, 0, 0, 0 }, new[] { (long)hxi(h, 36), (long)hxi(h, 38), (long)hxi(h, 15), (long)hxw((common_res.CCommonRes*)none) });
-        hxy((common_res.CCommonRes*)res);
+        Assert.Equal((long)hi, (long)FindStringResourceImage(h, 37 + (1u << 20)));
+        Assert.Equal(new long[] { 0, 0, 0, 0 }, new[] { (long)FindStringResourceImage(h, 36), (long)FindStringResourceImage(h, 38), (long)FindStringResourceImage(h, 15), (long)GetCommonResModule((common_res.CCommonRes*)none) });
+        FreeCommonResLibrary((common_res.CCommonRes*)res);
     }
 
     [Fact]
@@ -180,26 +180,26 @@ public unsafe class Native004CoreTests
     {
         var path = W(ResourceFile());
         long* a = Native.Slot(), b = Native.Slot();
-        hxx((common_res.CCommonRes*)a, path);
-        hxx((common_res.CCommonRes*)b, path);
+        LoadCommonResLibrary((common_res.CCommonRes*)a, path);
+        LoadCommonResLibrary((common_res.CCommonRes*)b, path);
         Assert.Equal(*a, *b);
-        hxy((common_res.CCommonRes*)a);
-        hxy((common_res.CCommonRes*)a);
-        Assert.Equal(0L, (long)hxw((common_res.CCommonRes*)a));
-        Assert.NotEqual(0L, (long)hxi(hxw((common_res.CCommonRes*)b), 37));
-        hxy((common_res.CCommonRes*)b);
+        FreeCommonResLibrary((common_res.CCommonRes*)a);
+        FreeCommonResLibrary((common_res.CCommonRes*)a);
+        Assert.Equal(0L, (long)GetCommonResModule((common_res.CCommonRes*)a));
+        Assert.NotEqual(0L, (long)FindStringResourceImage(GetCommonResModule((common_res.CCommonRes*)b), 37));
+        FreeCommonResLibrary((common_res.CCommonRes*)b);
         Assert.Equal(0L, *b);
     }
 
     [Fact]
     public void CheckedArithmeticCopiesRejectOverflow()
     {
-        foreach (CheckedFn add in new CheckedFn[] { ggw, hqs, iae, iwj })
+        foreach (CheckedFn add in new CheckedFn[] { TryAddUint, AddUintWithOverflowCheck, TryAddUInt32, TryAddUnsignedInt })
         {
             uint r = 7;
             Assert.Equal((-1, -1, 7u, 0, 3u), (add(uint.MaxValue, 1, &r), add(uint.MaxValue, 2, &r), r, add(1, 2, &r), r));
         }
-        foreach (CheckedFn mul in new CheckedFn[] { ggx, hqt, iaf, iwk })
+        foreach (CheckedFn mul in new CheckedFn[] { TryMultiplyUint, MultiplyUintWithOverflowCheck, TryMultiplyUInt32, TryMultiplyUnsignedInt })
         {
             uint r = 7;
             Assert.Equal((-1, -1, 7u, 0, 4294901760u), (mul(65536, 65536, &r), mul(70000, 70000, &r), r, mul(65536, 65535, &r), r));
@@ -210,7 +210,7 @@ public unsafe class Native004CoreTests
     public void DoublesAreNearlyEqualWithinAnAbsoluteTolerance()
     {
         double a = 1, b = 1 + 1e-13, c = 1e6, d = 1e6 + 1e-9;
-        Assert.Equal((true, false), (icp(&a, &b), icp(&c, &d)));
+        Assert.Equal((true, false), (AreDoublesNearlyEqual(&a, &b), AreDoublesNearlyEqual(&c, &d)));
     }
 
     [Fact]
@@ -218,32 +218,32 @@ public unsafe class Native004CoreTests
     {
         _bstr_t* none = B(null), empty = B(""), abc = B("abc"), abd = B("abd");
         var nullData = (_bstr_t.Data_t*)Native.Slot();
-        Assert.Equal((0u, 0u, 3u, 0L), (ggv(none), ggu(nullData), ggv(abc), (long)ggy(none)));
-        Assert.Equal("abc", new string(ggy(abc)));
-        Assert.Equal(new[] { 0, 0, 0, 0, -1, 1, 0 }, new[] { hyv(none, none), hyv(abc, abc), hyv(none, empty), hyv(empty, none), hyv(none, abc), hyv(abc, none), Math.Sign(hyv(abc, abd)) + 1 });
-        Assert.Equal((true, false, false, true), (hyw(none, empty), hyq(none, empty), hyw(abc, abd), hyq(abc, abd)));
+        Assert.Equal((0u, 0u, 3u, 0L), (GetBstrLength(none), GetBstrDataLength(nullData), GetBstrLength(abc), (long)GetBstrWideString(none)));
+        Assert.Equal("abc", new string(GetBstrWideString(abc)));
+        Assert.Equal(new[] { 0, 0, 0, 0, -1, 1, 0 }, new[] { CompareBstrs(none, none), CompareBstrs(abc, abc), CompareBstrs(none, empty), CompareBstrs(empty, none), CompareBstrs(none, abc), CompareBstrs(abc, none), Math.Sign(CompareBstrs(abc, abd)) + 1 });
+        Assert.Equal((true, false, false, true), (AreBstrsEqual(none, empty), AreBstrsNotEqual(none, empty), AreBstrsEqual(abc, abd), AreBstrsNotEqual(abc, abd)));
         var odd = Native.Slot((long)SysAllocStringByteLen((long)W("a\0b"), 3));
-        var copy = hys((_bstr_t.Data_t*)odd);
-        Assert.Equal((3u, 'a', '\0', true, 0L), (SysStringByteLen((long)copy), copy[0], copy[1], (long)copy != *odd, (long)hys(nullData)));
-        Assert.Equal(("", "a\0b"), (iwi((char*)null), iwi((char*)Marshal.StringToBSTR("a\0b"))));
+        var copy = DuplicateBstrData((_bstr_t.Data_t*)odd);
+        Assert.Equal((3u, 'a', '\0', true, 0L), (SysStringByteLen((long)copy), copy[0], copy[1], (long)copy != *odd, (long)DuplicateBstrData(nullData)));
+        Assert.Equal(("", "a\0b"), (ConvertBstrToString((char*)null), ConvertBstrToString((char*)Marshal.StringToBSTR("a\0b"))));
     }
 
     [Fact]
     public void VariantsChangeTypeAndCopy()
     {
-        Assert.Equal((0, EFail), (Hr(() => { gen(1); return 0; }), Hr(() => { gen(EFail); return 0; })));
+        Assert.Equal((0, EFail), (Hr(() => { ThrowOnFailedHresult(1); return 0; }), Hr(() => { ThrowOnFailedHresult(EFail); return 0; })));
         byte* v = Native.Zeroed(24), d = Native.Zeroed(24);
         *(ushort*)v = 3;
         *(int*)(v + 8) = 5;
-        geo((_variant_t*)v, 8, null);
-        geo((_variant_t*)d, 3, (_variant_t*)v);
+        ChangeVariantType((_variant_t*)v, 8, null);
+        ChangeVariantType((_variant_t*)d, 3, (_variant_t*)v);
         Assert.Equal((8, "5", 3, 5), (*(ushort*)v, BstrToString(*(long*)(v + 8)), *(ushort*)d, *(int*)(d + 8)));
         *(long*)(v + 8) = StringToBstr("x");
-        Assert.Equal(-2147352571, Hr(() => { geo((_variant_t*)d, 3, (_variant_t*)v); return 0; }));
+        Assert.Equal(-2147352571, Hr(() => { ChangeVariantType((_variant_t*)d, 3, (_variant_t*)v); return 0; }));
         var f = new FakeCom();
         *(ushort*)d = 13;
         *(long*)(d + 8) = f.Address;
-        gfn((_variant_t*)d, (_variant_t*)v);
+        InitVariantFromCopy((_variant_t*)d, (_variant_t*)v);
         Assert.Equal((1, 8, "x", true), (f.Refs, *(ushort*)d, BstrToString(*(long*)(d + 8)), *(long*)(d + 8) != *(long*)(v + 8)));
     }
 
@@ -255,16 +255,16 @@ public unsafe class Native004CoreTests
         var fw = (ATL.fw*)w;
         var v = (tagVARIANT*)Native.Zeroed(24);
         int one = 1, two = 2;
-        Assert.Equal((12, 0, 20, -2147352565), (gex(fw), gff(fw, &one, v), *(int*)((byte*)v + 8), gff(fw, &two, v)));
-        Assert.Equal((-2147418113, (long)a), (gez(fw), *w));
-        gfa(fw);
-        gfa(fw);
-        Assert.Equal((-2147352563, (long)a, 1), (gez(fw), *w, *(int*)(a + 8)));
-        Assert.Equal(((long)a, 0L, 0), ((long)gej(fw), *w, *(int*)(a + 8)));
-        Assert.Equal(0, gez(fw));
+        Assert.Equal((12, 0, 20, -2147352565), (GetSafeArrayElementType(fw), GetSafeArrayElement(fw, &one, v), *(int*)((byte*)v + 8), GetSafeArrayElement(fw, &two, v)));
+        Assert.Equal((-2147418113, (long)a), (UnlockDestroyAndClearSafeArray(fw), *w));
+        AcquireSafeArrayLock(fw);
+        AcquireSafeArrayLock(fw);
+        Assert.Equal((-2147352563, (long)a, 1), (UnlockDestroyAndClearSafeArray(fw), *w, *(int*)(a + 8)));
+        Assert.Equal(((long)a, 0L, 0), ((long)UnlockAndDetachSafeArray(fw), *w, *(int*)(a + 8)));
+        Assert.Equal(0, UnlockDestroyAndClearSafeArray(fw));
         *w = (long)a;
-        gfa(fw);
-        Assert.Equal((0, 0L), (gez(fw), *w));
+        AcquireSafeArrayLock(fw);
+        Assert.Equal((0, 0L), (UnlockDestroyAndClearSafeArray(fw), *w));
     }
 
     [Fact]
@@ -273,14 +273,14 @@ public unsafe class Native004CoreTests
         FakeCom a = new FakeCom(), b = new FakeCom(), none = new FakeCom();
         none.Answers.Clear();
         long* s = Native.Slot(), t = Native.Slot(), c = Native.Slot(99);
-        Assert.Equal((EPointer, EPointer, 1), (Hr(() => (int)gcm((bw*)s)), Hr(() => gdd((bw*)s, 1) ? 1 : 0), gdd((bw*)s, 0) ? 1 : 0));
-        hme((bw*)s, (ATL.rp*)a.Pointer);
-        hme((bw*)t, (ATL.rp*)none.Pointer);
-        Assert.Equal((a.Address, 2, 0L), ((long)gcm((bw*)s), a.Refs, *t));
-        Assert.Equal((-2147221164, 0L), (Hr(() => { hhf((ct*)c, (_GUID*)Native.Zeroed(16), null, 1); return 0; }), *c));
-        hng((bw*)s, (IUnknown*)b.Pointer);
+        Assert.Equal((EPointer, EPointer, 1), (Hr(() => (int)GetUnknownPtrChecked((bw*)s)), Hr(() => IsUnknownPtrNull((bw*)s, 1) ? 1 : 0), IsUnknownPtrNull((bw*)s, 0) ? 1 : 0));
+        InitUnknownPtrFromUserSinkHelperObject((bw*)s, (ATL.rp*)a.Pointer);
+        InitUnknownPtrFromUserSinkHelperObject((bw*)t, (ATL.rp*)none.Pointer);
+        Assert.Equal((a.Address, 2, 0L), ((long)GetUnknownPtrChecked((bw*)s), a.Refs, *t));
+        Assert.Equal((-2147221164, 0L), (Hr(() => { InitManagePriceSeriesPtrFromClsid((ct*)c, (_GUID*)Native.Zeroed(16), null, 1); return 0; }), *c));
+        AttachUnknownPtr((bw*)s, (IUnknown*)b.Pointer);
         Assert.Equal((1, 1, b.Address), (a.Refs, b.Refs, *s));
-        hia((bw*)s);
+        ReleaseAndGetUnknownPtrAddress((bw*)s);
         Assert.Equal((0, 0L), (b.Refs, *s));
     }
 
@@ -289,7 +289,7 @@ public unsafe class Native004CoreTests
     {
         var f = new FakeCom();
         long* p = Native.Slot(f.Address), q = Native.Slot(7);
-        Assert.Equal((f.Address, 0L, 1, 7L, 0L), ((long)ive((ATL.pn*)p), *p, f.Refs, (long)ivq((ATL.CComBSTR*)q), *q));
+        Assert.Equal((f.Address, 0L, 1, 7L, 0L), ((long)DetachTypeInfoComPtr((ATL.pn*)p), *p, f.Refs, (long)DetachComBstr((ATL.CComBSTR*)q), *q));
     }
 
     [Fact]
@@ -297,14 +297,14 @@ public unsafe class Native004CoreTests
     {
         var f = new FakeCom();
         long* x = Native.Slot(), y = Native.Slot(), z = Native.Slot();
-        idb((wa*)x, (sink*)f.Pointer, false);
-        idb((wa*)y, null, true);
+        InitSinkIntrusivePtr((wa*)x, (sink*)f.Pointer, false);
+        InitSinkIntrusivePtr((wa*)y, null, true);
         var adopted = (f.Refs, *x, *y);
-        idb((wa*)z, (wa*)x);
+        CopySinkIntrusivePtr((wa*)z, (wa*)x);
         var copied = f.Refs;
-        iib((wa*)x, (wa*)y);
+        SwapSinkIntrusivePtrs((wa*)x, (wa*)y);
         var swapped = (f.Refs, *x, *y);
-        idc((wa*)z);
+        DestroySinkIntrusivePtr((wa*)z);
         Assert.Equal(((1, f.Address, 0L), 2, (2, 0L, f.Address), 1, f.Address), (adopted, copied, swapped, f.Refs, *z));
     }
 
@@ -318,12 +318,12 @@ public unsafe class Native004CoreTests
         pi[0] = (long)vtbl;
         pi[1] = 1L | 1L << 32;
         long* live = Native.Slot((long)pi);
-        geb((boost.detail.shared_count*)copy, (boost.detail.shared_count*)empty);
+        CopySharedCount((boost.detail.shared_count*)copy, (boost.detail.shared_count*)empty);
         var fromEmpty = *copy;
-        geb((boost.detail.shared_count*)copy, (boost.detail.shared_count*)live);
-        gec((boost.detail.weak_count*)empty);
-        gec((boost.detail.weak_count*)live);
-        Assert.Equal((0L, (long)pi, 0, 2, 1), (fromEmpty, *copy, gee((boost.detail.weak_count*)empty), gee((boost.detail.weak_count*)live), destroyed));
+        CopySharedCount((boost.detail.shared_count*)copy, (boost.detail.shared_count*)live);
+        DestroyWeakCount((boost.detail.weak_count*)empty);
+        DestroyWeakCount((boost.detail.weak_count*)live);
+        Assert.Equal((0L, (long)pi, 0, 2, 1), (fromEmpty, *copy, GetWeakCountUseCount((boost.detail.weak_count*)empty), GetWeakCountUseCount((boost.detail.weak_count*)live), destroyed));
     }
 
     [Fact]
@@ -331,21 +331,21 @@ public unsafe class Native004CoreTests
     {
         byte* cs = Native.Zeroed(48), auto = Native.Zeroed(48);
         for (var i = 0; i < 48; i++) cs[i] = auto[i] = 0xFF;
-        hqm((ATL.CComCriticalSection*)cs);
-        hns((ATL.CComAutoDeleteCriticalSection*)auto);
+        ZeroComCriticalSection((ATL.CComCriticalSection*)cs);
+        InitAutoDeleteCriticalSection((ATL.CComAutoDeleteCriticalSection*)auto);
         Assert.Equal(new byte[40].Concat(Enumerable.Repeat((byte)0xFF, 8)), Bytes(cs, 48));
         Assert.Equal(new byte[41], Bytes(auto, 41));
         long* guard = Native.Slot();
         var results = new List<int>();
-        hhs((CritSecHelper.mr*)guard, (ATL.CComAutoCriticalSection*)cs);
-        var other = new Thread(() => { results.Add(hqz((ATL.CComCriticalSection*)cs)); results.Add(hqy((ATL.CComCriticalSection*)cs)); });
+        AcquireCritSecHelperGuard((CritSecHelper.mr*)guard, (ATL.CComAutoCriticalSection*)cs);
+        var other = new Thread(() => { results.Add(LockComCriticalSection((ATL.CComCriticalSection*)cs)); results.Add(UnlockComCriticalSection((ATL.CComCriticalSection*)cs)); });
         other.Start();
         var early = other.Join(200);
-        hht((CritSecHelper.mr*)guard);
+        ReleaseCritSecHelperGuard((CritSecHelper.mr*)guard);
         other.Join();
         auto[40] = 1;
-        hog((ATL.CComAutoDeleteCriticalSection*)auto);
-        Assert.Equal((false, "0,0", 0, 0), (early, string.Join(",", results), geg((ATL.CComCriticalSection*)cs), (int)auto[40]));
+        DestroyAutoDeleteCriticalSection((ATL.CComAutoDeleteCriticalSection*)auto);
+        Assert.Equal((false, "0,0", 0, 0), (early, string.Join(",", results), DeleteComCriticalSection((ATL.CComCriticalSection*)cs), (int)auto[40]));
     }
 
     [Fact]
@@ -354,11 +354,11 @@ public unsafe class Native004CoreTests
         var f = new FakeCom();
         void* ppv;
         var unknown = new Guid("00000000-0000-0000-C000-000000000046");
-        var found = (hqr((void*)f.Pointer, hma(), hmx(), &ppv), (long)ppv);
-        var viaUnknown = hqr((void*)f.Pointer, hma(), (_GUID*)&unknown, &ppv);
-        var missing = (hqr((void*)f.Pointer, hma(), ist(), &ppv), (long)ppv);
+        var found = (QueryComObjectRootInterface((void*)f.Pointer, GetUserSinkComMap(), GetUuidOfUserSink(), &ppv), (long)ppv);
+        var viaUnknown = QueryComObjectRootInterface((void*)f.Pointer, GetUserSinkComMap(), (_GUID*)&unknown, &ppv);
+        var missing = (QueryComObjectRootInterface((void*)f.Pointer, GetUserSinkComMap(), GetUuidOfDispatch(), &ppv), (long)ppv);
         var count = (int*)Native.Slot(1);
-        Assert.Equal(((0, f.Address), 0, (-2147467262, 0L), 3, 2u, 1u), (found, viaUnknown, missing, f.Refs, hli((ATL.mg*)count), hlj((ATL.mg*)count)));
+        Assert.Equal(((0, f.Address), 0, (-2147467262, 0L), 3, 2u, 1u), (found, viaUnknown, missing, f.Refs, AddRefMultiThreadObjectRoot((ATL.mg*)count), ReleaseMultiThreadObjectRoot((ATL.mg*)count)));
     }
 
     [Fact]
@@ -367,18 +367,18 @@ public unsafe class Native004CoreTests
         var count = Native.Slot(25000);
         ann |= 1;
         ano = 10000000;
-        var ms = ggb((BugSlayerUtil.PerfomanceCounter*)count);
+        var ms = GetPerformanceCounterMilliseconds((BugSlayerUtil.PerfomanceCounter*)count);
         ann &= ~1u;
-        ggb((BugSlayerUtil.PerfomanceCounter*)count);
+        GetPerformanceCounterMilliseconds((BugSlayerUtil.PerfomanceCounter*)count);
         Assert.Equal((2.5, Stopwatch.Frequency, 1u), (ms, ano, ann & 1));
     }
 
     [Fact]
     public void CrtMemoryIsGivenAndFreed()
     {
-        foreach (var free in new Action<long>[] { p => hok((void*)p), p => hoo((void*)p), p => iuh((void*)p) })
+        foreach (var free in new Action<long>[] { p => FreeCrtMemory((void*)p), p => ReleaseCrtMemory((void*)p), p => FreeWithCrt((void*)p) })
         {
-            var p = (long)hop(16);
+            var p = (long)AllocateWithCrt(16);
             Assert.NotEqual(0L, p);
             free(p);
         }
@@ -426,18 +426,18 @@ public unsafe class Native004CoreTests
     {
         long* vr = Tree(48, 41, 20, 10, 30), vs = Tree(40, 33, 20, 10, 30), vu = Tree(64, 57, 20, 10, 30);
         var name = B("n");
-        ggn((_bstr_t*)(Root(vr) + 32), name);
-        Assert.Equal(Lower, Finds(vr, (k, it) => ifz((std.vr*)vr, (std.vr.iterator*)it, (int*)k)));
+        InitBstrFromCopy((_bstr_t*)(Root(vr) + 32), name);
+        Assert.Equal(Lower, Finds(vr, (k, it) => FindLowerBoundInExchangeMap((std.vr*)vr, (std.vr.iterator*)it, (int*)k)));
         Assert.Equal(Lower, Finds(vs, (k, it) => igk((std.vs*)vs, (std.vs.iterator*)it, (int*)k)));
         Assert.Equal(Lower, Finds(vu, (k, it) => igu((std.vu*)vu, (std.vu.iterator*)it, (int*)k)));
-        Assert.Equal(Keys, Walk(vr, it => idm((std.vr*)vr, (std.vr.iterator*)it), it => imw((std.vr.iterator*)it),
-            (a, b) => ied((std.vr.const_iterator*)a, (std.vr.const_iterator*)b), a => (long)igz((std.vr.iterator*)a)));
+        Assert.Equal(Keys, Walk(vr, it => BeginExchangeMapIterator((std.vr*)vr, (std.vr.iterator*)it), it => IncrementExchangeMapIterator((std.vr.iterator*)it),
+            (a, b) => IsNotEqualExchangeMapIterator((std.vr.const_iterator*)a, (std.vr.const_iterator*)b), a => (long)GetExchangeMapIteratorValue((std.vr.iterator*)a)));
         Assert.Equal(Keys, Walk(vs, it => ijj((std.vs*)vs, (std.vs.iterator*)it), it => inb((std.vs.iterator*)it),
             (a, b) => inc((std.vs.const_iterator*)a, (std.vs.const_iterator*)b), a => (long)ihp((std.vs.iterator*)a)));
         Assert.Equal(Keys, Walk(vu, it => ikb((std.vu*)vu, (std.vu.iterator*)it), it => inf((std.vu.iterator*)it),
             (a, b) => ing((std.vu.const_iterator*)a, (std.vu.const_iterator*)b), a => (long)iht((std.vu.iterator*)a)));
         var shared = Refs(name);
-        ibj((vw*)vr);
+        DestroyExchangeMap((vw*)vr);
         ibk((vx*)vs);
         ibl((vy*)vu);
         Assert.Equal((2, 1, 0L, 0L, 0L), (shared, Refs(name), vr[2], vs[2], vu[2]));
@@ -447,27 +447,27 @@ public unsafe class Native004CoreTests
     public void SymbolInfoRecordsCopyDestructAndGrow()
     {
         var src = Native.Zeroed(96);
-        for (var i = 0; i < 4; i++) hyy((_bstr_t*)(src + 8 * i), "s" + i);
+        for (var i = 0; i < 4; i++) InitBstrFromString((_bstr_t*)(src + 8 * i), "s" + i);
         for (var i = 32; i < 96; i++) src[i] = (byte)i;
         byte* dst = Native.Zeroed(96), heap = (byte*)@new(96);
         int[] RefsOf() => Enumerable.Range(0, 4).Select(i => Refs(src + 8 * i)).ToArray();
-        itp((raw_symbol_info*)dst, (raw_symbol_info*)src);
-        itp((raw_symbol_info*)heap, (raw_symbol_info*)src);
+        PlaceRawSymbolInfoCopy((raw_symbol_info*)dst, (raw_symbol_info*)src);
+        PlaceRawSymbolInfoCopy((raw_symbol_info*)heap, (raw_symbol_info*)src);
         var copied = (RefsOf().Sum(), *(long*)dst == *(long*)src, Enumerable.Range(32, 64).All(i => dst[i] == i));
-        itq((raw_symbol_info*)dst);
-        itr((raw_symbol_info*)heap, 1);
+        DestroyRawSymbolInfoInPlace((raw_symbol_info*)dst);
+        DestroyRawSymbolInfoAndMaybeFree((raw_symbol_info*)heap, 1);
         var destructed = (RefsOf().Sum(), *(long*)dst);
-        var block = (byte*)iil(null, 2);
-        var last = (byte*)itn((raw_symbol_info*)src, (raw_symbol_info*)(src + 96), (raw_symbol_info*)block, null, default, default);
-        itn((raw_symbol_info*)src, (raw_symbol_info*)(src + 96), (raw_symbol_info*)last, null, default, default);
+        var block = (byte*)AllocateRawSymbolInfos(null, 2);
+        var last = (byte*)MoveRawSymbolInfoRange((raw_symbol_info*)src, (raw_symbol_info*)(src + 96), (raw_symbol_info*)block, null, default, default);
+        MoveRawSymbolInfoRange((raw_symbol_info*)src, (raw_symbol_info*)(src + 96), (raw_symbol_info*)last, null, default, default);
         var afterCopy = RefsOf().Sum();
         long* it = stackalloc long[2], end = stackalloc long[2];
-        ikr((std.vv*)it, (raw_symbol_info*)block, (std._Container_base_aux*)Native.Slot());
-        ikr((std.vv*)end, (raw_symbol_info*)(block + 192), (std._Container_base_aux*)Native.Slot());
+        InitRawSymbolInfoVectorIterator((std.vv*)it, (raw_symbol_info*)block, (std._Container_base_aux*)Native.Slot());
+        InitRawSymbolInfoVectorIterator((std.vv*)end, (raw_symbol_info*)(block + 192), (std._Container_base_aux*)Native.Slot());
         var seen = 0;
-        for (; ioj((std.vq*)it, (std.vq*)end); iqw((std.vv*)it), seen++) isc(null, iqv((std.vv*)it));
+        for (; IsNotEqualRawSymbolInfoVectorIterator((std.vq*)it, (std.vq*)end); IncrementRawSymbolInfoVectorIterator((std.vv*)it), seen++) DestroyRawSymbolInfo(null, DereferenceRawSymbolInfoVectorIterator((std.vv*)it));
         var grown = (last - block, afterCopy, RefsOf().Sum(), seen);
-        iik(null, (raw_symbol_info*)block, 2);
+        DeallocateRawSymbolInfos(null, (raw_symbol_info*)block, 2);
         Assert.Equal(((12, true, true), (4, 0L), (96L, 12, 4, 2)), (copied, destructed, grown));
     }
 }

@@ -20,7 +20,7 @@ public unsafe class Native004LoaderTests
     {
     }
 
-    private static _bstr_t* B(string s) => Module1.hyy((_bstr_t*)Native.Slot(), s);
+    private static _bstr_t* B(string s) => Module1.InitBstrFromString((_bstr_t*)Native.Slot(), s);
 
     private static int Refs(_bstr_t* b) => *(int*)(*(long*)b + 16);
 
@@ -52,12 +52,12 @@ public unsafe class Native004LoaderTests
         var nodes = new List<long>();
         for (var i = 0; names[i] != null; i++)
         {
-            var n = (long*)Module1.ins(null, 1);
+            var n = (long*)Module1.AllocateExchangeMapNodes(null, 1);
             *(int*)(n + 3) = i + 1;
-            Module1.ggn((_bstr_t*)(n + 4), names[i]);
+            Module1.InitBstrFromCopy((_bstr_t*)(n + 4), names[i]);
             nodes.Add((long)n);
         }
-        Chain(s + 5, (long)Module1.ins(null, 1), 41, nodes.ToArray());
+        Chain(s + 5, (long)Module1.AllocateExchangeMapNodes(null, 1), 41, nodes.ToArray());
         Chain(s + 9, (long)Module1.iqi(1, 0), 33);
         Chain(s + 13, (long)Module1.iqm(1, 0), 57);
         return s;
@@ -67,7 +67,7 @@ public unsafe class Native004LoaderTests
     public void DataFeedRuleLoadsAllButThreeNamedFeedsFromTheServer()
     {
         var feeds = new[] { "Free Quotes", "ASCII Mapping", "Quik", "quik", "Quik ", null, "eSignal" };
-        var load = feeds.Select(f => Module1.htk(new PowerLanguage.InstrumentDataRequest { DataFeed = f }));
+        var load = feeds.Select(f => Module1.MustLoadFromServer(new PowerLanguage.InstrumentDataRequest { DataFeed = f }));
         Assert.Equal(new[] { false, false, false, true, true, true, true }, load.ToArray());
     }
 
@@ -75,7 +75,7 @@ public unsafe class Native004LoaderTests
     public void ResolutionMappingIsAPlainCast()
     {
         var values = new[] { 0, 7, -1, 1000 };
-        Assert.Equal(values, values.Select(v => (int)Module1.hrd((PowerLanguage.EResolution)v)).ToArray());
+        Assert.Equal(values, values.Select(v => (int)Module1.ConvertToTsResolution((PowerLanguage.EResolution)v)).ToArray());
     }
 
     [Fact]
@@ -86,14 +86,14 @@ public unsafe class Native004LoaderTests
         keep[1] = B("UNDEF");
         keep[2] = B("CME");
         var s = Storage(keep);
-        var rec = (long*)Module1.iil(null, 1);
+        var rec = (long*)Module1.AllocateRawSymbolInfos(null, 1);
         for (var i = 0; i < 12; i++)
         {
             rec[i] = 0;
         }
         for (var i = 0; i < 4; i++)
         {
-            Module1.ggn((_bstr_t*)(rec + i), keep[0]);
+            Module1.InitBstrFromCopy((_bstr_t*)(rec + i), keep[0]);
         }
         s[2] = (long)rec;
         s[3] = s[4] = (long)(rec + 12);
@@ -101,11 +101,11 @@ public unsafe class Native004LoaderTests
         only[0] = keep[0];
         var t = Storage(only);
         var cs = new CSymbolStorageImpl*[] { (CSymbolStorageImpl*)s, (CSymbolStorageImpl*)t };
-        Assert.Equal((1, 3, 2, 2, 1, 0), (Module1.icn(cs[0], "NYSE"), Module1.icn(cs[0], "CME"), Module1.icn(cs[0], "cme"),
-            Module1.icn(cs[0], "LSE"), Module1.icn(cs[1], "NYSE"), Module1.icn(cs[1], "LSE")));
+        Assert.Equal((1, 3, 2, 2, 1, 0), (Module1.FindExchangeIdWithUndefFallback(cs[0], "NYSE"), Module1.FindExchangeIdWithUndefFallback(cs[0], "CME"), Module1.FindExchangeIdWithUndefFallback(cs[0], "cme"),
+            Module1.FindExchangeIdWithUndefFallback(cs[0], "LSE"), Module1.FindExchangeIdWithUndefFallback(cs[1], "NYSE"), Module1.FindExchangeIdWithUndefFallback(cs[1], "LSE")));
         Assert.Equal(7, Refs(keep[0]));
-        Module1.ibx(cs[0]);
-        Module1.ibx(cs[1]);
+        Module1.DestroySymbolStorage(cs[0]);
+        Module1.DestroySymbolStorage(cs[1]);
         Assert.Equal(new long[] { 1, 1, 1, 0, 0, 0, 0, 0 }, new long[] { Refs(keep[0]), Refs(keep[1]), Refs(keep[2]), s[2], s[7], s[11], s[15], t[7] });
     }
 
@@ -124,19 +124,19 @@ public unsafe class Native004LoaderTests
         // A block just freed is the next one of its size handed out on this thread (glibc's cache).
         bool Freed(long* p) => Marshal.AllocHGlobal(1000) == (IntPtr)p;
         long* a = Obj(), b = Obj(), h = Obj(), g = Obj(), pe = (long*)Native.Zeroed(16), ppx = Obj();
-        Module1.gak((boost.bz*)a, 0);
+        Module1.DestroyRequestHandlerSharedPtrAndMaybeFree((boost.bz*)a, 0);
         var aFreed = Freed(a);
-        Module1.gak((boost.bz*)b, 1);
+        Module1.DestroyRequestHandlerSharedPtrAndMaybeFree((boost.bz*)b, 1);
         var bFreed = Freed(b);
-        Module1.gdj(null);
-        Module1.gdl((CRequestHandlerImpl*)h, 0);
+        Module1.CheckedDeleteRequestHandler(null);
+        Module1.DestroyRequestHandlerAndMaybeFree((CRequestHandlerImpl*)h, 0);
         var hFreed = Freed(h);
-        Module1.gdj((CRequestHandlerImpl*)g);
+        Module1.CheckedDeleteRequestHandler((CRequestHandlerImpl*)g);
         var gFreed = Freed(g);
         Assert.Equal((false, true, false, true, 7, 7), (aFreed, bFreed, hFreed, gFreed, pi[2], pi[3]));
         ppx[0] = (long)h;
-        Module1.gcf((boost.bz*)ppx, (CRequestHandlerImpl*)h, null);
-        Module1.gcf((boost.bz*)ppx, (CRequestHandlerImpl*)h, (boost.cl*)pe);
+        Module1.EnableSharedFromThisForRequestHandler((boost.bz*)ppx, (CRequestHandlerImpl*)h, null);
+        Module1.EnableSharedFromThisForRequestHandler((boost.bz*)ppx, (CRequestHandlerImpl*)h, (boost.cl*)pe);
         Assert.Equal(((long)h, (long)pi, 8), (pe[0], pe[1], pi[3]));
     }
 
@@ -147,10 +147,10 @@ public unsafe class Native004LoaderTests
         var f = Native.Slot((long)Native.Fn(new HostFn(p => seen = (long)p)));
         var host = (CDataLoaderHost*)Native.Zeroed(8);
         boost._bi.mb value;
-        Module1.izr(&value, &host);
+        Module1.InitBoundHostValue(&value, &host);
         var bound = (boost._bi.np*)Native.Slot();
-        Module1.izq(bound, value);
-        Module1.jam(bound, default(boost._bi.me), (boost._mfi.mc*)f, null, 0);
+        Module1.InitBoundHostList(bound, value);
+        Module1.CallHostMemberFunctionOnBoundHost(bound, default(boost._bi.me), (boost._mfi.mc*)f, null, 0);
         Assert.Equal((long)host, seen);
     }
 
@@ -164,23 +164,23 @@ public unsafe class Native004LoaderTests
             var hr = qi(o.Pointer, (IntPtr)iid, (IntPtr)(&q));
             return hr < 0 ? (q == null ? hr : 1) : ((IntPtr)q == o.Pointer ? hr : 2);
         }
-        Func<IntPtr, IntPtr, IntPtr, int> info = (p, i, v) => Module1.hra((CRequestInfoWrapper*)p, (_GUID*)i, (void**)v),
-            sink = (p, i, v) => Module1.iaz((sink*)p, (_GUID*)i, (void**)v),
-            sessions = (p, i, v) => Module1.iwt((sessions_sink*)p, (_GUID*)i, (void**)v);
-        var requestInfo = (_GUID*)*(long*)Module1.hrb();
+        Func<IntPtr, IntPtr, IntPtr, int> info = (p, i, v) => Module1.QueryRequestInfoWrapperInterface((CRequestInfoWrapper*)p, (_GUID*)i, (void**)v),
+            sink = (p, i, v) => Module1.QueryInterfaceOfSink((sink*)p, (_GUID*)i, (void**)v),
+            sessions = (p, i, v) => Module1.QuerySessionsSinkInterface((sessions_sink*)p, (_GUID*)i, (void**)v);
+        var requestInfo = (_GUID*)*(long*)Module1.GetRequestInfoComMap();
         Assert.Equal(new[] { 0, 0, ENoInterface, 0, 0, ENoInterface, 0, ENoInterface }, new[]
         {
-            Qi(info, requestInfo), Qi(info, Module1.hnl()), Qi(info, Module1.ist()), Qi(sink, Module1.isr()), Qi(sink, Module1.ist()),
-            Qi(sink, Module1.izb()), Qi(sessions, Module1.ist()), Qi(sessions, Module1.isr()),
+            Qi(info, requestInfo), Qi(info, Module1.GetUuidOfUnknown()), Qi(info, Module1.GetUuidOfDispatch()), Qi(sink, Module1.GetUuidOfStorageNotify()), Qi(sink, Module1.GetUuidOfDispatch()),
+            Qi(sink, Module1.GetUuidOfField()), Qi(sessions, Module1.GetUuidOfDispatch()), Qi(sessions, Module1.GetUuidOfStorageNotify()),
         });
         Assert.Equal(6, o.Refs);
         char* d = (char*)7;
         var wrapper = (CRequestInfoWrapper*)o.Pointer;
-        Assert.Equal((-2147467263, -2147467263, 7L), (Module1.hrq(wrapper, &d), Module1.hrr(wrapper, (char*)Marshal.StringToBSTR("x")), (long)d));
+        Assert.Equal((-2147467263, -2147467263, 7L), (Module1.GetRequestInfoWrapperDescription(wrapper, &d), Module1.PutRequestInfoWrapperDescription(wrapper, (char*)Marshal.StringToBSTR("x")), (long)d));
         uint n = 0;
         var ti = (ITypeInfo*)5;
-        Assert.Equal((EPointer, 0, 1u), (Module1.icv(null, null), Module1.icv(null, &n), n));
-        Assert.Equal((-2147352565, 5L), (Module1.ivu((ATL.CComTypeInfoHolder*)Native.Zeroed(32), 1, 0, &ti), (long)ti));
+        Assert.Equal((EPointer, 0, 1u), (Module1.GetDispatchTypeInfoCount(null, null), Module1.GetDispatchTypeInfoCount(null, &n), n));
+        Assert.Equal((-2147352565, 5L), (Module1.GetTypeInfoFromHolder((ATL.CComTypeInfoHolder*)Native.Zeroed(32), 1, 0, &ti), (long)ti));
     }
 
     [Fact]
@@ -193,27 +193,27 @@ public unsafe class Native004LoaderTests
         for (var i = 0; i < 3; i++)
         {
             var n = (long*)Native.Zeroed(48);
-            Module1.ggn((_bstr_t*)(n + 3), keys[i]);
-            Module1.hdq((boost.mk*)(n + 4), (sessions_sink*)sinkObj.Pointer, true);
+            Module1.InitBstrFromCopy((_bstr_t*)(n + 3), keys[i]);
+            Module1.InitSessionsSinkIntrusivePtr((boost.mk*)(n + 4), (sessions_sink*)sinkObj.Pointer, true);
             nodes[i] = (long)n;
         }
         Chain(map, (long)Native.Zeroed(48), 41, nodes);
         var it = (std.lz.iterator*)Native.Zeroed(16);
         string Find(string k)
         {
-            Module1.iyj((std.lz*)map, it, B(k));
-            return ((long*)it)[1] == map[2] ? null : Module1.iwi(Module1.iyg(((std.mu._Node**)it)[1]));
+            Module1.FindLowerBoundInSessionsMap((std.lz*)map, it, B(k));
+            return ((long*)it)[1] == map[2] ? null : Module1.ConvertBstrToString(Module1.GetSessionsMapNodeKey(((std.mu._Node**)it)[1]));
         }
         Assert.Equal(new[] { "C", "C", null, "A" }, new[] { Find("C"), Find("B"), Find("F"), Find("A") });
         var walked = new List<string>();
-        for (; ((long*)it)[1] != map[2] && walked.Count < 4; Module1.izd(it))
+        for (; ((long*)it)[1] != map[2] && walked.Count < 4; Module1.IncrementSessionsMapIterator(it))
         {
-            walked.Add(Module1.iwi(Module1.iyx(Module1.iyb(it))));
+            walked.Add(Module1.ConvertBstrToString(Module1.GetSessionsMapValueKey(Module1.GetSessionsMapIteratorValuePtr(it))));
         }
         Assert.Equal("A C E", string.Join(" ", walked));
-        bool Less(string x, string y) => Module1.iyk(null, B(x), B(y));
+        bool Less(string x, string y) => Module1.IsSessionsMapKeyLess(null, B(x), B(y));
         Assert.Equal((true, false, false, true, 4), (Less("A", "B"), Less("B", "A"), Less("A", "A"), Less("A", "AB"), sinkObj.Refs));
-        Module1.ixk((std.mf*)map);
+        Module1.DestroySessionsMap((std.mf*)map);
         Assert.Equal((1, 0L, 1, 1, 1), (sinkObj.Refs, map[2], Refs(keys[0]), Refs(keys[1]), Refs(keys[2])));
     }
 
@@ -222,20 +222,20 @@ public unsafe class Native004LoaderTests
     {
         var send = Native.Slot();
         PowerLanguage.PLDataLoader.SendDataDelegate first = () => { }, second = () => { };
-        Module1.hhq((cw*)send, first);
+        Module1.AllocateSendDataDelegateHandle((cw*)send, first);
         var handle = *send;
         var before = GCHandle.FromIntPtr((IntPtr)handle).Target;
-        Module1.hhr((cw*)send, second);
+        Module1.SetSendDataDelegateHandleTarget((cw*)send, second);
         Assert.Equal((handle, (object)first, (object)second), (*send, before, GCHandle.FromIntPtr((IntPtr)handle).Target));
-        Module1.gds((cw*)send);
+        Module1.FreeSendDataDelegateHandle((cw*)send);
         var callbacks = (IntPtr)Native.Slot();
         var cb = new Callback();
-        Module1.idx((wc*)callbacks);
-        Module1.idz((wc*)callbacks, cb);
-        Assert.Same(cb, Module1.iea((wc*)callbacks));
-        Module1.idy((wc*)callbacks);
+        Module1.AllocateSymbolsStorageCallbackHandle((wc*)callbacks);
+        Module1.SetSymbolsStorageCallbackTarget((wc*)callbacks, cb);
+        Assert.Same(cb, Module1.GetSymbolsStorageCallbackTarget((wc*)callbacks));
+        Module1.FreeSymbolsStorageCallbackHandle((wc*)callbacks);
         Assert.Equal((0L, 0L), (*send, *(long*)callbacks));
-        Assert.Throws<InvalidOperationException>(() => Module1.idy((wc*)callbacks));
+        Assert.Throws<InvalidOperationException>(() => Module1.FreeSymbolsStorageCallbackHandle((wc*)callbacks));
     }
 
     [Fact]
@@ -257,19 +257,19 @@ public unsafe class Native004LoaderTests
         }
         bool Filled()
         {
-            Module1.gbd(bars, 5);
-            Module1.gbj(volumes, 7);
-            return Zero((byte*)Module1.gbf(bars), 5 * 92) & Zero((byte*)Module1.gbl(volumes), 7 * 24);
+            Module1.AllocateBarPage(bars, 5);
+            Module1.AllocatePriceVolumePage(volumes, 7);
+            return Zero((byte*)Module1.GetBarPageRecords(bars), 5 * 92) & Zero((byte*)Module1.GetPriceVolumePageRecords(volumes), 7 * 24);
         }
         var filled = Filled();
-        Module1.gbe(bars);
-        Module1.gbk(volumes);
+        Module1.FreeBarPage(bars);
+        Module1.FreePriceVolumePage(volumes);
         filled &= Filled();
         Module1.SetLastError(0);
-        Module1.gbe(bars);
-        Module1.gbk(volumes);
+        Module1.FreeBarPage(bars);
+        Module1.FreePriceVolumePage(volumes);
         var released = Module1.GetLastError();
-        Module1.gbe(bars);
+        Module1.FreeBarPage(bars);
         Assert.Equal((true, 0u, 87u), (filled, released, Module1.GetLastError()));
     }
 
@@ -292,13 +292,13 @@ public unsafe class Native004LoaderTests
     public void DayNumberAndSecondOfDaySetTheTicks()
     {
         long t1 = Off + Day * 3 / 2, t2 = Off - Day / 2, t3 = Off + Day / 2, neg = -Day / 4;
-        Assert.Equal((1, 1, 0, Day / 2, -Day / 4), (Module1.hyz((SDateTime*)&t1), Module1.hza((SDateTime*)&t1), Module1.hyz((SDateTime*)&t2),
-            Module1.hzb(null, &t3), Module1.hzb(null, &neg)));
-        Module1.hzc((SDateTime*)&t3, 1);
+        Assert.Equal((1, 1, 0, Day / 2, -Day / 4), (Module1.GetDateTimeDayNumber((SDateTime*)&t1), Module1.GetDateTimeDay((SDateTime*)&t1), Module1.GetDateTimeDayNumber((SDateTime*)&t2),
+            Module1.GetDateTimeTicksOfDay(null, &t3), Module1.GetDateTimeTicksOfDay(null, &neg)));
+        Module1.SetDateTimeDayNumber((SDateTime*)&t3, 1);
         long Seconds(int s)
         {
             var t = Off + Day + 7 * 3600 * Sec;
-            Module1.hzn((SDateTime*)&t, &s);
+            Module1.SetDateTimeTimeOfDay((SDateTime*)&t, &s);
             return t;
         }
         Assert.Equal(new[] { Off + Day * 3 / 2, Off + Day + 3600 * Sec, Off + 2 * Day, Off + Day - Sec },
@@ -309,14 +309,14 @@ public unsafe class Native004LoaderTests
     public void CalendarDatesBuildTicksAndDayNumbers()
     {
         var t = Off + Day / 4;
-        Module1.hzl((SDateTime*)&t, 2024, 1, 1);
+        Module1.SetDateTimeYearMonthDay((SDateTime*)&t, 2024, 1, 1);
         var u = Off;
-        Module1.iad((SDateTime*)&u, 2023, 12, 31, 13, 14, 15, 16);
+        Module1.SetDateTimeFromParts((SDateTime*)&u, 2023, 12, 31, 13, 14, 15, 16);
         int Days(short y, short m, short d)
         {
             var date = stackalloc short[] { y, m, d };
             var n = -1;
-            return Module1.hzj((TDate*)date, &n) ? n : -n;
+            return Module1.GetDayNumberOfDate((TDate*)date, &n) ? n : -n;
         }
         Assert.Equal((new DateTime(2024, 1, 1, 6, 0, 0).Ticks, new DateTime(2023, 12, 31, 13, 14, 15, 16).Ticks, 45292, 1),
             (t, u, Days(2024, 1, 1), Days(2023, 2, 29)));
@@ -329,11 +329,11 @@ public unsafe class Native004LoaderTests
         {
             short s = (short)x;
             int lo = 1, hi = 12;
-            return new[] { Module1.hzd(&s, (EMonth*)&lo, (EMonth*)&hi), Module1.hze(&s, &lo, &hi), Module1.hzf(&x, (EMonth*)&lo, (EMonth*)&hi), Module1.hzo(&x, &lo, &hi) };
+            return new[] { Module1.IsShortWithinMonthRange(&s, (EMonth*)&lo, (EMonth*)&hi), Module1.IsShortWithinIntRange(&s, &lo, &hi), Module1.IsIntWithinMonthRange(&x, (EMonth*)&lo, (EMonth*)&hi), Module1.IsIntWithinRange(&x, &lo, &hi) };
         }
         Assert.Equal(new[] { false, true, true, false }, new[] { 0, 1, 12, 13 }.Select(x => Checks(x).Distinct().Single()).ToArray());
-        Assert.Equal(new[] { false, true, true, false }, new[] { 1900, 2000, 2024, 2023 }.Select(Module1.hzh).ToArray());
-        bool In(long v, long from, long to) => Module1.gan((SDateTime*)&v, (SDateTime*)&from, (SDateTime*)&to);
+        Assert.Equal(new[] { false, true, true, false }, new[] { 1900, 2000, 2024, 2023 }.Select(Module1.IsGregorianLeapYear).ToArray());
+        bool In(long v, long from, long to) => Module1.IsDateTimeInRange((SDateTime*)&v, (SDateTime*)&from, (SDateTime*)&to);
         Assert.Equal(new[] { false, true, true, true, false }, new[] { Off - 1, Off, Off + 1, Off + Day, Off + Day + 1 }.Select(v => In(v, Off, Off + Day)).ToArray());
     }
 
@@ -343,11 +343,11 @@ public unsafe class Native004LoaderTests
         long Ticks(double d)
         {
             long r;
-            Module1.gfh((ts.SNanoDT*)&r, &d);
+            Module1.InitNanoDateTimeFromOleDate((ts.SNanoDT*)&r, &d);
             return r;
         }
         Assert.Equal(new[] { 599265648000000000, Off - 863999999900, Off + 100, Off, new DateTime(2024, 1, 1, 12, 0, 0).Ticks },
             new[] { 1.5, -1.0, 1e-10, 5e-11, 45292.5 }.Select(Ticks).ToArray());
-        Assert.Equal(new[] { new DateTime(1899, 12, 30), new DateTime(1900, 1, 1), new DateTime(2024, 1, 1) }, new[] { 0, 2, 45292 }.Select(Module1.ibn).ToArray());
+        Assert.Equal(new[] { new DateTime(1899, 12, 30), new DateTime(1900, 1, 1), new DateTime(2024, 1, 1) }, new[] { 0, 2, 45292 }.Select(Module1.ConvertDayNumberToDateTime).ToArray());
     }
 }

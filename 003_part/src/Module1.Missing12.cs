@@ -200,17 +200,17 @@ internal unsafe partial class Module1
 
     internal static unsafe uint BstrLength(_bstr_t* a)
     {
-        return ggv(a);
+        return GetBstrLength(a);
     }
 
     internal static unsafe _bstr_t* CopyBstr(_bstr_t* a, _bstr_t* s)
     {
-        return gfm(a, s);
+        return CopyAssignBstr(a, s);
     }
 
     internal static unsafe _bstr_t* CopyConstructBstr(_bstr_t* a, _bstr_t* s)
     {
-        return ggn(a, s);
+        return InitBstrFromCopy(a, s);
     }
 
     /// <summary>
@@ -223,7 +223,7 @@ internal unsafe partial class Module1
         {
             return *(long*)str != 0 ? -1 : 0;
         }
-        return *(long*)str == 0 ? 1 : hyu((long)a, (long)str);
+        return *(long*)str == 0 ? 1 : CompareBstrDataChars((long)a, (long)str);
     }
 
     /// <summary>
@@ -379,10 +379,10 @@ internal unsafe partial class Module1
     internal delegate int SymbolListQueryFn(IntPtr self, IntPtr iid, IntPtr ppv);
     internal delegate uint SymbolListCountFn(IntPtr self);
     static readonly SymbolListQueryFn symbolListQuery = (self, iid, ppv) => QueryCFXTSymbolListInterface((ForexBoard.CFXTSymbolList*)self, (_GUID*)iid, (void**)ppv);
-    static readonly SymbolListCountFn symbolListAddRef = self => hod((int*)((byte*)self + 8));
+    static readonly SymbolListCountFn symbolListAddRef = self => IncrementComObjectRefCount((int*)((byte*)self + 8));
     static readonly SymbolListCountFn symbolListRelease = self =>
     {
-        uint count = hoc((int*)((byte*)self + 8));
+        uint count = DecrementComObjectRefCount((int*)((byte*)self + 8));
         if (count == 0) delete((void*)self);
         return count;
     };
@@ -591,7 +591,7 @@ internal unsafe partial class Module1
 
     // ---- list<SymbolInfo> (SymbolInfoMap, its foreach range, SymbolInfoVectorRef) and list<int> ----
     // A VC9 list holds its head at 16 and its size at 24; a node holds _Next, _Prev at 0, 8 and the
-    // value at 16. SymbolInfo is 40 bytes ConstructTimeInForceSetIterator by its _bstr_t name; the other 32 are plain data.
+    // value at 16. SymbolInfo is 40 bytes led by its _bstr_t name; the other 32 are plain data.
 
     internal static unsafe ForexBoard.SymbolInfo* CopySymbolInfoEntry(ForexBoard.SymbolInfo* a, ForexBoard.SymbolInfo* b)
     {
@@ -846,31 +846,31 @@ internal unsafe partial class Module1
 
     internal static unsafe int WriteUIntProperty(mcstg_helpers.CMCStgSaveArhive* _arch, uint* _data, _bstr_t* _PropName)
     {
-        return ArchiveField(_arch, true, iwi(_PropName), _data, 4);
+        return ArchiveField(_arch, true, ConvertBstrToString(_PropName), _data, 4);
     }
 
     internal static unsafe int ReadUIntProperty(mcstg_helpers.CMCStgLoadArhive* _arch, uint* _data, _bstr_t* _PropName)
     {
-        return ArchiveField(_arch, false, iwi(_PropName), _data, 4);
+        return ArchiveField(_arch, false, ConvertBstrToString(_PropName), _data, 4);
     }
 
     internal static unsafe void WriteSymbolInfoFields(ForexBoard.CFXTSymbolList.TSymbolInfo* _obj, mcstg_helpers.CMCStgSaveArhive* _arch)
     {
-        gen(ArchiveField(_arch, true, "Position", _obj, 4));
-        gen(ArchiveBstr(_arch, true, "Symbol", (_bstr_t*)((byte*)_obj + 8)));
+        ThrowOnFailedHresult(ArchiveField(_arch, true, "Position", _obj, 4));
+        ThrowOnFailedHresult(ArchiveBstr(_arch, true, "Symbol", (_bstr_t*)((byte*)_obj + 8)));
     }
 
     internal static unsafe void ReadSymbolInfoFields(ForexBoard.CFXTSymbolList.TSymbolInfo* _obj, mcstg_helpers.CMCStgLoadArhive* _arch)
     {
-        gen(ArchiveField(_arch, false, "Position", _obj, 4));
-        gen(ArchiveBstr(_arch, false, "Symbol", (_bstr_t*)((byte*)_obj + 8)));
+        ThrowOnFailedHresult(ArchiveField(_arch, false, "Position", _obj, 4));
+        ThrowOnFailedHresult(ArchiveBstr(_arch, false, "Symbol", (_bstr_t*)((byte*)_obj + 8)));
     }
 
     internal static unsafe void WriteNmItems(mcstg_helpers.CMCStgSaveArhive* _arh, std.ForeachNm* _obj)
     {
         byte* first = *(byte**)((byte*)_obj + 16), last = *(byte**)((byte*)_obj + 24);
         uint count = (uint)((last - first) / 16);
-        gen(ArchiveField(_arh, true, "Count", &count, 4));
+        ThrowOnFailedHresult(ArchiveField(_arh, true, "Count", &count, 4));
         for (; first != last; first += 16)
         {
             SaveSymbolInfo((ForexBoard.CFXTSymbolList.TSymbolInfo*)first, _arh);
@@ -884,7 +884,7 @@ internal unsafe partial class Module1
     internal static unsafe void ReadNmItems(mcstg_helpers.CMCStgLoadArhive* _arh, std.ForeachNm* _obj)
     {
         uint count;
-        gen(ArchiveField(_arh, false, "Count", &count, 4));
+        ThrowOnFailedHresult(ArchiveField(_arh, false, "Count", &count, 4));
         byte* items = (byte*)AllocateSymbolInfoArray(count, 0), p;
         memset(items, 0, count * 16UL);
         for (p = items; p != items + count * 16UL; p += 16)
@@ -907,12 +907,12 @@ internal unsafe partial class Module1
     internal static unsafe void WriteNoItems(mcstg_helpers.CMCStgSaveArhive* _arh, std.ForeachNo* _obj)
     {
         uint count = *(uint*)((byte*)_obj + 24);
-        gen(ArchiveField(_arh, true, "Count", &count, 4));
+        ThrowOnFailedHresult(ArchiveField(_arh, true, "Count", &count, 4));
         long head = *(long*)((byte*)_obj + 16);
         long* it = stackalloc long[2] { 0, *(long*)head };
         for (; it[1] != head; TreeStep(it, StringSetNil, true))
         {
-            gen(ArchiveBstr(_arh, true, "Item", (_bstr_t*)(it[1] + 24)));
+            ThrowOnFailedHresult(ArchiveBstr(_arh, true, "Item", (_bstr_t*)(it[1] + 24)));
         }
     }
 
@@ -922,12 +922,12 @@ internal unsafe partial class Module1
     internal static unsafe void ReadNoItems(mcstg_helpers.CMCStgLoadArhive* _arh, std.ForeachNo* _obj)
     {
         uint count;
-        gen(ArchiveField(_arh, false, "Count", &count, 4));
+        ThrowOnFailedHresult(ArchiveField(_arh, false, "Count", &count, 4));
         ClearStringSet(_obj);
         for (uint i = 0; i < count; i++)
         {
             long item = 0;
-            gen(ArchiveBstr(_arh, false, "Item", (_bstr_t*)&item));
+            ThrowOnFailedHresult(ArchiveBstr(_arh, false, "Item", (_bstr_t*)&item));
             var key = (_bstr_t*)&item;
             TFindOrInsert(_obj, StringSetNil, 40, v => BstrLessThan(null, (_bstr_t*)v, key), v => BstrLessThan(null, key, (_bstr_t*)v), v => CopyConstructBstr((_bstr_t*)v, key));
             FreeBstr((_bstr_t*)&item);

@@ -616,12 +616,12 @@ internal partial class Module1
     /// <summary>intrusive_ptr_add_ref: the sink's COM reference count.</summary>
     internal static unsafe void AddRefProfileSinkIntrusivePtr(void* p)
     {
-        hcz((long)p);
+        AddRefSinkComObject((long)p);
     }
 
     internal static unsafe void ReleaseProfileSinkIntrusivePtr(void* p)
     {
-        ifg((long)p);
+        ReleaseSinkComObject((long)p);
     }
 
     private delegate void CountedBaseCall(IntPtr self);
@@ -804,12 +804,12 @@ internal partial class Module1
     /// <summary>A rect is four LONG properties, left, top, right and bottom, in the archive's format.</summary>
     internal static unsafe void ReadNm(mcstg_helpers.CMCStgLoadArhive* _arch, tagRECT* _obj)
     {
-        for (int i = 0; i < 4; i++) gen(ArchiveField(_arch, false, RectFields[i], (int*)_obj + i, 4));
+        for (int i = 0; i < 4; i++) ThrowOnFailedHresult(ArchiveField(_arch, false, RectFields[i], (int*)_obj + i, 4));
     }
 
     internal static unsafe void WriteNm(mcstg_helpers.CMCStgSaveArhive* _arch, tagRECT* _obj)
     {
-        for (int i = 0; i < 4; i++) gen(ArchiveField(_arch, true, RectFields[i], (int*)_obj + i, 4));
+        for (int i = 0; i < 4; i++) ThrowOnFailedHresult(ArchiveField(_arch, true, RectFields[i], (int*)_obj + i, 4));
     }
 
     private static readonly string[] RectFields = { "left", "top", "right", "bottom" };

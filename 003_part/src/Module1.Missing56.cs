@@ -32,7 +32,7 @@ internal partial class Module1
     /// <summary>_com_util::CheckError: a failed HRESULT is raised through _com_issue_error.</summary>
     internal static void ThrowIfFailed(int hr)
     {
-        gen(hr);
+        ThrowOnFailedHresult(hr);
     }
 
     /// <summary>AtlThrow: raises the HRESULT as a COM error.</summary>

@@ -6,7 +6,7 @@ internal partial class Module1
 {
     internal static unsafe void hgl(boost._bi.rc* a)
     {
-        gal((boost.bz*)a);
+        DestroyRequestHandlerSharedPtr((boost.bz*)a);
     }
     internal static unsafe void hgo(boost._bi.re* a)
     {
@@ -20,25 +20,25 @@ internal partial class Module1
     {
         hgk((boost._bi.rb*)a);
     }
-    internal static unsafe boost.cl* hhd(boost.cl* a)
+    internal static unsafe boost.cl* InitRequestHandlerSharedFromThis(boost.cl* a)
     {
-        hic((boost.cr*)a);
+        InitRequestHandlerWeakPtr((boost.cr*)a);
         return a;
     }
-    internal static unsafe ct* hhf(ct* a)
+    internal static unsafe ct* InitEmptyManagePriceSeriesPtr(ct* a)
     {
         *(long*)a = 0L;
         return a;
     }
     /// <summary>
     /// Starts the pointer empty, then creates the object. A negative result raises an error, except
-    /// -2147467262, which is let through and leaves the pointer null; check it with hhi before use.
+    /// -2147467262, which is let through and leaves the pointer null; check it with HasManagePriceSeriesPtrInterface before use.
     /// </summary>
-    internal static unsafe ct* hhf(ct* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
+    internal static unsafe ct* InitManagePriceSeriesPtrFromClsid(ct* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
     {
         *(long*)a = 0L;
-        int b = hie(a, clsid, pOuter, dwClsContext);
-        // The one exempt code is also tolerated in hme, so both creation paths treat it as "no
+        int b = CreateManagePriceSeriesPtrInstance(a, clsid, pOuter, dwClsContext);
+        // The one exempt code is also tolerated in InitUnknownPtrFromUserSinkHelperObject, so both creation paths treat it as "no
         // object" rather than as a failure.
         if (b < 0 && b != -2147467262)
         {
@@ -47,29 +47,29 @@ internal partial class Module1
         ct* e = a;
         return e;
     }
-    internal static unsafe ct* hhg(ct* a, ct* cp)
+    internal static unsafe ct* AssignManagePriceSeriesPtr(ct* a, ct* cp)
     {
-        ct* b = hid(a, *(long*)cp);
+        ct* b = AssignInterfaceToManagePriceSeriesPtr(a, *(long*)cp);
         return b;
     }
     /// <summary>
     /// Only a literal 0 is accepted here. Any other int raises an error instead of being read as a
     /// pointer, so this overload can only clear.
     /// </summary>
-    internal static unsafe ct* hhg(ct* a, int @null)
+    internal static unsafe ct* AssignManagePriceSeriesPtr(ct* a, int @null)
     {
         if (@null != 0)
         {
             _com_issue_error(-2147467261);
         }
-        ct* b = hid(a, 0L);
+        ct* b = AssignInterfaceToManagePriceSeriesPtr(a, 0L);
         return b;
     }
     /// <summary>
     /// Raises an error on an empty pointer rather than returning null, so the caller never
     /// dereferences zero.
     /// </summary>
-    internal static unsafe IManagePriceSeries* hhh(ct* a)
+    internal static unsafe IManagePriceSeries* GetManagePriceSeriesPtrChecked(ct* a)
     {
         if (*(long*)a == 0L)
         {
@@ -79,7 +79,7 @@ internal partial class Module1
         return b;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool hhi(ct* a)
+    internal static unsafe bool HasManagePriceSeriesPtrInterface(ct* a)
     {
         int e;
         if (*(long*)a != 0L)
@@ -93,26 +93,26 @@ internal partial class Module1
         bool b = e != 0;
         return b;
     }
-    internal static unsafe cu* hcj(cu* a)
+    internal static unsafe cu* InitEmptySeriesManagePtr(cu* a)
     {
         *(long*)a = 0L;
         return a;
     }
-    internal static unsafe cu* hhj(cu* a, cu* cp)
+    internal static unsafe cu* AssignSeriesManagePtr(cu* a, cu* cp)
     {
-        cu* b = hif(a, *(long*)cp);
+        cu* b = AssignInterfaceToSeriesManagePtr(a, *(long*)cp);
         return b;
     }
-    internal static unsafe cu* hhj(cu* a, int @null)
+    internal static unsafe cu* AssignSeriesManagePtr(cu* a, int @null)
     {
         if (@null != 0)
         {
             _com_issue_error(-2147467261);
         }
-        cu* b = hif(a, 0L);
+        cu* b = AssignInterfaceToSeriesManagePtr(a, 0L);
         return b;
     }
-    internal static unsafe ITS_mcdam.ImcSeriesManage* hhk(cu* a)
+    internal static unsafe ITS_mcdam.ImcSeriesManage* GetSeriesManagePtrChecked(cu* a)
     {
         if (*(long*)a == 0L)
         {
@@ -122,7 +122,7 @@ internal partial class Module1
         return b;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool hhl(cu* a)
+    internal static unsafe bool HasSeriesManagePtrInterface(cu* a)
     {
         int e;
         if (*(long*)a != 0L)
@@ -136,36 +136,36 @@ internal partial class Module1
         bool b = e != 0;
         return b;
     }
-    internal static unsafe cv* hhm(cv* a)
+    internal static unsafe cv* InitEmptyUserSinkPtr(cv* a)
     {
         *(long*)a = 0L;
         return a;
     }
-    internal static unsafe cv* hhn(cv* a, cv* cp)
+    internal static unsafe cv* AssignUserSinkPtr(cv* a, cv* cp)
     {
-        cv* b = hig(a, *(long*)cp);
+        cv* b = AssignInterfaceToUserSinkPtr(a, *(long*)cp);
         return b;
     }
-    internal static unsafe cv* hhn(cv* a, int @null)
+    internal static unsafe cv* AssignUserSinkPtr(cv* a, int @null)
     {
         if (@null != 0)
         {
             _com_issue_error(-2147467261);
         }
-        cv* b = hig(a, 0L);
+        cv* b = AssignInterfaceToUserSinkPtr(a, 0L);
         return b;
     }
     /// <summary>
-    /// Unlike hhh and hhk, this accessor has no empty check, so a null IUserSink can come back and
-    /// the caller must test hhp first.
+    /// Unlike GetManagePriceSeriesPtrChecked and GetSeriesManagePtrChecked, this accessor has no empty check, so a null IUserSink can come back and
+    /// the caller must test HasUserSinkPtrInterface first.
     /// </summary>
-    internal static unsafe IUserSink* hho(cv* a)
+    internal static unsafe IUserSink* GetUserSinkPtrValue(cv* a)
     {
         IUserSink* b = *(IUserSink**)a;
         return b;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool hhp(cv* a)
+    internal static unsafe bool HasUserSinkPtrInterface(cv* a)
     {
         int e;
         if (*(long*)a != 0L)
@@ -184,18 +184,18 @@ internal partial class Module1
     /// it the collector could reclaim the delegate and a later callback would run through a stale
     /// handle.
     /// </summary>
-    internal static unsafe cw* hhq(cw* a, PowerLanguage.PLDataLoader.SendDataDelegate t)
+    internal static unsafe cw* AllocateSendDataDelegateHandle(cw* a, PowerLanguage.PLDataLoader.SendDataDelegate t)
     {
         System.IntPtr b = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(t);
         *(void**)a = b.ToPointer();
         return a;
     }
     /// <summary>
-    /// Precondition: a already holds a handle made by hhq. The handle is retargeted in place, so no
+    /// Precondition: a already holds a handle made by AllocateSendDataDelegateHandle. The handle is retargeted in place, so no
     /// second handle is allocated and the native side keeps the same pointer value.
     /// </summary>
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe cw* hhr(cw* a, PowerLanguage.PLDataLoader.SendDataDelegate t)
+    internal static unsafe cw* SetSendDataDelegateHandleTarget(cw* a, PowerLanguage.PLDataLoader.SendDataDelegate t)
     {
         cw* b;
         IntPtr e = new IntPtr(*(long*)a);
@@ -205,32 +205,32 @@ internal partial class Module1
         return b;
     }
     /// <summary>
-    /// Scoped lock. The critical section is entered here and left only by hht, so every path out of
-    /// the guarded block must reach hht. The section is borrowed, not owned.
+    /// Scoped lock. The critical section is entered here and left only by ReleaseCritSecHelperGuard, so every path out of
+    /// the guarded block must reach ReleaseCritSecHelperGuard. The section is borrowed, not owned.
     /// </summary>
-    internal static unsafe CritSecHelper.mr* hhs(CritSecHelper.mr* a, ATL.CComAutoCriticalSection* _val)
+    internal static unsafe CritSecHelper.mr* AcquireCritSecHelperGuard(CritSecHelper.mr* a, ATL.CComAutoCriticalSection* _val)
     {
         *(ATL.CComAutoCriticalSection**)a = _val;
-        hqz(*(ATL.CComCriticalSection**)a);
+        LockComCriticalSection(*(ATL.CComCriticalSection**)a);
         return a;
     }
-    internal static unsafe void hht(CritSecHelper.mr* a)
+    internal static unsafe void ReleaseCritSecHelperGuard(CritSecHelper.mr* a)
     {
-        hqy(*(ATL.CComCriticalSection**)a);
+        UnlockComCriticalSection(*(ATL.CComCriticalSection**)a);
     }
-    internal static unsafe void hhu(qw* a)
+    internal static unsafe void DestroySeriaPtr(qw* a)
     {
-        hih(a);
+        ReleaseSeriaPtr(a);
     }
-    internal static unsafe ITS_mcdam.ImcSeria* hhv(qw* a)
+    internal static unsafe ITS_mcdam.ImcSeria* GetSeriaPtrValue(qw* a)
     {
         ITS_mcdam.ImcSeria* b = *(ITS_mcdam.ImcSeria**)a;
         return b;
     }
     /// <summary>
-    /// Same read as hhv, but an empty slot raises an error instead of yielding null.
+    /// Same read as GetSeriaPtrValue, but an empty slot raises an error instead of yielding null.
     /// </summary>
-    internal static unsafe ITS_mcdam.ImcSeria* hhw(qw* a)
+    internal static unsafe ITS_mcdam.ImcSeria* GetSeriaPtrChecked(qw* a)
     {
         if (*(long*)a == 0L)
         {
@@ -240,66 +240,66 @@ internal partial class Module1
         return b;
     }
     /// <summary>
-    /// Copies the raw pointer, then calls hij on it, so both wrappers hold their own share of the
+    /// Copies the raw pointer, then calls AddRefRequestInfoPtr on it, so both wrappers hold their own share of the
     /// same object.
     /// </summary>
     [SpecialName]
-    internal static unsafe qv* hhx(qv* a, qv* cp)
+    internal static unsafe qv* CopyRequestInfoPtr(qv* a, qv* cp)
     {
         *(long*)a = *(long*)cp;
-        hij(a);
+        AddRefRequestInfoPtr(a);
         return a;
     }
-    internal static unsafe void hhy(qv* a)
+    internal static unsafe void DestroyRequestInfoPtr(qv* a)
     {
-        hii(a);
+        ReleaseRequestInfoPtr(a);
     }
-    internal static unsafe ITS_mcdam.IRequestInfo* hhz(qv* a)
+    internal static unsafe ITS_mcdam.IRequestInfo* GetRequestInfoPtrValue(qv* a)
     {
         ITS_mcdam.IRequestInfo* b = *(ITS_mcdam.IRequestInfo**)a;
         return b;
     }
-    internal static unsafe bw* gav(bw* a)
+    internal static unsafe bw* InitEmptyUnknownPtr(bw* a)
     {
         *(long*)a = 0L;
         return a;
     }
     /// <summary>
-    /// Out-parameter access: gbm runs on whatever was held and the slot is zeroed, so the callee
+    /// Out-parameter access: ReleaseUnknownPtr runs on whatever was held and the slot is zeroed, so the callee
     /// writes into an empty slot and the old value is not overwritten unreleased.
     /// </summary>
-    internal static unsafe IUnknown** hia(bw* a)
+    internal static unsafe IUnknown** ReleaseAndGetUnknownPtrAddress(bw* a)
     {
-        gbm(a);
+        ReleaseUnknownPtr(a);
         *(long*)a = 0L;
         IUnknown** b = (IUnknown**)a;
         return b;
     }
-    internal static unsafe ITS_mcdam.IBufferGetData* hib(ci* a)
+    internal static unsafe ITS_mcdam.IBufferGetData* GetBufferGetDataPtrValue(ci* a)
     {
         ITS_mcdam.IBufferGetData* b = *(ITS_mcdam.IBufferGetData**)a;
         return b;
     }
-    internal static unsafe _GUID* hik()
+    internal static unsafe _GUID* GetManagePriceSeriesIid()
     {
-        _GUID* a = hin();
+        _GUID* a = GetUuidOfManagePriceSeries();
         return a;
     }
     internal static unsafe boost._mfi.qk* hiq(boost._mfi.qk* a, c.ql f)
     {
-        hiw(a, f);
+        InitHandlerMemberFunctionPtr(a, f);
         boost._mfi.qk* b = a;
         return b;
     }
     [SpecialName]
     internal static unsafe boost._bi.rc* hiv(boost._bi.rc* a, boost._bi.rc* b)
     {
-        hgg((boost.bz*)a, (boost.bz*)b);
+        CopyRequestHandlerSharedPtr((boost.bz*)a, (boost.bz*)b);
         return a;
     }
     internal static unsafe boost._bi.rc* hiv(boost._bi.rc* a, boost.bz* t)
     {
-        hgg((boost.bz*)a, t);
+        CopyRequestHandlerSharedPtr((boost.bz*)a, t);
         return a;
     }
     internal static unsafe boost._bi.qp* hjc(boost._bi.qp* a, int* t)
@@ -308,32 +308,32 @@ internal partial class Module1
         return a;
     }
     /// <summary>
-    /// hou runs only for a non-null pointer, so destroying an empty holder is a no-op.
+    /// ReleaseTaskCounter runs only for a non-null pointer, so destroying an empty holder is a no-op.
     /// </summary>
-    internal static unsafe void hje(boost.ns* a)
+    internal static unsafe void DestroyTaskIntrusivePtr(boost.ns* a)
     {
         if (*(long*)a != 0L)
         {
-            hou(*(long*)a);
+            ReleaseTaskCounter(*(long*)a);
         }
     }
-    internal static unsafe void hjf(boost.nq* a)
+    internal static unsafe void DestroyNrTaskIntrusivePtr(boost.nq* a)
     {
         if (*(long*)a != 0L)
         {
-            hou(*(long*)a);
+            ReleaseTaskCounter(*(long*)a);
         }
     }
-    internal static unsafe LocalRPC.nr* hjg(boost.nq* a)
+    internal static unsafe LocalRPC.nr* DereferenceNrTaskIntrusivePtr(boost.nq* a)
     {
         LocalRPC.nr* b = *(LocalRPC.nr**)a;
         return b;
     }
-    internal static unsafe void hjh(boost.ri* a)
+    internal static unsafe void DestroyRjTaskIntrusivePtr(boost.ri* a)
     {
         if (*(long*)a != 0L)
         {
-            hou(*(long*)a);
+            ReleaseTaskCounter(*(long*)a);
         }
     }
     internal static unsafe uint hji(LocalRPC.rj* a, uint b, int e)
@@ -378,69 +378,69 @@ internal partial class Module1
         return a;
     }
     /// <summary>
-    /// Copies the raw pointer out of rhs and, when it is non-null, calls hon, so source and copy
+    /// Copies the raw pointer out of rhs and, when it is non-null, calls AddRefTaskCounter, so source and copy
     /// each account for their own hold on the object.
     /// </summary>
-    internal static unsafe boost.ns* hjw(boost.ns* a, boost.nq* rhs, boost.detail.sp_empty __unnamed001)
+    internal static unsafe boost.ns* InitTaskIntrusivePtrFromNrTask(boost.ns* a, boost.nq* rhs, boost.detail.sp_empty __unnamed001)
     {
-        *(long*)a = (long)hkh(rhs);
+        *(long*)a = (long)GetNrTaskIntrusivePtrValue(rhs);
         if (*(long*)a != 0L)
         {
-            hon(*(long*)a);
+            AddRefTaskCounter(*(long*)a);
         }
         return a;
     }
-    internal static unsafe boost.ns* hkb(boost.ns* a, boost.ri* rhs, boost.detail.sp_empty __unnamed001)
+    internal static unsafe boost.ns* InitTaskIntrusivePtrFromRjTask(boost.ns* a, boost.ri* rhs, boost.detail.sp_empty __unnamed001)
     {
-        *(long*)a = (long)hkj(rhs);
+        *(long*)a = (long)GetRjTaskIntrusivePtrValue(rhs);
         if (*(long*)a != 0L)
         {
-            hon(*(long*)a);
+            AddRefTaskCounter(*(long*)a);
         }
         return a;
     }
-    internal static unsafe _GUID* hkd()
+    internal static unsafe _GUID* GetSeriaIid()
     {
-        _GUID* a = hll();
+        _GUID* a = GetUuidOfSeria();
         return a;
     }
     /// <summary>
-    /// hih runs on the old interface before the slot is overwritten. pInterface is stored as given,
+    /// ReleaseSeriaPtr runs on the old interface before the slot is overwritten. pInterface is stored as given,
     /// with no call made on it here.
     /// </summary>
-    internal static unsafe void hkf(qw* a, ITS_mcdam.ImcSeria* pInterface)
+    internal static unsafe void AttachSeriaPtr(qw* a, ITS_mcdam.ImcSeria* pInterface)
     {
-        hih(a);
+        ReleaseSeriaPtr(a);
         *(ITS_mcdam.ImcSeria**)a = pInterface;
     }
     /// <summary>
-    /// hon runs only when p is non-null and add_ref is set. Passing false adopts p as is, so the
+    /// AddRefTaskCounter runs only when p is non-null and add_ref is set. Passing false adopts p as is, so the
     /// caller's existing hold becomes this holder's.
     /// </summary>
-    internal static unsafe boost.nq* hkg(boost.nq* a, LocalRPC.nr* p, [MarshalAs(UnmanagedType.U1)] bool add_ref)
+    internal static unsafe boost.nq* InitNrTaskIntrusivePtr(boost.nq* a, LocalRPC.nr* p, [MarshalAs(UnmanagedType.U1)] bool add_ref)
     {
         *(LocalRPC.nr**)a = p;
         if (*(long*)a != 0L && add_ref)
         {
-            hon(*(long*)a);
+            AddRefTaskCounter(*(long*)a);
         }
         return a;
     }
-    internal static unsafe LocalRPC.nr* hkh(boost.nq* a)
+    internal static unsafe LocalRPC.nr* GetNrTaskIntrusivePtrValue(boost.nq* a)
     {
         LocalRPC.nr* b = *(LocalRPC.nr**)a;
         return b;
     }
-    internal static unsafe boost.ri* hki(boost.ri* a, LocalRPC.rj* p, [MarshalAs(UnmanagedType.U1)] bool add_ref)
+    internal static unsafe boost.ri* InitRjTaskIntrusivePtr(boost.ri* a, LocalRPC.rj* p, [MarshalAs(UnmanagedType.U1)] bool add_ref)
     {
         *(LocalRPC.rj**)a = p;
         if (*(long*)a != 0L && add_ref)
         {
-            hon(*(long*)a);
+            AddRefTaskCounter(*(long*)a);
         }
         return a;
     }
-    internal static unsafe LocalRPC.rj* hkj(boost.ri* a)
+    internal static unsafe LocalRPC.rj* GetRjTaskIntrusivePtrValue(boost.ri* a)
     {
         LocalRPC.rj* b = *(LocalRPC.rj**)a;
         return b;
@@ -451,9 +451,9 @@ internal partial class Module1
         bool b = true;
         return b;
     }
-    internal static unsafe int hkt(ATL.rp* a, _GUID* iid, void** ppvObject)
+    internal static unsafe int QueryUserSinkHelperObjectInterface(ATL.rp* a, _GUID* iid, void** ppvObject)
     {
-        int b = hlp((sink_helper.details.rr*)a, iid, ppvObject);
+        int b = QueryUserSinkHelperInterface((sink_helper.details.rr*)a, iid, ppvObject);
         return b;
     }
     internal static unsafe boost._mfi.qq* hkw(boost._mfi.qq* f, int __unnamed001)
@@ -461,35 +461,35 @@ internal partial class Module1
         boost._mfi.qq* a = f;
         return a;
     }
-    internal static unsafe void hkz(LocalRPC.k.CFakeEvent* a)
+    internal static unsafe void DestroyFakeEvent(LocalRPC.k.CFakeEvent* a)
     {
-        hos((boost.noncopyable_.noncopyable*)a);
+        DestroyNonCopyable((boost.noncopyable_.noncopyable*)a);
     }
-    internal static unsafe void hlb(LocalRPC.rn* a)
+    internal static unsafe void DestroyRnTask(LocalRPC.rn* a)
     {
-        hlf((LocalRPC.nr*)a);
+        DestroyNrTask((LocalRPC.nr*)a);
     }
-    internal static unsafe void hld(usersink_helper.details.rq* a)
+    internal static unsafe void DestroyUserSinkHelperImpl(usersink_helper.details.rq* a)
     {
-        hlh((sink_helper.details.rr*)a);
+        DestroyUserSinkHelper((sink_helper.details.rr*)a);
     }
-    internal static unsafe void hlf(LocalRPC.nr* a)
+    internal static unsafe void DestroyNrTask(LocalRPC.nr* a)
     {
-        hoj((LocalRPC.CTaskCounter*)a);
+        DestroyTaskCounter((LocalRPC.CTaskCounter*)a);
     }
-    internal static unsafe uint hli(ATL.mg* a)
+    internal static unsafe uint AddRefMultiThreadObjectRoot(ATL.mg* a)
     {
-        uint b = hod((int*)a);
+        uint b = IncrementComObjectRefCount((int*)a);
         return b;
     }
-    internal static unsafe uint hlj(ATL.mg* a)
+    internal static unsafe uint ReleaseMultiThreadObjectRoot(ATL.mg* a)
     {
-        uint b = hoc((int*)a);
+        uint b = DecrementComObjectRefCount((int*)a);
         return b;
     }
-    internal static unsafe int hlp(sink_helper.details.rr* a, _GUID* iid, void** ppvObject)
+    internal static unsafe int QueryUserSinkHelperInterface(sink_helper.details.rr* a, _GUID* iid, void** ppvObject)
     {
-        int b = hqr((void*)a, hma(), iid, ppvObject);
+        int b = QueryComObjectRootInterface((void*)a, GetUserSinkComMap(), iid, ppvObject);
         return b;
     }
     internal static unsafe void hlr(std.ru* a)
@@ -530,13 +530,13 @@ internal partial class Module1
         return b;
     }
     /// <summary>
-    /// Same tolerance as hhf: -2147467262 leaves the pointer null without raising. Any other
+    /// Same tolerance as InitManagePriceSeriesPtrFromClsid: -2147467262 leaves the pointer null without raising. Any other
     /// negative result raises.
     /// </summary>
-    internal static unsafe bw* hme(bw* a, ATL.rp* p)
+    internal static unsafe bw* InitUnknownPtrFromUserSinkHelperObject(bw* a, ATL.rp* p)
     {
         *(long*)a = 0L;
-        int b = hnb(a, p);
+        int b = QueryUnknownPtr(a, p);
         if (b < 0 && b != -2147467262)
         {
             _com_issue_error(b);
@@ -559,17 +559,17 @@ internal partial class Module1
         tagVARIANT* b = hmq(v);
         return b;
     }
-    internal static unsafe _GUID* hmm()
+    internal static unsafe _GUID* GetUserSinkIid()
     {
-        _GUID* a = hmx();
+        _GUID* a = GetUuidOfUserSink();
         return a;
     }
     /// <summary>
-    /// gdw runs on the previously held sink before pInterface replaces it.
+    /// ReleaseUserSinkPtr runs on the previously held sink before pInterface replaces it.
     /// </summary>
-    internal static unsafe void hmn(cv* a, IUserSink* pInterface)
+    internal static unsafe void AttachUserSinkPtr(cv* a, IUserSink* pInterface)
     {
-        gdw(a);
+        ReleaseUserSinkPtr(a);
         *(IUserSink**)a = pInterface;
     }
     internal static unsafe boost.bz* hmo(boost._bi.rc* a)
@@ -602,14 +602,14 @@ internal partial class Module1
         *(int**)a = a1;
         return a;
     }
-    internal static unsafe _GUID* hne()
+    internal static unsafe _GUID* GetUnknownIid()
     {
-        _GUID* a = hnl();
+        _GUID* a = GetUuidOfUnknown();
         return a;
     }
-    internal static unsafe void hng(bw* a, IUnknown* pInterface)
+    internal static unsafe void AttachUnknownPtr(bw* a, IUnknown* pInterface)
     {
-        gbm(a);
+        ReleaseUnknownPtr(a);
         *(IUnknown**)a = pInterface;
     }
     internal static unsafe boost.qi* hnh(boost.qi* a)
@@ -629,9 +629,9 @@ internal partial class Module1
         boost._mfi.qk* a = f;
         return a;
     }
-    internal static unsafe PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* hnm(boost.bz* p)
+    internal static unsafe PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* GetPointerOfRequestHandlerSharedPtr(boost.bz* p)
     {
-        PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* a = hnp(p);
+        PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* a = GetRequestHandlerSharedPtrValue(p);
         return a;
     }
     internal static unsafe boost.bz* hnn(boost._bi.rv* a, boost._bi.rc* v)
@@ -639,17 +639,17 @@ internal partial class Module1
         boost.bz* b = hmo(v);
         return b;
     }
-    internal static unsafe PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* hnp(boost.bz* a)
+    internal static unsafe PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* GetRequestHandlerSharedPtrValue(boost.bz* a)
     {
         PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* b = *(PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl**)a;
         return b;
     }
-    internal static unsafe ATL.CComAutoDeleteCriticalSection* hns(ATL.CComAutoDeleteCriticalSection* a)
+    internal static unsafe ATL.CComAutoDeleteCriticalSection* InitAutoDeleteCriticalSection(ATL.CComAutoDeleteCriticalSection* a)
     {
-        hnr((ATL.CComSafeDeleteCriticalSection*)a);
+        InitSafeDeleteCriticalSection((ATL.CComSafeDeleteCriticalSection*)a);
         return a;
     }
-    internal static unsafe ATL.CComObjectRootBase* hnt(ATL.CComObjectRootBase* a)
+    internal static unsafe ATL.CComObjectRootBase* InitComObjectRootBase(ATL.CComObjectRootBase* a)
     {
         *(int*)a = 0;
         return a;
@@ -658,7 +658,7 @@ internal partial class Module1
     {
         return a;
     }
-    internal static unsafe void hnw(ATL.CComObjectRootBase* a)
+    internal static unsafe void DestroyComObjectRootBase(ATL.CComObjectRootBase* a)
     {
     }
     internal static unsafe int hnx(ATL.CComObjectRootBase* a)
@@ -683,27 +683,27 @@ internal partial class Module1
     internal static unsafe void hoe(ATL.CComObjectRootBase* a)
     {
     }
-    internal static unsafe void hog(ATL.CComAutoDeleteCriticalSection* a)
+    internal static unsafe void DestroyAutoDeleteCriticalSection(ATL.CComAutoDeleteCriticalSection* a)
     {
-        hof((ATL.CComSafeDeleteCriticalSection*)a);
+        DestroySafeDeleteCriticalSection((ATL.CComSafeDeleteCriticalSection*)a);
     }
-    internal static unsafe void hok(void* _Ptr)
+    internal static unsafe void FreeCrtMemory(void* _Ptr)
     {
         free(_Ptr);
     }
     internal static unsafe void hol(ATL.CComObjectRootBase* a)
     {
     }
-    internal static unsafe LocalRPC.k.CFakeEvent* hom(LocalRPC.k.CFakeEvent* a)
+    internal static unsafe LocalRPC.k.CFakeEvent* InitFakeEvent(LocalRPC.k.CFakeEvent* a)
     {
-        hot((boost.noncopyable_.noncopyable*)a);
+        InitNonCopyable((boost.noncopyable_.noncopyable*)a);
         return a;
     }
-    internal static unsafe void hoo(void* _Ptr)
+    internal static unsafe void ReleaseCrtMemory(void* _Ptr)
     {
         free(_Ptr);
     }
-    internal static unsafe void* hop(ulong _N)
+    internal static unsafe void* AllocateWithCrt(ulong _N)
     {
         void* a = malloc(_N);
         return a;
@@ -718,71 +718,71 @@ internal partial class Module1
         bool b = true;
         return b;
     }
-    internal static unsafe void hos(boost.noncopyable_.noncopyable* a)
+    internal static unsafe void DestroyNonCopyable(boost.noncopyable_.noncopyable* a)
     {
     }
-    internal static unsafe boost.noncopyable_.noncopyable* hot(boost.noncopyable_.noncopyable* a)
+    internal static unsafe boost.noncopyable_.noncopyable* InitNonCopyable(boost.noncopyable_.noncopyable* a)
     {
         return a;
     }
     internal static unsafe void how(std.exception* a)
     {
     }
-    internal static unsafe void hoy(boost.exception_detail.sm* a, boost.exception_detail.error_info_container* px)
+    internal static unsafe void AdoptErrorInfoContainerRefPtr(boost.exception_detail.sm* a, boost.exception_detail.error_info_container* px)
     {
-        hpu(a);
+        ReleaseErrorInfoContainerRefPtr(a);
         *(boost.exception_detail.error_info_container**)a = px;
-        hpt(a);
+        AddRefErrorInfoContainerRefPtr(a);
     }
-    internal static unsafe boost.exception_detail.sm* hoz(boost.exception_detail.sm* a, boost.exception_detail.sm* x)
+    internal static unsafe boost.exception_detail.sm* AssignErrorInfoContainerRefPtr(boost.exception_detail.sm* a, boost.exception_detail.sm* x)
     {
-        hoy(a, *(boost.exception_detail.error_info_container**)x);
+        AdoptErrorInfoContainerRefPtr(a, *(boost.exception_detail.error_info_container**)x);
         boost.exception_detail.sm* b = a;
         return b;
     }
-    internal static unsafe void hpb(boost.exception* a, boost.exception* b)
+    internal static unsafe void CopyBoostException(boost.exception* a, boost.exception* b)
     {
-        hpa(a, b);
+        AssignBoostException(a, b);
     }
-    internal static unsafe boost.exception_detail.sm* hpe(boost.exception_detail.sm* a)
+    internal static unsafe boost.exception_detail.sm* InitEmptyErrorInfoContainerRefPtr(boost.exception_detail.sm* a)
     {
         *(long*)a = 0L;
         return a;
     }
     [SpecialName]
-    internal static unsafe boost.exception_detail.sm* hpe(boost.exception_detail.sm* a, boost.exception_detail.sm* x)
+    internal static unsafe boost.exception_detail.sm* CopyErrorInfoContainerRefPtr(boost.exception_detail.sm* a, boost.exception_detail.sm* x)
     {
         *(long*)a = *(long*)x;
-        hpt(a);
+        AddRefErrorInfoContainerRefPtr(a);
         return a;
     }
-    internal static unsafe void hpv(boost.exception_detail.sm* a)
+    internal static unsafe void DestroyErrorInfoContainerRefPtr(boost.exception_detail.sm* a)
     {
-        hpu(a);
+        ReleaseErrorInfoContainerRefPtr(a);
     }
-    internal static unsafe void hqb(boost.bad_weak_ptr* a)
+    internal static unsafe void DestroyBadWeakPtr(boost.bad_weak_ptr* a)
     {
-        jmc((std.exception*)a);
+        DestroyStdException((std.exception*)a);
     }
-    internal static unsafe BugSlayerUtil.Formatter* hfa(BugSlayerUtil.Formatter* a, sbyte* _msg)
+    internal static unsafe BugSlayerUtil.Formatter* InitBugSlayerFormatter(BugSlayerUtil.Formatter* a, sbyte* _msg)
     {
-        ggn((_bstr_t*)a, _msg);
+        InitBstrFromAnsi((_bstr_t*)a, _msg);
         return a;
     }
-    internal static unsafe BugSlayerUtil.Formatter* hfa(BugSlayerUtil.Formatter* a, std.pc* _msg)
+    internal static unsafe BugSlayerUtil.Formatter* InitBugSlayerFormatter(BugSlayerUtil.Formatter* a, std.pc* _msg)
     {
-        ggn((_bstr_t*)a, jmn(_msg));
+        InitBstrFromAnsi((_bstr_t*)a, GetStdStringChars(_msg));
         return a;
     }
-    internal static unsafe BugSlayerUtil.Formatter* hfa(BugSlayerUtil.Formatter* a)
+    internal static unsafe BugSlayerUtil.Formatter* InitBugSlayerFormatter(BugSlayerUtil.Formatter* a)
     {
-        ggn((_bstr_t*)a);
+        InitNullBstr((_bstr_t*)a);
         return a;
     }
     internal static unsafe void hqd(LocalRPC.nr* a)
     {
     }
-    internal static unsafe boost.detail.weak_count* hqe(boost.detail.weak_count* a)
+    internal static unsafe boost.detail.weak_count* InitEmptyWeakCount(boost.detail.weak_count* a)
     {
         *(long*)a = 0L;
         return a;
@@ -795,25 +795,25 @@ internal partial class Module1
     {
         return a;
     }
-    internal static unsafe void hqj(BugSlayerUtil.Formatter* a)
+    internal static unsafe void DestroyBugSlayerFormatter(BugSlayerUtil.Formatter* a)
     {
-        haj((_bstr_t*)a);
+        DestroyBstr((_bstr_t*)a);
     }
-    internal static unsafe char* hqk(BugSlayerUtil.Formatter* a)
+    internal static unsafe char* GetBugSlayerFormatterText(BugSlayerUtil.Formatter* a)
     {
-        char* b = hay((_bstr_t*)a);
+        char* b = GetBstrConstChars((_bstr_t*)a);
         return b;
     }
     /// <summary>
     /// Zeroes all 40 bytes of the section before first use, so it starts with no owner and no
     /// recursion count.
     /// </summary>
-    internal static unsafe ATL.CComCriticalSection* hqm(ATL.CComCriticalSection* a)
+    internal static unsafe ATL.CComCriticalSection* ZeroComCriticalSection(ATL.CComCriticalSection* a)
     {
         memset(a, 0, 40uL);
         return a;
     }
-    internal static unsafe int hqr(void* pThis, ATL._ATL_INTMAP_ENTRY* pEntries, _GUID* iid, void** ppvObject)
+    internal static unsafe int QueryComObjectRootInterface(void* pThis, ATL._ATL_INTMAP_ENTRY* pEntries, _GUID* iid, void** ppvObject)
     {
         int a;
         int b = AtlInternalQueryInterface(pThis, pEntries, iid, ppvObject);
@@ -825,7 +825,7 @@ internal partial class Module1
     /// 4294967295 + 1 wraps to 0, 0 &lt; 1, so it returns -1. On failure *puResult is left
     /// untouched.
     /// </summary>
-    internal static unsafe int hqs(uint uAugend, uint uAddend, uint* puResult)
+    internal static unsafe int AddUintWithOverflowCheck(uint uAugend, uint uAddend, uint* puResult)
     {
         int a;
         if (uAugend + uAddend < uAddend)
@@ -843,7 +843,7 @@ internal partial class Module1
     /// Multiplies in 64 bits so the product cannot wrap before the range check, e.g. 70000 * 70000
     /// = 4900000000 &gt; 4294967295 returns -1. 65536 * 65535 = 4294901760 fits and is stored.
     /// </summary>
-    internal static unsafe int hqt(uint uMultiplicand, uint uMultiplier, uint* puResult)
+    internal static unsafe int MultiplyUintWithOverflowCheck(uint uMultiplicand, uint uMultiplier, uint* puResult)
     {
         int a;
         ulong b = (ulong)uMultiplicand * (ulong)uMultiplier;
@@ -861,28 +861,28 @@ internal partial class Module1
     /// <summary>
     /// Always returns 0; a leave cannot report failure through this result.
     /// </summary>
-    internal static unsafe int hqy(ATL.CComCriticalSection* a)
+    internal static unsafe int UnlockComCriticalSection(ATL.CComCriticalSection* a)
     {
         LeaveCriticalSection((_RTL_CRITICAL_SECTION*)a);
         int b = 0;
         return b;
     }
-    internal static unsafe int hqz(ATL.CComCriticalSection* a)
+    internal static unsafe int LockComCriticalSection(ATL.CComCriticalSection* a)
     {
         EnterCriticalSection((_RTL_CRITICAL_SECTION*)a);
         int b = 0;
         return b;
     }
-    internal static unsafe int hra(PowerLanguage.PLDataLoader.Native.CRequestInfoWrapper* a, _GUID* iid, void** ppvObject)
+    internal static unsafe int QueryRequestInfoWrapperInterface(PowerLanguage.PLDataLoader.Native.CRequestInfoWrapper* a, _GUID* iid, void** ppvObject)
     {
-        int b = hqr((void*)a, hrb(), iid, ppvObject);
+        int b = QueryComObjectRootInterface((void*)a, GetRequestInfoComMap(), iid, ppvObject);
         return b;
     }
     /// <summary>
     /// Plain numeric cast with no range check. It is correct only while every EResolution value has
     /// the same number in tagTSRESOLUTIONS, and an unmatched value passes through unchanged.
     /// </summary>
-    internal static tagTSRESOLUTIONS hrd(PowerLanguage.EResolution Source)
+    internal static tagTSRESOLUTIONS ConvertToTsResolution(PowerLanguage.EResolution Source)
     {
         tagTSRESOLUTIONS a = (tagTSRESOLUTIONS)Source;
         return a;
@@ -895,12 +895,12 @@ internal partial class Module1
     /// Both description accessors return the same fixed failure code. No description is ever
     /// produced, and a set is not stored.
     /// </summary>
-    internal static unsafe int hrq(PowerLanguage.PLDataLoader.Native.CRequestInfoWrapper* a, char** Description)
+    internal static unsafe int GetRequestInfoWrapperDescription(PowerLanguage.PLDataLoader.Native.CRequestInfoWrapper* a, char** Description)
     {
         int b = -2147467263;
         return b;
     }
-    internal static unsafe int hrr(PowerLanguage.PLDataLoader.Native.CRequestInfoWrapper* a, char* Description)
+    internal static unsafe int PutRequestInfoWrapperDescription(PowerLanguage.PLDataLoader.Native.CRequestInfoWrapper* a, char* Description)
     {
         int b = -2147467263;
         return b;
@@ -911,7 +911,7 @@ internal partial class Module1
     /// feed. A null DataFeed matches none and also returns true.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool htk(PowerLanguage.InstrumentDataRequest Request)
+    internal static bool MustLoadFromServer(PowerLanguage.InstrumentDataRequest Request)
     {
         byte a;
         if (!(Request.DataFeed == "Free Quotes") && !(Request.DataFeed == "ASCII Mapping") && !(Request.DataFeed == "Quik"))
@@ -931,26 +931,26 @@ internal partial class Module1
         std.sw.iterator* e = b;
         return e;
     }
-    internal static unsafe qv* hhx(qv* a)
+    internal static unsafe qv* InitEmptyRequestInfoPtr(qv* a)
     {
         *(long*)a = 0L;
         return a;
     }
     /// <summary>
-    /// Out-parameter access: releases any held request info via hii and zeroes the slot, so the
+    /// Out-parameter access: releases any held request info via ReleaseRequestInfoPtr and zeroes the slot, so the
     /// callee's write cannot overwrite a live pointer.
     /// </summary>
-    internal static unsafe ITS_mcdam.IRequestInfo** hts(qv* a)
+    internal static unsafe ITS_mcdam.IRequestInfo** ReleaseAndGetRequestInfoPtrAddress(qv* a)
     {
-        hii(a);
+        ReleaseRequestInfoPtr(a);
         *(long*)a = 0L;
         ITS_mcdam.IRequestInfo** b = (ITS_mcdam.IRequestInfo**)a;
         return b;
     }
     /// <summary>
-    /// Raises an error on an empty slot, where hhz would return null.
+    /// Raises an error on an empty slot, where GetRequestInfoPtrValue would return null.
     /// </summary>
-    internal static unsafe ITS_mcdam.IRequestInfo* htt(qv* a)
+    internal static unsafe ITS_mcdam.IRequestInfo* GetRequestInfoPtrChecked(qv* a)
     {
         if (*(long*)a == 0L)
         {
@@ -959,9 +959,9 @@ internal partial class Module1
         ITS_mcdam.IRequestInfo* b = *(ITS_mcdam.IRequestInfo**)a;
         return b;
     }
-    internal static unsafe int htx(ATL.ta* a, _GUID* iid, void** ppvObject)
+    internal static unsafe int QueryRequestInfoWrapperObjectInterface(ATL.ta* a, _GUID* iid, void** ppvObject)
     {
-        int b = hra((PowerLanguage.PLDataLoader.Native.CRequestInfoWrapper*)a, iid, ppvObject);
+        int b = QueryRequestInfoWrapperInterface((PowerLanguage.PLDataLoader.Native.CRequestInfoWrapper*)a, iid, ppvObject);
         return b;
     }
     internal static unsafe std.tb* hty(std.sw.const_iterator* a)
@@ -1036,7 +1036,7 @@ internal partial class Module1
     /// key is treated as the same entry, not a second one.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool huu(std.sx* a, int* _Left, int* _Right)
+    internal static unsafe bool IsIntKeyLess(std.sx* a, int* _Left, int* _Right)
     {
         int e;
         if (*_Left < *_Right)
@@ -1068,7 +1068,7 @@ internal partial class Module1
     }
     internal static unsafe std.tq* hvc(std.tq* a)
     {
-        gyi((std._Iterator_base_aux*)a);
+        ConstructIteratorBaseAux((std._Iterator_base_aux*)a);
         return a;
     }
     internal static unsafe std.te._Node** hve(std.te._Node* _Pnode)
@@ -1213,16 +1213,16 @@ internal partial class Module1
         void* e = a;
         return e;
     }
-    internal static unsafe ATL.ty* hxg(ATL.ty* a)
+    internal static unsafe ATL.ty* InitEmptyCString(ATL.ty* a)
     {
-        hxe((ATL.tw*)a, hxf());
+        ConstructSimpleStringWithManager((ATL.tw*)a, GetDefaultStringManager());
         return a;
     }
     /// <summary>
     /// String resources live in blocks of 16 under resource type 6, so the block is id / 16 + 1,
     /// e.g. id 37 looks in block 3. A missing block returns null instead of failing.
     /// </summary>
-    internal static unsafe ATL.ATLSTRINGRESOURCEIMAGE* hxi(HINSTANCE__* hInstance, uint id)
+    internal static unsafe ATL.ATLSTRINGRESOURCEIMAGE* FindStringResourceImage(HINSTANCE__* hInstance, uint id)
     {
         ATL.ATLSTRINGRESOURCEIMAGE* a;
         HRSRC__* b = FindResourceW(hInstance, (ulong)(ushort)((id >> 4) + 1U), 6L);
@@ -1232,28 +1232,28 @@ internal partial class Module1
         }
         else
         {
-            a = hxh(hInstance, b, id);
+            a = GetStringResourceImage(hInstance, b, id);
         }
         return a;
     }
     /// <summary>
     /// Length is trusted as given and pszSrc is not scanned.
     /// </summary>
-    internal static unsafe int hxj(char* pszSrc, int nLength)
+    internal static unsafe int GetWideCharLength(char* pszSrc, int nLength)
     {
         int a = nLength;
         return a;
     }
-    internal static unsafe char* hxp(ATL.tw* a, int nMinBufferLength)
+    internal static unsafe char* GetSimpleStringBufferForWrite(ATL.tw* a, int nMinBufferLength)
     {
-        char* b = hxo(a, nMinBufferLength);
+        char* b = GetSimpleStringBuffer(a, nMinBufferLength);
         return b;
     }
     /// <summary>
     /// pszSrc must be null-terminated. The length is counted in characters, not bytes, and is
     /// narrowed to int.
     /// </summary>
-    internal static unsafe int hxj(char* pszSrc)
+    internal static unsafe int GetWideCharLength(char* pszSrc)
     {
         int a = (int)wcslen(pszSrc);
         return a;

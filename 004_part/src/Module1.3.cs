@@ -21,7 +21,7 @@ unsafe partial class Module1
     /// not throw. 22 and 34 (EINVAL, ERANGE) throw E_INVALIDARG, 12 (ENOMEM) throws E_OUTOFMEMORY,
     /// and any other value throws E_FAIL.
     /// </summary>
-    internal static int hxq(int nError)
+    internal static int ThrowOnCrtError(int nError)
     {
         int xxa = nError;
         if (xxa == 0 || xxa == 80)
@@ -52,37 +52,37 @@ unsafe partial class Module1
         int xxa = memcpy_s(_S1, _N1 * 2, _S2, _N * 2);
         return xxa;
     }
-    internal static unsafe void hxr(char* _S1, ulong _N1, char* _S2, ulong _N)
+    internal static unsafe void CopyWideCharsChecked(char* _S1, ulong _N1, char* _S2, ulong _N)
     {
-        hxq(wmemcpy_s(_S1, _N1, _S2, _N));
+        ThrowOnCrtError(wmemcpy_s(_S1, _N1, _S2, _N));
     }
-    internal static unsafe void hxs(char* pszDest, int nDestLength, char* pszSrc, int nSrcLength)
+    internal static unsafe void CopySimpleStringChars(char* pszDest, int nDestLength, char* pszSrc, int nSrcLength)
     {
         // -1 means a null-terminated source. The +1 makes the copy include the terminator.
         if (nSrcLength == -1)
         {
-            nSrcLength = hxj(pszSrc) + 1;
+            nSrcLength = GetWideCharLength(pszSrc) + 1;
         }
 
-        hxr(pszDest, (ulong)nDestLength, pszSrc, (ulong)nSrcLength);
+        CopyWideCharsChecked(pszDest, (ulong)nDestLength, pszSrc, (ulong)nSrcLength);
     }
-    internal static unsafe void hxu(tw* a, int nNewLength)
+    internal static unsafe void ChangeSimpleStringLength(tw* a, int nNewLength)
     {
-        hxt(a, nNewLength);
+        SetSimpleStringLength(a, nNewLength);
     }
-    internal static unsafe HINSTANCE__* hxw(CCommonRes* a)
+    internal static unsafe HINSTANCE__* GetCommonResModule(CCommonRes* a)
     {
         // The first 8 bytes of CCommonRes hold the module handle. It is 0 when LoadLibraryW
         // failed.
         HINSTANCE__* xxa = (HINSTANCE__*)*(long*)a;
         return xxa;
     }
-    internal static unsafe CCommonRes* hxx(CCommonRes* a, char* ResourceFileName)
+    internal static unsafe CCommonRes* LoadCommonResLibrary(CCommonRes* a, char* ResourceFileName)
     {
         *(long*)a = (long)LoadLibraryW(ResourceFileName);
         return a;
     }
-    internal static unsafe void hxy(CCommonRes* a)
+    internal static unsafe void FreeCommonResLibrary(CCommonRes* a)
     {
         // Freeing also zeroes the handle, so a second call does nothing.
         if (*(long*)a != 0)
@@ -91,68 +91,68 @@ unsafe partial class Module1
             *(long*)a = 0;
         }
     }
-    internal static void hyd()
+    internal static void ThrowOutOfMemoryError()
     {
         AtlThrow(-2147024882);
     }
-    internal static unsafe void hye(char* pchDest, ulong nDestLen, char* pchSrc, int nChars)
+    internal static unsafe void CopyWideCharsUnchecked(char* pchDest, ulong nDestLen, char* pchSrc, int nChars)
     {
         memcpy_s(pchDest, nDestLen * 2, pchSrc, (ulong)nChars * 2);
     }
-    internal static unsafe void hyh(tw* a, CStringData* pData)
+    internal static unsafe void AttachSimpleStringData(tw* a, CStringData* pData)
     {
-        *(long*)a = (long)hyg(pData);
+        *(long*)a = (long)GetStringDataChars(pData);
     }
-    internal static unsafe tw* hxe(tw* a, tw* strSrc)
+    internal static unsafe tw* CopySimpleString(tw* a, tw* strSrc)
     {
         {
-            CStringData* e = hyj(strSrc);
-            CStringData* pData = hyf(e);
-            hyh(a, pData);
+            CStringData* e = GetSimpleStringData(strSrc);
+            CStringData* pData = CloneStringData(e);
+            AttachSimpleStringData(a, pData);
             return a;
         }
     }
-    internal static unsafe ty* hxg(ty* a, ty* strSrc)
+    internal static unsafe ty* CopyCString(ty* a, ty* strSrc)
     {
-        hxe((tw*)a, (tw*)strSrc);
+        CopySimpleString((tw*)a, (tw*)strSrc);
         return a;
     }
-    internal static unsafe CStringData* hyj(tw* a)
+    internal static unsafe CStringData* GetSimpleStringData(tw* a)
     {
         // The CStringData header sits 24 bytes before the character buffer that the string object
         // points to.
         CStringData* xxa = (CStringData*)(*(long*)a - 24);
         return xxa;
     }
-    internal static unsafe void hyl(tw* a)
+    internal static unsafe void DestroySimpleString(tw* a)
     {
-        CStringData* pData = hyj(a);
-        hyk(pData);
+        CStringData* pData = GetSimpleStringData(a);
+        ReleaseStringData(pData);
     }
-    internal static unsafe void hym(ty* a)
+    internal static unsafe void DestroyCString(ty* a)
     {
-        hyl((tw*)a);
+        DestroySimpleString((tw*)a);
     }
-    internal static unsafe char* hyo(tw* a)
+    internal static unsafe char* GetSimpleStringChars(tw* a)
     {
         char* xxa = (char*)*(long*)a;
         return xxa;
     }
-    internal static unsafe _variant_t* hyp(_variant_t* a, tagVARIANT* varSrc)
+    internal static unsafe _variant_t* CopyAssignVariant(_variant_t* a, tagVARIANT* varSrc)
     {
-        gen(VariantCopy((tagVARIANT*)a, varSrc));
+        ThrowOnFailedHresult(VariantCopy((tagVARIANT*)a, varSrc));
         return a;
     }
-    internal static unsafe bool hyq(_bstr_t* a, _bstr_t* str)
+    internal static unsafe bool AreBstrsNotEqual(_bstr_t* a, _bstr_t* str)
     {
-        return hyv(a, str) != 0;
+        return CompareBstrs(a, str) != 0;
     }
-    internal static unsafe char** hyr(_bstr_t* a)
+    internal static unsafe char** ReleaseAndGetBstrAddress(_bstr_t* a)
     {
-        hyx(a, 0);
-        return hax(*(long*)a);
+        AttachRawBstr(a, 0);
+        return GetBstrDataAddress(*(long*)a);
     }
-    internal static unsafe char* hys(_bstr_t.Data_t* a)
+    internal static unsafe char* DuplicateBstrData(_bstr_t.Data_t* a)
     {
         if (*(long*)a != 0)
         {
@@ -171,10 +171,10 @@ unsafe partial class Module1
             return null;
         }
     }
-    internal static unsafe int hyv(_bstr_t* a, _bstr_t* str)
+    internal static unsafe int CompareBstrs(_bstr_t* a, _bstr_t* str)
     {
         // The same pointer, including both null, compares equal. A null side counts as equal to
-        // the other side when ggv of that side is 0. Otherwise null sorts before non-null, giving
+        // the other side when GetBstrLength of that side is 0. Otherwise null sorts before non-null, giving
         // -1 or 1.
         if ((long)*(long*)a == (long)*(long*)str)
         {
@@ -183,29 +183,29 @@ unsafe partial class Module1
 
         if ((long)*(long*)a == 0)
         {
-            return ggv(str) == 0 ? 0 : -1;
+            return GetBstrLength(str) == 0 ? 0 : -1;
         }
 
         if ((long)*(long*)str == 0)
         {
-            return ggv(a) == 0 ? 0 : 1;
+            return GetBstrLength(a) == 0 ? 0 : 1;
         }
 
-        return hyu(*(long*)a, *(long*)str);
+        return CompareBstrDataChars(*(long*)a, *(long*)str);
     }
-    internal static unsafe bool hyw(_bstr_t* a, _bstr_t* str)
+    internal static unsafe bool AreBstrsEqual(_bstr_t* a, _bstr_t* str)
     {
-        return hyv(a, str) == 0;
+        return CompareBstrs(a, str) == 0;
     }
-    internal static unsafe _variant_t* gfn(_variant_t* a, _variant_t* varSrc)
+    internal static unsafe _variant_t* InitVariantFromCopy(_variant_t* a, _variant_t* varSrc)
     {
         // VariantCopy clears the destination first, so the raw memory must be initialised before
-        // copying into it. hyp skips this because its destination is already a live variant.
+        // copying into it. CopyAssignVariant skips this because its destination is already a live variant.
         VariantInit((tagVARIANT*)a);
-        gen(VariantCopy((tagVARIANT*)a, (tagVARIANT*)varSrc));
+        ThrowOnFailedHresult(VariantCopy((tagVARIANT*)a, (tagVARIANT*)varSrc));
         return a;
     }
-    internal static unsafe int hyz(SDateTime* a)
+    internal static unsafe int GetDateTimeDayNumber(SDateTime* a)
     {
         // Integer division truncates toward zero, so a tick value below the offset still gives day
         // 0 instead of -1. The offset is exactly 693593 days of 864000000000 ticks (24 * 3600 *
@@ -213,51 +213,51 @@ unsafe partial class Module1
         int xxa = (int)((*(long*)a - 599264352000000000) / 864000000000);
         return xxa;
     }
-    internal static unsafe int hza(SDateTime* a)
+    internal static unsafe int GetDateTimeDay(SDateTime* a)
     {
-        int xxa = hyz(a);
+        int xxa = GetDateTimeDayNumber(a);
         return xxa;
     }
-    internal static unsafe long hzb(SDateTime* a, long* from)
+    internal static unsafe long GetDateTimeTicksOfDay(SDateTime* a, long* from)
     {
         long xxa = *from % 864000000000;
         return xxa;
     }
-    internal static unsafe void hzc(SDateTime* a, int aValue)
+    internal static unsafe void SetDateTimeDayNumber(SDateTime* a, int aValue)
     {
-        *(long*)a = aValue * 864000000000 + 599264352000000000 + hzb(a, (long*)a);
+        *(long*)a = aValue * 864000000000 + 599264352000000000 + GetDateTimeTicksOfDay(a, (long*)a);
     }
-    internal static unsafe bool hzd(short* X, EMonth* XMin, EMonth* XMax)
+    internal static unsafe bool IsShortWithinMonthRange(short* X, EMonth* XMin, EMonth* XMax)
     {
         // Both bounds are inclusive.
         return *X >= *(int*)XMin && *X <= *(int*)XMax;
     }
-    internal static unsafe bool hze(short* X, int* XMin, int* XMax)
+    internal static unsafe bool IsShortWithinIntRange(short* X, int* XMin, int* XMax)
     {
         return *X >= *XMin && *X <= *XMax;
     }
-    internal static unsafe bool hzf(int* X, EMonth* XMin, EMonth* XMax)
+    internal static unsafe bool IsIntWithinMonthRange(int* X, EMonth* XMin, EMonth* XMax)
     {
         return *X >= *(int*)XMin && *X <= *(int*)XMax;
     }
 
-    internal static bool hzh(int aYear)
+    internal static bool IsGregorianLeapYear(int aYear)
     {
         // Gregorian rule: 1900 is not a leap year, 2000 is.
         return aYear % 400 == 0 || (aYear % 4 == 0 && aYear % 100 != 0);
     }
 
-    internal static unsafe bool hzj(TDate* aDate, int* aDays)
+    internal static unsafe bool GetDayNumberOfDate(TDate* aDate, int* aDays)
     {
-        bool vv = hzi(aDate, aDays);
+        bool vv = ConvertDateToDayNumber(aDate, aDays);
         return vv;
     }
-    internal static unsafe SDateTime* hzl(SDateTime* a, int aYear, int aMonth, int aDay)
+    internal static unsafe SDateTime* SetDateTimeYearMonthDay(SDateTime* a, int aYear, int aMonth, int aDay)
     {
-        hzc(a, hzk(aDay, aMonth, aYear));
+        SetDateTimeDayNumber(a, GetDayNumberFromDateParts(aDay, aMonth, aYear));
         return a;
     }
-    internal static unsafe void hzm(SDateTime* a, int aValue)
+    internal static unsafe void SetDateTimeSecondOfDay(SDateTime* a, int aValue)
     {
         // Truncates to midnight, then adds aValue whole seconds at 10^7 ticks each. Example: 3600
         // gives 01:00:00. A value of 86400 or more runs into the following day, and a negative one
@@ -265,22 +265,22 @@ unsafe partial class Module1
         long ticks = *(long*)a / 864000000000 * 864000000000;
         *(long*)a = ticks + aValue * 10000000L;
     }
-    internal static unsafe SDateTime* hzn(SDateTime* a, int* aTime)
+    internal static unsafe SDateTime* SetDateTimeTimeOfDay(SDateTime* a, int* aTime)
     {
-        hzm(a, *aTime);
+        SetDateTimeSecondOfDay(a, *aTime);
         return a;
     }
-    internal static unsafe bool hzo(int* X, int* XMin, int* XMax)
+    internal static unsafe bool IsIntWithinRange(int* X, int* XMin, int* XMax)
     {
         return *X >= *XMin && *X <= *XMax;
     }
-    internal static unsafe SDateTime* iad(SDateTime* a, int aYear, int aMonth, int aDay, int aHour, int aMinute, int aSecond, int aMilisecond)
+    internal static unsafe SDateTime* SetDateTimeFromParts(SDateTime* a, int aYear, int aMonth, int aDay, int aHour, int aMinute, int aSecond, int aMilisecond)
     {
-        hzl(a, aYear, aMonth, aDay);
-        iac(a, aHour, aMinute, aSecond, aMilisecond);
+        SetDateTimeYearMonthDay(a, aYear, aMonth, aDay);
+        SetTimeOfDayFromParts(a, aHour, aMinute, aSecond, aMilisecond);
         return a;
     }
-    internal static unsafe int iae(uint uAugend, uint uAddend, uint* puResult)
+    internal static unsafe int TryAddUInt32(uint uAugend, uint uAddend, uint* puResult)
     {
         // Unsigned addition wraps, and a sum smaller than an operand means it overflowed. On
         // overflow the result is left untouched and -1 is returned.
@@ -291,7 +291,7 @@ unsafe partial class Module1
         *(int*)puResult = (int)(uAugend + uAddend);
         return 0;
     }
-    internal static unsafe int iaf(uint uMultiplicand, uint uMultiplier, uint* puResult)
+    internal static unsafe int TryMultiplyUInt32(uint uMultiplicand, uint uMultiplier, uint* puResult)
     {
         // The product is formed in 64 bits. Example: 65536 * 65536 = 2^32 exceeds UInt32.MaxValue,
         // so it returns -1.
@@ -303,22 +303,22 @@ unsafe partial class Module1
         *puResult = (uint)uintMult;
         return 0;
     }
-    internal static unsafe by_data_feed* iak(by_data_feed* a, String data_feed)
+    internal static unsafe by_data_feed* InitDataFeedKeyFromString(by_data_feed* a, String data_feed)
     {
-        hyy((_bstr_t*)a, data_feed);
+        InitBstrFromString((_bstr_t*)a, data_feed);
         return a;
     }
-    internal static unsafe void iao(by_data_feed* a)
+    internal static unsafe void DestroyDataFeedKey(by_data_feed* a)
     {
-        haj((_bstr_t*)a);
+        DestroyBstr((_bstr_t*)a);
     }
-    internal static unsafe void iau(by_df_and_name_and_category* a)
+    internal static unsafe void DestroyDataFeedNameAndCategoryKey(by_df_and_name_and_category* a)
     {
-        iar((by_df_and_name*)a);
+        DestroyDataFeedAndNameKey((by_df_and_name*)a);
     }
-    internal static unsafe int iaz(sink* a, _GUID* iid, void** ppvObject)
+    internal static unsafe int QueryInterfaceOfSink(sink* a, _GUID* iid, void** ppvObject)
     {
-        int xxa = hqr(a, iba(), iid, ppvObject);
+        int xxa = QueryComObjectRootInterface(a, GetSinkComMap(), iid, ppvObject);
         return xxa;
     }
     internal static unsafe int ibc(sink* a)
@@ -329,9 +329,9 @@ unsafe partial class Module1
     internal static unsafe void ibd(sink* a)
     {
     }
-    internal static unsafe void ibj(vw* a)
+    internal static unsafe void DestroyExchangeMap(vw* a)
     {
-        idl((std.vr*)a);
+        ReleaseExchangeMap((std.vr*)a);
     }
     internal static unsafe void ibk(vx* a)
     {
@@ -341,7 +341,7 @@ unsafe partial class Module1
     {
         idv((std.vu*)a);
     }
-    internal static DateTime ibn(int Source)
+    internal static DateTime ConvertDayNumberToDateTime(int Source)
     {
         // The whole day count becomes midnight of that day. FromOADate throws ArgumentException
         // outside its accepted range.
@@ -349,66 +349,66 @@ unsafe partial class Module1
         return xxa;
     }
 
-    internal static unsafe by_data_feed* iak(by_data_feed* a, by_data_feed* b)
+    internal static unsafe by_data_feed* CopyDataFeedKey(by_data_feed* a, by_data_feed* b)
     {
-        ggn((_bstr_t*)a, (_bstr_t*)b);
+        InitBstrFromCopy((_bstr_t*)a, (_bstr_t*)b);
         return a;
     }
 
-    internal static unsafe void ibx(CSymbolStorageImpl* a)
+    internal static unsafe void DestroySymbolStorage(CSymbolStorageImpl* a)
     {
         iby(a);
         ibz(a);
-        ica(a);
-        icb(a);
+        DestroySymbolStorageExchangeMap(a);
+        DestroySymbolStorageSymbolInfos(a);
     }
-    internal static unsafe int icn(CSymbolStorageImpl* a, String exchange)
+    internal static unsafe int FindExchangeIdWithUndefFallback(CSymbolStorageImpl* a, String exchange)
     {
         // A result of 0 means the exchange was not found, so the lookup is retried under "UNDEF".
         // The second result is returned even if it is also 0.
-        int rslt = ico(a, exchange);
+        int rslt = FindExchangeIdByName(a, exchange);
         if (rslt == 0)
         {
-            rslt = ico(a, "UNDEF");
+            rslt = FindExchangeIdByName(a, "UNDEF");
         }
         return rslt;
     }
-    internal static unsafe bool icp(double* _1, double* _2)
+    internal static unsafe bool AreDoublesNearlyEqual(double* _1, double* _2)
     {
         // The tolerance is absolute, not relative, so large values must match almost exactly.
         return fabs(*_1 - *_2) <= 1E-12;
     }
-    internal static unsafe mh* ict(mh* a)
+    internal static unsafe mh* InitEmptyTablePtr(mh* a)
     {
         {
             *(long*)a = 0;
             return a;
         }
     }
-    internal static unsafe mh* ict(mh* a, mh* cp)
+    internal static unsafe mh* CopyTablePtr(mh* a, mh* cp)
     {
         *(long*)a = *(long*)cp;
-        iff(a);
+        AddRefTablePtr(a);
         return a;
     }
-    internal static unsafe mh* ict(mh* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
+    internal static unsafe mh* InitTablePtrFromClsid(mh* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
     {
         *(long*)a = 0;
         // The pointer is zeroed first, so it stays null when creation fails. E_NOINTERFACE is let
         // through without throwing, and every other failing HRESULT throws.
-        int hr = ife(a, clsid, pOuter, dwClsContext);
+        int hr = CreateTablePtrInstance(a, clsid, pOuter, dwClsContext);
         if (hr < 0 && hr != -2147467262)
         {
             _com_issue_error(hr);
         }
         return a;
     }
-    internal static unsafe ItsTable* icu(mh* a)
+    internal static unsafe ItsTable* GetTablePtrValue(mh* a)
     {
         ItsTable* xxa = (ItsTable*)*(long*)a;
         return xxa;
     }
-    internal static unsafe int icv(mi* a, uint* pctinfo)
+    internal static unsafe int GetDispatchTypeInfoCount(mi* a, uint* pctinfo)
     {
         // A null out parameter returns E_POINTER. Otherwise exactly one type info is reported.
         if (pctinfo == null)
@@ -418,22 +418,22 @@ unsafe partial class Module1
         *pctinfo = 1;
         return 0;
     }
-    internal static unsafe ml* hfe(ml* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
+    internal static unsafe ml* InitQmStoragePtrFromClsid(ml* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
     {
         *(long*)a = 0;
         // Same rule as the ItsTable wrapper: every failure except E_NOINTERFACE throws, and the
         // pointer starts out null.
-        int hr = ifh(a, clsid, pOuter, dwClsContext);
+        int hr = CreateQmStoragePtrInstance(a, clsid, pOuter, dwClsContext);
         if (hr < 0 && hr != -2147467262)
         {
             _com_issue_error(hr);
         }
         return a;
     }
-    internal static unsafe IqmStorage* ida(ml* a)
+    internal static unsafe IqmStorage* GetQmStoragePtrChecked(ml* a)
     {
-        // Dereferencing an empty smart pointer throws E_POINTER instead of returning null. icu,
-        // iek and ieh return the raw value unchecked.
+        // Dereferencing an empty smart pointer throws E_POINTER instead of returning null. GetTablePtrValue,
+        // GetRequestPtrValue and GetDispatchPtrValue return the raw value unchecked.
         if (*(long*)a == 0)
         {
             _com_issue_error(-2147467261);
@@ -441,17 +441,17 @@ unsafe partial class Module1
         IqmStorage* xxa = *(IqmStorage**)a;
         return xxa;
     }
-    internal static unsafe wa* idb(wa* a)
+    internal static unsafe wa* InitEmptySinkIntrusivePtr(wa* a)
     {
         *(long*)a = 0;
         return a;
     }
-    internal static unsafe void idc(wa* a)
+    internal static unsafe void DestroySinkIntrusivePtr(wa* a)
     {
         // Releases the held reference but leaves the stored pointer in place.
         if (*(long*)a != 0)
         {
-            ifg(*(long*)a);
+            ReleaseSinkComObject(*(long*)a);
         }
     }
     internal static unsafe sink* idd(wa* a)
@@ -466,30 +466,30 @@ unsafe partial class Module1
         sink* xxa = (sink*)*(long*)a;
         return xxa;
     }
-    internal static unsafe std.vr.iterator* idm(std.vr* a, std.vr.iterator* b)
+    internal static unsafe std.vr.iterator* BeginExchangeMapIterator(std.vr* a, std.vr.iterator* b)
     {
-        igy(b, (std.wq._Node*)*(long*)iga(a), a);
+        InitExchangeMapIterator(b, (std.wq._Node*)*(long*)GetExchangeMapHead(a), a);
         return b;
     }
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe wc* idx(wc* a)
+    internal static unsafe wc* AllocateSymbolsStorageCallbackHandle(wc* a)
     {
         // Allocating with a null target creates a normal (strong) handle with no object yet. The
-        // handle is stored as a raw long, so the struct must be released with idy exactly once.
+        // handle is stored as a raw long, so the struct must be released with FreeSymbolsStorageCallbackHandle exactly once.
         // Freeing twice throws InvalidOperationException.
         IntPtr t = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
         *(long*)a = (long)t;
         return a;
     }
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void idy(wc* a)
+    internal static unsafe void FreeSymbolsStorageCallbackHandle(wc* a)
     {
         IntPtr t = new IntPtr(*(long*)a);
         ((System.Runtime.InteropServices.GCHandle)t).Free();
         *(long*)a = 0;
     }
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe wc* idz(wc* a, PowerLanguage.ISymbolsStorageCallback t)
+    internal static unsafe wc* SetSymbolsStorageCallbackTarget(wc* a, PowerLanguage.ISymbolsStorageCallback t)
     {
         wc* rslt;
         {
@@ -502,7 +502,7 @@ unsafe partial class Module1
         }
         return rslt;
     }
-    internal static unsafe PowerLanguage.ISymbolsStorageCallback iea(wc* a)
+    internal static unsafe PowerLanguage.ISymbolsStorageCallback GetSymbolsStorageCallbackTarget(wc* a)
     {
         PowerLanguage.ISymbolsStorageCallback rslt;
         {
@@ -512,25 +512,25 @@ unsafe partial class Module1
         }
         return rslt;
     }
-    internal static unsafe wd* ieb(std.vr.const_iterator* a)
+    internal static unsafe wd* GetExchangeMapConstIteratorValue(std.vr.const_iterator* a)
     {
-        wd* xxa = iha(a);
+        wd* xxa = GetExchangeMapIteratorNodeValue(a);
         return xxa;
     }
-    internal static unsafe std.vr.const_iterator* iec(std.vr.const_iterator* a)
+    internal static unsafe std.vr.const_iterator* DecrementExchangeMapConstIterator(std.vr.const_iterator* a)
     {
-        ihc(a);
+        StepExchangeMapIteratorBackward(a);
         return a;
     }
-    internal static unsafe bool ied(std.vr.const_iterator* a, std.vr.const_iterator* _Right)
+    internal static unsafe bool IsNotEqualExchangeMapIterator(std.vr.const_iterator* a, std.vr.const_iterator* _Right)
     {
-        return !ihb(a, _Right);
+        return !AreEqualExchangeMapIterators(a, _Right);
     }
-    internal static unsafe void iee(mo* a)
+    internal static unsafe void DestroyStorageNotifyPtr(mo* a)
     {
-        ihf(a);
+        ReleaseStorageNotifyPtr(a);
     }
-    internal static unsafe IqmStorageNotify* ief(mo* a)
+    internal static unsafe IqmStorageNotify* GetStorageNotifyPtrChecked(mo* a)
     {
         if (*(long*)a == 0)
         {
@@ -540,35 +540,35 @@ unsafe partial class Module1
         return xxa;
     }
 
-    internal static unsafe void ieg(mp* a)
+    internal static unsafe void DestroyDispatchPtr(mp* a)
     {
-        ihg(a);
+        ReleaseDispatchPtr(a);
     }
-    internal static unsafe IDispatch* ieh(mp* a)
+    internal static unsafe IDispatch* GetDispatchPtrValue(mp* a)
     {
         IDispatch* xxa = *(IDispatch**)a;
         return xxa;
     }
-    internal static unsafe mm* iei(mm* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
+    internal static unsafe mm* InitRequestPtrFromClsid(mm* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
     {
         *(long*)a = 0;
-        int hr = ihh(a, clsid, pOuter, dwClsContext);
+        int hr = CreateRequestPtrInstance(a, clsid, pOuter, dwClsContext);
         if (hr < 0 && hr != -2147467262)
         {
             _com_issue_error(hr);
         }
         return a;
     }
-    internal static unsafe void iej(mm* a)
+    internal static unsafe void DestroyRequestPtr(mm* a)
     {
-        ihi(a);
+        ReleaseRequestPtr(a);
     }
-    internal static unsafe ItsRequest* iek(mm* a)
+    internal static unsafe ItsRequest* GetRequestPtrValue(mm* a)
     {
         ItsRequest* xxa = (ItsRequest*)*(long*)a;
         return xxa;
     }
-    internal static unsafe ItsRequest* iel(mm* a)
+    internal static unsafe ItsRequest* GetRequestPtrChecked(mm* a)
     {
         if (*(long*)a == 0)
         {
@@ -577,11 +577,11 @@ unsafe partial class Module1
         ItsRequest* xxa = (ItsRequest*)*(long*)a;
         return xxa;
     }
-    internal static unsafe void iem(we* a)
+    internal static unsafe void DestroyDictionaryPtr(we* a)
     {
-        ihj(a);
+        ReleaseDictionaryPtr(a);
     }
-    internal static unsafe IqmDictionary* ien(we* a)
+    internal static unsafe IqmDictionary* GetDictionaryPtrChecked(we* a)
     {
         if (*(long*)a == 0)
         {
@@ -590,11 +590,11 @@ unsafe partial class Module1
         IqmDictionary* xxa = *(IqmDictionary**)a;
         return xxa;
     }
-    internal static unsafe void ieo(wf* a)
+    internal static unsafe void DestroyExpirationCalculatorPtr(wf* a)
     {
-        ihk(a);
+        ReleaseExpirationCalculatorPtr(a);
     }
-    internal static unsafe IqmExpirationDateCalculator* iep(wf* a)
+    internal static unsafe IqmExpirationDateCalculator* GetExpirationCalculatorPtrChecked(wf* a)
     {
         if (*(long*)a == 0)
         {
@@ -603,13 +603,13 @@ unsafe partial class Module1
         IqmExpirationDateCalculator* xxa = *(IqmExpirationDateCalculator**)a;
         return xxa;
     }
-    internal static unsafe void ieq(std.wj* a)
+    internal static unsafe void DestroyRawSymbolInfoVectorValueBase(std.wj* a)
     {
-        ifs((std.ww*)a);
+        ReleaseRawSymbolInfoVectorAux((std.ww*)a);
     }
-    internal static unsafe void ies(std.wk* a)
+    internal static unsafe void DestroyExchangeMapValueBase(std.wk* a)
     {
-        iev((std.wn*)a);
+        DestroyExchangeMapPointerBase((std.wn*)a);
     }
     internal static unsafe void iet(std.wl* a)
     {
@@ -619,9 +619,9 @@ unsafe partial class Module1
     {
         iex((std.wp*)a);
     }
-    internal static unsafe void iev(std.wn* a)
+    internal static unsafe void DestroyExchangeMapPointerBase(std.wn* a)
     {
-        iey((std.wq*)a);
+        DestroyExchangeMapNodeBase((std.wq*)a);
     }
     internal static unsafe void iew(std.wo* a)
     {
@@ -631,9 +631,9 @@ unsafe partial class Module1
     {
         ifa((std.ws*)a);
     }
-    internal static unsafe void iey(std.wq* a)
+    internal static unsafe void DestroyExchangeMapNodeBase(std.wq* a)
     {
-        ifb((std.wt*)a);
+        DestroyExchangeMapTraits((std.wt*)a);
     }
     internal static unsafe void iez(std.wr* a)
     {
@@ -643,9 +643,9 @@ unsafe partial class Module1
     {
         ifd((std.wv*)a);
     }
-    internal static unsafe void ifb(std.wt* a)
+    internal static unsafe void DestroyExchangeMapTraits(std.wt* a)
     {
-        igc((std.xe*)a);
+        ReleaseExchangeMapAux((std.xe*)a);
     }
     internal static unsafe void ifc(std.wu* a)
     {
@@ -655,36 +655,36 @@ unsafe partial class Module1
     {
         igw((std.xw*)a);
     }
-    internal static unsafe wa* idb(wa* a, sink* p, bool add_ref)
+    internal static unsafe wa* InitSinkIntrusivePtr(wa* a, sink* p, bool add_ref)
     {
         *(long*)a = (long)p;
         // When add_ref is false the wrapper takes over a reference the caller already holds, so
         // the count is not raised twice.
         if (*(long*)a != 0 && add_ref)
         {
-            hcz(*(long*)a);
+            AddRefSinkComObject(*(long*)a);
         }
         return a;
     }
-    internal static unsafe std.wg* ift(std.wg* a)
+    internal static unsafe std.wg* InitRawSymbolInfoAllocator(std.wg* a)
     {
         return a;
     }
-    internal static unsafe std.wg* ift(std.wg* a, std.wg* b)
+    internal static unsafe std.wg* CopyRawSymbolInfoAllocator(std.wg* a, std.wg* b)
     {
         return a;
     }
-    internal static unsafe int* ifu(std.wq._Node* _Pnode)
+    internal static unsafe int* GetExchangeMapNodeKey(std.wq._Node* _Pnode)
     {
-        int* xxa = ijb(iiq(_Pnode));
+        int* xxa = GetExchangeMapValueKey(GetExchangeMapNodeValue(_Pnode));
         return xxa;
     }
-    internal static unsafe std.vr.iterator* ifz(std.vr* a, std.vr.iterator* b, int* _Keyval)
+    internal static unsafe std.vr.iterator* FindLowerBoundInExchangeMap(std.vr* a, std.vr.iterator* b, int* _Keyval)
     {
-        igy(b, iix(a, _Keyval), a);
+        InitExchangeMapIterator(b, FindExchangeMapLowerBoundNode(a, _Keyval), a);
         return b;
     }
-    internal static unsafe std.wx* igd(std.wx* a)
+    internal static unsafe std.wx* InitExchangeMapAllocator(std.wx* a)
     {
         return a;
     }
@@ -716,19 +716,19 @@ unsafe partial class Module1
     {
         return a;
     }
-    internal static unsafe std.vr.iterator* igy(std.vr.iterator* a, std.wq._Node* _Pnode, std.vr* _Plist)
+    internal static unsafe std.vr.iterator* InitExchangeMapIterator(std.vr.iterator* a, std.wq._Node* _Pnode, std.vr* _Plist)
     {
-        iko((std.vr.const_iterator*)a, _Pnode, _Plist);
+        InitExchangeMapConstIteratorAt((std.vr.const_iterator*)a, _Pnode, _Plist);
         return a;
     }
-    internal static unsafe wd* igz(std.vr.iterator* a)
+    internal static unsafe wd* GetExchangeMapIteratorValue(std.vr.iterator* a)
     {
-        wd* xxa = iha((std.vr.const_iterator*)a);
+        wd* xxa = GetExchangeMapIteratorNodeValue((std.vr.const_iterator*)a);
         return xxa;
     }
-    internal static unsafe int iho(xx* a, _GUID* iid, void** ppvObject)
+    internal static unsafe int QuerySinkObjectInterface(xx* a, _GUID* iid, void** ppvObject)
     {
-        int xxa = iaz((sink*)a, iid, ppvObject);
+        int xxa = QueryInterfaceOfSink((sink*)a, iid, ppvObject);
         return xxa;
     }
     internal static unsafe xm* ihp(std.vs.iterator* a)
@@ -741,76 +741,76 @@ unsafe partial class Module1
         xv* xxa = ilb((std.vu.const_iterator*)a);
         return xxa;
     }
-    internal static unsafe _GUID* ihz()
+    internal static unsafe _GUID* GetTableIid()
     {
-        _GUID* xxa = ilk();
+        _GUID* xxa = GetUuidOfTable();
         return xxa;
     }
-    internal static unsafe _GUID* iia()
+    internal static unsafe _GUID* GetQmStorageIid()
     {
-        _GUID* xxa = ill();
+        _GUID* xxa = GetUuidOfQmStorage();
         return xxa;
     }
 
-    internal static unsafe wa* idb(wa* a, wa* rhs)
+    internal static unsafe wa* CopySinkIntrusivePtr(wa* a, wa* rhs)
     {
         *(long*)a = *(long*)rhs;
         // A copy always adds a reference, so each wrapper owns one count of its own.
         if (*(long*)a != 0)
         {
-            hcz(*(long*)a);
+            AddRefSinkComObject(*(long*)a);
         }
         return a;
     }
-    internal static unsafe void iib(wa* a, wa* rhs)
+    internal static unsafe void SwapSinkIntrusivePtrs(wa* a, wa* rhs)
     {
         // A swap moves ownership without touching either reference count.
         sink* tmp = (sink*)*(long*)a;
         *(long*)a = *(long*)rhs;
         *(long*)rhs = (long)tmp;
     }
-    internal static unsafe void iik(std.wg* a, raw_symbol_info* _Ptr, ulong  __unnamed001)
+    internal static unsafe void DeallocateRawSymbolInfos(std.wg* a, raw_symbol_info* _Ptr, ulong  __unnamed001)
     {
         delete((void*)_Ptr);
     }
-    internal static unsafe raw_symbol_info* iil(std.wg* a, ulong _Count)
+    internal static unsafe raw_symbol_info* AllocateRawSymbolInfos(std.wg* a, ulong _Count)
     {
-        raw_symbol_info* xxa = ipw(_Count, 0);
+        raw_symbol_info* xxa = AllocateRawSymbolInfoArray(_Count, 0);
         return xxa;
     }
-    internal static unsafe std.wq._Node** iin(std.wq._Node* _Pnode)
+    internal static unsafe std.wq._Node** GetExchangeMapNodeLeftLink(std.wq._Node* _Pnode)
     {
         std.wq._Node** xxa = (std.wq._Node**)_Pnode;
         return xxa;
     }
-    internal static unsafe std.sx* iis(std.vr* a, std.sx* b)
+    internal static unsafe std.sx* GetExchangeMapKeyComparator(std.vr* a, std.sx* b)
     {
         return b;
     }
-    internal static unsafe std.wq._Node* iiy(std.wq._Node* _Pnode)
+    internal static unsafe std.wq._Node* FindLeftmostExchangeMapNode(std.wq._Node* _Pnode)
     {
-        while (*iim((std.wq._Node**)*iin(_Pnode)) == 0)
+        while (*GetExchangeMapNodeIsNil((std.wq._Node**)*GetExchangeMapNodeLeftLink(_Pnode)) == 0)
         {
-            _Pnode = (std.wq._Node*)*iin(_Pnode);
+            _Pnode = (std.wq._Node*)*GetExchangeMapNodeLeftLink(_Pnode);
         }
         return _Pnode;
     }
-    internal static unsafe int* ijb(std.wd* _Val)
+    internal static unsafe int* GetExchangeMapValueKey(std.wd* _Val)
     {
         int* xxa = (int*)_Val;
         return xxa;
     }
-    internal static unsafe std.wx* igd(std.wx* a, std.wx* b)
+    internal static unsafe std.wx* CopyExchangeMapAllocator(std.wx* a, std.wx* b)
     {
         return a;
     }
-    internal static unsafe void ijc(std.xz* a, std.wq._Node* _Ptr, ulong  __unnamed001)
+    internal static unsafe void DeallocateExchangeMapNode(std.xz* a, std.wq._Node* _Ptr, ulong  __unnamed001)
     {
         delete((void*)_Ptr);
     }
-    internal static unsafe void ijd(std.ya* a, std.wq._Node** _Ptr)
+    internal static unsafe void DestroyExchangeMapNodePointer(std.ya* a, std.wq._Node** _Ptr)
     {
-        ipx(_Ptr);
+        DestroyExchangeMapNodePointerInPlace(_Ptr);
     }
     internal static unsafe std.wr._Node** ijf(std.wr._Node* _Pnode)
     {
@@ -874,20 +874,20 @@ unsafe partial class Module1
     {
         ipz(_Ptr);
     }
-    internal static unsafe std.vr.const_iterator* ikp(std.vr.const_iterator* a)
+    internal static unsafe std.vr.const_iterator* IncrementExchangeMapConstIterator(std.vr.const_iterator* a)
     {
-        imx(a);
+        StepExchangeMapIteratorForward(a);
         return a;
     }
-    internal static unsafe _GUID* ikq()
+    internal static unsafe _GUID* GetRequestIid()
     {
-        _GUID* xxa = imy();
+        _GUID* xxa = GetUuidOfRequest();
         return xxa;
     }
-    internal static unsafe std.vv* ikr(std.vv* a, raw_symbol_info* _Ptr, std._Container_base_aux
+    internal static unsafe std.vv* InitRawSymbolInfoVectorIterator(std.vv* a, raw_symbol_info* _Ptr, std._Container_base_aux
         * _Pvector)
     {
-        ina((std.vq*)a, _Ptr, _Pvector);
+        InitRawSymbolInfoVectorConstIteratorAt((std.vq*)a, _Ptr, _Pvector);
         return a;
     }
     internal static unsafe std.vs.iterator* iku(std.vs.iterator* a, std.wr._Node* _Pnode, std.vs*
@@ -939,29 +939,29 @@ unsafe partial class Module1
     }
     internal static unsafe std.yk* ilh(std.yk* a)
     {
-        gyi((std._Iterator_base_aux*)a);
+        ConstructIteratorBaseAux((std._Iterator_base_aux*)a);
         return a;
     }
     internal static unsafe std.yl* ili(std.yl* a)
     {
-        gyi((std._Iterator_base_aux*)a);
+        ConstructIteratorBaseAux((std._Iterator_base_aux*)a);
         return a;
     }
     internal static unsafe std.ym* ilj(std.ym* a)
     {
-        gyi((std._Iterator_base_aux*)a);
+        ConstructIteratorBaseAux((std._Iterator_base_aux*)a);
         return a;
     }
-    internal static unsafe System.UInt64 iln(std.wg* a)
+    internal static unsafe System.UInt64 MaxSizeRawSymbolInfoAllocator(std.wg* a)
     {
         System.UInt64 rslt = 192153584101141162;
         return (0 < rslt ? rslt : (System.UInt64)1);
     }
-    internal static unsafe std.wq._Node* ilt(std.wq._Node* _Pnode)
+    internal static unsafe std.wq._Node* FindRightmostExchangeMapNode(std.wq._Node* _Pnode)
     {
-        while (*iim((std.wq._Node**)*iip(_Pnode)) == 0)
+        while (*GetExchangeMapNodeIsNil((std.wq._Node**)*GetExchangeMapNodeRightLink(_Pnode)) == 0)
         {
-            _Pnode = (std.wq._Node*)*iip(_Pnode);
+            _Pnode = (std.wq._Node*)*GetExchangeMapNodeRightLink(_Pnode);
         }
         return _Pnode;
     }
@@ -997,9 +997,9 @@ unsafe partial class Module1
         }
         return _Pnode;
     }
-    internal static unsafe std.vr.iterator* imw(std.vr.iterator* a)
+    internal static unsafe std.vr.iterator* IncrementExchangeMapIterator(std.vr.iterator* a)
     {
-        ikp((std.vr.const_iterator*)a);
+        IncrementExchangeMapConstIterator((std.vr.const_iterator*)a);
         return a;
     }
 }

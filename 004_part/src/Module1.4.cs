@@ -3,9 +3,9 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-	internal static unsafe std.vv* imz(std.vv* self, long _Off)
+	internal static unsafe std.vv* AdvanceRawSymbolInfoVectorIterator(std.vv* self, long _Off)
 	{
-		ioi((std.vq*)self, _Off);
+		AdvanceRawSymbolInfoVectorConstIterator((std.vq*)self, _Off);
 		std.vv* result = self;
 		return result;
 	}
@@ -46,11 +46,11 @@ internal partial class Module1
 
 	internal static unsafe std.yo* inn(std.yo* self)
 	{
-		gyi((std._Iterator_base_aux*)self);
+		ConstructIteratorBaseAux((std._Iterator_base_aux*)self);
 		return self;
 	}
 
-	internal static unsafe ulong inr(std.wx* self)
+	internal static unsafe ulong MaxSizeExchangeMapAllocator(std.wx* self)
 	{
 		// This equals 2^60 - 1. Since it is nonzero, the else branch never runs and 1 is never
 		// returned.
@@ -67,19 +67,19 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe std.wq._Node* ins(std.xz* self, ulong _Count)
+	internal static unsafe std.wq._Node* AllocateExchangeMapNodes(std.xz* self, ulong _Count)
 	{
-		return iqe(_Count, 0L);
+		return AllocateExchangeMapNodeArray(_Count, 0L);
 	}
 
-	internal static unsafe void inu(std.xz* self, std.wq._Node* _Ptr)
+	internal static unsafe void DestroyExchangeMapNode(std.xz* self, std.wq._Node* _Ptr)
 	{
-		iqf(_Ptr);
+		DestroyExchangeMapNodeInPlace(_Ptr);
 	}
 
-	internal static unsafe void inv(std.ya* self, std.wq._Node** _Ptr, std.wq._Node** _Val)
+	internal static unsafe void ConstructExchangeMapNodePointer(std.ya* self, std.wq._Node** _Ptr, std.wq._Node** _Val)
 	{
-		iqg(_Ptr, _Val);
+		PlaceExchangeMapNodePointer(_Ptr, _Val);
 	}
 
 	internal static unsafe ulong iny(std.xf* self)
@@ -147,16 +147,16 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ioj(std.vq* self, std.vq* _Right)
+	internal static unsafe bool IsNotEqualRawSymbolInfoVectorIterator(std.vq* self, std.vq* _Right)
 	{
-		bool result = !ioq(self, _Right);
+		bool result = !AreEqualRawSymbolInfoVectorIterators(self, _Right);
 		return result;
 	}
 
-	internal static unsafe mp* ioz(mp* self, PowerLanguage.PLDataLoader.Native.details.sink* p)
+	internal static unsafe mp* InitDispatchPtrFromSink(mp* self, PowerLanguage.PLDataLoader.Native.details.sink* p)
 	{
 		*(long*)self = 0L;
-		int num = irk(self, p);
+		int num = QueryDispatchPtrFromSink(self, p);
 		// 0x80004002 (E_NOINTERFACE) is tolerated and leaves the object usable. Any other failure
 		// HRESULT throws through _com_issue_error.
 		if (num < 0 && num != -2147467262)
@@ -168,14 +168,14 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ipd(std.wg* left, std.wg* right)
+	internal static unsafe bool AreRawSymbolInfoAllocatorsEqual(std.wg* left, std.wg* right)
 	{
 		// Any two instances compare equal, so comparisons between them never take an unequal path.
 		bool result = true;
 		return result;
 	}
 
-	internal static unsafe void ipe(PowerLanguage.PLDataLoader.Native.raw_symbol_info** _Left, PowerLanguage.PLDataLoader.Native.raw_symbol_info** _Right)
+	internal static unsafe void SwapRawSymbolInfoPointers(PowerLanguage.PLDataLoader.Native.raw_symbol_info** _Left, PowerLanguage.PLDataLoader.Native.raw_symbol_info** _Right)
 	{
 		// This guard skips the exchange when both arguments are the same slot. The temporary-based
 		// swap would also be harmless in that case.
@@ -188,18 +188,18 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ipf(std.wx* left, std.wx* right)
+	internal static unsafe bool AreExchangeMapAllocatorsEqual(std.wx* left, std.wx* right)
 	{
 		bool result = true;
 		return result;
 	}
 
-	internal static unsafe void ipg(std.sx* _Left, std.sx* _Right)
+	internal static unsafe void SwapIntLessComparators(std.sx* _Left, std.sx* _Right)
 	{
-		irn(_Left, _Right);
+		SwapIntLessComparatorValues(_Left, _Right);
 	}
 
-	internal static unsafe void iph(std.wq._Node** _Left, std.wq._Node** _Right)
+	internal static unsafe void SwapExchangeMapNodePointers(std.wq._Node** _Left, std.wq._Node** _Right)
 	{
 		if (_Left != _Right)
 		{
@@ -209,7 +209,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void ipi(ulong* _Left, ulong* _Right)
+	internal static unsafe void SwapUInt64Values(ulong* _Left, ulong* _Right)
 	{
 		if (_Left != _Right)
 		{
@@ -253,7 +253,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe std.gz* ipv(std.gz* self, std.wg* other)
+	internal static unsafe std.gz* RebindRawSymbolInfoVectorToAuxAllocator(std.gz* self, std.wg* other)
 	{
 		return self;
 	}
@@ -261,7 +261,7 @@ internal partial class Module1
 	/// <summary>
 	/// Nothing runs for these node pointer slots when they are destroyed.
 	/// </summary>
-	internal static unsafe void ipx(std.wq._Node** _Ptr)
+	internal static unsafe void DestroyExchangeMapNodePointerInPlace(std.wq._Node** _Ptr)
 	{
 	}
 
@@ -273,7 +273,7 @@ internal partial class Module1
 	{
 	}
 
-	internal static unsafe std.ya* iqa(std.ya* self, std.wx* other)
+	internal static unsafe std.ya* RebindExchangeMapToNodePointerAllocator(std.ya* self, std.wx* other)
 	{
 		return self;
 	}
@@ -288,17 +288,17 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe std.xz* iqd(std.xz* self, std.wx* other)
+	internal static unsafe std.xz* RebindExchangeMapToNodeAllocator(std.xz* self, std.wx* other)
 	{
 		return self;
 	}
 
-	internal static unsafe void iqf(std.wq._Node* _Ptr)
+	internal static unsafe void DestroyExchangeMapNodeInPlace(std.wq._Node* _Ptr)
 	{
-		iqs(_Ptr, 0u);
+		DestroyExchangeMapNodeAndMaybeFree(_Ptr, 0u);
 	}
 
-	internal static unsafe void iqg(std.wq._Node** _Ptr, std.wq._Node** _Val)
+	internal static unsafe void PlaceExchangeMapNodePointer(std.wq._Node** _Ptr, std.wq._Node** _Val)
 	{
 		void* ptr = (void*)_Ptr;
 		// This stores a copy of the node pointer *_Val into the 8 bytes at _Ptr, using placement
@@ -366,7 +366,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe std.gz* iqp(std.gz* self, std.wx* other)
+	internal static unsafe std.gz* RebindExchangeMapToAuxAllocator(std.gz* self, std.wx* other)
 	{
 		return self;
 	}
@@ -382,12 +382,12 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Bit 0 of flags decides whether the storage is freed after iqt. iqf passes 0, so nodes are
+	/// Bit 0 of flags decides whether the storage is freed after DestroyExchangeMapNodeValue. DestroyExchangeMapNodeInPlace passes 0, so nodes are
 	/// only destructed and their memory stays with the caller.
 	/// </summary>
-	internal static unsafe void* iqs(std.wq._Node* self, uint flags)
+	internal static unsafe void* DestroyExchangeMapNodeAndMaybeFree(std.wq._Node* self, uint flags)
 	{
-		iqt(self);
+		DestroyExchangeMapNodeValue(self);
 		if ((flags & 1u) != 0u)
 		{
 			delete(self);
@@ -396,14 +396,14 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe PowerLanguage.PLDataLoader.Native.raw_symbol_info* iqv(std.vv* self)
+	internal static unsafe PowerLanguage.PLDataLoader.Native.raw_symbol_info* DereferenceRawSymbolInfoVectorIterator(std.vv* self)
 	{
-		return iqz((std.vq*)self);
+		return GetRawSymbolInfoVectorConstIteratorValue((std.vq*)self);
 	}
 
-	internal static unsafe std.vv* iqw(std.vv* self)
+	internal static unsafe std.vv* IncrementRawSymbolInfoVectorIterator(std.vv* self)
 	{
-		ira((std.vq*)self);
+		IncrementRawSymbolInfoVectorConstIterator((std.vq*)self);
 		std.vv* result = self;
 		return result;
 	}
@@ -413,32 +413,32 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe void irn(std.sx* _Left, std.sx* _Right)
+	internal static unsafe void SwapIntLessComparatorValues(std.sx* _Left, std.sx* _Right)
 	{
 	}
 
-	internal static unsafe PowerLanguage.PLDataLoader.Native.raw_symbol_info* irp(PowerLanguage.PLDataLoader.Native.raw_symbol_info** _It)
+	internal static unsafe PowerLanguage.PLDataLoader.Native.raw_symbol_info* UnwrapRawSymbolInfoPointer(PowerLanguage.PLDataLoader.Native.raw_symbol_info** _It)
 	{
 		// A default tag selects the two-argument overload, which returns the stored pointer
 		// unchanged.
 		std._Unchanged_checked_iterator_base_type_tag tag = default(std._Unchanged_checked_iterator_base_type_tag);
-		return irp(_It, tag);
+		return UnwrapRawSymbolInfoPointer(_It, tag);
 	}
 
-	internal static unsafe std.random_access_iterator_tag* irq(std.random_access_iterator_tag* self, PowerLanguage.PLDataLoader.Native.raw_symbol_info** first, PowerLanguage.PLDataLoader.Native.raw_symbol_info** last)
+	internal static unsafe std.random_access_iterator_tag* PassRandomAccessTagForRawSymbolInfos(std.random_access_iterator_tag* self, PowerLanguage.PLDataLoader.Native.raw_symbol_info** first, PowerLanguage.PLDataLoader.Native.raw_symbol_info** last)
 	{
 		std.random_access_iterator_tag* result = self;
 		return result;
 	}
 
-	internal static unsafe std._Nonscalar_ptr_iterator_tag irr(PowerLanguage.PLDataLoader.Native.raw_symbol_info** first, PowerLanguage.PLDataLoader.Native.raw_symbol_info** last)
+	internal static unsafe std._Nonscalar_ptr_iterator_tag MakeNonscalarTagForRawSymbolInfos(PowerLanguage.PLDataLoader.Native.raw_symbol_info** first, PowerLanguage.PLDataLoader.Native.raw_symbol_info** last)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
 		std._Nonscalar_ptr_iterator_tag result = tag;
 		return result;
 	}
 
-	internal static unsafe std._Undefined_move_tag irx(PowerLanguage.PLDataLoader.Native.raw_symbol_info** iterator)
+	internal static unsafe std._Undefined_move_tag UndefinedMoveTagForRawSymbolInfos(PowerLanguage.PLDataLoader.Native.raw_symbol_info** iterator)
 	{
 		std._Undefined_move_tag tag = default(std._Undefined_move_tag);
 		std._Undefined_move_tag result = tag;
@@ -446,73 +446,73 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool isa(ml* self, int @null)
+	internal static unsafe bool IsQmStoragePtrNotNull(ml* self, int @null)
 	{
-		return !isp(self, @null);
+		return !IsQmStoragePtrNull(self, @null);
 	}
 
-	internal static unsafe void isb(std.wg* self, PowerLanguage.PLDataLoader.Native.raw_symbol_info* _Ptr, PowerLanguage.PLDataLoader.Native.raw_symbol_info* _Val)
+	internal static unsafe void ConstructRawSymbolInfo(std.wg* self, PowerLanguage.PLDataLoader.Native.raw_symbol_info* _Ptr, PowerLanguage.PLDataLoader.Native.raw_symbol_info* _Val)
 	{
-		itp(_Ptr, _Val);
+		PlaceRawSymbolInfoCopy(_Ptr, _Val);
 	}
 
-	internal static unsafe void isc(std.wg* self, PowerLanguage.PLDataLoader.Native.raw_symbol_info* _Ptr)
+	internal static unsafe void DestroyRawSymbolInfo(std.wg* self, PowerLanguage.PLDataLoader.Native.raw_symbol_info* _Ptr)
 	{
-		itq(_Ptr);
+		DestroyRawSymbolInfoInPlace(_Ptr);
 	}
 
-	internal static unsafe _GUID* isd()
+	internal static unsafe _GUID* GetStorageNotifyIid()
 	{
-		return isr();
+		return GetUuidOfStorageNotify();
 	}
 
-	internal static unsafe void isf(mo* self, ITS_qmStorage.IqmStorageNotify* pInterface)
+	internal static unsafe void AttachStorageNotifyPtr(mo* self, ITS_qmStorage.IqmStorageNotify* pInterface)
 	{
-		// ihf runs on the pointer currently held before it is overwritten. The new pointer is
+		// ReleaseStorageNotifyPtr runs on the pointer currently held before it is overwritten. The new pointer is
 		// stored as given, with no call made on it here.
-		ihf(self);
+		ReleaseStorageNotifyPtr(self);
 		*(long*)self = (long)pInterface;
 	}
 
-	internal static unsafe _GUID* isg()
+	internal static unsafe _GUID* GetDispatchIid()
 	{
-		return ist();
+		return GetUuidOfDispatch();
 	}
 
-	internal static unsafe void isi(mp* self, IDispatch* pInterface)
+	internal static unsafe void AttachDispatchPtr(mp* self, IDispatch* pInterface)
 	{
-		// ihg runs on the pointer currently held. The incoming IDispatch pointer is then stored
+		// ReleaseDispatchPtr runs on the pointer currently held. The incoming IDispatch pointer is then stored
 		// without further calls.
-		ihg(self);
+		ReleaseDispatchPtr(self);
 		*(long*)self = (long)pInterface;
 	}
 
-	internal static unsafe _GUID* isj()
+	internal static unsafe _GUID* GetDictionaryIid()
 	{
-		return isv();
+		return GetUuidOfDictionary();
 	}
 
-	internal static unsafe void isl(we* self, ITS_qmStorage.IqmDictionary* pInterface)
+	internal static unsafe void AttachDictionaryPtr(we* self, ITS_qmStorage.IqmDictionary* pInterface)
 	{
-		// ihj runs on the previous pointer before the new one replaces it.
-		ihj(self);
+		// ReleaseDictionaryPtr runs on the previous pointer before the new one replaces it.
+		ReleaseDictionaryPtr(self);
 		*(long*)self = (long)pInterface;
 	}
 
-	internal static unsafe _GUID* ism()
+	internal static unsafe _GUID* GetExpirationCalculatorIid()
 	{
-		return isx();
+		return GetUuidOfExpirationCalculator();
 	}
 
-	internal static unsafe void iso(wf* self, ITS_qmStorage.IqmExpirationDateCalculator* pInterface)
+	internal static unsafe void AttachExpirationCalculatorPtr(wf* self, ITS_qmStorage.IqmExpirationDateCalculator* pInterface)
 	{
-		// ihk runs on the previous pointer before the new one replaces it.
-		ihk(self);
+		// ReleaseExpirationCalculatorPtr runs on the previous pointer before the new one replaces it.
+		ReleaseExpirationCalculatorPtr(self);
 		*(long*)self = (long)pInterface;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool isp(ml* self, int @null)
+	internal static unsafe bool IsQmStoragePtrNull(ml* self, int @null)
 	{
 		// The argument is compared against the null literal, so only 0 is valid. Anything else
 		// throws E_POINTER (0x80004003).
@@ -524,52 +524,52 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe PowerLanguage.PLDataLoader.Native.raw_symbol_info* isy(std.vv* _It)
+	internal static unsafe PowerLanguage.PLDataLoader.Native.raw_symbol_info* UnwrapRawSymbolInfoVectorIterator(std.vv* _It)
 	{
-		// The tag routes through itt to itw.
+		// The tag routes through UnwrapRawSymbolInfoIteratorByTag to GetRawSymbolInfoVectorIteratorBase.
 		std._Different_checked_iterator_base_type_tag tag = default(std._Different_checked_iterator_base_type_tag);
-		return itt(_It, tag);
+		return UnwrapRawSymbolInfoIteratorByTag(_It, tag);
 	}
 
-	internal static unsafe void itb(std.vv* _Dest, PowerLanguage.PLDataLoader.Native.raw_symbol_info** _Src)
+	internal static unsafe void SetRawSymbolInfoVectorIteratorPointer(std.vv* _Dest, PowerLanguage.PLDataLoader.Native.raw_symbol_info** _Src)
 	{
-		its(_Dest, *(long*)_Src);
+		SetRawSymbolInfoVectorIteratorBase(_Dest, *(long*)_Src);
 	}
 
-	internal static unsafe PowerLanguage.PLDataLoader.Native.raw_symbol_info* iti(std.vq* _It)
+	internal static unsafe PowerLanguage.PLDataLoader.Native.raw_symbol_info* UnwrapRawSymbolInfoVectorConstIterator(std.vq* _It)
 	{
-		// The tag routes through itu to itx.
+		// The tag routes through UnwrapRawSymbolInfoConstIteratorByTag to GetRawSymbolInfoVectorConstIteratorBase.
 		std._Different_checked_iterator_base_type_tag tag = default(std._Different_checked_iterator_base_type_tag);
-		return itu(_It, tag);
+		return UnwrapRawSymbolInfoConstIteratorByTag(_It, tag);
 	}
 
-	internal static unsafe std._Nonscalar_ptr_iterator_tag itj(std.vq* self, PowerLanguage.PLDataLoader.Native.raw_symbol_info** iterator)
+	internal static unsafe std._Nonscalar_ptr_iterator_tag MakeNonscalarTagForRawSymbolInfoIterator(std.vq* self, PowerLanguage.PLDataLoader.Native.raw_symbol_info** iterator)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
 		std._Nonscalar_ptr_iterator_tag result = tag;
 		return result;
 	}
 
-	internal static unsafe PowerLanguage.PLDataLoader.Native.raw_symbol_info* irp(PowerLanguage.PLDataLoader.Native.raw_symbol_info** _It, std._Unchanged_checked_iterator_base_type_tag tag)
+	internal static unsafe PowerLanguage.PLDataLoader.Native.raw_symbol_info* UnwrapRawSymbolInfoPointer(PowerLanguage.PLDataLoader.Native.raw_symbol_info** _It, std._Unchanged_checked_iterator_base_type_tag tag)
 	{
 		return (PowerLanguage.PLDataLoader.Native.raw_symbol_info*)(*(long*)_It);
 	}
 
-	internal static unsafe PowerLanguage.PLDataLoader.Native.raw_symbol_info* itn(PowerLanguage.PLDataLoader.Native.raw_symbol_info* _First, PowerLanguage.PLDataLoader.Native.raw_symbol_info* _Last, PowerLanguage.PLDataLoader.Native.raw_symbol_info* _Dest, std.wg* _Al, std._Undefined_move_tag moveTag, std._Range_checked_iterator_tag rangeTag)
+	internal static unsafe PowerLanguage.PLDataLoader.Native.raw_symbol_info* MoveRawSymbolInfoRange(PowerLanguage.PLDataLoader.Native.raw_symbol_info* _First, PowerLanguage.PLDataLoader.Native.raw_symbol_info* _Last, PowerLanguage.PLDataLoader.Native.raw_symbol_info* _Dest, std.wg* _Al, std._Undefined_move_tag moveTag, std._Range_checked_iterator_tag rangeTag)
 	{
-		return irt(_First, _Last, _Dest, _Al);
+		return UninitializedCopyRawSymbolInfos(_First, _Last, _Dest, _Al);
 	}
 
-	internal static unsafe void itp(PowerLanguage.PLDataLoader.Native.raw_symbol_info* _Ptr, PowerLanguage.PLDataLoader.Native.raw_symbol_info* _Val)
+	internal static unsafe void PlaceRawSymbolInfoCopy(PowerLanguage.PLDataLoader.Native.raw_symbol_info* _Ptr, PowerLanguage.PLDataLoader.Native.raw_symbol_info* _Val)
 	{
 		void* ptr = (void*)_Ptr;
-		// This constructs a raw_symbol_info in place at _Ptr, using icc to copy from _Val. A null
+		// This constructs a raw_symbol_info in place at _Ptr, using CopyRawSymbolInfo to copy from _Val. A null
 		// from PlacementNew skips construction.
 		PowerLanguage.PLDataLoader.Native.raw_symbol_info* ptr2 = (PowerLanguage.PLDataLoader.Native.raw_symbol_info*)Module1.PlacementNew(96uL, ptr);
 		PowerLanguage.PLDataLoader.Native.raw_symbol_info* result;
 		if (ptr2 != null)
 		{
-			result = icc(ptr2, _Val);
+			result = CopyRawSymbolInfo(ptr2, _Val);
 		}
 		else
 		{
@@ -577,18 +577,18 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void itq(PowerLanguage.PLDataLoader.Native.raw_symbol_info* _Ptr)
+	internal static unsafe void DestroyRawSymbolInfoInPlace(PowerLanguage.PLDataLoader.Native.raw_symbol_info* _Ptr)
 	{
-		itr(_Ptr, 0u);
+		DestroyRawSymbolInfoAndMaybeFree(_Ptr, 0u);
 	}
 
 	/// <summary>
-	/// Bit 0 of flags frees the record after icd. itq passes 0, so the record is destructed in
+	/// Bit 0 of flags frees the record after FreeRawSymbolInfoStrings. DestroyRawSymbolInfoInPlace passes 0, so the record is destructed in
 	/// place and not freed.
 	/// </summary>
-	internal static unsafe void* itr(PowerLanguage.PLDataLoader.Native.raw_symbol_info* self, uint flags)
+	internal static unsafe void* DestroyRawSymbolInfoAndMaybeFree(PowerLanguage.PLDataLoader.Native.raw_symbol_info* self, uint flags)
 	{
-		icd(self);
+		FreeRawSymbolInfoStrings(self);
 		if ((flags & 1u) != 0u)
 		{
 			delete(self);
@@ -597,17 +597,17 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe PowerLanguage.PLDataLoader.Native.raw_symbol_info* itt(std.vv* _It, std._Different_checked_iterator_base_type_tag tag)
+	internal static unsafe PowerLanguage.PLDataLoader.Native.raw_symbol_info* UnwrapRawSymbolInfoIteratorByTag(std.vv* _It, std._Different_checked_iterator_base_type_tag tag)
 	{
-		return itw(_It);
+		return GetRawSymbolInfoVectorIteratorBase(_It);
 	}
 
-	internal static unsafe PowerLanguage.PLDataLoader.Native.raw_symbol_info* itu(std.vq* _It, std._Different_checked_iterator_base_type_tag tag)
+	internal static unsafe PowerLanguage.PLDataLoader.Native.raw_symbol_info* UnwrapRawSymbolInfoConstIteratorByTag(std.vq* _It, std._Different_checked_iterator_base_type_tag tag)
 	{
-		return itx(_It);
+		return GetRawSymbolInfoVectorConstIteratorBase(_It);
 	}
 
-	internal static unsafe void ity(std._Aux_cont** _Left, std._Aux_cont** _Right)
+	internal static unsafe void SwapAuxContainerPointers(std._Aux_cont** _Left, std._Aux_cont** _Right)
 	{
 		if (_Left != _Right)
 		{
@@ -617,11 +617,11 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void iua(std._Container_base_aux* self, std._Container_base_aux* _Right)
+	internal static unsafe void SwapContainerAux(std._Container_base_aux* self, std._Container_base_aux* _Right)
 	{
-		ity((std._Aux_cont**)self, (std._Aux_cont**)_Right);
-		// itz receives the values after the exchange, so it sees each side's new aux pointer.
-		itz(*(long*)self, *(long*)_Right);
+		SwapAuxContainerPointers((std._Aux_cont**)self, (std._Aux_cont**)_Right);
+		// SwapAuxContainerOwners receives the values after the exchange, so it sees each side's new aux pointer.
+		SwapAuxContainerOwners(*(long*)self, *(long*)_Right);
 	}
 
 	internal static unsafe int ocslen(char* x)
@@ -635,13 +635,13 @@ internal partial class Module1
 		return 3u;
 	}
 
-	internal static unsafe ATL._ATL_SAFE_ALLOCA_IMPL.pm* iug(ATL._ATL_SAFE_ALLOCA_IMPL.pm* self)
+	internal static unsafe ATL._ATL_SAFE_ALLOCA_IMPL.pm* InitSafeAllocBufferManager(ATL._ATL_SAFE_ALLOCA_IMPL.pm* self)
 	{
 		*(long*)self = 0L;
 		return self;
 	}
 
-	internal static unsafe void iuh(void* p)
+	internal static unsafe void FreeWithCrt(void* p)
 	{
 		free(p);
 	}
@@ -654,88 +654,88 @@ internal partial class Module1
 		return lp;
 	}
 
-	internal static unsafe ATL.pn* hfm(ATL.pn* self)
+	internal static unsafe ATL.pn* InitEmptyTypeInfoComPtrBase(ATL.pn* self)
 	{
 		*(long*)self = 0L;
 		return self;
 	}
 
-	internal static unsafe ATL.po* hfn(ATL.po* self)
+	internal static unsafe ATL.po* InitEmptyTypeInfoComPtr(ATL.po* self)
 	{
-		hfm((ATL.pn*)self);
+		InitEmptyTypeInfoComPtrBase((ATL.pn*)self);
 		return self;
 	}
 
-	internal static unsafe ITypeInfo** iuj(ATL.pn* self)
+	internal static unsafe ITypeInfo** GetTypeInfoComPtrAddress(ATL.pn* self)
 	{
 		return (ITypeInfo**)((void*)self);
 	}
 
-	internal static unsafe void iuk(ATL.po* self)
+	internal static unsafe void DestroyTypeInfoComPtr(ATL.po* self)
 	{
-		hfo((ATL.pn*)self);
+		ReleaseTypeInfoComPtr((ATL.pn*)self);
 	}
 
-	internal static unsafe ATL.pq* iul(ATL.pq* self)
+	internal static unsafe ATL.pq* InitEmptyTypeInfo2ComPtrBase(ATL.pq* self)
 	{
 		*(long*)self = 0L;
 		return self;
 	}
 
-	internal static unsafe ATL.pr* ium(ATL.pr* self)
+	internal static unsafe ATL.pr* InitEmptyTypeInfo2ComPtr(ATL.pr* self)
 	{
-		iul((ATL.pq*)self);
+		InitEmptyTypeInfo2ComPtrBase((ATL.pq*)self);
 		return self;
 	}
 
-	internal static unsafe void iuo(ATL.pr* self)
+	internal static unsafe void DestroyTypeInfo2ComPtr(ATL.pr* self)
 	{
-		iun((ATL.pq*)self);
+		ReleaseTypeInfo2ComPtr((ATL.pq*)self);
 	}
 
-	internal static unsafe ATL.ps* iuq(ATL.pn* self)
+	internal static unsafe ATL.ps* DereferenceTypeInfoComPtr(ATL.pn* self)
 	{
 		return (ATL.ps*)(*(long*)self);
 	}
 
-	internal static unsafe ITypeInfo2** iur(ATL.pq* self)
+	internal static unsafe ITypeInfo2** GetTypeInfo2ComPtrAddress(ATL.pq* self)
 	{
 		return (ITypeInfo2**)((void*)self);
 	}
 
-	internal static unsafe ATL.pt* ius(ATL.pt* self)
+	internal static unsafe ATL.pt* InitEmptyUnknownComPtrBase(ATL.pt* self)
 	{
 		*(long*)self = 0L;
 		return self;
 	}
 
-	internal static unsafe ATL.pu* iut(ATL.pu* self)
+	internal static unsafe ATL.pu* InitEmptyUnknownComPtr(ATL.pu* self)
 	{
-		ius((ATL.pt*)self);
+		InitEmptyUnknownComPtrBase((ATL.pt*)self);
 		return self;
 	}
 
-	internal static unsafe void iuv(ATL.pu* self)
+	internal static unsafe void DestroyUnknownComPtr(ATL.pu* self)
 	{
-		iuu((ATL.pt*)self);
+		ReleaseUnknownComPtr((ATL.pt*)self);
 	}
 
-	internal static unsafe IUnknown** iuw(ATL.pt* self)
+	internal static unsafe IUnknown** GetUnknownComPtrAddress(ATL.pt* self)
 	{
 		return (IUnknown**)((void*)self);
 	}
 
-	internal static unsafe IUnknown* iuy(ATL.pt* self)
+	internal static unsafe IUnknown* GetUnknownComPtrValue(ATL.pt* self)
 	{
 		return (IUnknown*)(*(long*)self);
 	}
 
-	internal static unsafe ITypeInfo2* ivb(ATL.pq* self)
+	internal static unsafe ITypeInfo2* GetTypeInfo2ComPtrValue(ATL.pq* self)
 	{
 		return (ITypeInfo2*)(*(long*)self);
 	}
 
-	internal static unsafe ITypeInfo* ivc(ATL.pn* self)
+	internal static unsafe ITypeInfo* GetTypeInfoComPtrValue(ATL.pn* self)
 	{
 		return (ITypeInfo*)(*(long*)self);
 	}
@@ -744,20 +744,20 @@ internal partial class Module1
 	/// This is a detach. The pointer is handed out and the slot cleared, so the caller now owns the
 	/// reference and this holder will not act on it again.
 	/// </summary>
-	internal static unsafe ITypeInfo* ive(ATL.pn* self)
+	internal static unsafe ITypeInfo* DetachTypeInfoComPtr(ATL.pn* self)
 	{
 		ITypeInfo* result = (ITypeInfo*)(*(long*)self);
 		*(long*)self = 0L;
 		return result;
 	}
 
-	internal static unsafe ATL.CComBSTR* ivn(ATL.CComBSTR* self)
+	internal static unsafe ATL.CComBSTR* InitEmptyComBstr(ATL.CComBSTR* self)
 	{
 		*(long*)self = 0L;
 		return self;
 	}
 
-	internal static unsafe char** ivo(ATL.CComBSTR* self)
+	internal static unsafe char** GetComBstrAddress(ATL.CComBSTR* self)
 	{
 		return (char**)((void*)self);
 	}
@@ -766,19 +766,19 @@ internal partial class Module1
 	/// This is a detach, so the caller takes over the BSTR and is responsible for freeing it. The
 	/// holder is left empty.
 	/// </summary>
-	internal static unsafe char* ivq(ATL.CComBSTR* self)
+	internal static unsafe char* DetachComBstr(ATL.CComBSTR* self)
 	{
 		char* result = (char*)(*(long*)self);
 		*(long*)self = 0L;
 		return result;
 	}
 
-	internal static unsafe char* ivr(ATL.CComBSTR* self)
+	internal static unsafe char* GetComBstrValue(ATL.CComBSTR* self)
 	{
 		return (char*)(*(long*)self);
 	}
 
-	internal static unsafe int ivu(ATL.CComTypeInfoHolder* self, uint itinfo, uint lcid, ITypeInfo** pptinfo)
+	internal static unsafe int GetTypeInfoFromHolder(ATL.CComTypeInfoHolder* self, uint itinfo, uint lcid, ITypeInfo** pptinfo)
 	{
 		int result;
 		// Only type-info index 0 exists here. Any other index returns DISP_E_BADINDEX (0x8002000B)
@@ -789,50 +789,50 @@ internal partial class Module1
 		}
 		else
 		{
-			result = ivt(self, lcid, pptinfo);
+			result = GetOrLoadHolderTypeInfo(self, lcid, pptinfo);
 		}
 		return result;
 	}
 
 	internal static unsafe double GetFieldAsDouble(mh* table, tagTSFIELDID fieldId)
 	{
-		return ivv(table, fieldId);
+		return CallTableGetFieldAsDouble(table, fieldId);
 	}
 
-	internal static unsafe _bstr_t* gfm(_bstr_t* self, _bstr_t* s)
+	internal static unsafe _bstr_t* CopyAssignBstr(_bstr_t* self, _bstr_t* s)
 	{
 		if (self != s)
 		{
-			hai(self);
+			ClearBstr(self);
 			*(long*)self = *(long*)s;
-			ghc(self);
+			AddRefBstr(self);
 		}
 		_bstr_t* result = self;
 		return result;
 	}
 
-	internal static unsafe pz* ivx(pz* self)
+	internal static unsafe pz* InitEmptyFieldPtr(pz* self)
 	{
 		*(long*)self = 0L;
 		return self;
 	}
 
-	internal static unsafe void ivy(pz* self)
+	internal static unsafe void DestroyFieldPtr(pz* self)
 	{
-		ivz(self);
+		ReleaseFieldPtr(self);
 	}
 
-	internal static unsafe ITS_tsudfcom.ItsField** iwa(pz* self)
+	internal static unsafe ITS_tsudfcom.ItsField** ReleaseAndGetFieldPtrAddress(pz* self)
 	{
-		// ivz runs on the old pointer, then the slot is zeroed, so a call filling the returned
+		// ReleaseFieldPtr runs on the old pointer, then the slot is zeroed, so a call filling the returned
 		// address writes into an empty slot.
-		ivz(self);
+		ReleaseFieldPtr(self);
 		*(long*)self = 0L;
 		return (ITS_tsudfcom.ItsField**)((void*)self);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool iwb(pz* self, int @null)
+	internal static unsafe bool IsFieldPtrNull(pz* self, int @null)
 	{
 		// Only a literal 0 is accepted. A nonzero value throws E_POINTER before the pointer is
 		// read.
@@ -845,22 +845,22 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool iwc(pz* self, int @null)
+	internal static unsafe bool IsFieldPtrNotNull(pz* self, int @null)
 	{
-		return !iwb(self, @null);
+		return !IsFieldPtrNull(self, @null);
 	}
 
-	internal static unsafe ITS_tsudfcom.ItsField* iwd(pz* self)
+	internal static unsafe ITS_tsudfcom.ItsField* GetFieldPtrValue(pz* self)
 	{
 		return (ITS_tsudfcom.ItsField*)(*(long*)self);
 	}
 
 	internal static unsafe int GetFieldAsLong(mh* table, tagTSFIELDID fieldId)
 	{
-		return iwe(table, fieldId);
+		return CallTableGetFieldAsLong(table, fieldId);
 	}
 
-	internal static unsafe ITS_tsudfcom.ItsTable* iwf(mh* self)
+	internal static unsafe ITS_tsudfcom.ItsTable* GetTablePtrChecked(mh* self)
 	{
 		// An empty table pointer throws E_POINTER here instead of being returned for a call
 		// through null.
@@ -871,12 +871,12 @@ internal partial class Module1
 		return (ITS_tsudfcom.ItsTable*)(*(long*)self);
 	}
 
-	internal static unsafe void iwh(mh* self)
+	internal static unsafe void DestroyTablePtr(mh* self)
 	{
-		iwg(self);
+		ReleaseTablePtr(self);
 	}
 
-	internal static unsafe string iwi(char* _str)
+	internal static unsafe string ConvertBstrToString(char* _str)
 	{
 		string result;
 		// A null BSTR becomes string.Empty rather than null. Callers never get null back.
@@ -893,12 +893,12 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe string iwi(_bstr_t* _str)
+	internal static unsafe string ConvertBstrToString(_bstr_t* _str)
 	{
-		return Module1.iwi(hay(_str));
+		return Module1.ConvertBstrToString(GetBstrConstChars(_str));
 	}
 
-	internal static unsafe int iwj(uint uAugend, uint uAddend, uint* puResult)
+	internal static unsafe int TryAddUnsignedInt(uint uAugend, uint uAddend, uint* puResult)
 	{
 		int result;
 		// Unsigned addition wraps on overflow, which makes the sum smaller than either operand.
@@ -916,7 +916,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe int iwk(uint uMultiplicand, uint uMultiplier, uint* puResult)
+	internal static unsafe int TryMultiplyUnsignedInt(uint uMultiplicand, uint uMultiplier, uint* puResult)
 	{
 		// Widening to 64 bits keeps the true product. For example, 65536 * 65536 = 4294967296
 		// exceeds 0xFFFFFFFF and gives -1. On failure *puResult is not written.
@@ -934,32 +934,32 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe int iwt(PowerLanguage.PLDataLoader.Native.details.sessions_sink* self, _GUID* iid, void** ppvObject)
+	internal static unsafe int QuerySessionsSinkInterface(PowerLanguage.PLDataLoader.Native.details.sessions_sink* self, _GUID* iid, void** ppvObject)
 	{
-		return hqr((void*)self, iwu(), iid, ppvObject);
+		return QueryComObjectRootInterface((void*)self, GetSessionsSinkComMap(), iid, ppvObject);
 	}
 
 	internal static unsafe void iww(PowerLanguage.PLDataLoader.Native.details.sessions_sink* self)
 	{
 	}
 
-	internal static unsafe void ixk(std.mf* self)
+	internal static unsafe void DestroySessionsMap(std.mf* self)
 	{
-		ixv((std.lz*)self);
+		ReleaseSessionsMap((std.lz*)self);
 	}
 
-	internal static unsafe boost.mk* hdq(boost.mk* self)
+	internal static unsafe boost.mk* InitEmptySessionsSinkIntrusivePtr(boost.mk* self)
 	{
 		*(long*)self = 0L;
 		return self;
 	}
 
-	internal static unsafe void ixy(boost.mk* self)
+	internal static unsafe void DestroySessionsSinkIntrusivePtr(boost.mk* self)
 	{
-		// ifg is called only for a held pointer. An empty holder does nothing when released.
+		// ReleaseSinkComObject is called only for a held pointer. An empty holder does nothing when released.
 		if (*(long*)self != 0L)
 		{
-			ifg(*(long*)self);
+			ReleaseSinkComObject(*(long*)self);
 		}
 	}
 
@@ -973,83 +973,83 @@ internal partial class Module1
 		return (PowerLanguage.PLDataLoader.Native.details.sessions_sink*)(*(long*)self);
 	}
 
-	internal static unsafe std.mn* iyb(std.lz.iterator* self)
+	internal static unsafe std.mn* GetSessionsMapIteratorValuePtr(std.lz.iterator* self)
 	{
-		return iym(self);
+		return GetSessionsMapIteratorValue(self);
 	}
 
-	internal static unsafe std.mq* iyd(std.mq* self, PowerLanguage.PLDataLoader.Native.CSessionsStorage* _Ptr)
+	internal static unsafe std.mq* InitSessionsStorageAutoPtr(std.mq* self, PowerLanguage.PLDataLoader.Native.CSessionsStorage* _Ptr)
 	{
 		*(long*)self = (long)_Ptr;
 		return self;
 	}
 
-	internal static unsafe PowerLanguage.PLDataLoader.Native.CSessionsStorage* iye(std.mq* self)
+	internal static unsafe PowerLanguage.PLDataLoader.Native.CSessionsStorage* DereferenceSessionsStorageAutoPtr(std.mq* self)
 	{
-		return iyo(self);
+		return GetSessionsStorageAutoPtrValue(self);
 	}
 
-	internal static unsafe _bstr_t* iyg(std.mu._Node* _Pnode)
+	internal static unsafe _bstr_t* GetSessionsMapNodeKey(std.mu._Node* _Pnode)
 	{
-		return iyx(hde(_Pnode));
+		return GetSessionsMapValueKey(GetSessionsMapNodeValue(_Pnode));
 	}
 
-	internal static unsafe std.lz.iterator* iyj(std.lz* self, std.lz.iterator* target, _bstr_t* _Keyval)
+	internal static unsafe std.lz.iterator* FindLowerBoundInSessionsMap(std.lz* self, std.lz.iterator* target, _bstr_t* _Keyval)
 	{
-		hcv(target, iyw(self, _Keyval), self);
+		InitSessionsMapIteratorAt(target, FindSessionsMapLowerBoundNode(self, _Keyval), self);
 		std.lz.iterator* result = target;
 		return result;
 	}
 
-	internal static unsafe std.mw* hdn(std.mw* self)
+	internal static unsafe std.mw* InitSessionsMapAllocator(std.mw* self)
 	{
 		return self;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool iyk(std.ma* self, _bstr_t* _Left, _bstr_t* _Right)
+	internal static unsafe bool IsSessionsMapKeyLess(std.ma* self, _bstr_t* _Left, _bstr_t* _Right)
 	{
-		return jas(_Left, _Right);
+		return BstrSortsBefore(_Left, _Right);
 	}
 
-	internal static unsafe boost.mk* hdq(boost.mk* self, PowerLanguage.PLDataLoader.Native.details.sessions_sink* p, [MarshalAs(UnmanagedType.U1)] bool add_ref)
+	internal static unsafe boost.mk* InitSessionsSinkIntrusivePtr(boost.mk* self, PowerLanguage.PLDataLoader.Native.details.sessions_sink* p, [MarshalAs(UnmanagedType.U1)] bool add_ref)
 	{
 		*(long*)self = (long)p;
-		// With add_ref false the pointer is adopted without calling hcz, so the caller's existing
-		// reference transfers to this holder. A null pointer never gets hcz.
+		// With add_ref false the pointer is adopted without calling AddRefSinkComObject, so the caller's existing
+		// reference transfers to this holder. A null pointer never gets AddRefSinkComObject.
 		if (*(long*)self != 0L && add_ref)
 		{
-			hcz(*(long*)self);
+			AddRefSinkComObject(*(long*)self);
 		}
 		return self;
 	}
 
-	internal static unsafe std.mn* iym(std.lz.iterator* self)
+	internal static unsafe std.mn* GetSessionsMapIteratorValue(std.lz.iterator* self)
 	{
-		return iyz((std.lz.const_iterator*)self);
+		return GetSessionsMapIteratorNodeValue((std.lz.const_iterator*)self);
 	}
 
-	internal static unsafe _GUID* iyn()
+	internal static unsafe _GUID* GetFieldIid()
 	{
-		return izb();
+		return GetUuidOfField();
 	}
 
-	internal static unsafe PowerLanguage.PLDataLoader.Native.CSessionsStorage* iyo(std.mq* self)
+	internal static unsafe PowerLanguage.PLDataLoader.Native.CSessionsStorage* GetSessionsStorageAutoPtrValue(std.mq* self)
 	{
 		return (PowerLanguage.PLDataLoader.Native.CSessionsStorage*)(*(long*)self);
 	}
 
-	internal static unsafe int iys(ATL.ne* self, _GUID* iid, void** ppvObject)
+	internal static unsafe int QuerySessionsSinkObjectInterface(ATL.ne* self, _GUID* iid, void** ppvObject)
 	{
-		return iwt((PowerLanguage.PLDataLoader.Native.details.sessions_sink*)self, iid, ppvObject);
+		return QuerySessionsSinkInterface((PowerLanguage.PLDataLoader.Native.details.sessions_sink*)self, iid, ppvObject);
 	}
 
-	internal static unsafe _bstr_t* iyx(std.mn* _Val)
+	internal static unsafe _bstr_t* GetSessionsMapValueKey(std.mn* _Val)
 	{
 		return (_bstr_t*)((void*)_Val);
 	}
 
-	internal static unsafe void iyy(boost.mk* self, boost.mk* rhs)
+	internal static unsafe void SwapSessionsSinkIntrusivePtrs(boost.mk* self, boost.mk* rhs)
 	{
 		// There is no self check. The value is read before either write, so swapping a holder with
 		// itself leaves it unchanged.
@@ -1058,23 +1058,23 @@ internal partial class Module1
 		*(long*)rhs = (long)ptr;
 	}
 
-	internal static unsafe std.lz.const_iterator* iza(std.lz.const_iterator* self)
+	internal static unsafe std.lz.const_iterator* IncrementSessionsMapConstIterator(std.lz.const_iterator* self)
 	{
-		ize(self);
+		StepSessionsMapIteratorForward(self);
 		std.lz.const_iterator* result = self;
 		return result;
 	}
 
-	internal static unsafe std.lz.iterator* izd(std.lz.iterator* self)
+	internal static unsafe std.lz.iterator* IncrementSessionsMapIterator(std.lz.iterator* self)
 	{
-		iza((std.lz.const_iterator*)self);
+		IncrementSessionsMapConstIterator((std.lz.const_iterator*)self);
 		std.lz.iterator* result = self;
 		return result;
 	}
 
-	internal static unsafe ulong izg(std.mw* self)
+	internal static unsafe ulong MaxSizeSessionsMapAllocator(std.mw* self)
 	{
-		// This equals 2^60 - 1, the same limit inr returns. The zero fallback never triggers.
+		// This equals 2^60 - 1, the same limit MaxSizeExchangeMapAllocator returns. The zero fallback never triggers.
 		ulong value = 1152921504606846975uL;
 		ulong result;
 		if (0uL < value)
@@ -1088,10 +1088,10 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe mp* izh(mp* self, PowerLanguage.PLDataLoader.Native.details.sessions_sink* p)
+	internal static unsafe mp* InitDispatchPtrFromSessionsSink(mp* self, PowerLanguage.PLDataLoader.Native.details.sessions_sink* p)
 	{
 		*(long*)self = 0L;
-		int num = izv(self, p);
+		int num = QueryDispatchPtrFromSessionsSink(self, p);
 		// E_NOINTERFACE (0x80004002) is accepted silently. Every other negative HRESULT throws.
 		if (num < 0 && num != -2147467262)
 		{
@@ -1102,18 +1102,18 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool izl(std.mw* left, std.mw* right)
+	internal static unsafe bool AreSessionsMapAllocatorsEqual(std.mw* left, std.mw* right)
 	{
 		bool result = true;
 		return result;
 	}
 
-	internal static unsafe void izm(std.ma* _Left, std.ma* _Right)
+	internal static unsafe void SwapSessionsMapComparators(std.ma* _Left, std.ma* _Right)
 	{
-		izx(_Left, _Right);
+		SwapSessionsMapComparatorValues(_Left, _Right);
 	}
 
-	internal static unsafe void izn(std.mu._Node** _Left, std.mu._Node** _Right)
+	internal static unsafe void SwapSessionsMapNodePointers(std.mu._Node** _Left, std.mu._Node** _Right)
 	{
 		if (_Left != _Right)
 		{
@@ -1123,19 +1123,19 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe boost._bi.np* izq(boost._bi.np* self, boost._bi.mb a1)
+	internal static unsafe boost._bi.np* InitBoundHostList(boost._bi.np* self, boost._bi.mb a1)
 	{
-		izu((boost._bi.nt*)self, a1);
+		InitBoundHostStorage((boost._bi.nt*)self, a1);
 		return self;
 	}
 
-	internal static unsafe boost._bi.mb* izr(boost._bi.mb* self, PowerLanguage.PLDataLoader.Native.CDataLoaderHost** t)
+	internal static unsafe boost._bi.mb* InitBoundHostValue(boost._bi.mb* self, PowerLanguage.PLDataLoader.Native.CDataLoaderHost** t)
 	{
 		*(long*)self = *(long*)t;
 		return self;
 	}
 
-	internal static unsafe void izx(std.ma* _Left, std.ma* _Right)
+	internal static unsafe void SwapSessionsMapComparatorValues(std.ma* _Left, std.ma* _Right)
 	{
 	}
 
@@ -1149,31 +1149,31 @@ internal partial class Module1
 
 	internal static unsafe void jae(LocalRPC.nv* self)
 	{
-		hlf((LocalRPC.nr*)self);
+		DestroyNrTask((LocalRPC.nr*)self);
 	}
 
-	internal static unsafe void jam(boost._bi.np* self, boost._bi.me resultType, boost._mfi.mc* f, boost._bi.list0* a, int unused)
+	internal static unsafe void CallHostMemberFunctionOnBoundHost(boost._bi.np* self, boost._bi.me resultType, boost._mfi.mc* f, boost._bi.list0* a, int unused)
 	{
-		// This reads the stored CDataLoaderHost pointer through jap and passes it with the member
-		// wrapper to jan.
-		jan(jao(f, 0), *(long*)jap(a, (boost._bi.mb*)self));
+		// This reads the stored CDataLoaderHost pointer through SelectBoundHostArgument and passes it with the member
+		// wrapper to InvokeHostMemberFunction.
+		InvokeHostMemberFunction(UnwrapHostMemberFunction(f, 0), *(long*)SelectBoundHostArgument(a, (boost._bi.mb*)self));
 	}
 
-	internal static unsafe boost._mfi.mc* jao(boost._mfi.mc* f, int unused)
+	internal static unsafe boost._mfi.mc* UnwrapHostMemberFunction(boost._mfi.mc* f, int unused)
 	{
 		return f;
 	}
 
-	internal static unsafe PowerLanguage.PLDataLoader.Native.CDataLoaderHost** jap(boost._bi.list0* self, boost._bi.mb* v)
+	internal static unsafe PowerLanguage.PLDataLoader.Native.CDataLoaderHost** SelectBoundHostArgument(boost._bi.list0* self, boost._bi.mb* v)
 	{
-		return jaq(v);
+		return GetBoundHostValue(v);
 	}
 
 	/// <summary>
-	/// The bound pointer sits at offset 0 of mb, as izr writes it. Reinterpreting mb's address
+	/// The bound pointer sits at offset 0 of mb, as InitBoundHostValue writes it. Reinterpreting mb's address
 	/// therefore yields the slot holding the CDataLoaderHost pointer.
 	/// </summary>
-	internal static unsafe PowerLanguage.PLDataLoader.Native.CDataLoaderHost** jaq(boost._bi.mb* self)
+	internal static unsafe PowerLanguage.PLDataLoader.Native.CDataLoaderHost** GetBoundHostValue(boost._bi.mb* self)
 	{
 		return (PowerLanguage.PLDataLoader.Native.CDataLoaderHost**)((void*)self);
 	}

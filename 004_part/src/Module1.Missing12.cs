@@ -265,7 +265,7 @@ internal unsafe partial class Module1
     internal static unsafe std.te._Node* hvm(std.sw* a, int* _Keyval)
     {
         long key = (long)_Keyval;
-        return (std.te._Node*)TreeLbound(a, SwNil, v => huu(null, (int*)v, (int*)key));
+        return (std.te._Node*)TreeLbound(a, SwNil, v => IsIntKeyLess(null, (int*)v, (int*)key));
     }
 
     internal static unsafe std.te._Node** huo(std.sw* a)
@@ -275,7 +275,7 @@ internal unsafe partial class Module1
 
     internal static unsafe std.sw.const_iterator* huv(std.sw.const_iterator* a)
     {
-        gyi((std._Iterator_base_aux*)a);
+        ConstructIteratorBaseAux((std._Iterator_base_aux*)a);
         ((long*)a)[1] = 0;
         return a;
     }
@@ -351,138 +351,138 @@ internal unsafe partial class Module1
     /// <summary>
     /// _Iterator_base_aux(): no container yet.
     /// </summary>
-    internal static unsafe std._Iterator_base_aux* gyi(std._Iterator_base_aux* a)
+    internal static unsafe std._Iterator_base_aux* ConstructIteratorBaseAux(std._Iterator_base_aux* a)
     {
         return ClearIteratorBase(a);
     }
 
     // ---- COM holders (_com_ptr_t: one interface slot), their IIDs and the COM maps ----
 
-    internal static unsafe void gbn(bw* a)
+    internal static unsafe void AddRefUnknownPtr(bw* a)
     {
         ComSlotAddRef(a);
     }
 
-    internal static unsafe void gbm(bw* a)
+    internal static unsafe void ReleaseUnknownPtr(bw* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe int hnb(bw* a, ATL.rp* p)
+    internal static unsafe int QueryUnknownPtr(bw* a, ATL.rp* p)
     {
-        return ComSlotQuery(a, p, hnl());
+        return ComSlotQuery(a, p, GetUuidOfUnknown());
     }
 
-    internal static unsafe void gbo(cg* a)
+    internal static unsafe void ReleaseSeriaDataAccessPtr(cg* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe void gcd(ci* a)
+    internal static unsafe void AddRefBufferGetDataPtr(ci* a)
     {
         ComSlotAddRef(a);
     }
 
-    internal static unsafe void gbp(ci* a)
+    internal static unsafe void ReleaseBufferGetDataPtr(ci* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe void gbt(bx* a)
+    internal static unsafe void AddRefPriceVolumesPtr(bx* a)
     {
         ComSlotAddRef(a);
     }
 
-    internal static unsafe void gbs(bx* a)
+    internal static unsafe void ReleasePriceVolumesPtr(bx* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe int hie(ct* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
+    internal static unsafe int CreateManagePriceSeriesPtrInstance(ct* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
     {
-        return ComSlotCreate(a, clsid, pOuter, dwClsContext, hin());
+        return ComSlotCreate(a, clsid, pOuter, dwClsContext, GetUuidOfManagePriceSeries());
     }
 
-    internal static unsafe ct* hid(ct* a, long p)
+    internal static unsafe ct* AssignInterfaceToManagePriceSeriesPtr(ct* a, long p)
     {
         return (ct*)AssignComSlot(a, p);
     }
 
-    internal static unsafe void gdu(ct* a)
+    internal static unsafe void ReleaseManagePriceSeriesPtr(ct* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe cu* hif(cu* a, long p)
+    internal static unsafe cu* AssignInterfaceToSeriesManagePtr(cu* a, long p)
     {
         return (cu*)AssignComSlot(a, p);
     }
 
-    internal static unsafe void gdv(cu* a)
+    internal static unsafe void ReleaseSeriesManagePtr(cu* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe cv* hig(cv* a, long p)
+    internal static unsafe cv* AssignInterfaceToUserSinkPtr(cv* a, long p)
     {
         return (cv*)AssignComSlot(a, p);
     }
 
-    internal static unsafe void gdw(cv* a)
+    internal static unsafe void ReleaseUserSinkPtr(cv* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe void hih(qw* a)
+    internal static unsafe void ReleaseSeriaPtr(qw* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe void hij(qv* a)
+    internal static unsafe void AddRefRequestInfoPtr(qv* a)
     {
         ComSlotAddRef(a);
     }
 
-    internal static unsafe void hii(qv* a)
+    internal static unsafe void ReleaseRequestInfoPtr(qv* a)
     {
         ComSlotRelease(a);
     }
 
     /// <summary>
-    /// The holders' __uuidof, each read by the GetIID that precedes the holder's Attach: gco → cg,
-    /// gcr → ci, gcv → bx, hkd → qw, hmm → cv, hne → bw; hik is ct's, whose CreateInstance needs it.
+    /// The holders' __uuidof, each read by the GetIID that precedes the holder's Attach: GetSeriaDataAccessIid → cg,
+    /// GetBufferGetDataIid → ci, GetPriceVolumesIid → bx, GetSeriaIid → qw, GetUserSinkIid → cv, GetUnknownIid → bw; GetManagePriceSeriesIid is ct's, whose CreateInstance needs it.
     /// </summary>
-    internal static unsafe _GUID* gdf()
+    internal static unsafe _GUID* GetUuidOfSeriaDataAccess()
     {
         return IidOf("ImcSeriaDataAccess");
     }
 
-    internal static unsafe _GUID* gdh()
+    internal static unsafe _GUID* GetUuidOfBufferGetData()
     {
         return IidOf("IBufferGetData");
     }
 
-    internal static unsafe _GUID* gdi()
+    internal static unsafe _GUID* GetUuidOfPriceVolumes()
     {
         return IidOf("IBufferGetPriceVolumes");
     }
 
-    internal static unsafe _GUID* hin()
+    internal static unsafe _GUID* GetUuidOfManagePriceSeries()
     {
         return IidOf("IManagePriceSeries");
     }
 
-    internal static unsafe _GUID* hll()
+    internal static unsafe _GUID* GetUuidOfSeria()
     {
         return IidOf("ImcSeria");
     }
 
-    internal static unsafe _GUID* hmx()
+    internal static unsafe _GUID* GetUuidOfUserSink()
     {
         return IidOf("IUserSink");
     }
 
-    internal static unsafe _GUID* hnl()
+    internal static unsafe _GUID* GetUuidOfUnknown()
     {
         return IidOf("IUnknown", "00000000-0000-0000-C000-000000000046");
     }
@@ -492,12 +492,12 @@ internal unsafe partial class Module1
     /// <summary>
     /// The COM map of the user sink helper: IUserSink, the interface it implements, at offset 0.
     /// </summary>
-    internal static unsafe ATL._ATL_INTMAP_ENTRY* hma()
+    internal static unsafe ATL._ATL_INTMAP_ENTRY* GetUserSinkComMap()
     {
-        return SimpleComMap(ref userSinkMap, (IntPtr)hmx());
+        return SimpleComMap(ref userSinkMap, (IntPtr)GetUuidOfUserSink());
     }
 
-    internal static unsafe ATL._ATL_INTMAP_ENTRY* hrb()
+    internal static unsafe ATL._ATL_INTMAP_ENTRY* GetRequestInfoComMap()
     {
         return SimpleComMap(ref requestInfoMap, (IntPtr)IidOf("IRequestInfo"));
     }
@@ -507,20 +507,20 @@ internal unsafe partial class Module1
     /// CComObjectRootEx count; the module declares no other member, so its root base's destructor
     /// is what runs.
     /// </summary>
-    internal static unsafe void hlh(sink_helper.details.rr* a)
+    internal static unsafe void DestroyUserSinkHelper(sink_helper.details.rr* a)
     {
-        hnw((ATL.CComObjectRootBase*)((byte*)a + 8));
+        DestroyComObjectRootBase((ATL.CComObjectRootBase*)((byte*)a + 8));
     }
 
     /// <summary>
     /// CComObjectRootEx&lt;CComMultiThreadModel&gt;::InternalAddRef / InternalRelease on m_dwRef.
     /// </summary>
-    internal static unsafe uint hod(int* p)
+    internal static unsafe uint IncrementComObjectRefCount(int* p)
     {
         return (uint)Interlocked.Increment(ref *p);
     }
 
-    internal static unsafe uint hoc(int* p)
+    internal static unsafe uint DecrementComObjectRefCount(int* p)
     {
         return (uint)Interlocked.Decrement(ref *p);
     }
@@ -531,17 +531,17 @@ internal unsafe partial class Module1
     /// sp_counted_base (vptr 0, use_count_ 8, weak_count_ 12): add_ref_copy, use_count and
     /// weak_release, whose last reference destroys the count object (slot 2).
     /// </summary>
-    internal static unsafe void gea(long pi)
+    internal static unsafe void AddRefCountedBase(long pi)
     {
         Interlocked.Increment(ref *(int*)(pi + 8));
     }
 
-    internal static unsafe int ged(long pi)
+    internal static unsafe int GetCountedBaseUseCount(long pi)
     {
         return *(int*)(pi + 8);
     }
 
-    internal static unsafe void hcc(long pi)
+    internal static unsafe void WeakReleaseCountedBase(long pi)
     {
         if (Interlocked.Decrement(ref *(int*)(pi + 12)) == 0)
         {
@@ -552,48 +552,48 @@ internal unsafe partial class Module1
     /// <summary>
     /// ~sp_counted_base: boost's body is empty; the derived count's dispose did the work.
     /// </summary>
-    internal static unsafe void hca(boost.detail.sp_counted_base* a)
+    internal static unsafe void DestroyCountedBase(boost.detail.sp_counted_base* a)
     {
     }
 
     /// <summary>
     /// shared_ptr (px 0, shared_count 8): the destructor and the copy constructor.
     /// </summary>
-    internal static unsafe void gal(boost.bz* a)
+    internal static unsafe void DestroyRequestHandlerSharedPtr(boost.bz* a)
     {
         ReleaseSharedCount((boost.detail.shared_count*)((byte*)a + 8));
     }
 
-    internal static unsafe boost.bz* hgg(boost.bz* a, boost.bz* r)
+    internal static unsafe boost.bz* CopyRequestHandlerSharedPtr(boost.bz* a, boost.bz* r)
     {
         *(long*)a = *(long*)r;
-        geb((boost.detail.shared_count*)((byte*)a + 8), (boost.detail.shared_count*)((byte*)r + 8));
+        CopySharedCount((boost.detail.shared_count*)((byte*)a + 8), (boost.detail.shared_count*)((byte*)r + 8));
         return a;
     }
 
     /// <summary>
     /// weak_ptr (px 0, weak_count 8): the empty constructor and the destructor.
     /// </summary>
-    internal static unsafe boost.cr* hic(boost.cr* a)
+    internal static unsafe boost.cr* InitRequestHandlerWeakPtr(boost.cr* a)
     {
         *(long*)a = 0;
-        hqe((boost.detail.weak_count*)((byte*)a + 8));
+        InitEmptyWeakCount((boost.detail.weak_count*)((byte*)a + 8));
         return a;
     }
 
-    internal static unsafe void gdt(boost.cr* a)
+    internal static unsafe void DestroyRequestHandlerWeakPtr(boost.cr* a)
     {
-        gec((boost.detail.weak_count*)((byte*)a + 8));
+        DestroyWeakCount((boost.detail.weak_count*)((byte*)a + 8));
     }
 
     /// <summary>
     /// enable_shared_from_this::_internal_accept_owner: an expired weak_this_ is pointed at py with
     /// the owner's count (weak_add_ref on the new count, weak_release of the old one).
     /// </summary>
-    internal static unsafe void gdk(boost.cl* pe, boost.bz* ppx, PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* py)
+    internal static unsafe void AcceptRequestHandlerOwner(boost.cl* pe, boost.bz* ppx, PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* py)
     {
         var pn = (long*)((byte*)pe + 8);
-        if (gee((boost.detail.weak_count*)pn) != 0)
+        if (GetWeakCountUseCount((boost.detail.weak_count*)pn) != 0)
         {
             return;
         }
@@ -604,7 +604,7 @@ internal unsafe partial class Module1
             {
                 Interlocked.Increment(ref *(int*)(pi + 12));
             }
-            gec((boost.detail.weak_count*)pn);
+            DestroyWeakCount((boost.detail.weak_count*)pn);
             *pn = pi;
         }
         *(void**)pe = py;
@@ -614,9 +614,9 @@ internal unsafe partial class Module1
     /// ~CRequestHandlerImpl: the only part of the handler the module declares is its
     /// enable_shared_from_this base, taken at offset 0; its weak_this_ is released.
     /// </summary>
-    internal static unsafe void gdm(PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* a)
+    internal static unsafe void DestroyRequestHandler(PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* a)
     {
-        gdn((boost.cl*)a);
+        DestroyRequestHandlerSharedFromThis((boost.cl*)a);
     }
 
     /// <summary>
@@ -641,7 +641,7 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static unsafe boost._mfi.qk* hiw(boost._mfi.qk* a, c.ql f)
+    internal static unsafe boost._mfi.qk* InitHandlerMemberFunctionPtr(boost._mfi.qk* a, c.ql f)
     {
         *(c.ql*)a = f;
         return a;
@@ -661,14 +661,14 @@ internal unsafe partial class Module1
     /// intrusive_ptr_add_ref / intrusive_ptr_release of LocalRPC's CTaskCounter, the base at 0 of the
     /// tasks: vptr 0, reference count 8; the last release deletes through the virtual destructor.
     /// </summary>
-    internal static unsafe void hon(long p)
+    internal static unsafe void AddRefTaskCounter(long p)
     {
         Interlocked.Increment(ref *(int*)(p + 8));
     }
 
     delegate IntPtr DeletingDestructor(IntPtr self, uint flags);
 
-    internal static unsafe void hou(long p)
+    internal static unsafe void ReleaseTaskCounter(long p)
     {
         if (Interlocked.Decrement(ref *(int*)(p + 8)) == 0)
         {
@@ -679,7 +679,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// ~CTaskCounter: the counter holds nothing but its count.
     /// </summary>
-    internal static unsafe void hoj(LocalRPC.CTaskCounter* a)
+    internal static unsafe void DestroyTaskCounter(LocalRPC.CTaskCounter* a)
     {
     }
 
@@ -687,7 +687,7 @@ internal unsafe partial class Module1
     /// refcount_ptr&lt;error_info_container&gt;::add_ref / release: the container's add_ref (slot 3)
     /// and release (slot 4).
     /// </summary>
-    internal static unsafe void hpt(boost.exception_detail.sm* a)
+    internal static unsafe void AddRefErrorInfoContainerRefPtr(boost.exception_detail.sm* a)
     {
         if (*(long*)a != 0)
         {
@@ -695,7 +695,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static unsafe void hpu(boost.exception_detail.sm* a)
+    internal static unsafe void ReleaseErrorInfoContainerRefPtr(boost.exception_detail.sm* a)
     {
         if (*(long*)a != 0)
         {
@@ -707,9 +707,9 @@ internal unsafe partial class Module1
     /// boost::exception's assignment (copy_boost_exception is *a = *b): data_ at 8 shared,
     /// throw_function_ at 16, throw_file_ at 24 and throw_line_ at 32 copied.
     /// </summary>
-    internal static unsafe boost.exception* hpa(boost.exception* a, boost.exception* b)
+    internal static unsafe boost.exception* AssignBoostException(boost.exception* a, boost.exception* b)
     {
-        hoz((boost.exception_detail.sm*)((byte*)a + 8), (boost.exception_detail.sm*)((byte*)b + 8));
+        AssignErrorInfoContainerRefPtr((boost.exception_detail.sm*)((byte*)a + 8), (boost.exception_detail.sm*)((byte*)b + 8));
         Buffer.MemoryCopy((byte*)b + 16, (byte*)a + 16, 20, 20);
         return a;
     }
@@ -717,7 +717,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// ~std::exception (vptr 0, what 8, doFree 16): a message the exception owns is freed.
     /// </summary>
-    internal static unsafe void jmc(std.exception* a)
+    internal static unsafe void DestroyStdException(std.exception* a)
     {
         long* e = (long*)a;
         if ((int)e[2] != 0)
@@ -729,7 +729,7 @@ internal unsafe partial class Module1
 
     // ---- _bstr_t, std::string, CString ----
 
-    internal static unsafe uint ghb(long data)
+    internal static unsafe uint AddRefBstrData(long data)
     {
         return (uint)Interlocked.Increment(ref *(int*)(data + 16));
     }
@@ -738,19 +738,19 @@ internal unsafe partial class Module1
     /// _bstr_t(const char*): the ANSI string widened into a new BSTR (ConvertStringToBSTR); a null s
     /// gives data with a null BSTR, as comutil does.
     /// </summary>
-    internal static unsafe _bstr_t* ggn(_bstr_t* a, sbyte* s)
+    internal static unsafe _bstr_t* InitBstrFromAnsi(_bstr_t* a, sbyte* s)
     {
-        return hyy(a, s == null ? null : new string(s));
+        return InitBstrFromString(a, s == null ? null : new string(s));
     }
 
-    internal static unsafe void haj(_bstr_t* a)
+    internal static unsafe void DestroyBstr(_bstr_t* a)
     {
         FreeBstr(a);
     }
 
-    internal static unsafe char* hay(_bstr_t* a)
+    internal static unsafe char* GetBstrConstChars(_bstr_t* a)
     {
-        return ggy(a);
+        return GetBstrWideString(a);
     }
 
     /// <summary>
@@ -758,7 +758,7 @@ internal unsafe partial class Module1
     /// pointer at 16, the size at 32 and the capacity at 40; from a capacity of 16 the characters
     /// are on the heap.
     /// </summary>
-    internal static unsafe sbyte* jmn(std.pc* a)
+    internal static unsafe sbyte* GetStdStringChars(std.pc* a)
     {
         byte* s = (byte*)a;
         return *(ulong*)(s + 40) < 16 ? (sbyte*)(s + 16) : *(sbyte**)(s + 16);
@@ -768,18 +768,18 @@ internal unsafe partial class Module1
     /// The default string manager, the CString constructor from a manager and GetBuffer: tw is the
     /// same CSimpleStringT&lt;wchar_t&gt; as je.
     /// </summary>
-    internal static unsafe ATL.IAtlStringMgr* hxf()
+    internal static unsafe ATL.IAtlStringMgr* GetDefaultStringManager()
     {
         return GetDefaultAtlStringManager();
     }
 
-    internal static unsafe ATL.tw* hxe(ATL.tw* a, ATL.IAtlStringMgr* pStringMgr)
+    internal static unsafe ATL.tw* ConstructSimpleStringWithManager(ATL.tw* a, ATL.IAtlStringMgr* pStringMgr)
     {
         ConstructAtlString((ATL.je*)a, pStringMgr);
         return a;
     }
 
-    internal static unsafe char* hxo(ATL.tw* a, int nMinBufferLength)
+    internal static unsafe char* GetSimpleStringBuffer(ATL.tw* a, int nMinBufferLength)
     {
         return GetAtlStringBuffer((ATL.je*)a, nMinBufferLength);
     }
@@ -788,7 +788,7 @@ internal unsafe partial class Module1
     /// AtlGetStringResourceImage: a string-table block holds 16 counted strings (a length word, then
     /// the characters); id's string is the (id % 16)-th, null when it is past the block or empty.
     /// </summary>
-    internal static unsafe ATL.ATLSTRINGRESOURCEIMAGE* hxh(HINSTANCE__* hInstance, HRSRC__* hResource, uint id)
+    internal static unsafe ATL.ATLSTRINGRESOURCEIMAGE* GetStringResourceImage(HINSTANCE__* hInstance, HRSRC__* hResource, uint id)
     {
         var image = (byte*)LockResource(LoadResource(hInstance, hResource));
         if (image == null)
@@ -809,35 +809,35 @@ internal unsafe partial class Module1
     /// CComSafeDeleteCriticalSection: the 40-byte section then m_bInitialized at 40. A section that
     /// was initialized is deleted once by the destructor.
     /// </summary>
-    internal static unsafe ATL.CComSafeDeleteCriticalSection* hnr(ATL.CComSafeDeleteCriticalSection* a)
+    internal static unsafe ATL.CComSafeDeleteCriticalSection* InitSafeDeleteCriticalSection(ATL.CComSafeDeleteCriticalSection* a)
     {
-        hqm((ATL.CComCriticalSection*)a);
+        ZeroComCriticalSection((ATL.CComCriticalSection*)a);
         *((byte*)a + 40) = 0;
         return a;
     }
 
-    internal static unsafe void hof(ATL.CComSafeDeleteCriticalSection* a)
+    internal static unsafe void DestroySafeDeleteCriticalSection(ATL.CComSafeDeleteCriticalSection* a)
     {
         if (*((byte*)a + 40) != 0)
         {
             *((byte*)a + 40) = 0;
-            geg((ATL.CComCriticalSection*)a);
+            DeleteComCriticalSection((ATL.CComCriticalSection*)a);
         }
     }
 
-    internal static unsafe BugSlayerUtil.CComAutoCriticalSection* guw(BugSlayerUtil.CComAutoCriticalSection* a)
+    internal static unsafe BugSlayerUtil.CComAutoCriticalSection* InitBugSlayerAutoCriticalSection(BugSlayerUtil.CComAutoCriticalSection* a)
     {
-        hqm((ATL.CComCriticalSection*)a);
+        ZeroComCriticalSection((ATL.CComCriticalSection*)a);
         InitializeCriticalSection((_RTL_CRITICAL_SECTION*)a);
         return a;
     }
 
-    internal static unsafe bool hby(tsDateTime.SDateTime* a, tsDateTime.SDateTime* b)
+    internal static unsafe bool IsDateTimeAtOrAfter(tsDateTime.SDateTime* a, tsDateTime.SDateTime* b)
     {
         return *(long*)a >= *(long*)b;
     }
 
-    internal static unsafe bool hbx(tsDateTime.SDateTime* a, tsDateTime.SDateTime* b)
+    internal static unsafe bool IsDateTimeAtOrBefore(tsDateTime.SDateTime* a, tsDateTime.SDateTime* b)
     {
         return *(long*)a <= *(long*)b;
     }
@@ -845,26 +845,26 @@ internal unsafe partial class Module1
     /// <summary>
     /// QueryPerformanceFrequency and QueryPerformanceCounter, from the high-resolution timer.
     /// </summary>
-    internal static long gga()
+    internal static long GetPerformanceFrequency()
     {
         return Stopwatch.Frequency;
     }
 
-    internal static long ggc()
+    internal static long GetPerformanceCounter()
     {
         return Stopwatch.GetTimestamp();
     }
 
     /// <summary>
-    /// The BugSlayer client holds its IBugSlayer at 0: ggs tells whether it is connected, hbo
+    /// The BugSlayer client holds its IBugSlayer at 0: IsBugSlayerClientConnected tells whether it is connected, DisconnectBugSlayerClient
     /// disconnects it (releases and empties the slot) before the process is ended.
     /// </summary>
-    internal static unsafe bool ggs(long client)
+    internal static unsafe bool IsBugSlayerClientConnected(long client)
     {
         return client != 0 && *(long*)client != 0;
     }
 
-    internal static unsafe void hbo(long client)
+    internal static unsafe void DisconnectBugSlayerClient(long client)
     {
         ComSlotRelease((void*)client);
         *(long*)client = 0;
@@ -873,14 +873,14 @@ internal unsafe partial class Module1
     /// <summary>
     /// BugSlayerUtil::Builder, like Formatter, wraps the text it builds in a _bstr_t at 0.
     /// </summary>
-    internal static unsafe BugSlayerUtil.Builder* hbe(BugSlayerUtil.Builder* a)
+    internal static unsafe BugSlayerUtil.Builder* InitBugSlayerBuilder(BugSlayerUtil.Builder* a)
     {
-        ggn((_bstr_t*)a);
+        InitNullBstr((_bstr_t*)a);
         return a;
     }
 
-    internal static unsafe void hbg(BugSlayerUtil.Builder* a)
+    internal static unsafe void DestroyBugSlayerBuilder(BugSlayerUtil.Builder* a)
     {
-        haj((_bstr_t*)a);
+        DestroyBstr((_bstr_t*)a);
     }
 }

@@ -18,7 +18,7 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// CSymbolStorageImpl: the raw_symbol_info vector at 0, then the maps vw (exchange id → name) at
-    /// 40, vx at 72 and vy at 104, destroyed in the reverse order by ibx.
+    /// 40, vx at 72 and vy at 104, destroyed in the reverse order by DestroySymbolStorage.
     /// </summary>
     internal static unsafe void iby(CSymbolStorageImpl* a)
     {
@@ -30,42 +30,42 @@ internal unsafe partial class Module1
         ibk((vx*)((byte*)a + 72));
     }
 
-    internal static unsafe void ica(CSymbolStorageImpl* a)
+    internal static unsafe void DestroySymbolStorageExchangeMap(CSymbolStorageImpl* a)
     {
-        ibj((vw*)((byte*)a + 40));
+        DestroyExchangeMap((vw*)((byte*)a + 40));
     }
 
     /// <summary>
     /// ~vector&lt;raw_symbol_info&gt;: destroys the records, frees the block, then the aux base.
     /// The vector holds its aux pointer at 0 and _Myfirst, _Mylast, _Myend at 16, 24, 32.
     /// </summary>
-    internal static unsafe void icb(CSymbolStorageImpl* a)
+    internal static unsafe void DestroySymbolStorageSymbolInfos(CSymbolStorageImpl* a)
     {
         long* v = (long*)a;
         if (v[2] != 0)
         {
             for (long p = v[2]; p != v[3]; p += 96)
             {
-                isc(null, (raw_symbol_info*)p);
+                DestroyRawSymbolInfo(null, (raw_symbol_info*)p);
             }
-            iik(null, (raw_symbol_info*)v[2], (ulong)((v[4] - v[2]) / 96));
+            DeallocateRawSymbolInfos(null, (raw_symbol_info*)v[2], (ulong)((v[4] - v[2]) / 96));
         }
         v[2] = v[3] = v[4] = 0;
-        ieq((std.wj*)a);
+        DestroyRawSymbolInfoVectorValueBase((std.wj*)a);
     }
 
     /// <summary>
     /// The id of the named exchange: the key of the first entry of the exchange map whose name
     /// matches exactly, or 0 when none does.
     /// </summary>
-    internal static unsafe int ico(CSymbolStorageImpl* a, string exchange)
+    internal static unsafe int FindExchangeIdByName(CSymbolStorageImpl* a, string exchange)
     {
         std.vr* map = (std.vr*)((byte*)a + 40);
         long* it = stackalloc long[2];
-        for (idm(map, (std.vr.iterator*)it); it[1] != *(long*)((byte*)map + 16); imw((std.vr.iterator*)it))
+        for (BeginExchangeMapIterator(map, (std.vr.iterator*)it); it[1] != *(long*)((byte*)map + 16); IncrementExchangeMapIterator((std.vr.iterator*)it))
         {
-            std.wd* entry = igz((std.vr.iterator*)it);
-            if (iwi((_bstr_t*)((byte*)entry + 8)) == exchange)
+            std.wd* entry = GetExchangeMapIteratorValue((std.vr.iterator*)it);
+            if (ConvertBstrToString((_bstr_t*)((byte*)entry + 8)) == exchange)
             {
                 return *(int*)entry;
             }
@@ -73,32 +73,32 @@ internal unsafe partial class Module1
         return 0;
     }
 
-    internal static unsafe void iar(by_df_and_name* a)
+    internal static unsafe void DestroyDataFeedAndNameKey(by_df_and_name* a)
     {
         // by_df_and_name: the data feed (by_data_feed) at 0 and the name at 8.
-        haj((_bstr_t*)((byte*)a + 8));
-        iao((by_data_feed*)a);
+        DestroyBstr((_bstr_t*)((byte*)a + 8));
+        DestroyDataFeedKey((by_data_feed*)a);
     }
 
     /// <summary>
     /// raw_symbol_info (96 bytes): four _bstr_t (data feed, name, exchange, description at 0, 8,
     /// 16, 24) and 64 bytes of plain fields from 32. The copy shares the strings as _bstr_t's does.
     /// </summary>
-    internal static unsafe raw_symbol_info* icc(raw_symbol_info* a, raw_symbol_info* b)
+    internal static unsafe raw_symbol_info* CopyRawSymbolInfo(raw_symbol_info* a, raw_symbol_info* b)
     {
         for (int i = 0; i < 4; i++)
         {
-            ggn((_bstr_t*)((long*)a + i), (_bstr_t*)((long*)b + i));
+            InitBstrFromCopy((_bstr_t*)((long*)a + i), (_bstr_t*)((long*)b + i));
         }
         Buffer.MemoryCopy((byte*)b + 32, (byte*)a + 32, 64, 64);
         return a;
     }
 
-    internal static unsafe void icd(raw_symbol_info* a)
+    internal static unsafe void FreeRawSymbolInfoStrings(raw_symbol_info* a)
     {
         for (int i = 3; i >= 0; i--)
         {
-            haj((_bstr_t*)((long*)a + i));
+            DestroyBstr((_bstr_t*)((long*)a + i));
         }
     }
 
@@ -209,7 +209,7 @@ internal unsafe partial class Module1
         return @new(count * size);
     }
 
-    internal static unsafe std.wq._Node** iga(std.vr* a)
+    internal static unsafe std.wq._Node** GetExchangeMapHead(std.vr* a)
     {
         return *(std.wq._Node***)((byte*)a + 16);
     }
@@ -224,7 +224,7 @@ internal unsafe partial class Module1
         return *(std.ws._Node***)((byte*)a + 16);
     }
 
-    internal static unsafe sbyte* iim(std.wq._Node** _Pnode)
+    internal static unsafe sbyte* GetExchangeMapNodeIsNil(std.wq._Node** _Pnode)
     {
         return (sbyte*)_Pnode + VrNil;
     }
@@ -239,7 +239,7 @@ internal unsafe partial class Module1
         return (sbyte*)_Pnode + VuNil;
     }
 
-    internal static unsafe std.wq._Node** iip(std.wq._Node* _Pnode)
+    internal static unsafe std.wq._Node** GetExchangeMapNodeRightLink(std.wq._Node* _Pnode)
     {
         return (std.wq._Node**)_Pnode + 2;
     }
@@ -254,7 +254,7 @@ internal unsafe partial class Module1
         return (std.ws._Node**)_Pnode + 2;
     }
 
-    internal static unsafe std.wd* iiq(std.wq._Node* _Pnode)
+    internal static unsafe std.wd* GetExchangeMapNodeValue(std.wq._Node* _Pnode)
     {
         return (std.wd*)((byte*)_Pnode + 24);
     }
@@ -269,25 +269,25 @@ internal unsafe partial class Module1
         return (std.xv*)((byte*)_Pnode + 24);
     }
 
-    internal static unsafe std.wq._Node* iix(std.vr* a, int* _Keyval)
+    internal static unsafe std.wq._Node* FindExchangeMapLowerBoundNode(std.vr* a, int* _Keyval)
     {
         long key = (long)_Keyval;
-        return (std.wq._Node*)TreeLbound(a, VrNil, v => huu(null, (int*)v, (int*)key));
+        return (std.wq._Node*)TreeLbound(a, VrNil, v => IsIntKeyLess(null, (int*)v, (int*)key));
     }
 
     internal static unsafe std.wr._Node* ijq(std.vs* a, int* _Keyval)
     {
         long key = (long)_Keyval;
-        return (std.wr._Node*)TreeLbound(a, VsNil, v => huu(null, (int*)v, (int*)key));
+        return (std.wr._Node*)TreeLbound(a, VsNil, v => IsIntKeyLess(null, (int*)v, (int*)key));
     }
 
     internal static unsafe std.ws._Node* iki(std.vu* a, int* _Keyval)
     {
         long key = (long)_Keyval;
-        return (std.ws._Node*)TreeLbound(a, VuNil, v => huu(null, (int*)v, (int*)key));
+        return (std.ws._Node*)TreeLbound(a, VuNil, v => IsIntKeyLess(null, (int*)v, (int*)key));
     }
 
-    internal static unsafe std.vr.const_iterator* iko(std.vr.const_iterator* a, std.wq._Node* _Pnode, std.vr* _Plist)
+    internal static unsafe std.vr.const_iterator* InitExchangeMapConstIteratorAt(std.vr.const_iterator* a, std.wq._Node* _Pnode, std.vr* _Plist)
     {
         return (std.vr.const_iterator*)InitIterator(a, _Pnode, _Plist);
     }
@@ -302,9 +302,9 @@ internal unsafe partial class Module1
         return (std.vu.const_iterator*)InitIterator(a, _Pnode, _Plist);
     }
 
-    internal static unsafe std.wd* iha(std.vr.const_iterator* a)
+    internal static unsafe std.wd* GetExchangeMapIteratorNodeValue(std.vr.const_iterator* a)
     {
-        return iiq(((std.wq._Node**)a)[1]);
+        return GetExchangeMapNodeValue(((std.wq._Node**)a)[1]);
     }
 
     internal static unsafe std.xm* ikw(std.vs.const_iterator* a)
@@ -317,7 +317,7 @@ internal unsafe partial class Module1
         return ika(((std.ws._Node**)a)[1]);
     }
 
-    internal static unsafe bool ihb(std.vr.const_iterator* a, std.vr.const_iterator* _Right)
+    internal static unsafe bool AreEqualExchangeMapIterators(std.vr.const_iterator* a, std.vr.const_iterator* _Right)
     {
         return TEqual(a, _Right);
     }
@@ -333,16 +333,16 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// ihc/ine/ini are the const_iterator's --, imx/ind/inh its ++ (the one that the iterator's own
+    /// StepExchangeMapIteratorBackward/ine/ini are the const_iterator's --, StepExchangeMapIteratorForward/ind/inh its ++ (the one that the iterator's own
     /// operator, and so the erase loop, reaches).
     /// </summary>
-    internal static unsafe std.vr.const_iterator* ihc(std.vr.const_iterator* a)
+    internal static unsafe std.vr.const_iterator* StepExchangeMapIteratorBackward(std.vr.const_iterator* a)
     {
         TreeStep(a, VrNil, false);
         return a;
     }
 
-    internal static unsafe std.vr.const_iterator* imx(std.vr.const_iterator* a)
+    internal static unsafe std.vr.const_iterator* StepExchangeMapIteratorForward(std.vr.const_iterator* a)
     {
         TreeStep(a, VrNil, true);
         return a;
@@ -372,7 +372,7 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static unsafe std.wq._Node* iqe(ulong _Count, long __unnamed001)
+    internal static unsafe std.wq._Node* AllocateExchangeMapNodeArray(ulong _Count, long __unnamed001)
     {
         return (std.wq._Node*)AllocateElements(_Count, 48);
     }
@@ -387,16 +387,16 @@ internal unsafe partial class Module1
         return (std.ws._Node*)AllocateElements(_Count, 64);
     }
 
-    internal static unsafe void iqt(std.wq._Node* a)
+    internal static unsafe void DestroyExchangeMapNodeValue(std.wq._Node* a)
     {
         // The value pair<const int, _bstr_t>: only the name needs destroying.
-        haj((_bstr_t*)((byte*)a + 32));
+        DestroyBstr((_bstr_t*)((byte*)a + 32));
     }
 
-    internal static unsafe void idl(std.vr* a)
+    internal static unsafe void ReleaseExchangeMap(std.vr* a)
     {
-        TreeTidy(a, VrNil, n => inu(null, (std.wq._Node*)n));
-        ies((std.wk*)a);
+        TreeTidy(a, VrNil, n => DestroyExchangeMapNode(null, (std.wq._Node*)n));
+        DestroyExchangeMapValueBase((std.wk*)a);
     }
 
     internal static unsafe void idr(std.vs* a)
@@ -414,7 +414,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// ~_Container_base_aux_alloc_real: frees the aux object whose pointer the container holds at 0.
     /// </summary>
-    internal static unsafe void igc(std.xe* a)
+    internal static unsafe void ReleaseExchangeMapAux(std.xe* a)
     {
         ReleaseOwnedAux(a);
     }
@@ -429,99 +429,99 @@ internal unsafe partial class Module1
         ReleaseOwnedAux(a);
     }
 
-    internal static unsafe void ifs(std.ww* a)
+    internal static unsafe void ReleaseRawSymbolInfoVectorAux(std.ww* a)
     {
         ReleaseOwnedAux(a);
     }
 
-    internal static unsafe std.lz.iterator* hcv(std.lz.iterator* a, std.mu._Node* _Pnode, std.lz* _Plist)
+    internal static unsafe std.lz.iterator* InitSessionsMapIteratorAt(std.lz.iterator* a, std.mu._Node* _Pnode, std.lz* _Plist)
     {
         return (std.lz.iterator*)InitIterator(a, _Pnode, _Plist);
     }
 
-    internal static unsafe std.mn* hde(std.mu._Node* _Pnode)
+    internal static unsafe std.mn* GetSessionsMapNodeValue(std.mu._Node* _Pnode)
     {
         return (std.mn*)((byte*)_Pnode + 24);
     }
 
-    internal static unsafe std.mn* iyz(std.lz.const_iterator* a)
+    internal static unsafe std.mn* GetSessionsMapIteratorNodeValue(std.lz.const_iterator* a)
     {
-        return hde(((std.mu._Node**)a)[1]);
+        return GetSessionsMapNodeValue(((std.mu._Node**)a)[1]);
     }
 
-    internal static unsafe std.lz.const_iterator* ize(std.lz.const_iterator* a)
+    internal static unsafe std.lz.const_iterator* StepSessionsMapIteratorForward(std.lz.const_iterator* a)
     {
         TreeStep(a, LzNil, true);
         return a;
     }
 
-    internal static unsafe std.mu._Node* iyw(std.lz* a, _bstr_t* _Keyval)
+    internal static unsafe std.mu._Node* FindSessionsMapLowerBoundNode(std.lz* a, _bstr_t* _Keyval)
     {
         long key = (long)_Keyval;
-        return (std.mu._Node*)TreeLbound(a, LzNil, v => jas((_bstr_t*)v, (_bstr_t*)key));
+        return (std.mu._Node*)TreeLbound(a, LzNil, v => BstrSortsBefore((_bstr_t*)v, (_bstr_t*)key));
     }
 
-    internal static unsafe bool jas(_bstr_t* a, _bstr_t* str)
+    internal static unsafe bool BstrSortsBefore(_bstr_t* a, _bstr_t* str)
     {
-        return hyv(a, str) < 0;
+        return CompareBstrs(a, str) < 0;
     }
 
-    internal static unsafe void ixv(std.lz* a)
+    internal static unsafe void ReleaseSessionsMap(std.lz* a)
     {
         // Each value is a session name and its sink holder; the map's aux object goes last.
         TreeTidy(a, LzNil, n =>
         {
-            ixy((boost.mk*)((byte*)n + 32));
-            haj((_bstr_t*)((byte*)n + 24));
+            DestroySessionsSinkIntrusivePtr((boost.mk*)((byte*)n + 32));
+            DestroyBstr((_bstr_t*)((byte*)n + 24));
         });
         ReleaseOwnedAux(a);
     }
 
     // ---- vector<raw_symbol_info> and its iterators ({aux pointer, element pointer}) ----
 
-    internal static unsafe raw_symbol_info* ipw(ulong _Count, long __unnamed001)
+    internal static unsafe raw_symbol_info* AllocateRawSymbolInfoArray(ulong _Count, long __unnamed001)
     {
         return (raw_symbol_info*)AllocateElements(_Count, 96);
     }
 
-    internal static unsafe std.vq* ina(std.vq* a, raw_symbol_info* _Ptr, std._Container_base_aux* _Pvector)
+    internal static unsafe std.vq* InitRawSymbolInfoVectorConstIteratorAt(std.vq* a, raw_symbol_info* _Ptr, std._Container_base_aux* _Pvector)
     {
         return (std.vq*)InitIterator(a, _Ptr, _Pvector);
     }
 
-    internal static unsafe std.vq* ioi(std.vq* a, long _Off)
+    internal static unsafe std.vq* AdvanceRawSymbolInfoVectorConstIterator(std.vq* a, long _Off)
     {
         ((long*)a)[1] += _Off * 96;
         return a;
     }
 
-    internal static unsafe bool ioq(std.vq* a, std.vq* _Right)
+    internal static unsafe bool AreEqualRawSymbolInfoVectorIterators(std.vq* a, std.vq* _Right)
     {
         return TEqual(a, _Right);
     }
 
-    internal static unsafe raw_symbol_info* iqz(std.vq* a)
+    internal static unsafe raw_symbol_info* GetRawSymbolInfoVectorConstIteratorValue(std.vq* a)
     {
         return ((raw_symbol_info**)a)[1];
     }
 
-    internal static unsafe std.vq* ira(std.vq* a)
+    internal static unsafe std.vq* IncrementRawSymbolInfoVectorConstIterator(std.vq* a)
     {
         ((long*)a)[1] += 96;
         return a;
     }
 
-    internal static unsafe void its(std.vv* a, long _Right)
+    internal static unsafe void SetRawSymbolInfoVectorIteratorBase(std.vv* a, long _Right)
     {
         ((long*)a)[1] = _Right;
     }
 
-    internal static unsafe raw_symbol_info* itw(std.vv* a)
+    internal static unsafe raw_symbol_info* GetRawSymbolInfoVectorIteratorBase(std.vv* a)
     {
         return ((raw_symbol_info**)a)[1];
     }
 
-    internal static unsafe raw_symbol_info* itx(std.vq* a)
+    internal static unsafe raw_symbol_info* GetRawSymbolInfoVectorConstIteratorBase(std.vq* a)
     {
         return ((raw_symbol_info**)a)[1];
     }
@@ -530,28 +530,28 @@ internal unsafe partial class Module1
     /// _Uninit_copy: copy-constructs [_First, _Last) at _Dest; if a copy throws, the records made so
     /// far are destroyed before the exception goes on.
     /// </summary>
-    internal static unsafe raw_symbol_info* irt(raw_symbol_info* _First, raw_symbol_info* _Last, raw_symbol_info* _Dest, std.wg* _Al)
+    internal static unsafe raw_symbol_info* UninitializedCopyRawSymbolInfos(raw_symbol_info* _First, raw_symbol_info* _Last, raw_symbol_info* _Dest, std.wg* _Al)
     {
         byte* next = (byte*)_Dest, dest = next;
         try
         {
             for (byte* p = (byte*)_First; p != (byte*)_Last; p += 96, dest += 96)
             {
-                isb(_Al, (raw_symbol_info*)dest, (raw_symbol_info*)p);
+                ConstructRawSymbolInfo(_Al, (raw_symbol_info*)dest, (raw_symbol_info*)p);
             }
         }
         catch
         {
             for (; next != dest; next += 96)
             {
-                isc(_Al, (raw_symbol_info*)next);
+                DestroyRawSymbolInfo(_Al, (raw_symbol_info*)next);
             }
             throw;
         }
         return (raw_symbol_info*)dest;
     }
 
-    internal static unsafe void itz(long _Left, long _Right)
+    internal static unsafe void SwapAuxContainerOwners(long _Left, long _Right)
     {
         // std::swap of the two _Aux_cont objects (each one container pointer).
         if (_Left != _Right)
@@ -564,7 +564,7 @@ internal unsafe partial class Module1
 
     // ---- dates: SDateTime ticks are 100 ns from 0001-01-01; day 0 is 1899-12-30 ----
 
-    internal static unsafe bool hzi(TDate* aDate, int* aDays)
+    internal static unsafe bool ConvertDateToDayNumber(TDate* aDate, int* aDays)
     {
         return DateToDayNumber(aDate, aDays);
     }
@@ -573,7 +573,7 @@ internal unsafe partial class Module1
     /// The day number of a date (day 0 = 1899-12-30), as DateToDayNumber gives it; 0 for a date
     /// that it does not accept.
     /// </summary>
-    internal static unsafe int hzk(int aDay, int aMonth, int aYear)
+    internal static unsafe int GetDayNumberFromDateParts(int aDay, int aMonth, int aYear)
     {
         short* date = stackalloc short[] { (short)aYear, (short)aMonth, (short)aDay };
         int days = 0;
@@ -581,9 +581,9 @@ internal unsafe partial class Module1
         return days;
     }
 
-    internal static unsafe SDateTime* iac(SDateTime* a, int aHour, int aMinute, int aSecond, int aMilisecond)
+    internal static unsafe SDateTime* SetTimeOfDayFromParts(SDateTime* a, int aHour, int aMinute, int aSecond, int aMilisecond)
     {
-        hzm(a, aHour * 3600 + aMinute * 60 + aSecond);
+        SetDateTimeSecondOfDay(a, aHour * 3600 + aMinute * 60 + aSecond);
         return AddMilliseconds(a, aMilisecond);
     }
 
@@ -594,7 +594,7 @@ internal unsafe partial class Module1
     /// characters from 24. The string manager is an IAtlStringMgr: Allocate, Free, Reallocate,
     /// GetNilString and Clone in its vtable.
     /// </summary>
-    internal static unsafe void* hyg(CStringData* a)
+    internal static unsafe void* GetStringDataChars(CStringData* a)
     {
         return (byte*)a + 24;
     }
@@ -603,7 +603,7 @@ internal unsafe partial class Module1
     delegate void StringMgrFree(IntPtr self, IntPtr data);
     delegate IntPtr StringMgrClone(IntPtr self);
 
-    internal static unsafe void hyk(CStringData* a)
+    internal static unsafe void ReleaseStringData(CStringData* a)
     {
         if (Interlocked.Decrement(ref ((int*)a)[4]) <= 0)
         {
@@ -615,7 +615,7 @@ internal unsafe partial class Module1
     /// CloneData: shares the data when it is not locked and the manager's clone is the same manager,
     /// otherwise copies the characters and the terminator into new data from the clone.
     /// </summary>
-    internal static unsafe CStringData* hyf(CStringData* a)
+    internal static unsafe CStringData* CloneStringData(CStringData* a)
     {
         IntPtr mgr = *(IntPtr*)a, clone = VtblFn<StringMgrClone>((void*)mgr, 4)(mgr);
         int* d = (int*)a;
@@ -627,14 +627,14 @@ internal unsafe partial class Module1
         CStringData* n = (CStringData*)VtblFn<StringMgrAllocate>((void*)clone, 0)(clone, d[2], 2);
         if (n == null)
         {
-            hyd();
+            ThrowOutOfMemoryError();
         }
         ((int*)n)[2] = d[2];
-        hye((char*)hyg(n), (ulong)d[2] + 1, (char*)hyg(a), d[2] + 1);
+        CopyWideCharsUnchecked((char*)GetStringDataChars(n), (ulong)d[2] + 1, (char*)GetStringDataChars(a), d[2] + 1);
         return n;
     }
 
-    internal static unsafe void hxt(ATL.tw* a, int nLength)
+    internal static unsafe void SetSimpleStringLength(ATL.tw* a, int nLength)
     {
         SetAtlStringLength((ATL.je*)a, nLength);
     }
@@ -651,7 +651,7 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static unsafe _bstr_t* hyy(_bstr_t* a, string s)
+    internal static unsafe _bstr_t* InitBstrFromString(_bstr_t* a, string s)
     {
         fixed (char* p = s)
         {
@@ -664,19 +664,19 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static unsafe void hyx(_bstr_t* a, long s)
+    internal static unsafe void AttachRawBstr(_bstr_t* a, long s)
     {
         // Attach: the old data is released and the BSTR is taken over without a copy.
-        hai(a);
+        ClearBstr(a);
         NewBstrData(a, (char*)s);
     }
 
-    internal static unsafe void hai(_bstr_t* a)
+    internal static unsafe void ClearBstr(_bstr_t* a)
     {
         FreeBstrIfSet(a);
     }
 
-    internal static unsafe char** hax(long a)
+    internal static unsafe char** GetBstrDataAddress(long a)
     {
         return BstrDataChars((_bstr_t.Data_t*)a);
     }
@@ -684,7 +684,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Data_t::Compare: the first differing character decides, else the shorter string sorts first.
     /// </summary>
-    internal static unsafe int hyu(long a, long str)
+    internal static unsafe int CompareBstrDataChars(long a, long str)
     {
         char* s = *(char**)a, t = *(char**)str;
         uint l1 = SysStringLen((long)s), l2 = SysStringLen((long)t);
@@ -813,42 +813,42 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static unsafe _GUID* ilk()
+    internal static unsafe _GUID* GetUuidOfTable()
     {
         return IidOf("ItsTable");
     }
 
-    internal static unsafe _GUID* ill()
+    internal static unsafe _GUID* GetUuidOfQmStorage()
     {
         return IidOf("IqmStorage");
     }
 
-    internal static unsafe _GUID* imy()
+    internal static unsafe _GUID* GetUuidOfRequest()
     {
         return IidOf("ItsRequest");
     }
 
-    internal static unsafe _GUID* izb()
+    internal static unsafe _GUID* GetUuidOfField()
     {
         return IidOf("ItsField");
     }
 
-    internal static unsafe _GUID* isr()
+    internal static unsafe _GUID* GetUuidOfStorageNotify()
     {
         return IidOf("IqmStorageNotify");
     }
 
-    internal static unsafe _GUID* ist()
+    internal static unsafe _GUID* GetUuidOfDispatch()
     {
         return IidOf("IDispatch", "00020400-0000-0000-C000-000000000046");
     }
 
-    internal static unsafe _GUID* isv()
+    internal static unsafe _GUID* GetUuidOfDictionary()
     {
         return IidOf("IqmDictionary");
     }
 
-    internal static unsafe _GUID* isx()
+    internal static unsafe _GUID* GetUuidOfExpirationCalculator()
     {
         return IidOf("IqmExpirationDateCalculator");
     }
@@ -878,108 +878,108 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static unsafe ATL._ATL_INTMAP_ENTRY* iba()
+    internal static unsafe ATL._ATL_INTMAP_ENTRY* GetSinkComMap()
     {
         // The sink notifies through IqmStorageNotify, a dual interface, so it also answers IDispatch.
-        return SimpleComMap(ref sinkMap, (IntPtr)isr(), (IntPtr)ist());
+        return SimpleComMap(ref sinkMap, (IntPtr)GetUuidOfStorageNotify(), (IntPtr)GetUuidOfDispatch());
     }
 
-    internal static unsafe ATL._ATL_INTMAP_ENTRY* iwu()
+    internal static unsafe ATL._ATL_INTMAP_ENTRY* GetSessionsSinkComMap()
     {
-        return SimpleComMap(ref sessionsSinkMap, (IntPtr)ist());
+        return SimpleComMap(ref sessionsSinkMap, (IntPtr)GetUuidOfDispatch());
     }
 
     /// <summary>
     /// intrusive_ptr_add_ref / intrusive_ptr_release of the sinks: their COM reference count.
     /// </summary>
-    internal static unsafe void hcz(long p)
+    internal static unsafe void AddRefSinkComObject(long p)
     {
         Marshal.AddRef((IntPtr)p);
     }
 
-    internal static unsafe void ifg(long p)
+    internal static unsafe void ReleaseSinkComObject(long p)
     {
         Marshal.Release((IntPtr)p);
     }
 
-    internal static unsafe void iff(mh* a)
+    internal static unsafe void AddRefTablePtr(mh* a)
     {
         ComSlotAddRef(a);
     }
 
-    internal static unsafe void iwg(mh* a)
+    internal static unsafe void ReleaseTablePtr(mh* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe void ihi(mm* a)
+    internal static unsafe void ReleaseRequestPtr(mm* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe void ihf(mo* a)
+    internal static unsafe void ReleaseStorageNotifyPtr(mo* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe void ihg(mp* a)
+    internal static unsafe void ReleaseDispatchPtr(mp* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe void ihj(we* a)
+    internal static unsafe void ReleaseDictionaryPtr(we* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe void ihk(wf* a)
+    internal static unsafe void ReleaseExpirationCalculatorPtr(wf* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe void ivz(pz* a)
+    internal static unsafe void ReleaseFieldPtr(pz* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe void hfo(ATL.pn* a)
+    internal static unsafe void ReleaseTypeInfoComPtr(ATL.pn* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe void iun(ATL.pq* a)
+    internal static unsafe void ReleaseTypeInfo2ComPtr(ATL.pq* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe void iuu(ATL.pt* a)
+    internal static unsafe void ReleaseUnknownComPtr(ATL.pt* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe int ife(mh* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
+    internal static unsafe int CreateTablePtrInstance(mh* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
     {
-        return ComSlotCreate(a, clsid, pOuter, dwClsContext, ilk());
+        return ComSlotCreate(a, clsid, pOuter, dwClsContext, GetUuidOfTable());
     }
 
-    internal static unsafe int ifh(ml* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
+    internal static unsafe int CreateQmStoragePtrInstance(ml* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
     {
-        return ComSlotCreate(a, clsid, pOuter, dwClsContext, ill());
+        return ComSlotCreate(a, clsid, pOuter, dwClsContext, GetUuidOfQmStorage());
     }
 
-    internal static unsafe int ihh(mm* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
+    internal static unsafe int CreateRequestPtrInstance(mm* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
     {
-        return ComSlotCreate(a, clsid, pOuter, dwClsContext, imy());
+        return ComSlotCreate(a, clsid, pOuter, dwClsContext, GetUuidOfRequest());
     }
 
-    internal static unsafe int irk(mp* a, sink* p)
+    internal static unsafe int QueryDispatchPtrFromSink(mp* a, sink* p)
     {
-        return ComSlotQuery(a, p, ist());
+        return ComSlotQuery(a, p, GetUuidOfDispatch());
     }
 
-    internal static unsafe int izv(mp* a, sessions_sink* p)
+    internal static unsafe int QueryDispatchPtrFromSessionsSink(mp* a, sessions_sink* p)
     {
-        return ComSlotQuery(a, p, ist());
+        return ComSlotQuery(a, p, GetUuidOfDispatch());
     }
 
     unsafe delegate int TableDoubleField(IntPtr self, tagTSFIELDID id, double* value);
@@ -990,19 +990,19 @@ internal unsafe partial class Module1
     /// table's vtable, a failing HRESULT thrown. Their slots are not known here: they are taken as
     /// the table's first two methods after IDispatch's (slots 7 and 8).
     /// </summary>
-    internal static unsafe double ivv(mh* table, tagTSFIELDID fieldId)
+    internal static unsafe double CallTableGetFieldAsDouble(mh* table, tagTSFIELDID fieldId)
     {
-        ITS_tsudfcom.ItsTable* t = iwf(table);
+        ITS_tsudfcom.ItsTable* t = GetTablePtrChecked(table);
         double value = 0;
-        gen(VtblFn<TableDoubleField>(t, 7)((IntPtr)t, fieldId, &value));
+        ThrowOnFailedHresult(VtblFn<TableDoubleField>(t, 7)((IntPtr)t, fieldId, &value));
         return value;
     }
 
-    internal static unsafe int iwe(mh* table, tagTSFIELDID fieldId)
+    internal static unsafe int CallTableGetFieldAsLong(mh* table, tagTSFIELDID fieldId)
     {
-        ITS_tsudfcom.ItsTable* t = iwf(table);
+        ITS_tsudfcom.ItsTable* t = GetTablePtrChecked(table);
         int value = 0;
-        gen(VtblFn<TableLongField>(t, 8)((IntPtr)t, fieldId, &value));
+        ThrowOnFailedHresult(VtblFn<TableLongField>(t, 8)((IntPtr)t, fieldId, &value));
         return value;
     }
 
@@ -1014,7 +1014,7 @@ internal unsafe partial class Module1
     /// m_pInfo at 24. The type info is loaded once from the registered library (as ITypeInfo2 where
     /// it has one) and handed out with a reference added.
     /// </summary>
-    internal static unsafe int ivt(ATL.CComTypeInfoHolder* a, uint lcid, ITypeInfo** pptinfo)
+    internal static unsafe int GetOrLoadHolderTypeInfo(ATL.CComTypeInfoHolder* a, uint lcid, ITypeInfo** pptinfo)
     {
         if (pptinfo == null)
         {
@@ -1028,14 +1028,14 @@ internal unsafe partial class Module1
             if (h[3] == 0 && (hr = LoadRegTypeLib((_GUID*)h[1], ((ushort*)h)[8], ((ushort*)h)[9], lcid, &lib)) >= 0)
             {
                 long info;
-                hfm((ATL.pn*)&info);
-                hr = VtblFn<TypeInfoOfGuid>(lib, 6)((IntPtr)lib, (_GUID*)h[0], iuj((ATL.pn*)&info));
+                InitEmptyTypeInfoComPtrBase((ATL.pn*)&info);
+                hr = VtblFn<TypeInfoOfGuid>(lib, 6)((IntPtr)lib, (_GUID*)h[0], GetTypeInfoComPtrAddress((ATL.pn*)&info));
                 if (hr >= 0)
                 {
                     Guid g = new Guid("00020412-0000-0000-C000-000000000046");
-                    h[3] = Marshal.QueryInterface((IntPtr)info, ref g, out IntPtr info2) >= 0 ? (long)info2 : (long)ive((ATL.pn*)&info);
+                    h[3] = Marshal.QueryInterface((IntPtr)info, ref g, out IntPtr info2) >= 0 ? (long)info2 : (long)DetachTypeInfoComPtr((ATL.pn*)&info);
                 }
-                hfo((ATL.pn*)&info);
+                ReleaseTypeInfoComPtr((ATL.pn*)&info);
                 Marshal.Release((IntPtr)lib);
             }
         }
@@ -1050,7 +1050,7 @@ internal unsafe partial class Module1
 
     // ---- boost::bind pieces ----
 
-    internal static unsafe boost._bi.nt* izu(boost._bi.nt* a, boost._bi.mb a1)
+    internal static unsafe boost._bi.nt* InitBoundHostStorage(boost._bi.nt* a, boost._bi.mb a1)
     {
         // storage1: keeps the bound value, the CDataLoaderHost pointer that mb holds.
         *(long*)a = *(long*)&a1;
@@ -1063,7 +1063,7 @@ internal unsafe partial class Module1
     /// mf0::operator(): calls the CDataLoaderHost member function whose code pointer mc holds at 0
     /// on host.
     /// </summary>
-    internal static unsafe void jan(boost._mfi.mc* f, long host)
+    internal static unsafe void InvokeHostMemberFunction(boost._mfi.mc* f, long host)
     {
         DelegateAt<HostMember>((IntPtr)(*(long*)f))((IntPtr)host);
     }

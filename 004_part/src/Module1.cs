@@ -2,11 +2,11 @@
 
 internal partial class Module1
 {
-	internal static unsafe void* gak(boost.bz* self, uint flags)
+	internal static unsafe void* DestroyRequestHandlerSharedPtrAndMaybeFree(boost.bz* self, uint flags)
 	{
-		// Bit 0 of flags decides whether the memory itself is freed after gal runs. The returned
+		// Bit 0 of flags decides whether the memory itself is freed after DestroyRequestHandlerSharedPtr runs. The returned
 		// pointer is dangling when the bit is set.
-		gal(self);
+		DestroyRequestHandlerSharedPtr(self);
 		if ((flags & 1u) != 0u)
 		{
 			delete((void*)self);
@@ -15,53 +15,53 @@ internal partial class Module1
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool gan(tsDateTime.SDateTime* _dt, tsDateTime.SDateTime* _from, tsDateTime.SDateTime* _to)
+	internal static unsafe bool IsDateTimeInRange(tsDateTime.SDateTime* _dt, tsDateTime.SDateTime* _from, tsDateTime.SDateTime* _to)
 	{
-		// Both checks must hold. hbx is not evaluated when hby fails.
-		return hby(_dt, _from) && hbx(_dt, _to);
+		// Both checks must hold. IsDateTimeAtOrBefore is not evaluated when IsDateTimeAtOrAfter fails.
+		return IsDateTimeAtOrAfter(_dt, _from) && IsDateTimeAtOrBefore(_dt, _to);
 	}
 
-	internal static unsafe void gaq(ts.SVariantFieldArray* self)
+	internal static unsafe void DestroyVariantFieldArray(ts.SVariantFieldArray* self)
 	{
-		geu((ATL.fw*)self);
+		DisposeSafeArray((ATL.fw*)self);
 	}
 
-	internal static unsafe PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* gau(boost.bz* self)
+	internal static unsafe PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* DereferenceRequestHandlerSharedPtr(boost.bz* self)
 	{
 		return (PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl*)(*(long*)self);
 	}
 
-	internal static unsafe bw* gav(bw* self, bw* cp)
+	internal static unsafe bw* CopyUnknownPtr(bw* self, bw* cp)
 	{
 		*(long*)self = *(long*)cp;
-		gbn(self);
+		AddRefUnknownPtr(self);
 		return self;
 	}
 
-	internal static unsafe bw* gaw(bw* self, IUnknown* pInterface)
+	internal static unsafe bw* InitUnknownPtrFromInterface(bw* self, IUnknown* pInterface)
 	{
 		*(long*)self = (long)pInterface;
-		gbn(self);
+		AddRefUnknownPtr(self);
 		return self;
 	}
 
-	internal static unsafe void gax(bw* self)
+	internal static unsafe void DestroyUnknownPtr(bw* self)
 	{
-		gbm(self);
+		ReleaseUnknownPtr(self);
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool gay(bw* self)
+	internal static unsafe bool HasUnknownPtrInterface(bw* self)
 	{
 		return *(long*)self != 0L;
 	}
 
-	internal static unsafe void gaz(cg* self)
+	internal static unsafe void DestroySeriaDataAccessPtr(cg* self)
 	{
-		gbo(self);
+		ReleaseSeriaDataAccessPtr(self);
 	}
 
-	internal static unsafe ITS_mcdam.ImcSeriaDataAccess* gba(cg* self)
+	internal static unsafe ITS_mcdam.ImcSeriaDataAccess* GetSeriaDataAccessPtrChecked(cg* self)
 	{
 		if (*(long*)self == 0L)
 		{
@@ -72,12 +72,12 @@ internal partial class Module1
 		return (ITS_mcdam.ImcSeriaDataAccess*)(*(long*)self);
 	}
 
-	internal static unsafe void gbb(ci* self)
+	internal static unsafe void DestroyBufferGetDataPtr(ci* self)
 	{
-		gbp(self);
+		ReleaseBufferGetDataPtr(self);
 	}
 
-	internal static unsafe ITS_mcdam.IBufferGetData* gbc(ci* self)
+	internal static unsafe ITS_mcdam.IBufferGetData* GetBufferGetDataPtrChecked(ci* self)
 	{
 		if (*(long*)self == 0L)
 		{
@@ -86,35 +86,35 @@ internal partial class Module1
 		return (ITS_mcdam.IBufferGetData*)(*(long*)self);
 	}
 
-	internal static unsafe PowerLanguage.PLDataLoader.n.cj* gbd(PowerLanguage.PLDataLoader.n.cj* self, ulong _count)
+	internal static unsafe PowerLanguage.PLDataLoader.n.cj* AllocateBarPage(PowerLanguage.PLDataLoader.n.cj* self, ulong _count)
 	{
-		*(long*)self = (long)gbq(_count * 92ul);
+		*(long*)self = (long)AllocateBarPageChunk(_count * 92ul);
 		return self;
 	}
 
-	internal static unsafe void gbe(PowerLanguage.PLDataLoader.n.cj* self)
+	internal static unsafe void FreeBarPage(PowerLanguage.PLDataLoader.n.cj* self)
 	{
-		gbr((void*)(*(long*)self));
+		FreeBarPageChunk((void*)(*(long*)self));
 	}
 
-	internal static unsafe ITS_DataSeriesBuffer.SBar* gbf(PowerLanguage.PLDataLoader.n.cj* self)
+	internal static unsafe ITS_DataSeriesBuffer.SBar* GetBarPageRecords(PowerLanguage.PLDataLoader.n.cj* self)
 	{
 		return (ITS_DataSeriesBuffer.SBar*)(*(long*)self);
 	}
 
-	internal static unsafe bx* gbg(bx* self, bx* cp)
+	internal static unsafe bx* CopyPriceVolumesPtr(bx* self, bx* cp)
 	{
 		*(long*)self = *(long*)cp;
-		gbt(self);
+		AddRefPriceVolumesPtr(self);
 		return self;
 	}
 
-	internal static unsafe void gbh(bx* self)
+	internal static unsafe void DestroyPriceVolumesPtr(bx* self)
 	{
-		gbs(self);
+		ReleasePriceVolumesPtr(self);
 	}
 
-	internal static unsafe ITS_mcdam.IBufferGetPriceVolumes* gbi(bx* self)
+	internal static unsafe ITS_mcdam.IBufferGetPriceVolumes* GetPriceVolumesPtrChecked(bx* self)
 	{
 		if (*(long*)self == 0L)
 		{
@@ -123,23 +123,23 @@ internal partial class Module1
 		return (ITS_mcdam.IBufferGetPriceVolumes*)(*(long*)self);
 	}
 
-	internal static unsafe PowerLanguage.PLDataLoader.n.ck* gbj(PowerLanguage.PLDataLoader.n.ck* self, ulong _count)
+	internal static unsafe PowerLanguage.PLDataLoader.n.ck* AllocatePriceVolumePage(PowerLanguage.PLDataLoader.n.ck* self, ulong _count)
 	{
-		*(long*)self = (long)gbu(_count * 24ul);
+		*(long*)self = (long)AllocatePriceVolumePageChunk(_count * 24ul);
 		return self;
 	}
 
-	internal static unsafe void gbk(PowerLanguage.PLDataLoader.n.ck* self)
+	internal static unsafe void FreePriceVolumePage(PowerLanguage.PLDataLoader.n.ck* self)
 	{
-		gbv((void*)(*(long*)self));
+		FreePriceVolumePageChunk((void*)(*(long*)self));
 	}
 
-	internal static unsafe ITS_DataSeriesBuffer.SPriceVolume* gbl(PowerLanguage.PLDataLoader.n.ck* self)
+	internal static unsafe ITS_DataSeriesBuffer.SPriceVolume* GetPriceVolumePageRecords(PowerLanguage.PLDataLoader.n.ck* self)
 	{
 		return (ITS_DataSeriesBuffer.SPriceVolume*)(*(long*)self);
 	}
 
-	internal static unsafe void* gbq(ulong _chunk_size)
+	internal static unsafe void* AllocateBarPageChunk(ulong _chunk_size)
 	{
 		// 12288 is MEM_RESERVE | MEM_COMMIT and 4 is PAGE_READWRITE, so the pages are reserved and
 		// committed in one call and come back zero-filled. On failure VirtualAlloc returns null.
@@ -147,46 +147,46 @@ internal partial class Module1
 		return allocated;
 	}
 
-	internal static unsafe void gbr(void* ptr)
+	internal static unsafe void FreeBarPageChunk(void* ptr)
 	{
 		// MEM_RELEASE (32768) requires a size of 0 and the base address that VirtualAlloc
 		// returned. It frees the whole region at once.
 		VirtualFree(ptr, 0ul, 32768u);
 	}
 
-	internal static unsafe void* gbu(ulong _chunk_size)
+	internal static unsafe void* AllocatePriceVolumePageChunk(ulong _chunk_size)
 	{
 		void* allocated = VirtualAlloc(0L, _chunk_size, 12288u, 4u);
 		return allocated;
 	}
 
-	internal static unsafe void gbv(void* ptr)
+	internal static unsafe void FreePriceVolumePageChunk(void* ptr)
 	{
 		VirtualFree(ptr, 0ul, 32768u);
 	}
 
-	internal static unsafe ci* gcc(ci* self, ci* cp)
+	internal static unsafe ci* CopyBufferGetDataPtr(ci* self, ci* cp)
 	{
 		*(long*)self = *(long*)cp;
-		gcd(self);
+		AddRefBufferGetDataPtr(self);
 		return self;
 	}
 
-	internal static unsafe void gcf(boost.bz* ppx, PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* py, boost.cl* pe)
+	internal static unsafe void EnableSharedFromThisForRequestHandler(boost.bz* ppx, PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* py, boost.cl* pe)
 	{
 		if (pe != null)
 		{
-			gdk(pe, ppx, py);
+			AcceptRequestHandlerOwner(pe, ppx, py);
 		}
 	}
 
-	internal static unsafe ITS_DataSeriesBuffer.SBar* gck(ITS_DataSeriesBuffer.SBar** _It)
+	internal static unsafe ITS_DataSeriesBuffer.SBar* GetBarIteratorBase(ITS_DataSeriesBuffer.SBar** _It)
 	{
-		ITS_DataSeriesBuffer.SBar* return_value = gck(_It, default(std._Unchanged_checked_iterator_base_type_tag));
+		ITS_DataSeriesBuffer.SBar* return_value = GetBarIteratorBase(_It, default(std._Unchanged_checked_iterator_base_type_tag));
 		return return_value;
 	}
 
-	internal static unsafe IUnknown* gcm(bw* self)
+	internal static unsafe IUnknown* GetUnknownPtrChecked(bw* self)
 	{
 		if (*(long*)self == 0L)
 		{
@@ -196,65 +196,65 @@ internal partial class Module1
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool gcn(bw* self, int @null)
+	internal static unsafe bool IsUnknownPtrNotNull(bw* self, int @null)
 	{
-		return !gdd(self, @null);
+		return !IsUnknownPtrNull(self, @null);
 	}
 
-	internal static unsafe _GUID* gco()
+	internal static unsafe _GUID* GetSeriaDataAccessIid()
 	{
-		return gdf();
+		return GetUuidOfSeriaDataAccess();
 	}
 
-	internal static unsafe void gcq(cg* self, ITS_mcdam.ImcSeriaDataAccess* pInterface)
+	internal static unsafe void AttachSeriaDataAccessPtr(cg* self, ITS_mcdam.ImcSeriaDataAccess* pInterface)
 	{
 		// The old interface is released first, then pInterface is stored as-is. Nothing is called
 		// on the new pointer here.
-		gbo(self);
+		ReleaseSeriaDataAccessPtr(self);
 		*(long*)self = (long)pInterface;
 	}
 
-	internal static unsafe _GUID* gcr()
+	internal static unsafe _GUID* GetBufferGetDataIid()
 	{
-		return gdh();
+		return GetUuidOfBufferGetData();
 	}
 
-	internal static unsafe void gct(ci* self, ITS_mcdam.IBufferGetData* pInterface)
+	internal static unsafe void AttachBufferGetDataPtr(ci* self, ITS_mcdam.IBufferGetData* pInterface)
 	{
-		gbp(self);
+		ReleaseBufferGetDataPtr(self);
 		*(long*)self = (long)pInterface;
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool gcu(ci* self, int @null)
+	internal static unsafe bool IsBufferGetDataPtrNotNull(ci* self, int @null)
 	{
-		return !gdg(self, @null);
+		return !IsBufferGetDataPtrNull(self, @null);
 	}
 
-	internal static unsafe _GUID* gcv()
+	internal static unsafe _GUID* GetPriceVolumesIid()
 	{
-		return gdi();
+		return GetUuidOfPriceVolumes();
 	}
 
-	internal static unsafe void gcx(bx* self, ITS_mcdam.IBufferGetPriceVolumes* pInterface)
+	internal static unsafe void AttachPriceVolumesPtr(bx* self, ITS_mcdam.IBufferGetPriceVolumes* pInterface)
 	{
-		gbs(self);
+		ReleasePriceVolumesPtr(self);
 		*(long*)self = (long)pInterface;
 	}
 
-	internal static unsafe void* gda(boost.detail.cm* self, type_info* type)
+	internal static unsafe void* GetCountedPointerDeleter(boost.detail.cm* self, type_info* type)
 	{
 		void* return_value = null;
 		return return_value;
 	}
 
-	internal static unsafe void gdc(boost.detail.cm* self)
+	internal static unsafe void DestroyCountedPointer(boost.detail.cm* self)
 	{
-		hca((boost.detail.sp_counted_base*)self);
+		DestroyCountedBase((boost.detail.sp_counted_base*)self);
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool gdd(bw* self, int @null)
+	internal static unsafe bool IsUnknownPtrNull(bw* self, int @null)
 	{
 		// Only a literal 0 may be compared here. Any other int throws E_POINTER, so the result
 		// only says whether the wrapper is empty.
@@ -266,7 +266,7 @@ internal partial class Module1
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool gdg(ci* self, int @null)
+	internal static unsafe bool IsBufferGetDataPtrNull(ci* self, int @null)
 	{
 		if (@null != 0)
 		{
@@ -275,15 +275,15 @@ internal partial class Module1
 		return *(long*)self == 0L;
 	}
 
-	internal static unsafe void gdj(PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* x)
+	internal static unsafe void CheckedDeleteRequestHandler(PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* x)
 	{
 		void* return_value;
 		PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* handler = x;
-		// A null handler is ignored. Otherwise gdl runs with flag 1, so the handler is torn down
+		// A null handler is ignored. Otherwise DestroyRequestHandlerAndMaybeFree runs with flag 1, so the handler is torn down
 		// and its memory freed.
 		if (handler != null)
 		{
-			return_value = gdl(handler, 1u);
+			return_value = DestroyRequestHandlerAndMaybeFree(handler, 1u);
 		}
 		else
 		{
@@ -291,15 +291,15 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe ITS_DataSeriesBuffer.SBar* gck(ITS_DataSeriesBuffer.SBar** _It, std._Unchanged_checked_iterator_base_type_tag __unnamed001)
+	internal static unsafe ITS_DataSeriesBuffer.SBar* GetBarIteratorBase(ITS_DataSeriesBuffer.SBar** _It, std._Unchanged_checked_iterator_base_type_tag __unnamed001)
 	{
 		return (ITS_DataSeriesBuffer.SBar*)(*(long*)_It);
 	}
 
-	internal static unsafe void* gdl(PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* self, uint flags)
+	internal static unsafe void* DestroyRequestHandlerAndMaybeFree(PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* self, uint flags)
 	{
-		// Same pattern as gak. With bit 0 set, the returned self must not be dereferenced.
-		gdm(self);
+		// Same pattern as DestroyRequestHandlerSharedPtrAndMaybeFree. With bit 0 set, the returned self must not be dereferenced.
+		DestroyRequestHandler(self);
 		if ((flags & 1u) != 0u)
 		{
 			delete((void*)self);
@@ -307,28 +307,28 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe void gdn(boost.cl* self)
+	internal static unsafe void DestroyRequestHandlerSharedFromThis(boost.cl* self)
 	{
-		gdt((boost.cr*)self);
+		DestroyRequestHandlerWeakPtr((boost.cr*)self);
 	}
 
-	internal static unsafe void gdp(ct* self)
+	internal static unsafe void DestroyManagePriceSeriesPtr(ct* self)
 	{
-		gdu(self);
+		ReleaseManagePriceSeriesPtr(self);
 	}
 
-	internal static unsafe void gdq(cu* self)
+	internal static unsafe void DestroySeriesManagePtr(cu* self)
 	{
-		gdv(self);
+		ReleaseSeriesManagePtr(self);
 	}
 
-	internal static unsafe void gdr(cv* self)
+	internal static unsafe void DestroyUserSinkPtr(cv* self)
 	{
-		gdw(self);
+		ReleaseUserSinkPtr(self);
 	}
 
 	[System.Diagnostics.DebuggerStepThrough()]
-	internal static unsafe void gds(cw* self)
+	internal static unsafe void FreeSendDataDelegateHandle(cw* self)
 	{
 		nint handlePointer = new System.IntPtr(*(long*)self);
 		// Zeroing the slot after Free keeps the released handle value from being used again
@@ -338,54 +338,54 @@ internal partial class Module1
 		*(long*)self = 0L;
 	}
 
-	internal static unsafe boost.detail.shared_count* geb(boost.detail.shared_count* self, boost.detail.shared_count* r)
+	internal static unsafe boost.detail.shared_count* CopySharedCount(boost.detail.shared_count* self, boost.detail.shared_count* r)
 	{
 		*(long*)self = *(long*)r;
-		// A null control pointer means an empty count, and gea is called only on a live one.
+		// A null control pointer means an empty count, and AddRefCountedBase is called only on a live one.
 		if (*(long*)self != 0L)
 		{
-			gea(*(long*)self);
+			AddRefCountedBase(*(long*)self);
 		}
 		return self;
 	}
 
-	internal static unsafe void gec(boost.detail.weak_count* self)
+	internal static unsafe void DestroyWeakCount(boost.detail.weak_count* self)
 	{
 		if (*(long*)self != 0L)
 		{
-			hcc(*(long*)self);
+			WeakReleaseCountedBase(*(long*)self);
 		}
 	}
 
-	internal static unsafe int gee(boost.detail.weak_count* self)
+	internal static unsafe int GetWeakCountUseCount(boost.detail.weak_count* self)
 	{
 		// An empty weak count reports 0.
-		return *(long*)self != 0L ? ged(*(long*)self) : 0;
+		return *(long*)self != 0L ? GetCountedBaseUseCount(*(long*)self) : 0;
 	}
 
-	internal static unsafe void gef(ATL.CComCriticalSection* self)
+	internal static unsafe void DestroyComCriticalSection(ATL.CComCriticalSection* self)
 	{
 	}
 
-	internal static unsafe int geg(ATL.CComCriticalSection* self)
+	internal static unsafe int DeleteComCriticalSection(ATL.CComCriticalSection* self)
 	{
 		// Always returns 0, whatever DeleteCriticalSection does.
 		DeleteCriticalSection((_RTL_CRITICAL_SECTION*)self);
 		return 0;
 	}
 
-	internal static unsafe tagSAFEARRAY* gej(ATL.fw* self)
+	internal static unsafe tagSAFEARRAY* UnlockAndDetachSafeArray(ATL.fw* self)
 	{
 		// The array is unlocked before it is detached. The caller then owns the returned array and
 		// the wrapper is left empty.
-		gey(self);
+		ReleaseSafeArrayLock(self);
 		tagSAFEARRAY* detached = (tagSAFEARRAY*)(*(long*)self);
 		*(long*)self = 0L;
 		tagSAFEARRAY* return_value = detached;
 		return return_value;
 	}
 
-	internal static void gen(int hr)
+	internal static void ThrowOnFailedHresult(int hr)
 	{
 		// Any negative HRESULT is a failure and becomes an exception. Success codes such as
 		// S_FALSE pass silently.
@@ -395,7 +395,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void geo(_variant_t* self, ushort vartype, _variant_t* pSrc)
+	internal static unsafe void ChangeVariantType(_variant_t* self, ushort vartype, _variant_t* pSrc)
 	{
 		// A null source means converting the variant in place.
 		if (pSrc == null)
@@ -403,45 +403,45 @@ internal partial class Module1
 			pSrc = self;
 		}
 		// An in-place call that already holds vartype is skipped. Any other combination goes
-		// through VariantChangeType, and a failure throws via gen.
+		// through VariantChangeType, and a failure throws via ThrowOnFailedHresult.
 		if ((nint)self != (nint)pSrc || (uint)vartype != (uint)(*(ushort*)self))
 		{
-			gen(VariantChangeType((tagVARIANT*)self, (tagVARIANT*)pSrc, 0, vartype));
+			ThrowOnFailedHresult(VariantChangeType((tagVARIANT*)self, (tagVARIANT*)pSrc, 0, vartype));
 		}
 	}
 
-	internal static unsafe ATL.fw* ges(ATL.fw* self)
+	internal static unsafe ATL.fw* InitEmptySafeArray(ATL.fw* self)
 	{
 		*(long*)self = 0L;
 		return self;
 	}
 
-	internal static unsafe void geu(ATL.fw* self)
+	internal static unsafe void DisposeSafeArray(ATL.fw* self)
 	{
-		// The HRESULT from gez is discarded, so a failed destroy goes unreported here.
-		int hr = gez(self);
+		// The HRESULT from UnlockDestroyAndClearSafeArray is discarded, so a failed destroy goes unreported here.
+		int hr = UnlockDestroyAndClearSafeArray(self);
 	}
 
-	internal static unsafe ushort gex(ATL.fw* self)
+	internal static unsafe ushort GetSafeArrayElementType(ATL.fw* self)
 	{
 		// 12 is VT_VARIANT, the element type this wrapper's arrays hold.
 		return 12;
 	}
 
-	internal static unsafe int gey(ATL.fw* self)
+	internal static unsafe int ReleaseSafeArrayLock(ATL.fw* self)
 	{
 		int hr = SafeArrayUnlock(*(long*)self);
 		return hr;
 	}
 
-	internal static unsafe int gez(ATL.fw* self)
+	internal static unsafe int UnlockDestroyAndClearSafeArray(ATL.fw* self)
 	{
 		int hr = 0;
 		// An empty wrapper returns 0. The array is unlocked before it is destroyed, and the
 		// pointer is cleared only when both steps succeed, so a failure leaves it in place.
 		if (*(long*)self != 0L)
 		{
-			hr = gey(self);
+			hr = ReleaseSafeArrayLock(self);
 			if (hr >= 0)
 			{
 				hr = SafeArrayDestroy(*(long*)self);
@@ -454,25 +454,25 @@ internal partial class Module1
 		return hr;
 	}
 
-	internal static unsafe int gfa(ATL.fw* self)
+	internal static unsafe int AcquireSafeArrayLock(ATL.fw* self)
 	{
 		int hr = SafeArrayLock(*(long*)self);
 		return hr;
 	}
 
-	internal static unsafe ATL.CAtlException* gfc(ATL.CAtlException* self, int hr)
+	internal static unsafe ATL.CAtlException* InitAtlException(ATL.CAtlException* self, int hr)
 	{
 		*(int*)self = hr;
 		return self;
 	}
 
-	internal static unsafe int gff(ATL.fw* self, int* alIndex, tagVARIANT* t)
+	internal static unsafe int GetSafeArrayElement(ATL.fw* self, int* alIndex, tagVARIANT* t)
 	{
 		int hr = SafeArrayGetElement(*(long*)self, alIndex, (void*)t);
 		return hr;
 	}
 
-	internal static unsafe ts.SNanoDT* gfh(ts.SNanoDT* self, double* _Date)
+	internal static unsafe ts.SNanoDT* InitNanoDateTimeFromOleDate(ts.SNanoDT* self, double* _Date)
 	{
 		*(long*)self = 0L;
 		// Each day is 8.64e9 units, so one unit is 10 microseconds. Adding 0.5 before the cast
@@ -491,23 +491,23 @@ internal partial class Module1
 
 	internal static unsafe BugSlayerUtil.BuilderHelp.gc* gfq(BugSlayerUtil.BuilderHelp.gc* self)
 	{
-		hbe((BugSlayerUtil.Builder*)self);
+		InitBugSlayerBuilder((BugSlayerUtil.Builder*)self);
 		return self;
 	}
 
 	internal static unsafe void gft(BugSlayerUtil.BuilderHelp.gc* self)
 	{
-		hbg((BugSlayerUtil.Builder*)self);
+		DestroyBugSlayerBuilder((BugSlayerUtil.Builder*)self);
 	}
 
-	internal static unsafe uint gfu(BugSlayerUtil.SaveLastError* self)
+	internal static unsafe uint GetSavedLastError(BugSlayerUtil.SaveLastError* self)
 	{
 		return (uint)(*(int*)self);
 	}
 
-	internal static unsafe double ggb(BugSlayerUtil.PerfomanceCounter* self)
+	internal static unsafe double GetPerformanceCounterMilliseconds(BugSlayerUtil.PerfomanceCounter* self)
 	{
-		// Bit 0 of ann guards a one-time read of ano from gga. If gga throws, the finally block
+		// Bit 0 of ann guards a one-time read of ano from GetPerformanceFrequency. If GetPerformanceFrequency throws, the finally block
 		// clears the bit so the next call tries again.
 		if ((ann & 1u) == 0u)
 		{
@@ -515,7 +515,7 @@ internal partial class Module1
 			bool initialized = false;
 			try
 			{
-				ano = gga();
+				ano = GetPerformanceFrequency();
 				initialized = true;
 			}
 			finally
@@ -532,32 +532,32 @@ internal partial class Module1
 		return (double)(*(long*)self) / (double)(ano / 1000L);
 	}
 
-	internal static unsafe BugSlayerUtil.PerfomanceCounter* ggd(BugSlayerUtil.PerfomanceCounter* self)
+	internal static unsafe BugSlayerUtil.PerfomanceCounter* CapturePerformanceCounter(BugSlayerUtil.PerfomanceCounter* self)
 	{
-		*(long*)self = ggc();
+		*(long*)self = GetPerformanceCounter();
 		return self;
 	}
 
 	internal static unsafe BugSlayerUtil.BuilderHelp.gh* ggj(BugSlayerUtil.BuilderHelp.gh* self)
 	{
-		hbe((BugSlayerUtil.Builder*)self);
+		InitBugSlayerBuilder((BugSlayerUtil.Builder*)self);
 		return self;
 	}
 
 	internal static unsafe void ggm(BugSlayerUtil.BuilderHelp.gh* self)
 	{
-		hbg((BugSlayerUtil.Builder*)self);
+		DestroyBugSlayerBuilder((BugSlayerUtil.Builder*)self);
 	}
 
-	internal static unsafe _bstr_t* ggn(_bstr_t* self)
+	internal static unsafe _bstr_t* InitNullBstr(_bstr_t* self)
 	{
 		*(long*)self = 0L;
 		return self;
 	}
 
-	internal static unsafe void ggt(BugSlayerUtil.ProcessResult* self, int hr)
+	internal static unsafe void BreakOrTerminateOnResult(BugSlayerUtil.ProcessResult* self, int hr)
 	{
-		// An hr of 1 breaks into the debugger. -2147467260 (E_ABORT) runs hbo when ggs allows it,
+		// An hr of 1 breaks into the debugger. -2147467260 (E_ABORT) runs DisconnectBugSlayerClient when IsBugSlayerClientConnected allows it,
 		// then kills the process with exit code 0xFFFFFFFF. Any other value does nothing.
 		if (1 == hr)
 		{
@@ -565,26 +565,26 @@ internal partial class Module1
 		}
 		else if (-2147467260 == hr)
 		{
-			if (ggs(*(long*)self))
+			if (IsBugSlayerClientConnected(*(long*)self))
 			{
-				hbo(*(long*)self);
+				DisconnectBugSlayerClient(*(long*)self);
 			}
 			TerminateProcess(GetCurrentProcess(), uint.MaxValue);
 		}
 	}
 
-	internal static unsafe uint ggu(_bstr_t.Data_t* self)
+	internal static unsafe uint GetBstrDataLength(_bstr_t.Data_t* self)
 	{
 		// A null data block reports length 0 without calling SysStringLen.
 		return *(long*)self != 0L ? SysStringLen(*(long*)self) : 0u;
 	}
 
-	internal static unsafe uint ggv(_bstr_t* self)
+	internal static unsafe uint GetBstrLength(_bstr_t* self)
 	{
-		return *(long*)self != 0L ? ggu((_bstr_t.Data_t*)(*(long*)self)) : 0u;
+		return *(long*)self != 0L ? GetBstrDataLength((_bstr_t.Data_t*)(*(long*)self)) : 0u;
 	}
 
-	internal static unsafe int ggw(uint uAugend, uint uAddend, uint* puResult)
+	internal static unsafe int TryAddUint(uint uAugend, uint uAddend, uint* puResult)
 	{
 		// An unsigned sum wraps exactly when it ends up below an operand. Example: 4294967295 + 2
 		// wraps to 1, which is below 2. On overflow -1 is returned and *puResult is left
@@ -597,7 +597,7 @@ internal partial class Module1
 		return 0;
 	}
 
-	internal static unsafe int ggx(uint uMultiplicand, uint uMultiplier, uint* puResult)
+	internal static unsafe int TryMultiplyUint(uint uMultiplicand, uint uMultiplier, uint* puResult)
 	{
 		// The product is formed in 64 bits, so it cannot wrap before the check. Example: 65536 *
 		// 65536 = 4294967296 exceeds uint range, so -1 is returned and *puResult is left
@@ -611,13 +611,13 @@ internal partial class Module1
 		return 0;
 	}
 
-	internal static unsafe char* ggy(_bstr_t* self)
+	internal static unsafe char* GetBstrWideString(_bstr_t* self)
 	{
 		long data;
 		// An empty _bstr_t yields a null character pointer, not an empty string.
 		if (*(long*)self != 0L)
 		{
-			data = *(long*)hax(*(long*)self);
+			data = *(long*)GetBstrDataAddress(*(long*)self);
 		}
 		else
 		{
@@ -626,19 +626,19 @@ internal partial class Module1
 		return (char*)data;
 	}
 
-	internal static unsafe void ghc(_bstr_t* self)
+	internal static unsafe void AddRefBstr(_bstr_t* self)
 	{
 		if (*(long*)self != 0L)
 		{
-			ghb(*(long*)self);
+			AddRefBstrData(*(long*)self);
 		}
 	}
 
-	internal static unsafe _bstr_t* ggn(_bstr_t* self, _bstr_t* s)
+	internal static unsafe _bstr_t* InitBstrFromCopy(_bstr_t* self, _bstr_t* s)
 	{
 		*(long*)self = *(long*)s;
-		// The pointer is copied first so that ghc acts on the shared data held by self.
-		ghc(self);
+		// The pointer is copied first so that AddRefBstr acts on the shared data held by self.
+		AddRefBstr(self);
 		return self;
 	}
 
@@ -648,9 +648,9 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe gk* ghj(gk* self)
+	internal static unsafe gk* ConstructAutoCriticalSectionHolder(gk* self)
 	{
-		guw((BugSlayerUtil.CComAutoCriticalSection*)self);
+		InitBugSlayerAutoCriticalSection((BugSlayerUtil.CComAutoCriticalSection*)self);
 		return self;
 	}
 
@@ -825,7 +825,7 @@ internal partial class Module1
 
 	internal static unsafe std.hf* gka(std.hf* self)
 	{
-		gyi((std._Iterator_base_aux*)self);
+		ConstructIteratorBaseAux((std._Iterator_base_aux*)self);
 		return self;
 	}
 
@@ -944,7 +944,7 @@ internal partial class Module1
 
 	internal static unsafe void* gls(std.ht._Node* self, uint flags)
 	{
-		// Same pattern as gak, with glr run first.
+		// Same pattern as DestroyRequestHandlerSharedPtrAndMaybeFree, with glr run first.
 		glr(self);
 		if ((flags & 1u) != 0u)
 		{
@@ -1069,7 +1069,7 @@ internal partial class Module1
 
 	internal static unsafe std.hz* gnl(std.hz* self)
 	{
-		gyi((std._Iterator_base_aux*)self);
+		ConstructIteratorBaseAux((std._Iterator_base_aux*)self);
 		return self;
 	}
 

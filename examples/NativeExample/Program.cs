@@ -8,7 +8,7 @@ internal static unsafe class Program
     private static void Main()
     {
         foreach (var feed in new[] { "Quik", "Free Quotes", "eSignal" })
-            Console.WriteLine("{0}: load from the server = {1}", feed, Module1.htk(new InstrumentDataRequest { DataFeed = feed }));
+            Console.WriteLine("{0}: load from the server = {1}", feed, Module1.MustLoadFromServer(new InstrumentDataRequest { DataFeed = feed }));
 
         long ticks = 0;
         var when = (tsDateTime.SDateTime*)&ticks;
