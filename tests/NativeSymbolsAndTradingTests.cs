@@ -4,7 +4,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using Xunit;
 
-public unsafe class Native003ComTests
+public unsafe class NativeSymbolsAndTradingTests
 {
     private const int EPointer = -2147467261, ENoInterface = -2147467262, EFail = -2147467259;
     private delegate int IoFn(IntPtr self, void* pv, uint cb, uint* done);

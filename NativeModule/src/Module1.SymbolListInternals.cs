@@ -1,13 +1,14 @@
-// The members that 003 Module1.cs and Module1.2.cs call: the uint set std.ListContainer, the
-// _bstr_t set std.StringMap, the symbol-info vectors and lists of CFXTSymbolList, the _bstr_t
-// internals, the COM holders with their IIDs, and the MCStg archive leaf readers and writers.
+// The members that Module1.SymbolList.cs and Module1.SymbolInfoStorage.cs call: the uint set
+// std.ListContainer, the _bstr_t set std.StringMap, the symbol-info vectors and lists of
+// CFXTSymbolList, the _bstr_t internals, the COM holders with their IIDs, and the MCStg archive
+// leaf readers and writers.
 using System;
 using System.Runtime.InteropServices;
 using System.Threading;
 
 internal unsafe partial class Module1
 {
-    // ---- the uint set std.ListContainer (VC9 _Tree; the shared Tree* helpers are in 004 Missing34) ----
+    // ---- the uint set std.ListContainer (VC9 _Tree; the shared Tree* helpers are in Module1.SymbolStorageInternals.cs) ----
 
     /// <summary>
     /// A node of the uint set holds _Left, _Parent, _Right at 0, 8, 16, the uint at 24, _Color at

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using Xunit;
 
-public unsafe class Native003CoreTests
+public unsafe class NativeHelperTests
 {
     private delegate int CheckedFn(uint a, uint b, uint* result);
 

@@ -7,7 +7,7 @@ using PowerLanguage.PLDataLoader.Native.details;
 using tsDateTime;
 using Xunit;
 
-public unsafe class Native004LoaderTests
+public unsafe class NativeLoaderTests
 {
     private const long Off = 599264352000000000, Day = 864000000000, Sec = 10000000;
     private const int EPointer = -2147467261, ENoInterface = -2147467262, EFail = -2147467259;

@@ -8,9 +8,9 @@ using ITS_TradingPluginAPI;
 using Xunit;
 using static Module1;
 
-// 003_part GDI, window, control and dialog helpers and the containers, through Module1 against the
-// host stand-ins (user32 windows and their procedures, gdi32 DCs and OpaqueFills).
-public unsafe class Native003UiTests
+// The native module's GDI, window, control and dialog helpers and the containers, through Module1
+// against the host stand-ins (user32 windows and their procedures, gdi32 DCs and OpaqueFills).
+public unsafe class NativeUiTests
 {
     delegate int Pwm(IntPtr pThis, IntPtr hWnd, uint uMsg, UIntPtr wParam, IntPtr lParam, long* lResult, uint id);
     delegate int Io(IntPtr self, void* pv, uint cb, uint* pcb);

@@ -10,7 +10,7 @@ using PowerLanguage.PLDataLoader.Native.details;
 using Xunit;
 using static Module1;
 
-public unsafe class Native004CoreTests
+public unsafe class NativeRuntimeTests
 {
     private const int EPointer = -2147467261, EFail = -2147467259, EInvalidArg = -2147024809, EOutOfMemory = -2147024882;
     private static readonly uint[] Lower = { 20, 10, 0 }, Keys = { 10, 20, 30 };

@@ -810,7 +810,7 @@ unsafe partial class Module1
     }
     internal static unsafe void DestroyExchangeMapNodePointer(std.ya* a, std.wq._Node** _Ptr)
     {
-        DestroyExchangeMapNodePointerInPlace(_Ptr);
+        ipx(_Ptr);
     }
     internal static unsafe std.wr._Node** ijf(std.wr._Node* _Pnode)
     {

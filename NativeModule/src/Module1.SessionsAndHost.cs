@@ -50,7 +50,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe ulong MaxSizeExchangeMapAllocator(std.wx* self)
+	internal static unsafe ulong inr(std.wx* self)
 	{
 		// This equals 2^60 - 1. Since it is nonzero, the else branch never runs and 1 is never
 		// returned.
@@ -74,12 +74,12 @@ internal partial class Module1
 
 	internal static unsafe void DestroyExchangeMapNode(std.xz* self, std.wq._Node* _Ptr)
 	{
-		DestroyExchangeMapNodeInPlace(_Ptr);
+		iqf(_Ptr);
 	}
 
 	internal static unsafe void ConstructExchangeMapNodePointer(std.ya* self, std.wq._Node** _Ptr, std.wq._Node** _Val)
 	{
-		PlaceExchangeMapNodePointer(_Ptr, _Val);
+		iqg(_Ptr, _Val);
 	}
 
 	internal static unsafe ulong iny(std.xf* self)
@@ -168,14 +168,14 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool AreRawSymbolInfoAllocatorsEqual(std.wg* left, std.wg* right)
+	internal static unsafe bool ipd(std.wg* left, std.wg* right)
 	{
 		// Any two instances compare equal, so comparisons between them never take an unequal path.
 		bool result = true;
 		return result;
 	}
 
-	internal static unsafe void SwapRawSymbolInfoPointers(PowerLanguage.PLDataLoader.Native.raw_symbol_info** _Left, PowerLanguage.PLDataLoader.Native.raw_symbol_info** _Right)
+	internal static unsafe void ipe(PowerLanguage.PLDataLoader.Native.raw_symbol_info** _Left, PowerLanguage.PLDataLoader.Native.raw_symbol_info** _Right)
 	{
 		// This guard skips the exchange when both arguments are the same slot. The temporary-based
 		// swap would also be harmless in that case.
@@ -188,18 +188,18 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool AreExchangeMapAllocatorsEqual(std.wx* left, std.wx* right)
+	internal static unsafe bool ipf(std.wx* left, std.wx* right)
 	{
 		bool result = true;
 		return result;
 	}
 
-	internal static unsafe void SwapIntLessComparators(std.sx* _Left, std.sx* _Right)
+	internal static unsafe void ipg(std.sx* _Left, std.sx* _Right)
 	{
-		SwapIntLessComparatorValues(_Left, _Right);
+		irn(_Left, _Right);
 	}
 
-	internal static unsafe void SwapExchangeMapNodePointers(std.wq._Node** _Left, std.wq._Node** _Right)
+	internal static unsafe void iph(std.wq._Node** _Left, std.wq._Node** _Right)
 	{
 		if (_Left != _Right)
 		{
@@ -209,7 +209,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void SwapUInt64Values(ulong* _Left, ulong* _Right)
+	internal static unsafe void ipi(ulong* _Left, ulong* _Right)
 	{
 		if (_Left != _Right)
 		{
@@ -253,7 +253,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe std.gz* RebindRawSymbolInfoVectorToAuxAllocator(std.gz* self, std.wg* other)
+	internal static unsafe std.gz* ipv(std.gz* self, std.wg* other)
 	{
 		return self;
 	}
@@ -261,7 +261,7 @@ internal partial class Module1
 	/// <summary>
 	/// Nothing runs for these node pointer slots when they are destroyed.
 	/// </summary>
-	internal static unsafe void DestroyExchangeMapNodePointerInPlace(std.wq._Node** _Ptr)
+	internal static unsafe void ipx(std.wq._Node** _Ptr)
 	{
 	}
 
@@ -273,7 +273,7 @@ internal partial class Module1
 	{
 	}
 
-	internal static unsafe std.ya* RebindExchangeMapToNodePointerAllocator(std.ya* self, std.wx* other)
+	internal static unsafe std.ya* iqa(std.ya* self, std.wx* other)
 	{
 		return self;
 	}
@@ -288,17 +288,17 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe std.xz* RebindExchangeMapToNodeAllocator(std.xz* self, std.wx* other)
+	internal static unsafe std.xz* iqd(std.xz* self, std.wx* other)
 	{
 		return self;
 	}
 
-	internal static unsafe void DestroyExchangeMapNodeInPlace(std.wq._Node* _Ptr)
+	internal static unsafe void iqf(std.wq._Node* _Ptr)
 	{
-		DestroyExchangeMapNodeAndMaybeFree(_Ptr, 0u);
+		iqs(_Ptr, 0u);
 	}
 
-	internal static unsafe void PlaceExchangeMapNodePointer(std.wq._Node** _Ptr, std.wq._Node** _Val)
+	internal static unsafe void iqg(std.wq._Node** _Ptr, std.wq._Node** _Val)
 	{
 		void* ptr = (void*)_Ptr;
 		// This stores a copy of the node pointer *_Val into the 8 bytes at _Ptr, using placement
@@ -366,7 +366,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe std.gz* RebindExchangeMapToAuxAllocator(std.gz* self, std.wx* other)
+	internal static unsafe std.gz* iqp(std.gz* self, std.wx* other)
 	{
 		return self;
 	}
@@ -382,10 +382,10 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Bit 0 of flags decides whether the storage is freed after DestroyExchangeMapNodeValue. DestroyExchangeMapNodeInPlace passes 0, so nodes are
+	/// Bit 0 of flags decides whether the storage is freed after DestroyExchangeMapNodeValue. iqf passes 0, so nodes are
 	/// only destructed and their memory stays with the caller.
 	/// </summary>
-	internal static unsafe void* DestroyExchangeMapNodeAndMaybeFree(std.wq._Node* self, uint flags)
+	internal static unsafe void* iqs(std.wq._Node* self, uint flags)
 	{
 		DestroyExchangeMapNodeValue(self);
 		if ((flags & 1u) != 0u)
@@ -413,7 +413,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe void SwapIntLessComparatorValues(std.sx* _Left, std.sx* _Right)
+	internal static unsafe void irn(std.sx* _Left, std.sx* _Right)
 	{
 	}
 
@@ -425,20 +425,20 @@ internal partial class Module1
 		return UnwrapRawSymbolInfoPointer(_It, tag);
 	}
 
-	internal static unsafe std.random_access_iterator_tag* PassRandomAccessTagForRawSymbolInfos(std.random_access_iterator_tag* self, PowerLanguage.PLDataLoader.Native.raw_symbol_info** first, PowerLanguage.PLDataLoader.Native.raw_symbol_info** last)
+	internal static unsafe std.random_access_iterator_tag* irq(std.random_access_iterator_tag* self, PowerLanguage.PLDataLoader.Native.raw_symbol_info** first, PowerLanguage.PLDataLoader.Native.raw_symbol_info** last)
 	{
 		std.random_access_iterator_tag* result = self;
 		return result;
 	}
 
-	internal static unsafe std._Nonscalar_ptr_iterator_tag MakeNonscalarTagForRawSymbolInfos(PowerLanguage.PLDataLoader.Native.raw_symbol_info** first, PowerLanguage.PLDataLoader.Native.raw_symbol_info** last)
+	internal static unsafe std._Nonscalar_ptr_iterator_tag irr(PowerLanguage.PLDataLoader.Native.raw_symbol_info** first, PowerLanguage.PLDataLoader.Native.raw_symbol_info** last)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
 		std._Nonscalar_ptr_iterator_tag result = tag;
 		return result;
 	}
 
-	internal static unsafe std._Undefined_move_tag UndefinedMoveTagForRawSymbolInfos(PowerLanguage.PLDataLoader.Native.raw_symbol_info** iterator)
+	internal static unsafe std._Undefined_move_tag irx(PowerLanguage.PLDataLoader.Native.raw_symbol_info** iterator)
 	{
 		std._Undefined_move_tag tag = default(std._Undefined_move_tag);
 		std._Undefined_move_tag result = tag;
@@ -526,9 +526,9 @@ internal partial class Module1
 
 	internal static unsafe PowerLanguage.PLDataLoader.Native.raw_symbol_info* UnwrapRawSymbolInfoVectorIterator(std.vv* _It)
 	{
-		// The tag routes through UnwrapRawSymbolInfoIteratorByTag to GetRawSymbolInfoVectorIteratorBase.
+		// The tag routes through itt to GetRawSymbolInfoVectorIteratorBase.
 		std._Different_checked_iterator_base_type_tag tag = default(std._Different_checked_iterator_base_type_tag);
-		return UnwrapRawSymbolInfoIteratorByTag(_It, tag);
+		return itt(_It, tag);
 	}
 
 	internal static unsafe void SetRawSymbolInfoVectorIteratorPointer(std.vv* _Dest, PowerLanguage.PLDataLoader.Native.raw_symbol_info** _Src)
@@ -538,12 +538,12 @@ internal partial class Module1
 
 	internal static unsafe PowerLanguage.PLDataLoader.Native.raw_symbol_info* UnwrapRawSymbolInfoVectorConstIterator(std.vq* _It)
 	{
-		// The tag routes through UnwrapRawSymbolInfoConstIteratorByTag to GetRawSymbolInfoVectorConstIteratorBase.
+		// The tag routes through itu to GetRawSymbolInfoVectorConstIteratorBase.
 		std._Different_checked_iterator_base_type_tag tag = default(std._Different_checked_iterator_base_type_tag);
-		return UnwrapRawSymbolInfoConstIteratorByTag(_It, tag);
+		return itu(_It, tag);
 	}
 
-	internal static unsafe std._Nonscalar_ptr_iterator_tag MakeNonscalarTagForRawSymbolInfoIterator(std.vq* self, PowerLanguage.PLDataLoader.Native.raw_symbol_info** iterator)
+	internal static unsafe std._Nonscalar_ptr_iterator_tag itj(std.vq* self, PowerLanguage.PLDataLoader.Native.raw_symbol_info** iterator)
 	{
 		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
 		std._Nonscalar_ptr_iterator_tag result = tag;
@@ -597,17 +597,17 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe PowerLanguage.PLDataLoader.Native.raw_symbol_info* UnwrapRawSymbolInfoIteratorByTag(std.vv* _It, std._Different_checked_iterator_base_type_tag tag)
+	internal static unsafe PowerLanguage.PLDataLoader.Native.raw_symbol_info* itt(std.vv* _It, std._Different_checked_iterator_base_type_tag tag)
 	{
 		return GetRawSymbolInfoVectorIteratorBase(_It);
 	}
 
-	internal static unsafe PowerLanguage.PLDataLoader.Native.raw_symbol_info* UnwrapRawSymbolInfoConstIteratorByTag(std.vq* _It, std._Different_checked_iterator_base_type_tag tag)
+	internal static unsafe PowerLanguage.PLDataLoader.Native.raw_symbol_info* itu(std.vq* _It, std._Different_checked_iterator_base_type_tag tag)
 	{
 		return GetRawSymbolInfoVectorConstIteratorBase(_It);
 	}
 
-	internal static unsafe void SwapAuxContainerPointers(std._Aux_cont** _Left, std._Aux_cont** _Right)
+	internal static unsafe void ity(std._Aux_cont** _Left, std._Aux_cont** _Right)
 	{
 		if (_Left != _Right)
 		{
@@ -617,9 +617,9 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void SwapContainerAux(std._Container_base_aux* self, std._Container_base_aux* _Right)
+	internal static unsafe void iua(std._Container_base_aux* self, std._Container_base_aux* _Right)
 	{
-		SwapAuxContainerPointers((std._Aux_cont**)self, (std._Aux_cont**)_Right);
+		ity((std._Aux_cont**)self, (std._Aux_cont**)_Right);
 		// SwapAuxContainerOwners receives the values after the exchange, so it sees each side's new aux pointer.
 		SwapAuxContainerOwners(*(long*)self, *(long*)_Right);
 	}
@@ -654,7 +654,7 @@ internal partial class Module1
 		return lp;
 	}
 
-	internal static unsafe ATL.pn* InitEmptyTypeInfoComPtrBase(ATL.pn* self)
+	internal static unsafe ATL.pn* hfm(ATL.pn* self)
 	{
 		*(long*)self = 0L;
 		return self;
@@ -662,7 +662,7 @@ internal partial class Module1
 
 	internal static unsafe ATL.po* InitEmptyTypeInfoComPtr(ATL.po* self)
 	{
-		InitEmptyTypeInfoComPtrBase((ATL.pn*)self);
+		hfm((ATL.pn*)self);
 		return self;
 	}
 
@@ -676,7 +676,7 @@ internal partial class Module1
 		ReleaseTypeInfoComPtr((ATL.pn*)self);
 	}
 
-	internal static unsafe ATL.pq* InitEmptyTypeInfo2ComPtrBase(ATL.pq* self)
+	internal static unsafe ATL.pq* iul(ATL.pq* self)
 	{
 		*(long*)self = 0L;
 		return self;
@@ -684,7 +684,7 @@ internal partial class Module1
 
 	internal static unsafe ATL.pr* InitEmptyTypeInfo2ComPtr(ATL.pr* self)
 	{
-		InitEmptyTypeInfo2ComPtrBase((ATL.pq*)self);
+		iul((ATL.pq*)self);
 		return self;
 	}
 
@@ -703,7 +703,7 @@ internal partial class Module1
 		return (ITypeInfo2**)((void*)self);
 	}
 
-	internal static unsafe ATL.pt* InitEmptyUnknownComPtrBase(ATL.pt* self)
+	internal static unsafe ATL.pt* ius(ATL.pt* self)
 	{
 		*(long*)self = 0L;
 		return self;
@@ -711,7 +711,7 @@ internal partial class Module1
 
 	internal static unsafe ATL.pu* InitEmptyUnknownComPtr(ATL.pu* self)
 	{
-		InitEmptyUnknownComPtrBase((ATL.pt*)self);
+		ius((ATL.pt*)self);
 		return self;
 	}
 
@@ -1072,9 +1072,9 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe ulong MaxSizeSessionsMapAllocator(std.mw* self)
+	internal static unsafe ulong izg(std.mw* self)
 	{
-		// This equals 2^60 - 1, the same limit MaxSizeExchangeMapAllocator returns. The zero fallback never triggers.
+		// This equals 2^60 - 1, the same limit inr returns. The zero fallback never triggers.
 		ulong value = 1152921504606846975uL;
 		ulong result;
 		if (0uL < value)
@@ -1102,18 +1102,18 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool AreSessionsMapAllocatorsEqual(std.mw* left, std.mw* right)
+	internal static unsafe bool izl(std.mw* left, std.mw* right)
 	{
 		bool result = true;
 		return result;
 	}
 
-	internal static unsafe void SwapSessionsMapComparators(std.ma* _Left, std.ma* _Right)
+	internal static unsafe void izm(std.ma* _Left, std.ma* _Right)
 	{
-		SwapSessionsMapComparatorValues(_Left, _Right);
+		izx(_Left, _Right);
 	}
 
-	internal static unsafe void SwapSessionsMapNodePointers(std.mu._Node** _Left, std.mu._Node** _Right)
+	internal static unsafe void izn(std.mu._Node** _Left, std.mu._Node** _Right)
 	{
 		if (_Left != _Right)
 		{
@@ -1135,7 +1135,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe void SwapSessionsMapComparatorValues(std.ma* _Left, std.ma* _Right)
+	internal static unsafe void izx(std.ma* _Left, std.ma* _Right)
 	{
 	}
 

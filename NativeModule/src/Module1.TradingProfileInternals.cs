@@ -1,10 +1,11 @@
-// Members that Module1.3.cs and Module1.4.cs call: the std::_Tree members of OrderedList,
-// ListContainer2, DequeContainer, SettingsMap, the CColorPairs map (ax) and the _bstr_t-keyed
-// profiles map (ady); the _com_ptr_t holders of the trading-centre interfaces with their IIDs; the
-// profile sink's COM map and AtlInternalQueryInterface; boost shared_count and bind glue; the ATL
-// lock, thunk, module and window-class destructors; and the rect archive reader and writer.
+// Members that Module1.ColoursAndTradingProfiles.cs and Module1.GdiAndWindows.cs call: the
+// std::_Tree members of OrderedList, ListContainer2, DequeContainer, SettingsMap, the CColorPairs
+// map (ax) and the _bstr_t-keyed profiles map (ady); the _com_ptr_t holders of the trading-centre
+// interfaces with their IIDs; the profile sink's COM map and AtlInternalQueryInterface; boost
+// shared_count and bind glue; the ATL lock, thunk, module and window-class destructors; and the
+// rect archive reader and writer.
 //
-// Layouts are those of Module1.Missing56.cs, whose tree helpers these members share: a tree
+// Layouts are those of Module1.ControlInternals.cs, whose tree helpers these members share: a tree
 // holds its _Aux_cont* at 0, _Myhead at 16, _Mysize at 24; a node _Left 0, _Parent 8, _Right 16,
 // the value from 24, then _Color and _Isnil; an iterator the _Aux_cont* at 0 and the node at 8.
 // _Isnil offset / node size: OrderedList, ListContainer2 73/80; DequeContainer 29/32; SettingsMap

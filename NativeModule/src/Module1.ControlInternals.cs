@@ -1,12 +1,13 @@
-// Members that Module1.5.cs and Module1.6.cs call: comutil/ATL/WTL/CRT-like helpers, CString, the
-// tsDateTime date algorithms, the std::_Tree members of the sets and maps those files walk, the
-// window, button, calendar and dialog members, and the GDI+ bitmap resource loader.
+// Members that Module1.ControlsAndDates.cs and Module1.OrderSets.cs call: comutil/ATL/WTL/CRT-like
+// helpers, CString, the tsDateTime date algorithms, the std::_Tree members of the sets and maps
+// those files walk, the window, button, calendar and dialog members, and the GDI+ bitmap resource
+// loader.
 //
 // Layouts (MSVC 2008 / ATL 9 / WTL, x64), one per kind for all members:
 // - std::_Tree: container {_Aux_cont* @0, _Myhead @16, _Mysize @24}; _Aux_cont = {container*}
 //   allocated on its own; node {_Left @0, _Parent @8, _Right @16, value @24, _Color, _Isnil};
 //   iterator {_Aux_cont* @0, node @8}. Every key is 4 bytes at value offset 24. Value sizes (from
-//   the allocators' max_size in Module1.6.cs) give node size / _Isnil offset: akd, ake (16 B) 48/41;
+//   the allocators' max_size in Module1.OrderSets.cs) give node size / _Isnil offset: akd, ake (16 B) 48/41;
 //   OrderedList = aaz = NodePointerBase, ListContainer2 = aba = NodeHeadBase (48 B) 80/73;
 //   DequeContainer = abb = NodeTailBase (uint) 32/29; CColorPairs = ax = wm (eColorType, COLORREF) 40/33.
 // - CString: m_pszData @0; CStringData {pStringMgr @0, nDataLength @8, nAllocLength @12, nRefs @16}

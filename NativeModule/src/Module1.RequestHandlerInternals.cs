@@ -1,7 +1,7 @@
-// The members that 004 Module1.cs and Module1.2.cs call: the uint-keyed maps std.bs/bl, the uint
-// set std.bp and the int-keyed map std.sw, the COM holders with their IIDs and COM maps, the boost
-// shared_ptr/bind/exception plumbing, _bstr_t and CString pieces, critical sections and the
-// BugSlayer diagnostics.
+// The members that Module1.LoaderHolders.cs and Module1.RequestHandler.cs call: the uint-keyed maps
+// std.bs/bl, the uint set std.bp and the int-keyed map std.sw, the COM holders with their IIDs and
+// COM maps, the boost shared_ptr/bind/exception plumbing, _bstr_t and CString pieces, critical
+// sections and the BugSlayer diagnostics.
 using System;
 using System.Diagnostics;
 using System.Runtime.InteropServices;

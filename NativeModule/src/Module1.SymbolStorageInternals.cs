@@ -1,7 +1,7 @@
-// The members that 004 Module1.3.cs and Module1.4.cs call: the symbol storage and its int-keyed
-// maps std.vr/vs/vu, the sessions map std.lz, the raw_symbol_info vector, the date helpers, the
-// CString and _bstr_t pieces, the COM holders with their IIDs and COM maps, and the bound call on
-// the data-loader host.
+// The members that Module1.SymbolStorage.cs and Module1.SessionsAndHost.cs call: the symbol storage
+// and its int-keyed maps std.vr/vs/vu, the sessions map std.lz, the raw_symbol_info vector, the
+// date helpers, the CString and _bstr_t pieces, the COM holders with their IIDs and COM maps, and
+// the bound call on the data-loader host.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -1028,7 +1028,7 @@ internal unsafe partial class Module1
             if (h[3] == 0 && (hr = LoadRegTypeLib((_GUID*)h[1], ((ushort*)h)[8], ((ushort*)h)[9], lcid, &lib)) >= 0)
             {
                 long info;
-                InitEmptyTypeInfoComPtrBase((ATL.pn*)&info);
+                hfm((ATL.pn*)&info);
                 hr = VtblFn<TypeInfoOfGuid>(lib, 6)((IntPtr)lib, (_GUID*)h[0], GetTypeInfoComPtrAddress((ATL.pn*)&info));
                 if (hr >= 0)
                 {
