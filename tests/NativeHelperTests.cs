@@ -24,14 +24,14 @@ public unsafe class NativeHelperTests
 
     private static int Refs(_bstr_t* b) => *(int*)(*(long*)b + 16);
 
-    private static ATL.jf* S(string s)
+    private static ATL.CStringT* S(string s)
     {
-        var p = (ATL.jf*)Native.Slot();
+        var p = (ATL.CStringT*)Native.Slot();
         fixed (char* c = s) Module1.AssignCharBuffer(p, c, s.Length, Module1.GetDefaultAtlStringManager());
         return p;
     }
 
-    private static string Text(ATL.jf* p) => new string(*(char**)p);
+    private static string Text(ATL.CStringT* p) => new string(*(char**)p);
 
     private static int HResult(Action a) => Assert.Throws<COMException>(a).ErrorCode;
 
@@ -253,7 +253,7 @@ public unsafe class NativeHelperTests
             });
             Assert.Equal((-1, 1), (Module1.CompareTextChecked(s, z), Module1.CompareTextChecked(s, y)));
             Assert.Equal(-2147467259, HResult(() => Module1.CompareTextChecked(s, null)));
-            Module1.SetStringLength((ATL.je*)s, 2);
+            Module1.SetStringLength((ATL.CSimpleStringT*)s, 2);
             Assert.Equal("1.", Text(s));
         }
     }

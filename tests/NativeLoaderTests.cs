@@ -45,7 +45,7 @@ public unsafe class NativeLoaderTests
         map[3] = nodes.Length;
     }
 
-    // CSymbolStorageImpl: the record vector at 0, exchange map vr at 40 (ids 1.. in order), vs at 72, vu at 104.
+    // CSymbolStorageImpl: the record vector at 0, ExchangeMap at 40 (ids 1.. in order), vs at 72, vu at 104.
     private static long* Storage(_bstr_t** names)
     {
         var s = (long*)Native.Zeroed(136);
@@ -124,9 +124,9 @@ public unsafe class NativeLoaderTests
         // A block just freed is the next one of its size handed out on this thread (glibc's cache).
         bool Freed(long* p) => Marshal.AllocHGlobal(1000) == (IntPtr)p;
         long* a = Obj(), b = Obj(), h = Obj(), g = Obj(), pe = (long*)Native.Zeroed(16), ppx = Obj();
-        Module1.DestroyRequestHandlerSharedPtrAndMaybeFree((boost.bz*)a, 0);
+        Module1.DestroyRequestHandlerSharedPtrAndMaybeFree((boost.RequestHandlerSharedPtr*)a, 0);
         var aFreed = Freed(a);
-        Module1.DestroyRequestHandlerSharedPtrAndMaybeFree((boost.bz*)b, 1);
+        Module1.DestroyRequestHandlerSharedPtrAndMaybeFree((boost.RequestHandlerSharedPtr*)b, 1);
         var bFreed = Freed(b);
         Module1.CheckedDeleteRequestHandler(null);
         Module1.DestroyRequestHandlerAndMaybeFree((CRequestHandlerImpl*)h, 0);
@@ -135,8 +135,8 @@ public unsafe class NativeLoaderTests
         var gFreed = Freed(g);
         Assert.Equal((false, true, false, true, 7, 7), (aFreed, bFreed, hFreed, gFreed, pi[2], pi[3]));
         ppx[0] = (long)h;
-        Module1.EnableSharedFromThisForRequestHandler((boost.bz*)ppx, (CRequestHandlerImpl*)h, null);
-        Module1.EnableSharedFromThisForRequestHandler((boost.bz*)ppx, (CRequestHandlerImpl*)h, (boost.cl*)pe);
+        Module1.EnableSharedFromThisForRequestHandler((boost.RequestHandlerSharedPtr*)ppx, (CRequestHandlerImpl*)h, null);
+        Module1.EnableSharedFromThisForRequestHandler((boost.RequestHandlerSharedPtr*)ppx, (CRequestHandlerImpl*)h, (boost.RequestHandlerSharedFromThis*)pe);
         Assert.Equal(((long)h, (long)pi, 8), (pe[0], pe[1], pi[3]));
     }
 
@@ -194,14 +194,14 @@ public unsafe class NativeLoaderTests
         {
             var n = (long*)Native.Zeroed(48);
             Module1.InitBstrFromCopy((_bstr_t*)(n + 3), keys[i]);
-            Module1.InitSessionsSinkIntrusivePtr((boost.mk*)(n + 4), (sessions_sink*)sinkObj.Pointer, true);
+            Module1.InitSessionsSinkIntrusivePtr((boost.SessionsSinkIntrusivePtr*)(n + 4), (sessions_sink*)sinkObj.Pointer, true);
             nodes[i] = (long)n;
         }
         Chain(map, (long)Native.Zeroed(48), 41, nodes);
-        var it = (std.lz.iterator*)Native.Zeroed(16);
+        var it = (std.SessionsMap.iterator*)Native.Zeroed(16);
         string Find(string k)
         {
-            Module1.FindLowerBoundInSessionsMap((std.lz*)map, it, B(k));
+            Module1.FindLowerBoundInSessionsMap((std.SessionsMap*)map, it, B(k));
             return ((long*)it)[1] == map[2] ? null : Module1.ConvertBstrToString(Module1.GetSessionsMapNodeKey(((std.mu._Node**)it)[1]));
         }
         Assert.Equal(new[] { "C", "C", null, "A" }, new[] { Find("C"), Find("B"), Find("F"), Find("A") });
@@ -222,27 +222,27 @@ public unsafe class NativeLoaderTests
     {
         var send = Native.Slot();
         PowerLanguage.PLDataLoader.SendDataDelegate first = () => { }, second = () => { };
-        Module1.AllocateSendDataDelegateHandle((cw*)send, first);
+        Module1.AllocateSendDataDelegateHandle((SendDataDelegateHandle*)send, first);
         var handle = *send;
         var before = GCHandle.FromIntPtr((IntPtr)handle).Target;
-        Module1.SetSendDataDelegateHandleTarget((cw*)send, second);
+        Module1.SetSendDataDelegateHandleTarget((SendDataDelegateHandle*)send, second);
         Assert.Equal((handle, (object)first, (object)second), (*send, before, GCHandle.FromIntPtr((IntPtr)handle).Target));
-        Module1.FreeSendDataDelegateHandle((cw*)send);
+        Module1.FreeSendDataDelegateHandle((SendDataDelegateHandle*)send);
         var callbacks = (IntPtr)Native.Slot();
         var cb = new Callback();
-        Module1.AllocateSymbolsStorageCallbackHandle((wc*)callbacks);
-        Module1.SetSymbolsStorageCallbackTarget((wc*)callbacks, cb);
-        Assert.Same(cb, Module1.GetSymbolsStorageCallbackTarget((wc*)callbacks));
-        Module1.FreeSymbolsStorageCallbackHandle((wc*)callbacks);
+        Module1.AllocateSymbolsStorageCallbackHandle((SymbolsStorageCallbackHandle*)callbacks);
+        Module1.SetSymbolsStorageCallbackTarget((SymbolsStorageCallbackHandle*)callbacks, cb);
+        Assert.Same(cb, Module1.GetSymbolsStorageCallbackTarget((SymbolsStorageCallbackHandle*)callbacks));
+        Module1.FreeSymbolsStorageCallbackHandle((SymbolsStorageCallbackHandle*)callbacks);
         Assert.Equal((0L, 0L), (*send, *(long*)callbacks));
-        Assert.Throws<InvalidOperationException>(() => Module1.FreeSymbolsStorageCallbackHandle((wc*)callbacks));
+        Assert.Throws<InvalidOperationException>(() => Module1.FreeSymbolsStorageCallbackHandle((SymbolsStorageCallbackHandle*)callbacks));
     }
 
     [Fact]
     public void PageBuffersAreZeroFilledAndReleasedWhole()
     {
-        var bars = (PowerLanguage.PLDataLoader.n.cj*)Native.Slot();
-        var volumes = (PowerLanguage.PLDataLoader.n.ck*)Native.Slot();
+        var bars = (PowerLanguage.PLDataLoader.n.BarPage*)Native.Slot();
+        var volumes = (PowerLanguage.PLDataLoader.n.PriceVolumePage*)Native.Slot();
         bool Zero(byte* p, int size)
         {
             for (var i = 0; i < size; i++)
@@ -282,10 +282,10 @@ public unsafe class NativeLoaderTests
             new LongField((p, id, v) => { *v = (int)id + 100; return (int)id == 9 ? -2147024809 : 0; }));
         var held = (IntPtr)Native.Slot(table.Address);
         var empty = (IntPtr)Native.Slot();
-        Assert.Equal((4.5, 103), (Module1.GetFieldAsDouble((mh*)held, (tagTSFIELDID)3), Module1.GetFieldAsLong((mh*)held, (tagTSFIELDID)3)));
+        Assert.Equal((4.5, 103), (Module1.GetFieldAsDouble((TablePtr*)held, (tagTSFIELDID)3), Module1.GetFieldAsLong((TablePtr*)held, (tagTSFIELDID)3)));
         int Raised(Action call) => Assert.Throws<COMException>(call).ErrorCode;
-        Assert.Equal((EFail, -2147024809, EPointer), (Raised(() => Module1.GetFieldAsDouble((mh*)held, (tagTSFIELDID)9)),
-            Raised(() => Module1.GetFieldAsLong((mh*)held, (tagTSFIELDID)9)), Raised(() => Module1.GetFieldAsDouble((mh*)empty, 0))));
+        Assert.Equal((EFail, -2147024809, EPointer), (Raised(() => Module1.GetFieldAsDouble((TablePtr*)held, (tagTSFIELDID)9)),
+            Raised(() => Module1.GetFieldAsLong((TablePtr*)held, (tagTSFIELDID)9)), Raised(() => Module1.GetFieldAsDouble((TablePtr*)empty, 0))));
     }
 
     [Fact]

@@ -146,19 +146,19 @@ public unsafe class NativeRuntimeTests
     public void CStringDataIsSharedCountedAndSized()
     {
         long* a = Native.Slot(), b = Native.Slot();
-        InitEmptyCString((ATL.ty*)a);
+        InitEmptyCString((ATL.CStringT*)a);
         var nil = (long)GetDefaultStringManager() + 8;
-        Assert.Equal((nil, nil + 24), ((long)GetSimpleStringData((ATL.tw*)a), *a));
-        char* p = GetSimpleStringBufferForWrite((ATL.tw*)a, 5);
+        Assert.Equal((nil, nil + 24), ((long)GetSimpleStringData((ATL.CSimpleStringT*)a), *a));
+        char* p = GetSimpleStringBufferForWrite((ATL.CSimpleStringT*)a, 5);
         for (var i = 0; i < 5; i++) p[i] = "hello"[i];
-        ChangeSimpleStringLength((ATL.tw*)a, 4);
-        var d = (int*)GetSimpleStringData((ATL.tw*)a);
-        CopySimpleString((ATL.tw*)b, (ATL.tw*)a);
+        ChangeSimpleStringLength((ATL.CSimpleStringT*)a, 4);
+        var d = (int*)GetSimpleStringData((ATL.CSimpleStringT*)a);
+        CopySimpleString((ATL.CSimpleStringT*)b, (ATL.CSimpleStringT*)a);
         var shared = (*b == *a, d[4]);
-        DestroySimpleString((ATL.tw*)b);
+        DestroySimpleString((ATL.CSimpleStringT*)b);
         Assert.Equal(((true, 2), 1, 4, "hell"), (shared, d[4], d[2], new string(p)));
-        Assert.Equal(EInvalidArg, Hr(() => { ChangeSimpleStringLength((ATL.tw*)a, 100); return 0; }));
-        DestroySimpleString((ATL.tw*)a);
+        Assert.Equal(EInvalidArg, Hr(() => { ChangeSimpleStringLength((ATL.CSimpleStringT*)a, 100); return 0; }));
+        DestroySimpleString((ATL.CSimpleStringT*)a);
     }
 
     [Fact]
@@ -252,7 +252,7 @@ public unsafe class NativeRuntimeTests
     {
         var a = SafeArray(10, 20);
         long* w = Native.Slot((long)a);
-        var fw = (ATL.fw*)w;
+        var fw = (ATL.CComSafeArray*)w;
         var v = (tagVARIANT*)Native.Zeroed(24);
         int one = 1, two = 2;
         Assert.Equal((12, 0, 20, -2147352565), (GetSafeArrayElementType(fw), GetSafeArrayElement(fw, &one, v), *(int*)((byte*)v + 8), GetSafeArrayElement(fw, &two, v)));
@@ -273,14 +273,14 @@ public unsafe class NativeRuntimeTests
         FakeCom a = new FakeCom(), b = new FakeCom(), none = new FakeCom();
         none.Answers.Clear();
         long* s = Native.Slot(), t = Native.Slot(), c = Native.Slot(99);
-        Assert.Equal((EPointer, EPointer, 1), (Hr(() => (int)GetUnknownPtrChecked((bw*)s)), Hr(() => IsUnknownPtrNull((bw*)s, 1) ? 1 : 0), IsUnknownPtrNull((bw*)s, 0) ? 1 : 0));
-        InitUnknownPtrFromUserSinkHelperObject((bw*)s, (ATL.rp*)a.Pointer);
-        InitUnknownPtrFromUserSinkHelperObject((bw*)t, (ATL.rp*)none.Pointer);
-        Assert.Equal((a.Address, 2, 0L), ((long)GetUnknownPtrChecked((bw*)s), a.Refs, *t));
-        Assert.Equal((-2147221164, 0L), (Hr(() => { InitManagePriceSeriesPtrFromClsid((ct*)c, (_GUID*)Native.Zeroed(16), null, 1); return 0; }), *c));
-        AttachUnknownPtr((bw*)s, (IUnknown*)b.Pointer);
+        Assert.Equal((EPointer, EPointer, 1), (Hr(() => (int)GetUnknownPtrChecked((UnknownPtr*)s)), Hr(() => IsUnknownPtrNull((UnknownPtr*)s, 1) ? 1 : 0), IsUnknownPtrNull((UnknownPtr*)s, 0) ? 1 : 0));
+        InitUnknownPtrFromUserSinkHelperObject((UnknownPtr*)s, (ATL.rp*)a.Pointer);
+        InitUnknownPtrFromUserSinkHelperObject((UnknownPtr*)t, (ATL.rp*)none.Pointer);
+        Assert.Equal((a.Address, 2, 0L), ((long)GetUnknownPtrChecked((UnknownPtr*)s), a.Refs, *t));
+        Assert.Equal((-2147221164, 0L), (Hr(() => { InitManagePriceSeriesPtrFromClsid((ManagePriceSeriesPtr*)c, (_GUID*)Native.Zeroed(16), null, 1); return 0; }), *c));
+        AttachUnknownPtr((UnknownPtr*)s, (IUnknown*)b.Pointer);
         Assert.Equal((1, 1, b.Address), (a.Refs, b.Refs, *s));
-        ReleaseAndGetUnknownPtrAddress((bw*)s);
+        ReleaseAndGetUnknownPtrAddress((UnknownPtr*)s);
         Assert.Equal((0, 0L), (b.Refs, *s));
     }
 
@@ -289,7 +289,7 @@ public unsafe class NativeRuntimeTests
     {
         var f = new FakeCom();
         long* p = Native.Slot(f.Address), q = Native.Slot(7);
-        Assert.Equal((f.Address, 0L, 1, 7L, 0L), ((long)DetachTypeInfoComPtr((ATL.pn*)p), *p, f.Refs, (long)DetachComBstr((ATL.CComBSTR*)q), *q));
+        Assert.Equal((f.Address, 0L, 1, 7L, 0L), ((long)DetachTypeInfoComPtr((ATL.TypeInfoComPtrBase*)p), *p, f.Refs, (long)DetachComBstr((ATL.CComBSTR*)q), *q));
     }
 
     [Fact]
@@ -297,14 +297,14 @@ public unsafe class NativeRuntimeTests
     {
         var f = new FakeCom();
         long* x = Native.Slot(), y = Native.Slot(), z = Native.Slot();
-        InitSinkIntrusivePtr((wa*)x, (sink*)f.Pointer, false);
-        InitSinkIntrusivePtr((wa*)y, null, true);
+        InitSinkIntrusivePtr((SinkIntrusivePtr*)x, (sink*)f.Pointer, false);
+        InitSinkIntrusivePtr((SinkIntrusivePtr*)y, null, true);
         var adopted = (f.Refs, *x, *y);
-        CopySinkIntrusivePtr((wa*)z, (wa*)x);
+        CopySinkIntrusivePtr((SinkIntrusivePtr*)z, (SinkIntrusivePtr*)x);
         var copied = f.Refs;
-        SwapSinkIntrusivePtrs((wa*)x, (wa*)y);
+        SwapSinkIntrusivePtrs((SinkIntrusivePtr*)x, (SinkIntrusivePtr*)y);
         var swapped = (f.Refs, *x, *y);
-        DestroySinkIntrusivePtr((wa*)z);
+        DestroySinkIntrusivePtr((SinkIntrusivePtr*)z);
         Assert.Equal(((1, f.Address, 0L), 2, (2, 0L, f.Address), 1, f.Address), (adopted, copied, swapped, f.Refs, *z));
     }
 
@@ -427,11 +427,11 @@ public unsafe class NativeRuntimeTests
         long* vr = Tree(48, 41, 20, 10, 30), vs = Tree(40, 33, 20, 10, 30), vu = Tree(64, 57, 20, 10, 30);
         var name = B("n");
         InitBstrFromCopy((_bstr_t*)(Root(vr) + 32), name);
-        Assert.Equal(Lower, Finds(vr, (k, it) => FindLowerBoundInExchangeMap((std.vr*)vr, (std.vr.iterator*)it, (int*)k)));
+        Assert.Equal(Lower, Finds(vr, (k, it) => FindLowerBoundInExchangeMap((std.ExchangeMap*)vr, (std.ExchangeMap.iterator*)it, (int*)k)));
         Assert.Equal(Lower, Finds(vs, (k, it) => igk((std.vs*)vs, (std.vs.iterator*)it, (int*)k)));
         Assert.Equal(Lower, Finds(vu, (k, it) => igu((std.vu*)vu, (std.vu.iterator*)it, (int*)k)));
-        Assert.Equal(Keys, Walk(vr, it => BeginExchangeMapIterator((std.vr*)vr, (std.vr.iterator*)it), it => IncrementExchangeMapIterator((std.vr.iterator*)it),
-            (a, b) => IsNotEqualExchangeMapIterator((std.vr.const_iterator*)a, (std.vr.const_iterator*)b), a => (long)GetExchangeMapIteratorValue((std.vr.iterator*)a)));
+        Assert.Equal(Keys, Walk(vr, it => BeginExchangeMapIterator((std.ExchangeMap*)vr, (std.ExchangeMap.iterator*)it), it => IncrementExchangeMapIterator((std.ExchangeMap.iterator*)it),
+            (a, b) => IsNotEqualExchangeMapIterator((std.ExchangeMap.const_iterator*)a, (std.ExchangeMap.const_iterator*)b), a => (long)GetExchangeMapIteratorValue((std.ExchangeMap.iterator*)a)));
         Assert.Equal(Keys, Walk(vs, it => ijj((std.vs*)vs, (std.vs.iterator*)it), it => inb((std.vs.iterator*)it),
             (a, b) => inc((std.vs.const_iterator*)a, (std.vs.const_iterator*)b), a => (long)ihp((std.vs.iterator*)a)));
         Assert.Equal(Keys, Walk(vu, it => ikb((std.vu*)vu, (std.vu.iterator*)it), it => inf((std.vu.iterator*)it),

@@ -50,23 +50,23 @@ internal partial class Module1
 
     // ---- ATL CString (CSimpleStringT / CStringT) ----
 
-    internal static unsafe char* GetAtlStringChars(ATL.je* a)
+    internal static unsafe char* GetAtlStringChars(ATL.CSimpleStringT* a)
     {
         return *(char**)a;
     }
 
-    internal static unsafe char* CastAtlStringToChars(ATL.je* a)
+    internal static unsafe char* CastAtlStringToChars(ATL.CSimpleStringT* a)
     {
         return GetAtlStringChars(a);
     }
 
-    private static unsafe byte* StrData(ATL.je* a)
+    private static unsafe byte* StrData(ATL.CSimpleStringT* a)
     {
         return *(byte**)a - 24;
     }
 
     /// <summary>GetBuffer(nMinBufferLength): PrepareWrite forks a shared buffer and grows a short one.</summary>
-    internal static unsafe char* GetAtlStringBuffer(ATL.je* a, int nMinBufferLength)
+    internal static unsafe char* GetAtlStringBuffer(ATL.CSimpleStringT* a, int nMinBufferLength)
     {
         byte* d = StrData(a);
         int refs = *(int*)(d + 16), alloc = *(int*)(d + 12), n = nMinBufferLength;
@@ -80,7 +80,7 @@ internal partial class Module1
     }
 
     /// <summary>ReleaseBufferSetLength / SetLength: E_INVALIDARG past the allocated length.</summary>
-    internal static unsafe void SetAtlStringLength(ATL.je* a, int nNewLength)
+    internal static unsafe void SetAtlStringLength(ATL.CSimpleStringT* a, int nNewLength)
     {
         byte* d = StrData(a);
         if (nNewLength < 0 || nNewLength > *(int*)(d + 12)) AtlThrow(-2147024809);
@@ -88,7 +88,7 @@ internal partial class Module1
         GetAtlStringChars(a)[nNewLength] = '\0';
     }
 
-    private static unsafe void StrFork(ATL.je* a, int n)
+    private static unsafe void StrFork(ATL.CSimpleStringT* a, int n)
     {
         byte* old = StrData(a);
         int oldLength = *(int*)(old + 8);
@@ -102,7 +102,7 @@ internal partial class Module1
         *(char**)a = (char*)(d + 24);
     }
 
-    private static unsafe void StrReallocate(ATL.je* a, int n)
+    private static unsafe void StrReallocate(ATL.CSimpleStringT* a, int n)
     {
         byte* old = StrData(a);
         if (*(int*)(old + 12) >= n || n <= 0) AtlThrow(-2147024882);
@@ -117,9 +117,9 @@ internal partial class Module1
     }
 
     /// <summary>CStringT::TrimLeft(pszTargets).</summary>
-    internal static unsafe ATL.jf* TrimAtlStringLeft(ATL.jf* a, char* pszTargets)
+    internal static unsafe ATL.CStringT* TrimAtlStringLeft(ATL.CStringT* a, char* pszTargets)
     {
-        var s = (ATL.je*)a;
+        var s = (ATL.CSimpleStringT*)a;
         if (pszTargets == null || *pszTargets == '\0') return a;
         char* p = GetAtlStringChars(s);
         while (*p != '\0' && wcschr(pszTargets, *p) != null) p = CharNextW(p);
@@ -134,7 +134,7 @@ internal partial class Module1
     }
 
     /// <summary>CSimpleStringT(pchSrc, nLength, pStringMgr).</summary>
-    internal static unsafe ATL.je* ConstructAtlString(ATL.je* a, char* pch, int nLength, ATL.IAtlStringMgr* pStringMgr)
+    internal static unsafe ATL.CSimpleStringT* ConstructAtlString(ATL.CSimpleStringT* a, char* pch, int nLength, ATL.IAtlStringMgr* pStringMgr)
     {
         if (pStringMgr == null) AtlThrow(-2147467259);
         if (pch == null && nLength != 0) AtlThrow(-2147024809);
@@ -147,7 +147,7 @@ internal partial class Module1
     }
 
     /// <summary>CSimpleStringT(pStringMgr): attaches the manager's nil string.</summary>
-    internal static unsafe ATL.je* ConstructAtlString(ATL.je* a, ATL.IAtlStringMgr* pStringMgr)
+    internal static unsafe ATL.CSimpleStringT* ConstructAtlString(ATL.CSimpleStringT* a, ATL.IAtlStringMgr* pStringMgr)
     {
         if (pStringMgr == null) AtlThrow(-2147467259);
         *(char**)a = (char*)((byte*)VtblFn<StringMgrClone>(pStringMgr, 3)((IntPtr)pStringMgr) + 24);

@@ -536,28 +536,28 @@ internal static partial class Module1 {
         }
     }
 
-    internal static unsafe int FindCharIndex(ATL.jf* a, char* pszCharSet) {
-        char* found = wcspbrk(GetAtlStringChars((ATL.je*)a), pszCharSet);
+    internal static unsafe int FindCharIndex(ATL.CStringT* a, char* pszCharSet) {
+        char* found = wcspbrk(GetAtlStringChars((ATL.CSimpleStringT*)a), pszCharSet);
         if (found == null) {
             return -1;
         }
         // Zero-based character offset of the first match, or -1 when no character from the set
         // occurs.
-        return (int)(found - GetAtlStringChars((ATL.je*)a));
+        return (int)(found - GetAtlStringChars((ATL.CSimpleStringT*)a));
     }
 
-    internal static unsafe ATL.jf* TrimTargetChars(ATL.jf* a, char* pszTargets) {
+    internal static unsafe ATL.CStringT* TrimTargetChars(ATL.CStringT* a, char* pszTargets) {
         // Trailing target characters are removed first, then TrimAtlStringLeft is applied to the result with the
         // same set.
         return TrimAtlStringLeft(RemoveTargetChars(a, pszTargets), pszTargets);
     }
 
-    internal static unsafe ATL.jf* RemoveTargetChars(ATL.jf* a, char* pszTargets) {
+    internal static unsafe ATL.CStringT* RemoveTargetChars(ATL.CStringT* a, char* pszTargets) {
         // A null or empty target set leaves the string unchanged.
         if (pszTargets == null || *pszTargets == '\0') {
             return a;
         }
-        char* current = GetAtlStringChars((ATL.je*)a);
+        char* current = GetAtlStringChars((ATL.CSimpleStringT*)a);
         char* last = null;
         // last marks the start of the current run of target characters and resets whenever a
         // non-target character follows. At the end of the loop it points at the trailing run only.
@@ -575,18 +575,18 @@ internal static partial class Module1 {
             current = CharNextW(current);
         }
         if (last != null) {
-            SetStringLength((ATL.je*)a, (int)(last - GetAtlStringChars((ATL.je*)a)));
+            SetStringLength((ATL.CSimpleStringT*)a, (int)(last - GetAtlStringChars((ATL.CSimpleStringT*)a)));
         }
         return a;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsEqualString(ATL.jf* str1, ATL.jf* str2) {
-        return CompareTextChecked(str1, CastAtlStringToChars((ATL.je*)str2)) == 0;
+    internal static unsafe bool IsEqualString(ATL.CStringT* str1, ATL.CStringT* str2) {
+        return CompareTextChecked(str1, CastAtlStringToChars((ATL.CSimpleStringT*)str2)) == 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsEqualString(ATL.jf* str1, char* psz2) {
+    internal static unsafe bool IsEqualString(ATL.CStringT* str1, char* psz2) {
         return CompareTextChecked(str1, psz2) == 0;
     }
 
@@ -751,16 +751,16 @@ internal static partial class Module1 {
         ReleaseTimeInForceSetAux((std.ale*)a);
     }
 
-    internal static unsafe int CompareTextChecked(ATL.jf* a, char* psz) {
+    internal static unsafe int CompareTextChecked(ATL.CStringT* a, char* psz) {
         // Fails with E_FAIL through AtlThrow when AtlIsValidString returns 0 for the string, checked up to
         // int.MaxValue characters. The comparison only runs after that check.
         if (AtlIsValidString(psz, 2147483647ul) == 0) {
             AtlThrow(-2147467259);
         }
-        return wcscmp(GetAtlStringChars((ATL.je*)a), psz);
+        return wcscmp(GetAtlStringChars((ATL.CSimpleStringT*)a), psz);
     }
 
-    internal static unsafe void SetStringLength(ATL.je* a, int nNewLength) {
+    internal static unsafe void SetStringLength(ATL.CSimpleStringT* a, int nNewLength) {
         // GetAtlStringBuffer is called before SetAtlStringLength with the same new length.
         GetAtlStringBuffer(a, nNewLength);
         SetAtlStringLength(a, nNewLength);

@@ -449,9 +449,9 @@ internal partial class Module1
     return result;
   }
 
-  internal static unsafe ATL.jf* AssignCharBuffer(ATL.jf* a, char* pch, int nLength, ATL.IAtlStringMgr* pStringMgr)
+  internal static unsafe ATL.CStringT* AssignCharBuffer(ATL.CStringT* a, char* pch, int nLength, ATL.IAtlStringMgr* pStringMgr)
   {
-    ConstructAtlString((ATL.je*)a, pch, nLength, pStringMgr);
+    ConstructAtlString((ATL.CSimpleStringT*)a, pch, nLength, pStringMgr);
     return a;
   }
 
@@ -467,9 +467,9 @@ internal partial class Module1
     return num;
   }
 
-  internal static unsafe ATL.jf* AssignEmptyString(ATL.jf* a)
+  internal static unsafe ATL.CStringT* AssignEmptyString(ATL.CStringT* a)
   {
-    ConstructAtlString((ATL.je*)a, GetDefaultAtlStringManager());
+    ConstructAtlString((ATL.CSimpleStringT*)a, GetDefaultAtlStringManager());
     return a;
   }
 

@@ -2,7 +2,7 @@
 
 internal partial class Module1
 {
-	internal static unsafe void* DestroyRequestHandlerSharedPtrAndMaybeFree(boost.bz* self, uint flags)
+	internal static unsafe void* DestroyRequestHandlerSharedPtrAndMaybeFree(boost.RequestHandlerSharedPtr* self, uint flags)
 	{
 		// Bit 0 of flags decides whether the memory itself is freed after DestroyRequestHandlerSharedPtr runs. The returned
 		// pointer is dangling when the bit is set.
@@ -23,45 +23,45 @@ internal partial class Module1
 
 	internal static unsafe void DestroyVariantFieldArray(ts.SVariantFieldArray* self)
 	{
-		DisposeSafeArray((ATL.fw*)self);
+		DisposeSafeArray((ATL.CComSafeArray*)self);
 	}
 
-	internal static unsafe PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* DereferenceRequestHandlerSharedPtr(boost.bz* self)
+	internal static unsafe PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* DereferenceRequestHandlerSharedPtr(boost.RequestHandlerSharedPtr* self)
 	{
 		return (PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl*)(*(long*)self);
 	}
 
-	internal static unsafe bw* CopyUnknownPtr(bw* self, bw* cp)
+	internal static unsafe UnknownPtr* CopyUnknownPtr(UnknownPtr* self, UnknownPtr* cp)
 	{
 		*(long*)self = *(long*)cp;
 		AddRefUnknownPtr(self);
 		return self;
 	}
 
-	internal static unsafe bw* InitUnknownPtrFromInterface(bw* self, IUnknown* pInterface)
+	internal static unsafe UnknownPtr* InitUnknownPtrFromInterface(UnknownPtr* self, IUnknown* pInterface)
 	{
 		*(long*)self = (long)pInterface;
 		AddRefUnknownPtr(self);
 		return self;
 	}
 
-	internal static unsafe void DestroyUnknownPtr(bw* self)
+	internal static unsafe void DestroyUnknownPtr(UnknownPtr* self)
 	{
 		ReleaseUnknownPtr(self);
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool HasUnknownPtrInterface(bw* self)
+	internal static unsafe bool HasUnknownPtrInterface(UnknownPtr* self)
 	{
 		return *(long*)self != 0L;
 	}
 
-	internal static unsafe void DestroySeriaDataAccessPtr(cg* self)
+	internal static unsafe void DestroySeriaDataAccessPtr(SeriaDataAccessPtr* self)
 	{
 		ReleaseSeriaDataAccessPtr(self);
 	}
 
-	internal static unsafe ITS_mcdam.ImcSeriaDataAccess* GetSeriaDataAccessPtrChecked(cg* self)
+	internal static unsafe ITS_mcdam.ImcSeriaDataAccess* GetSeriaDataAccessPtrChecked(SeriaDataAccessPtr* self)
 	{
 		if (*(long*)self == 0L)
 		{
@@ -72,12 +72,12 @@ internal partial class Module1
 		return (ITS_mcdam.ImcSeriaDataAccess*)(*(long*)self);
 	}
 
-	internal static unsafe void DestroyBufferGetDataPtr(ci* self)
+	internal static unsafe void DestroyBufferGetDataPtr(BufferGetDataPtr* self)
 	{
 		ReleaseBufferGetDataPtr(self);
 	}
 
-	internal static unsafe ITS_mcdam.IBufferGetData* GetBufferGetDataPtrChecked(ci* self)
+	internal static unsafe ITS_mcdam.IBufferGetData* GetBufferGetDataPtrChecked(BufferGetDataPtr* self)
 	{
 		if (*(long*)self == 0L)
 		{
@@ -86,35 +86,35 @@ internal partial class Module1
 		return (ITS_mcdam.IBufferGetData*)(*(long*)self);
 	}
 
-	internal static unsafe PowerLanguage.PLDataLoader.n.cj* AllocateBarPage(PowerLanguage.PLDataLoader.n.cj* self, ulong _count)
+	internal static unsafe PowerLanguage.PLDataLoader.n.BarPage* AllocateBarPage(PowerLanguage.PLDataLoader.n.BarPage* self, ulong _count)
 	{
 		*(long*)self = (long)AllocateBarPageChunk(_count * 92ul);
 		return self;
 	}
 
-	internal static unsafe void FreeBarPage(PowerLanguage.PLDataLoader.n.cj* self)
+	internal static unsafe void FreeBarPage(PowerLanguage.PLDataLoader.n.BarPage* self)
 	{
 		FreeBarPageChunk((void*)(*(long*)self));
 	}
 
-	internal static unsafe ITS_DataSeriesBuffer.SBar* GetBarPageRecords(PowerLanguage.PLDataLoader.n.cj* self)
+	internal static unsafe ITS_DataSeriesBuffer.SBar* GetBarPageRecords(PowerLanguage.PLDataLoader.n.BarPage* self)
 	{
 		return (ITS_DataSeriesBuffer.SBar*)(*(long*)self);
 	}
 
-	internal static unsafe bx* CopyPriceVolumesPtr(bx* self, bx* cp)
+	internal static unsafe PriceVolumesPtr* CopyPriceVolumesPtr(PriceVolumesPtr* self, PriceVolumesPtr* cp)
 	{
 		*(long*)self = *(long*)cp;
 		AddRefPriceVolumesPtr(self);
 		return self;
 	}
 
-	internal static unsafe void DestroyPriceVolumesPtr(bx* self)
+	internal static unsafe void DestroyPriceVolumesPtr(PriceVolumesPtr* self)
 	{
 		ReleasePriceVolumesPtr(self);
 	}
 
-	internal static unsafe ITS_mcdam.IBufferGetPriceVolumes* GetPriceVolumesPtrChecked(bx* self)
+	internal static unsafe ITS_mcdam.IBufferGetPriceVolumes* GetPriceVolumesPtrChecked(PriceVolumesPtr* self)
 	{
 		if (*(long*)self == 0L)
 		{
@@ -123,18 +123,18 @@ internal partial class Module1
 		return (ITS_mcdam.IBufferGetPriceVolumes*)(*(long*)self);
 	}
 
-	internal static unsafe PowerLanguage.PLDataLoader.n.ck* AllocatePriceVolumePage(PowerLanguage.PLDataLoader.n.ck* self, ulong _count)
+	internal static unsafe PowerLanguage.PLDataLoader.n.PriceVolumePage* AllocatePriceVolumePage(PowerLanguage.PLDataLoader.n.PriceVolumePage* self, ulong _count)
 	{
 		*(long*)self = (long)AllocatePriceVolumePageChunk(_count * 24ul);
 		return self;
 	}
 
-	internal static unsafe void FreePriceVolumePage(PowerLanguage.PLDataLoader.n.ck* self)
+	internal static unsafe void FreePriceVolumePage(PowerLanguage.PLDataLoader.n.PriceVolumePage* self)
 	{
 		FreePriceVolumePageChunk((void*)(*(long*)self));
 	}
 
-	internal static unsafe ITS_DataSeriesBuffer.SPriceVolume* GetPriceVolumePageRecords(PowerLanguage.PLDataLoader.n.ck* self)
+	internal static unsafe ITS_DataSeriesBuffer.SPriceVolume* GetPriceVolumePageRecords(PowerLanguage.PLDataLoader.n.PriceVolumePage* self)
 	{
 		return (ITS_DataSeriesBuffer.SPriceVolume*)(*(long*)self);
 	}
@@ -165,14 +165,14 @@ internal partial class Module1
 		VirtualFree(ptr, 0ul, 32768u);
 	}
 
-	internal static unsafe ci* CopyBufferGetDataPtr(ci* self, ci* cp)
+	internal static unsafe BufferGetDataPtr* CopyBufferGetDataPtr(BufferGetDataPtr* self, BufferGetDataPtr* cp)
 	{
 		*(long*)self = *(long*)cp;
 		AddRefBufferGetDataPtr(self);
 		return self;
 	}
 
-	internal static unsafe void EnableSharedFromThisForRequestHandler(boost.bz* ppx, PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* py, boost.cl* pe)
+	internal static unsafe void EnableSharedFromThisForRequestHandler(boost.RequestHandlerSharedPtr* ppx, PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* py, boost.RequestHandlerSharedFromThis* pe)
 	{
 		if (pe != null)
 		{
@@ -186,7 +186,7 @@ internal partial class Module1
 		return return_value;
 	}
 
-	internal static unsafe IUnknown* GetUnknownPtrChecked(bw* self)
+	internal static unsafe IUnknown* GetUnknownPtrChecked(UnknownPtr* self)
 	{
 		if (*(long*)self == 0L)
 		{
@@ -196,7 +196,7 @@ internal partial class Module1
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool IsUnknownPtrNotNull(bw* self, int @null)
+	internal static unsafe bool IsUnknownPtrNotNull(UnknownPtr* self, int @null)
 	{
 		return !IsUnknownPtrNull(self, @null);
 	}
@@ -206,7 +206,7 @@ internal partial class Module1
 		return GetUuidOfSeriaDataAccess();
 	}
 
-	internal static unsafe void AttachSeriaDataAccessPtr(cg* self, ITS_mcdam.ImcSeriaDataAccess* pInterface)
+	internal static unsafe void AttachSeriaDataAccessPtr(SeriaDataAccessPtr* self, ITS_mcdam.ImcSeriaDataAccess* pInterface)
 	{
 		// The old interface is released first, then pInterface is stored as-is. Nothing is called
 		// on the new pointer here.
@@ -219,14 +219,14 @@ internal partial class Module1
 		return GetUuidOfBufferGetData();
 	}
 
-	internal static unsafe void AttachBufferGetDataPtr(ci* self, ITS_mcdam.IBufferGetData* pInterface)
+	internal static unsafe void AttachBufferGetDataPtr(BufferGetDataPtr* self, ITS_mcdam.IBufferGetData* pInterface)
 	{
 		ReleaseBufferGetDataPtr(self);
 		*(long*)self = (long)pInterface;
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool IsBufferGetDataPtrNotNull(ci* self, int @null)
+	internal static unsafe bool IsBufferGetDataPtrNotNull(BufferGetDataPtr* self, int @null)
 	{
 		return !IsBufferGetDataPtrNull(self, @null);
 	}
@@ -236,7 +236,7 @@ internal partial class Module1
 		return GetUuidOfPriceVolumes();
 	}
 
-	internal static unsafe void AttachPriceVolumesPtr(bx* self, ITS_mcdam.IBufferGetPriceVolumes* pInterface)
+	internal static unsafe void AttachPriceVolumesPtr(PriceVolumesPtr* self, ITS_mcdam.IBufferGetPriceVolumes* pInterface)
 	{
 		ReleasePriceVolumesPtr(self);
 		*(long*)self = (long)pInterface;
@@ -254,7 +254,7 @@ internal partial class Module1
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool IsUnknownPtrNull(bw* self, int @null)
+	internal static unsafe bool IsUnknownPtrNull(UnknownPtr* self, int @null)
 	{
 		// Only a literal 0 may be compared here. Any other int throws E_POINTER, so the result
 		// only says whether the wrapper is empty.
@@ -266,7 +266,7 @@ internal partial class Module1
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool IsBufferGetDataPtrNull(ci* self, int @null)
+	internal static unsafe bool IsBufferGetDataPtrNull(BufferGetDataPtr* self, int @null)
 	{
 		if (@null != 0)
 		{
@@ -307,28 +307,28 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe void DestroyRequestHandlerSharedFromThis(boost.cl* self)
+	internal static unsafe void DestroyRequestHandlerSharedFromThis(boost.RequestHandlerSharedFromThis* self)
 	{
-		DestroyRequestHandlerWeakPtr((boost.cr*)self);
+		DestroyRequestHandlerWeakPtr((boost.RequestHandlerWeakPtr*)self);
 	}
 
-	internal static unsafe void DestroyManagePriceSeriesPtr(ct* self)
+	internal static unsafe void DestroyManagePriceSeriesPtr(ManagePriceSeriesPtr* self)
 	{
 		ReleaseManagePriceSeriesPtr(self);
 	}
 
-	internal static unsafe void DestroySeriesManagePtr(cu* self)
+	internal static unsafe void DestroySeriesManagePtr(SeriesManagePtr* self)
 	{
 		ReleaseSeriesManagePtr(self);
 	}
 
-	internal static unsafe void DestroyUserSinkPtr(cv* self)
+	internal static unsafe void DestroyUserSinkPtr(UserSinkPtr* self)
 	{
 		ReleaseUserSinkPtr(self);
 	}
 
 	[System.Diagnostics.DebuggerStepThrough()]
-	internal static unsafe void FreeSendDataDelegateHandle(cw* self)
+	internal static unsafe void FreeSendDataDelegateHandle(SendDataDelegateHandle* self)
 	{
 		nint handlePointer = new System.IntPtr(*(long*)self);
 		// Zeroing the slot after Free keeps the released handle value from being used again
@@ -374,7 +374,7 @@ internal partial class Module1
 		return 0;
 	}
 
-	internal static unsafe tagSAFEARRAY* UnlockAndDetachSafeArray(ATL.fw* self)
+	internal static unsafe tagSAFEARRAY* UnlockAndDetachSafeArray(ATL.CComSafeArray* self)
 	{
 		// The array is unlocked before it is detached. The caller then owns the returned array and
 		// the wrapper is left empty.
@@ -410,31 +410,31 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe ATL.fw* InitEmptySafeArray(ATL.fw* self)
+	internal static unsafe ATL.CComSafeArray* InitEmptySafeArray(ATL.CComSafeArray* self)
 	{
 		*(long*)self = 0L;
 		return self;
 	}
 
-	internal static unsafe void DisposeSafeArray(ATL.fw* self)
+	internal static unsafe void DisposeSafeArray(ATL.CComSafeArray* self)
 	{
 		// The HRESULT from UnlockDestroyAndClearSafeArray is discarded, so a failed destroy goes unreported here.
 		int hr = UnlockDestroyAndClearSafeArray(self);
 	}
 
-	internal static unsafe ushort GetSafeArrayElementType(ATL.fw* self)
+	internal static unsafe ushort GetSafeArrayElementType(ATL.CComSafeArray* self)
 	{
 		// 12 is VT_VARIANT, the element type this wrapper's arrays hold.
 		return 12;
 	}
 
-	internal static unsafe int ReleaseSafeArrayLock(ATL.fw* self)
+	internal static unsafe int ReleaseSafeArrayLock(ATL.CComSafeArray* self)
 	{
 		int hr = SafeArrayUnlock(*(long*)self);
 		return hr;
 	}
 
-	internal static unsafe int UnlockDestroyAndClearSafeArray(ATL.fw* self)
+	internal static unsafe int UnlockDestroyAndClearSafeArray(ATL.CComSafeArray* self)
 	{
 		int hr = 0;
 		// An empty wrapper returns 0. The array is unlocked before it is destroyed, and the
@@ -454,7 +454,7 @@ internal partial class Module1
 		return hr;
 	}
 
-	internal static unsafe int AcquireSafeArrayLock(ATL.fw* self)
+	internal static unsafe int AcquireSafeArrayLock(ATL.CComSafeArray* self)
 	{
 		int hr = SafeArrayLock(*(long*)self);
 		return hr;
@@ -466,7 +466,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe int GetSafeArrayElement(ATL.fw* self, int* alIndex, tagVARIANT* t)
+	internal static unsafe int GetSafeArrayElement(ATL.CComSafeArray* self, int* alIndex, tagVARIANT* t)
 	{
 		int hr = SafeArrayGetElement(*(long*)self, alIndex, (void*)t);
 		return hr;

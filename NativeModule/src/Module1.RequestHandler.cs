@@ -6,7 +6,7 @@ internal partial class Module1
 {
     internal static unsafe void hgl(boost._bi.rc* a)
     {
-        DestroyRequestHandlerSharedPtr((boost.bz*)a);
+        DestroyRequestHandlerSharedPtr((boost.RequestHandlerSharedPtr*)a);
     }
     internal static unsafe void hgo(boost._bi.re* a)
     {
@@ -20,12 +20,12 @@ internal partial class Module1
     {
         hgk((boost._bi.rb*)a);
     }
-    internal static unsafe boost.cl* InitRequestHandlerSharedFromThis(boost.cl* a)
+    internal static unsafe boost.RequestHandlerSharedFromThis* InitRequestHandlerSharedFromThis(boost.RequestHandlerSharedFromThis* a)
     {
-        InitRequestHandlerWeakPtr((boost.cr*)a);
+        InitRequestHandlerWeakPtr((boost.RequestHandlerWeakPtr*)a);
         return a;
     }
-    internal static unsafe ct* InitEmptyManagePriceSeriesPtr(ct* a)
+    internal static unsafe ManagePriceSeriesPtr* InitEmptyManagePriceSeriesPtr(ManagePriceSeriesPtr* a)
     {
         *(long*)a = 0L;
         return a;
@@ -34,7 +34,7 @@ internal partial class Module1
     /// Starts the pointer empty, then creates the object. A negative result raises an error, except
     /// -2147467262, which is let through and leaves the pointer null; check it with HasManagePriceSeriesPtrInterface before use.
     /// </summary>
-    internal static unsafe ct* InitManagePriceSeriesPtrFromClsid(ct* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
+    internal static unsafe ManagePriceSeriesPtr* InitManagePriceSeriesPtrFromClsid(ManagePriceSeriesPtr* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
     {
         *(long*)a = 0L;
         int b = CreateManagePriceSeriesPtrInstance(a, clsid, pOuter, dwClsContext);
@@ -44,32 +44,32 @@ internal partial class Module1
         {
             _com_issue_error(b);
         }
-        ct* e = a;
+        ManagePriceSeriesPtr* e = a;
         return e;
     }
-    internal static unsafe ct* AssignManagePriceSeriesPtr(ct* a, ct* cp)
+    internal static unsafe ManagePriceSeriesPtr* AssignManagePriceSeriesPtr(ManagePriceSeriesPtr* a, ManagePriceSeriesPtr* cp)
     {
-        ct* b = AssignInterfaceToManagePriceSeriesPtr(a, *(long*)cp);
+        ManagePriceSeriesPtr* b = AssignInterfaceToManagePriceSeriesPtr(a, *(long*)cp);
         return b;
     }
     /// <summary>
     /// Only a literal 0 is accepted here. Any other int raises an error instead of being read as a
     /// pointer, so this overload can only clear.
     /// </summary>
-    internal static unsafe ct* AssignManagePriceSeriesPtr(ct* a, int @null)
+    internal static unsafe ManagePriceSeriesPtr* AssignManagePriceSeriesPtr(ManagePriceSeriesPtr* a, int @null)
     {
         if (@null != 0)
         {
             _com_issue_error(-2147467261);
         }
-        ct* b = AssignInterfaceToManagePriceSeriesPtr(a, 0L);
+        ManagePriceSeriesPtr* b = AssignInterfaceToManagePriceSeriesPtr(a, 0L);
         return b;
     }
     /// <summary>
     /// Raises an error on an empty pointer rather than returning null, so the caller never
     /// dereferences zero.
     /// </summary>
-    internal static unsafe IManagePriceSeries* GetManagePriceSeriesPtrChecked(ct* a)
+    internal static unsafe IManagePriceSeries* GetManagePriceSeriesPtrChecked(ManagePriceSeriesPtr* a)
     {
         if (*(long*)a == 0L)
         {
@@ -79,7 +79,7 @@ internal partial class Module1
         return b;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasManagePriceSeriesPtrInterface(ct* a)
+    internal static unsafe bool HasManagePriceSeriesPtrInterface(ManagePriceSeriesPtr* a)
     {
         int e;
         if (*(long*)a != 0L)
@@ -93,26 +93,26 @@ internal partial class Module1
         bool b = e != 0;
         return b;
     }
-    internal static unsafe cu* InitEmptySeriesManagePtr(cu* a)
+    internal static unsafe SeriesManagePtr* InitEmptySeriesManagePtr(SeriesManagePtr* a)
     {
         *(long*)a = 0L;
         return a;
     }
-    internal static unsafe cu* AssignSeriesManagePtr(cu* a, cu* cp)
+    internal static unsafe SeriesManagePtr* AssignSeriesManagePtr(SeriesManagePtr* a, SeriesManagePtr* cp)
     {
-        cu* b = AssignInterfaceToSeriesManagePtr(a, *(long*)cp);
+        SeriesManagePtr* b = AssignInterfaceToSeriesManagePtr(a, *(long*)cp);
         return b;
     }
-    internal static unsafe cu* AssignSeriesManagePtr(cu* a, int @null)
+    internal static unsafe SeriesManagePtr* AssignSeriesManagePtr(SeriesManagePtr* a, int @null)
     {
         if (@null != 0)
         {
             _com_issue_error(-2147467261);
         }
-        cu* b = AssignInterfaceToSeriesManagePtr(a, 0L);
+        SeriesManagePtr* b = AssignInterfaceToSeriesManagePtr(a, 0L);
         return b;
     }
-    internal static unsafe ITS_mcdam.ImcSeriesManage* GetSeriesManagePtrChecked(cu* a)
+    internal static unsafe ITS_mcdam.ImcSeriesManage* GetSeriesManagePtrChecked(SeriesManagePtr* a)
     {
         if (*(long*)a == 0L)
         {
@@ -122,7 +122,7 @@ internal partial class Module1
         return b;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasSeriesManagePtrInterface(cu* a)
+    internal static unsafe bool HasSeriesManagePtrInterface(SeriesManagePtr* a)
     {
         int e;
         if (*(long*)a != 0L)
@@ -136,36 +136,36 @@ internal partial class Module1
         bool b = e != 0;
         return b;
     }
-    internal static unsafe cv* InitEmptyUserSinkPtr(cv* a)
+    internal static unsafe UserSinkPtr* InitEmptyUserSinkPtr(UserSinkPtr* a)
     {
         *(long*)a = 0L;
         return a;
     }
-    internal static unsafe cv* AssignUserSinkPtr(cv* a, cv* cp)
+    internal static unsafe UserSinkPtr* AssignUserSinkPtr(UserSinkPtr* a, UserSinkPtr* cp)
     {
-        cv* b = AssignInterfaceToUserSinkPtr(a, *(long*)cp);
+        UserSinkPtr* b = AssignInterfaceToUserSinkPtr(a, *(long*)cp);
         return b;
     }
-    internal static unsafe cv* AssignUserSinkPtr(cv* a, int @null)
+    internal static unsafe UserSinkPtr* AssignUserSinkPtr(UserSinkPtr* a, int @null)
     {
         if (@null != 0)
         {
             _com_issue_error(-2147467261);
         }
-        cv* b = AssignInterfaceToUserSinkPtr(a, 0L);
+        UserSinkPtr* b = AssignInterfaceToUserSinkPtr(a, 0L);
         return b;
     }
     /// <summary>
     /// Unlike GetManagePriceSeriesPtrChecked and GetSeriesManagePtrChecked, this accessor has no empty check, so a null IUserSink can come back and
     /// the caller must test HasUserSinkPtrInterface first.
     /// </summary>
-    internal static unsafe IUserSink* GetUserSinkPtrValue(cv* a)
+    internal static unsafe IUserSink* GetUserSinkPtrValue(UserSinkPtr* a)
     {
         IUserSink* b = *(IUserSink**)a;
         return b;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HasUserSinkPtrInterface(cv* a)
+    internal static unsafe bool HasUserSinkPtrInterface(UserSinkPtr* a)
     {
         int e;
         if (*(long*)a != 0L)
@@ -184,7 +184,7 @@ internal partial class Module1
     /// it the collector could reclaim the delegate and a later callback would run through a stale
     /// handle.
     /// </summary>
-    internal static unsafe cw* AllocateSendDataDelegateHandle(cw* a, PowerLanguage.PLDataLoader.SendDataDelegate t)
+    internal static unsafe SendDataDelegateHandle* AllocateSendDataDelegateHandle(SendDataDelegateHandle* a, PowerLanguage.PLDataLoader.SendDataDelegate t)
     {
         System.IntPtr b = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(t);
         *(void**)a = b.ToPointer();
@@ -195,9 +195,9 @@ internal partial class Module1
     /// second handle is allocated and the native side keeps the same pointer value.
     /// </summary>
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe cw* SetSendDataDelegateHandleTarget(cw* a, PowerLanguage.PLDataLoader.SendDataDelegate t)
+    internal static unsafe SendDataDelegateHandle* SetSendDataDelegateHandleTarget(SendDataDelegateHandle* a, PowerLanguage.PLDataLoader.SendDataDelegate t)
     {
-        cw* b;
+        SendDataDelegateHandle* b;
         IntPtr e = new IntPtr(*(long*)a);
         System.Runtime.InteropServices.GCHandle f = (System.Runtime.InteropServices.GCHandle)e;
         f.Target = t;
@@ -218,11 +218,11 @@ internal partial class Module1
     {
         UnlockComCriticalSection(*(ATL.CComCriticalSection**)a);
     }
-    internal static unsafe void DestroySeriaPtr(qw* a)
+    internal static unsafe void DestroySeriaPtr(SeriaPtr* a)
     {
         ReleaseSeriaPtr(a);
     }
-    internal static unsafe ITS_mcdam.ImcSeria* GetSeriaPtrValue(qw* a)
+    internal static unsafe ITS_mcdam.ImcSeria* GetSeriaPtrValue(SeriaPtr* a)
     {
         ITS_mcdam.ImcSeria* b = *(ITS_mcdam.ImcSeria**)a;
         return b;
@@ -230,7 +230,7 @@ internal partial class Module1
     /// <summary>
     /// Same read as GetSeriaPtrValue, but an empty slot raises an error instead of yielding null.
     /// </summary>
-    internal static unsafe ITS_mcdam.ImcSeria* GetSeriaPtrChecked(qw* a)
+    internal static unsafe ITS_mcdam.ImcSeria* GetSeriaPtrChecked(SeriaPtr* a)
     {
         if (*(long*)a == 0L)
         {
@@ -244,22 +244,22 @@ internal partial class Module1
     /// same object.
     /// </summary>
     [SpecialName]
-    internal static unsafe qv* CopyRequestInfoPtr(qv* a, qv* cp)
+    internal static unsafe RequestInfoPtr* CopyRequestInfoPtr(RequestInfoPtr* a, RequestInfoPtr* cp)
     {
         *(long*)a = *(long*)cp;
         AddRefRequestInfoPtr(a);
         return a;
     }
-    internal static unsafe void DestroyRequestInfoPtr(qv* a)
+    internal static unsafe void DestroyRequestInfoPtr(RequestInfoPtr* a)
     {
         ReleaseRequestInfoPtr(a);
     }
-    internal static unsafe ITS_mcdam.IRequestInfo* GetRequestInfoPtrValue(qv* a)
+    internal static unsafe ITS_mcdam.IRequestInfo* GetRequestInfoPtrValue(RequestInfoPtr* a)
     {
         ITS_mcdam.IRequestInfo* b = *(ITS_mcdam.IRequestInfo**)a;
         return b;
     }
-    internal static unsafe bw* InitEmptyUnknownPtr(bw* a)
+    internal static unsafe UnknownPtr* InitEmptyUnknownPtr(UnknownPtr* a)
     {
         *(long*)a = 0L;
         return a;
@@ -268,14 +268,14 @@ internal partial class Module1
     /// Out-parameter access: ReleaseUnknownPtr runs on whatever was held and the slot is zeroed, so the callee
     /// writes into an empty slot and the old value is not overwritten unreleased.
     /// </summary>
-    internal static unsafe IUnknown** ReleaseAndGetUnknownPtrAddress(bw* a)
+    internal static unsafe IUnknown** ReleaseAndGetUnknownPtrAddress(UnknownPtr* a)
     {
         ReleaseUnknownPtr(a);
         *(long*)a = 0L;
         IUnknown** b = (IUnknown**)a;
         return b;
     }
-    internal static unsafe ITS_mcdam.IBufferGetData* GetBufferGetDataPtrValue(ci* a)
+    internal static unsafe ITS_mcdam.IBufferGetData* GetBufferGetDataPtrValue(BufferGetDataPtr* a)
     {
         ITS_mcdam.IBufferGetData* b = *(ITS_mcdam.IBufferGetData**)a;
         return b;
@@ -294,12 +294,12 @@ internal partial class Module1
     [SpecialName]
     internal static unsafe boost._bi.rc* hiv(boost._bi.rc* a, boost._bi.rc* b)
     {
-        CopyRequestHandlerSharedPtr((boost.bz*)a, (boost.bz*)b);
+        CopyRequestHandlerSharedPtr((boost.RequestHandlerSharedPtr*)a, (boost.RequestHandlerSharedPtr*)b);
         return a;
     }
-    internal static unsafe boost._bi.rc* hiv(boost._bi.rc* a, boost.bz* t)
+    internal static unsafe boost._bi.rc* hiv(boost._bi.rc* a, boost.RequestHandlerSharedPtr* t)
     {
-        CopyRequestHandlerSharedPtr((boost.bz*)a, t);
+        CopyRequestHandlerSharedPtr((boost.RequestHandlerSharedPtr*)a, t);
         return a;
     }
     internal static unsafe boost._bi.qp* hjc(boost._bi.qp* a, int* t)
@@ -408,7 +408,7 @@ internal partial class Module1
     /// ReleaseSeriaPtr runs on the old interface before the slot is overwritten. pInterface is stored as given,
     /// with no call made on it here.
     /// </summary>
-    internal static unsafe void AttachSeriaPtr(qw* a, ITS_mcdam.ImcSeria* pInterface)
+    internal static unsafe void AttachSeriaPtr(SeriaPtr* a, ITS_mcdam.ImcSeria* pInterface)
     {
         ReleaseSeriaPtr(a);
         *(ITS_mcdam.ImcSeria**)a = pInterface;
@@ -533,7 +533,7 @@ internal partial class Module1
     /// Same tolerance as InitManagePriceSeriesPtrFromClsid: -2147467262 leaves the pointer null without raising. Any other
     /// negative result raises.
     /// </summary>
-    internal static unsafe bw* InitUnknownPtrFromUserSinkHelperObject(bw* a, ATL.rp* p)
+    internal static unsafe UnknownPtr* InitUnknownPtrFromUserSinkHelperObject(UnknownPtr* a, ATL.rp* p)
     {
         *(long*)a = 0L;
         int b = QueryUnknownPtr(a, p);
@@ -541,12 +541,12 @@ internal partial class Module1
         {
             _com_issue_error(b);
         }
-        bw* e = a;
+        UnknownPtr* e = a;
         return e;
     }
-    internal static unsafe boost.bz* hmg(boost._bi.list0* a, boost._bi.rc* v)
+    internal static unsafe boost.RequestHandlerSharedPtr* hmg(boost._bi.list0* a, boost._bi.rc* v)
     {
-        boost.bz* b = hmo(v);
+        boost.RequestHandlerSharedPtr* b = hmo(v);
         return b;
     }
     internal static unsafe int* hmh(boost._bi.list0* a, boost._bi.qp* v)
@@ -567,14 +567,14 @@ internal partial class Module1
     /// <summary>
     /// ReleaseUserSinkPtr runs on the previously held sink before pInterface replaces it.
     /// </summary>
-    internal static unsafe void AttachUserSinkPtr(cv* a, IUserSink* pInterface)
+    internal static unsafe void AttachUserSinkPtr(UserSinkPtr* a, IUserSink* pInterface)
     {
         ReleaseUserSinkPtr(a);
         *(IUserSink**)a = pInterface;
     }
-    internal static unsafe boost.bz* hmo(boost._bi.rc* a)
+    internal static unsafe boost.RequestHandlerSharedPtr* hmo(boost._bi.rc* a)
     {
-        boost.bz* b = (boost.bz*)a;
+        boost.RequestHandlerSharedPtr* b = (boost.RequestHandlerSharedPtr*)a;
         return b;
     }
     internal static unsafe int* hmp(boost._bi.qp* a)
@@ -607,7 +607,7 @@ internal partial class Module1
         _GUID* a = GetUuidOfUnknown();
         return a;
     }
-    internal static unsafe void AttachUnknownPtr(bw* a, IUnknown* pInterface)
+    internal static unsafe void AttachUnknownPtr(UnknownPtr* a, IUnknown* pInterface)
     {
         ReleaseUnknownPtr(a);
         *(IUnknown**)a = pInterface;
@@ -629,17 +629,17 @@ internal partial class Module1
         boost._mfi.qk* a = f;
         return a;
     }
-    internal static unsafe PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* GetPointerOfRequestHandlerSharedPtr(boost.bz* p)
+    internal static unsafe PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* GetPointerOfRequestHandlerSharedPtr(boost.RequestHandlerSharedPtr* p)
     {
         PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* a = GetRequestHandlerSharedPtrValue(p);
         return a;
     }
-    internal static unsafe boost.bz* hnn(boost._bi.rv* a, boost._bi.rc* v)
+    internal static unsafe boost.RequestHandlerSharedPtr* hnn(boost._bi.rv* a, boost._bi.rc* v)
     {
-        boost.bz* b = hmo(v);
+        boost.RequestHandlerSharedPtr* b = hmo(v);
         return b;
     }
-    internal static unsafe PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* GetRequestHandlerSharedPtrValue(boost.bz* a)
+    internal static unsafe PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* GetRequestHandlerSharedPtrValue(boost.RequestHandlerSharedPtr* a)
     {
         PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* b = *(PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl**)a;
         return b;
@@ -931,7 +931,7 @@ internal partial class Module1
         std.sw.iterator* e = b;
         return e;
     }
-    internal static unsafe qv* InitEmptyRequestInfoPtr(qv* a)
+    internal static unsafe RequestInfoPtr* InitEmptyRequestInfoPtr(RequestInfoPtr* a)
     {
         *(long*)a = 0L;
         return a;
@@ -940,7 +940,7 @@ internal partial class Module1
     /// Out-parameter access: releases any held request info via ReleaseRequestInfoPtr and zeroes the slot, so the
     /// callee's write cannot overwrite a live pointer.
     /// </summary>
-    internal static unsafe ITS_mcdam.IRequestInfo** ReleaseAndGetRequestInfoPtrAddress(qv* a)
+    internal static unsafe ITS_mcdam.IRequestInfo** ReleaseAndGetRequestInfoPtrAddress(RequestInfoPtr* a)
     {
         ReleaseRequestInfoPtr(a);
         *(long*)a = 0L;
@@ -950,7 +950,7 @@ internal partial class Module1
     /// <summary>
     /// Raises an error on an empty slot, where GetRequestInfoPtrValue would return null.
     /// </summary>
-    internal static unsafe ITS_mcdam.IRequestInfo* GetRequestInfoPtrChecked(qv* a)
+    internal static unsafe ITS_mcdam.IRequestInfo* GetRequestInfoPtrChecked(RequestInfoPtr* a)
     {
         if (*(long*)a == 0L)
         {
@@ -1213,9 +1213,9 @@ internal partial class Module1
         void* e = a;
         return e;
     }
-    internal static unsafe ATL.ty* InitEmptyCString(ATL.ty* a)
+    internal static unsafe ATL.CStringT* InitEmptyCString(ATL.CStringT* a)
     {
-        ConstructSimpleStringWithManager((ATL.tw*)a, GetDefaultStringManager());
+        ConstructSimpleStringWithManager((ATL.CSimpleStringT*)a, GetDefaultStringManager());
         return a;
     }
     /// <summary>
@@ -1244,7 +1244,7 @@ internal partial class Module1
         int a = nLength;
         return a;
     }
-    internal static unsafe char* GetSimpleStringBufferForWrite(ATL.tw* a, int nMinBufferLength)
+    internal static unsafe char* GetSimpleStringBufferForWrite(ATL.CSimpleStringT* a, int nMinBufferLength)
     {
         char* b = GetSimpleStringBuffer(a, nMinBufferLength);
         return b;

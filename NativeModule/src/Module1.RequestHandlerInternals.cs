@@ -358,99 +358,102 @@ internal unsafe partial class Module1
 
     // ---- COM holders (_com_ptr_t: one interface slot), their IIDs and the COM maps ----
 
-    internal static unsafe void AddRefUnknownPtr(bw* a)
+    internal static unsafe void AddRefUnknownPtr(UnknownPtr* a)
     {
         ComSlotAddRef(a);
     }
 
-    internal static unsafe void ReleaseUnknownPtr(bw* a)
+    internal static unsafe void ReleaseUnknownPtr(UnknownPtr* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe int QueryUnknownPtr(bw* a, ATL.rp* p)
+    internal static unsafe int QueryUnknownPtr(UnknownPtr* a, ATL.rp* p)
     {
         return ComSlotQuery(a, p, GetUuidOfUnknown());
     }
 
-    internal static unsafe void ReleaseSeriaDataAccessPtr(cg* a)
+    internal static unsafe void ReleaseSeriaDataAccessPtr(SeriaDataAccessPtr* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe void AddRefBufferGetDataPtr(ci* a)
+    internal static unsafe void AddRefBufferGetDataPtr(BufferGetDataPtr* a)
     {
         ComSlotAddRef(a);
     }
 
-    internal static unsafe void ReleaseBufferGetDataPtr(ci* a)
+    internal static unsafe void ReleaseBufferGetDataPtr(BufferGetDataPtr* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe void AddRefPriceVolumesPtr(bx* a)
+    internal static unsafe void AddRefPriceVolumesPtr(PriceVolumesPtr* a)
     {
         ComSlotAddRef(a);
     }
 
-    internal static unsafe void ReleasePriceVolumesPtr(bx* a)
+    internal static unsafe void ReleasePriceVolumesPtr(PriceVolumesPtr* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe int CreateManagePriceSeriesPtrInstance(ct* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
+    internal static unsafe int CreateManagePriceSeriesPtrInstance(ManagePriceSeriesPtr* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
     {
         return ComSlotCreate(a, clsid, pOuter, dwClsContext, GetUuidOfManagePriceSeries());
     }
 
-    internal static unsafe ct* AssignInterfaceToManagePriceSeriesPtr(ct* a, long p)
+    internal static unsafe ManagePriceSeriesPtr* AssignInterfaceToManagePriceSeriesPtr(ManagePriceSeriesPtr* a, long p)
     {
-        return (ct*)AssignComSlot(a, p);
+        return (ManagePriceSeriesPtr*)AssignComSlot(a, p);
     }
 
-    internal static unsafe void ReleaseManagePriceSeriesPtr(ct* a)
-    {
-        ComSlotRelease(a);
-    }
-
-    internal static unsafe cu* AssignInterfaceToSeriesManagePtr(cu* a, long p)
-    {
-        return (cu*)AssignComSlot(a, p);
-    }
-
-    internal static unsafe void ReleaseSeriesManagePtr(cu* a)
+    internal static unsafe void ReleaseManagePriceSeriesPtr(ManagePriceSeriesPtr* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe cv* AssignInterfaceToUserSinkPtr(cv* a, long p)
+    internal static unsafe SeriesManagePtr* AssignInterfaceToSeriesManagePtr(SeriesManagePtr* a, long p)
     {
-        return (cv*)AssignComSlot(a, p);
+        return (SeriesManagePtr*)AssignComSlot(a, p);
     }
 
-    internal static unsafe void ReleaseUserSinkPtr(cv* a)
-    {
-        ComSlotRelease(a);
-    }
-
-    internal static unsafe void ReleaseSeriaPtr(qw* a)
+    internal static unsafe void ReleaseSeriesManagePtr(SeriesManagePtr* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe void AddRefRequestInfoPtr(qv* a)
+    internal static unsafe UserSinkPtr* AssignInterfaceToUserSinkPtr(UserSinkPtr* a, long p)
+    {
+        return (UserSinkPtr*)AssignComSlot(a, p);
+    }
+
+    internal static unsafe void ReleaseUserSinkPtr(UserSinkPtr* a)
+    {
+        ComSlotRelease(a);
+    }
+
+    internal static unsafe void ReleaseSeriaPtr(SeriaPtr* a)
+    {
+        ComSlotRelease(a);
+    }
+
+    internal static unsafe void AddRefRequestInfoPtr(RequestInfoPtr* a)
     {
         ComSlotAddRef(a);
     }
 
-    internal static unsafe void ReleaseRequestInfoPtr(qv* a)
+    internal static unsafe void ReleaseRequestInfoPtr(RequestInfoPtr* a)
     {
         ComSlotRelease(a);
     }
 
     /// <summary>
-    /// The holders' __uuidof, each read by the GetIID that precedes the holder's Attach: GetSeriaDataAccessIid → cg,
-    /// GetBufferGetDataIid → ci, GetPriceVolumesIid → bx, GetSeriaIid → qw, GetUserSinkIid → cv, GetUnknownIid → bw; GetManagePriceSeriesIid is ct's, whose CreateInstance needs it.
+    /// The holders' __uuidof, each read by the GetIID that precedes the holder's Attach:
+    /// GetSeriaDataAccessIid → SeriaDataAccessPtr,
+    /// GetBufferGetDataIid → BufferGetDataPtr, GetPriceVolumesIid → PriceVolumesPtr, GetSeriaIid → SeriaPtr,
+    /// GetUserSinkIid → UserSinkPtr, GetUnknownIid → UnknownPtr; GetManagePriceSeriesIid is
+    /// ManagePriceSeriesPtr's, whose CreateInstance needs it.
     /// </summary>
     internal static unsafe _GUID* GetUuidOfSeriaDataAccess()
     {
@@ -559,12 +562,12 @@ internal unsafe partial class Module1
     /// <summary>
     /// shared_ptr (px 0, shared_count 8): the destructor and the copy constructor.
     /// </summary>
-    internal static unsafe void DestroyRequestHandlerSharedPtr(boost.bz* a)
+    internal static unsafe void DestroyRequestHandlerSharedPtr(boost.RequestHandlerSharedPtr* a)
     {
         ReleaseSharedCount((boost.detail.shared_count*)((byte*)a + 8));
     }
 
-    internal static unsafe boost.bz* CopyRequestHandlerSharedPtr(boost.bz* a, boost.bz* r)
+    internal static unsafe boost.RequestHandlerSharedPtr* CopyRequestHandlerSharedPtr(boost.RequestHandlerSharedPtr* a, boost.RequestHandlerSharedPtr* r)
     {
         *(long*)a = *(long*)r;
         CopySharedCount((boost.detail.shared_count*)((byte*)a + 8), (boost.detail.shared_count*)((byte*)r + 8));
@@ -574,14 +577,14 @@ internal unsafe partial class Module1
     /// <summary>
     /// weak_ptr (px 0, weak_count 8): the empty constructor and the destructor.
     /// </summary>
-    internal static unsafe boost.cr* InitRequestHandlerWeakPtr(boost.cr* a)
+    internal static unsafe boost.RequestHandlerWeakPtr* InitRequestHandlerWeakPtr(boost.RequestHandlerWeakPtr* a)
     {
         *(long*)a = 0;
         InitEmptyWeakCount((boost.detail.weak_count*)((byte*)a + 8));
         return a;
     }
 
-    internal static unsafe void DestroyRequestHandlerWeakPtr(boost.cr* a)
+    internal static unsafe void DestroyRequestHandlerWeakPtr(boost.RequestHandlerWeakPtr* a)
     {
         DestroyWeakCount((boost.detail.weak_count*)((byte*)a + 8));
     }
@@ -590,7 +593,7 @@ internal unsafe partial class Module1
     /// enable_shared_from_this::_internal_accept_owner: an expired weak_this_ is pointed at py with
     /// the owner's count (weak_add_ref on the new count, weak_release of the old one).
     /// </summary>
-    internal static unsafe void AcceptRequestHandlerOwner(boost.cl* pe, boost.bz* ppx, PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* py)
+    internal static unsafe void AcceptRequestHandlerOwner(boost.RequestHandlerSharedFromThis* pe, boost.RequestHandlerSharedPtr* ppx, PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* py)
     {
         var pn = (long*)((byte*)pe + 8);
         if (GetWeakCountUseCount((boost.detail.weak_count*)pn) != 0)
@@ -616,7 +619,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe void DestroyRequestHandler(PowerLanguage.PLDataLoader.Native.CRequestHandlerImpl* a)
     {
-        DestroyRequestHandlerSharedFromThis((boost.cl*)a);
+        DestroyRequestHandlerSharedFromThis((boost.RequestHandlerSharedFromThis*)a);
     }
 
     /// <summary>
@@ -765,23 +768,23 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// The default string manager, the CString constructor from a manager and GetBuffer: tw is the
-    /// same CSimpleStringT&lt;wchar_t&gt; as je.
+    /// The default string manager, the CString constructor from a manager and GetBuffer, on
+    /// CSimpleStringT&lt;wchar_t&gt;.
     /// </summary>
     internal static unsafe ATL.IAtlStringMgr* GetDefaultStringManager()
     {
         return GetDefaultAtlStringManager();
     }
 
-    internal static unsafe ATL.tw* ConstructSimpleStringWithManager(ATL.tw* a, ATL.IAtlStringMgr* pStringMgr)
+    internal static unsafe ATL.CSimpleStringT* ConstructSimpleStringWithManager(ATL.CSimpleStringT* a, ATL.IAtlStringMgr* pStringMgr)
     {
-        ConstructAtlString((ATL.je*)a, pStringMgr);
+        ConstructAtlString((ATL.CSimpleStringT*)a, pStringMgr);
         return a;
     }
 
-    internal static unsafe char* GetSimpleStringBuffer(ATL.tw* a, int nMinBufferLength)
+    internal static unsafe char* GetSimpleStringBuffer(ATL.CSimpleStringT* a, int nMinBufferLength)
     {
-        return GetAtlStringBuffer((ATL.je*)a, nMinBufferLength);
+        return GetAtlStringBuffer((ATL.CSimpleStringT*)a, nMinBufferLength);
     }
 
     /// <summary>

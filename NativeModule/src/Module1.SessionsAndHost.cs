@@ -153,7 +153,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe mp* InitDispatchPtrFromSink(mp* self, PowerLanguage.PLDataLoader.Native.details.sink* p)
+	internal static unsafe DispatchPtr* InitDispatchPtrFromSink(DispatchPtr* self, PowerLanguage.PLDataLoader.Native.details.sink* p)
 	{
 		*(long*)self = 0L;
 		int num = QueryDispatchPtrFromSink(self, p);
@@ -163,7 +163,7 @@ internal partial class Module1
 		{
 			_com_issue_error(num);
 		}
-		mp* result = self;
+		DispatchPtr* result = self;
 		return result;
 	}
 
@@ -446,7 +446,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsQmStoragePtrNotNull(ml* self, int @null)
+	internal static unsafe bool IsQmStoragePtrNotNull(QmStoragePtr* self, int @null)
 	{
 		return !IsQmStoragePtrNull(self, @null);
 	}
@@ -466,7 +466,7 @@ internal partial class Module1
 		return GetUuidOfStorageNotify();
 	}
 
-	internal static unsafe void AttachStorageNotifyPtr(mo* self, ITS_qmStorage.IqmStorageNotify* pInterface)
+	internal static unsafe void AttachStorageNotifyPtr(StorageNotifyPtr* self, ITS_qmStorage.IqmStorageNotify* pInterface)
 	{
 		// ReleaseStorageNotifyPtr runs on the pointer currently held before it is overwritten. The new pointer is
 		// stored as given, with no call made on it here.
@@ -479,7 +479,7 @@ internal partial class Module1
 		return GetUuidOfDispatch();
 	}
 
-	internal static unsafe void AttachDispatchPtr(mp* self, IDispatch* pInterface)
+	internal static unsafe void AttachDispatchPtr(DispatchPtr* self, IDispatch* pInterface)
 	{
 		// ReleaseDispatchPtr runs on the pointer currently held. The incoming IDispatch pointer is then stored
 		// without further calls.
@@ -492,7 +492,7 @@ internal partial class Module1
 		return GetUuidOfDictionary();
 	}
 
-	internal static unsafe void AttachDictionaryPtr(we* self, ITS_qmStorage.IqmDictionary* pInterface)
+	internal static unsafe void AttachDictionaryPtr(DictionaryPtr* self, ITS_qmStorage.IqmDictionary* pInterface)
 	{
 		// ReleaseDictionaryPtr runs on the previous pointer before the new one replaces it.
 		ReleaseDictionaryPtr(self);
@@ -504,7 +504,7 @@ internal partial class Module1
 		return GetUuidOfExpirationCalculator();
 	}
 
-	internal static unsafe void AttachExpirationCalculatorPtr(wf* self, ITS_qmStorage.IqmExpirationDateCalculator* pInterface)
+	internal static unsafe void AttachExpirationCalculatorPtr(ExpirationCalculatorPtr* self, ITS_qmStorage.IqmExpirationDateCalculator* pInterface)
 	{
 		// ReleaseExpirationCalculatorPtr runs on the previous pointer before the new one replaces it.
 		ReleaseExpirationCalculatorPtr(self);
@@ -512,7 +512,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsQmStoragePtrNull(ml* self, int @null)
+	internal static unsafe bool IsQmStoragePtrNull(QmStoragePtr* self, int @null)
 	{
 		// The argument is compared against the null literal, so only 0 is valid. Anything else
 		// throws E_POINTER (0x80004003).
@@ -654,88 +654,88 @@ internal partial class Module1
 		return lp;
 	}
 
-	internal static unsafe ATL.pn* hfm(ATL.pn* self)
+	internal static unsafe ATL.TypeInfoComPtrBase* hfm(ATL.TypeInfoComPtrBase* self)
 	{
 		*(long*)self = 0L;
 		return self;
 	}
 
-	internal static unsafe ATL.po* InitEmptyTypeInfoComPtr(ATL.po* self)
+	internal static unsafe ATL.TypeInfoComPtr* InitEmptyTypeInfoComPtr(ATL.TypeInfoComPtr* self)
 	{
-		hfm((ATL.pn*)self);
+		hfm((ATL.TypeInfoComPtrBase*)self);
 		return self;
 	}
 
-	internal static unsafe ITypeInfo** GetTypeInfoComPtrAddress(ATL.pn* self)
+	internal static unsafe ITypeInfo** GetTypeInfoComPtrAddress(ATL.TypeInfoComPtrBase* self)
 	{
 		return (ITypeInfo**)((void*)self);
 	}
 
-	internal static unsafe void DestroyTypeInfoComPtr(ATL.po* self)
+	internal static unsafe void DestroyTypeInfoComPtr(ATL.TypeInfoComPtr* self)
 	{
-		ReleaseTypeInfoComPtr((ATL.pn*)self);
+		ReleaseTypeInfoComPtr((ATL.TypeInfoComPtrBase*)self);
 	}
 
-	internal static unsafe ATL.pq* iul(ATL.pq* self)
+	internal static unsafe ATL.TypeInfo2ComPtrBase* iul(ATL.TypeInfo2ComPtrBase* self)
 	{
 		*(long*)self = 0L;
 		return self;
 	}
 
-	internal static unsafe ATL.pr* InitEmptyTypeInfo2ComPtr(ATL.pr* self)
+	internal static unsafe ATL.TypeInfo2ComPtr* InitEmptyTypeInfo2ComPtr(ATL.TypeInfo2ComPtr* self)
 	{
-		iul((ATL.pq*)self);
+		iul((ATL.TypeInfo2ComPtrBase*)self);
 		return self;
 	}
 
-	internal static unsafe void DestroyTypeInfo2ComPtr(ATL.pr* self)
+	internal static unsafe void DestroyTypeInfo2ComPtr(ATL.TypeInfo2ComPtr* self)
 	{
-		ReleaseTypeInfo2ComPtr((ATL.pq*)self);
+		ReleaseTypeInfo2ComPtr((ATL.TypeInfo2ComPtrBase*)self);
 	}
 
-	internal static unsafe ATL.ps* DereferenceTypeInfoComPtr(ATL.pn* self)
+	internal static unsafe ATL.ps* DereferenceTypeInfoComPtr(ATL.TypeInfoComPtrBase* self)
 	{
 		return (ATL.ps*)(*(long*)self);
 	}
 
-	internal static unsafe ITypeInfo2** GetTypeInfo2ComPtrAddress(ATL.pq* self)
+	internal static unsafe ITypeInfo2** GetTypeInfo2ComPtrAddress(ATL.TypeInfo2ComPtrBase* self)
 	{
 		return (ITypeInfo2**)((void*)self);
 	}
 
-	internal static unsafe ATL.pt* ius(ATL.pt* self)
+	internal static unsafe ATL.UnknownComPtrBase* ius(ATL.UnknownComPtrBase* self)
 	{
 		*(long*)self = 0L;
 		return self;
 	}
 
-	internal static unsafe ATL.pu* InitEmptyUnknownComPtr(ATL.pu* self)
+	internal static unsafe ATL.UnknownComPtr* InitEmptyUnknownComPtr(ATL.UnknownComPtr* self)
 	{
-		ius((ATL.pt*)self);
+		ius((ATL.UnknownComPtrBase*)self);
 		return self;
 	}
 
-	internal static unsafe void DestroyUnknownComPtr(ATL.pu* self)
+	internal static unsafe void DestroyUnknownComPtr(ATL.UnknownComPtr* self)
 	{
-		ReleaseUnknownComPtr((ATL.pt*)self);
+		ReleaseUnknownComPtr((ATL.UnknownComPtrBase*)self);
 	}
 
-	internal static unsafe IUnknown** GetUnknownComPtrAddress(ATL.pt* self)
+	internal static unsafe IUnknown** GetUnknownComPtrAddress(ATL.UnknownComPtrBase* self)
 	{
 		return (IUnknown**)((void*)self);
 	}
 
-	internal static unsafe IUnknown* GetUnknownComPtrValue(ATL.pt* self)
+	internal static unsafe IUnknown* GetUnknownComPtrValue(ATL.UnknownComPtrBase* self)
 	{
 		return (IUnknown*)(*(long*)self);
 	}
 
-	internal static unsafe ITypeInfo2* GetTypeInfo2ComPtrValue(ATL.pq* self)
+	internal static unsafe ITypeInfo2* GetTypeInfo2ComPtrValue(ATL.TypeInfo2ComPtrBase* self)
 	{
 		return (ITypeInfo2*)(*(long*)self);
 	}
 
-	internal static unsafe ITypeInfo* GetTypeInfoComPtrValue(ATL.pn* self)
+	internal static unsafe ITypeInfo* GetTypeInfoComPtrValue(ATL.TypeInfoComPtrBase* self)
 	{
 		return (ITypeInfo*)(*(long*)self);
 	}
@@ -744,7 +744,7 @@ internal partial class Module1
 	/// This is a detach. The pointer is handed out and the slot cleared, so the caller now owns the
 	/// reference and this holder will not act on it again.
 	/// </summary>
-	internal static unsafe ITypeInfo* DetachTypeInfoComPtr(ATL.pn* self)
+	internal static unsafe ITypeInfo* DetachTypeInfoComPtr(ATL.TypeInfoComPtrBase* self)
 	{
 		ITypeInfo* result = (ITypeInfo*)(*(long*)self);
 		*(long*)self = 0L;
@@ -794,7 +794,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe double GetFieldAsDouble(mh* table, tagTSFIELDID fieldId)
+	internal static unsafe double GetFieldAsDouble(TablePtr* table, tagTSFIELDID fieldId)
 	{
 		return CallTableGetFieldAsDouble(table, fieldId);
 	}
@@ -811,18 +811,18 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe pz* InitEmptyFieldPtr(pz* self)
+	internal static unsafe FieldPtr* InitEmptyFieldPtr(FieldPtr* self)
 	{
 		*(long*)self = 0L;
 		return self;
 	}
 
-	internal static unsafe void DestroyFieldPtr(pz* self)
+	internal static unsafe void DestroyFieldPtr(FieldPtr* self)
 	{
 		ReleaseFieldPtr(self);
 	}
 
-	internal static unsafe ITS_tsudfcom.ItsField** ReleaseAndGetFieldPtrAddress(pz* self)
+	internal static unsafe ITS_tsudfcom.ItsField** ReleaseAndGetFieldPtrAddress(FieldPtr* self)
 	{
 		// ReleaseFieldPtr runs on the old pointer, then the slot is zeroed, so a call filling the returned
 		// address writes into an empty slot.
@@ -832,7 +832,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsFieldPtrNull(pz* self, int @null)
+	internal static unsafe bool IsFieldPtrNull(FieldPtr* self, int @null)
 	{
 		// Only a literal 0 is accepted. A nonzero value throws E_POINTER before the pointer is
 		// read.
@@ -845,22 +845,22 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsFieldPtrNotNull(pz* self, int @null)
+	internal static unsafe bool IsFieldPtrNotNull(FieldPtr* self, int @null)
 	{
 		return !IsFieldPtrNull(self, @null);
 	}
 
-	internal static unsafe ITS_tsudfcom.ItsField* GetFieldPtrValue(pz* self)
+	internal static unsafe ITS_tsudfcom.ItsField* GetFieldPtrValue(FieldPtr* self)
 	{
 		return (ITS_tsudfcom.ItsField*)(*(long*)self);
 	}
 
-	internal static unsafe int GetFieldAsLong(mh* table, tagTSFIELDID fieldId)
+	internal static unsafe int GetFieldAsLong(TablePtr* table, tagTSFIELDID fieldId)
 	{
 		return CallTableGetFieldAsLong(table, fieldId);
 	}
 
-	internal static unsafe ITS_tsudfcom.ItsTable* GetTablePtrChecked(mh* self)
+	internal static unsafe ITS_tsudfcom.ItsTable* GetTablePtrChecked(TablePtr* self)
 	{
 		// An empty table pointer throws E_POINTER here instead of being returned for a call
 		// through null.
@@ -871,7 +871,7 @@ internal partial class Module1
 		return (ITS_tsudfcom.ItsTable*)(*(long*)self);
 	}
 
-	internal static unsafe void DestroyTablePtr(mh* self)
+	internal static unsafe void DestroyTablePtr(TablePtr* self)
 	{
 		ReleaseTablePtr(self);
 	}
@@ -945,16 +945,16 @@ internal partial class Module1
 
 	internal static unsafe void DestroySessionsMap(std.mf* self)
 	{
-		ReleaseSessionsMap((std.lz*)self);
+		ReleaseSessionsMap((std.SessionsMap*)self);
 	}
 
-	internal static unsafe boost.mk* InitEmptySessionsSinkIntrusivePtr(boost.mk* self)
+	internal static unsafe boost.SessionsSinkIntrusivePtr* InitEmptySessionsSinkIntrusivePtr(boost.SessionsSinkIntrusivePtr* self)
 	{
 		*(long*)self = 0L;
 		return self;
 	}
 
-	internal static unsafe void DestroySessionsSinkIntrusivePtr(boost.mk* self)
+	internal static unsafe void DestroySessionsSinkIntrusivePtr(boost.SessionsSinkIntrusivePtr* self)
 	{
 		// ReleaseSinkComObject is called only for a held pointer. An empty holder does nothing when released.
 		if (*(long*)self != 0L)
@@ -963,28 +963,28 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe PowerLanguage.PLDataLoader.Native.details.sessions_sink* ixz(boost.mk* self)
+	internal static unsafe PowerLanguage.PLDataLoader.Native.details.sessions_sink* ixz(boost.SessionsSinkIntrusivePtr* self)
 	{
 		return (PowerLanguage.PLDataLoader.Native.details.sessions_sink*)(*(long*)self);
 	}
 
-	internal static unsafe PowerLanguage.PLDataLoader.Native.details.sessions_sink* iya(boost.mk* self)
+	internal static unsafe PowerLanguage.PLDataLoader.Native.details.sessions_sink* iya(boost.SessionsSinkIntrusivePtr* self)
 	{
 		return (PowerLanguage.PLDataLoader.Native.details.sessions_sink*)(*(long*)self);
 	}
 
-	internal static unsafe std.mn* GetSessionsMapIteratorValuePtr(std.lz.iterator* self)
+	internal static unsafe std.mn* GetSessionsMapIteratorValuePtr(std.SessionsMap.iterator* self)
 	{
 		return GetSessionsMapIteratorValue(self);
 	}
 
-	internal static unsafe std.mq* InitSessionsStorageAutoPtr(std.mq* self, PowerLanguage.PLDataLoader.Native.CSessionsStorage* _Ptr)
+	internal static unsafe std.SessionsStorageAutoPtr* InitSessionsStorageAutoPtr(std.SessionsStorageAutoPtr* self, PowerLanguage.PLDataLoader.Native.CSessionsStorage* _Ptr)
 	{
 		*(long*)self = (long)_Ptr;
 		return self;
 	}
 
-	internal static unsafe PowerLanguage.PLDataLoader.Native.CSessionsStorage* DereferenceSessionsStorageAutoPtr(std.mq* self)
+	internal static unsafe PowerLanguage.PLDataLoader.Native.CSessionsStorage* DereferenceSessionsStorageAutoPtr(std.SessionsStorageAutoPtr* self)
 	{
 		return GetSessionsStorageAutoPtrValue(self);
 	}
@@ -994,10 +994,10 @@ internal partial class Module1
 		return GetSessionsMapValueKey(GetSessionsMapNodeValue(_Pnode));
 	}
 
-	internal static unsafe std.lz.iterator* FindLowerBoundInSessionsMap(std.lz* self, std.lz.iterator* target, _bstr_t* _Keyval)
+	internal static unsafe std.SessionsMap.iterator* FindLowerBoundInSessionsMap(std.SessionsMap* self, std.SessionsMap.iterator* target, _bstr_t* _Keyval)
 	{
 		InitSessionsMapIteratorAt(target, FindSessionsMapLowerBoundNode(self, _Keyval), self);
-		std.lz.iterator* result = target;
+		std.SessionsMap.iterator* result = target;
 		return result;
 	}
 
@@ -1012,7 +1012,7 @@ internal partial class Module1
 		return BstrSortsBefore(_Left, _Right);
 	}
 
-	internal static unsafe boost.mk* InitSessionsSinkIntrusivePtr(boost.mk* self, PowerLanguage.PLDataLoader.Native.details.sessions_sink* p, [MarshalAs(UnmanagedType.U1)] bool add_ref)
+	internal static unsafe boost.SessionsSinkIntrusivePtr* InitSessionsSinkIntrusivePtr(boost.SessionsSinkIntrusivePtr* self, PowerLanguage.PLDataLoader.Native.details.sessions_sink* p, [MarshalAs(UnmanagedType.U1)] bool add_ref)
 	{
 		*(long*)self = (long)p;
 		// With add_ref false the pointer is adopted without calling AddRefSinkComObject, so the caller's existing
@@ -1024,9 +1024,9 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe std.mn* GetSessionsMapIteratorValue(std.lz.iterator* self)
+	internal static unsafe std.mn* GetSessionsMapIteratorValue(std.SessionsMap.iterator* self)
 	{
-		return GetSessionsMapIteratorNodeValue((std.lz.const_iterator*)self);
+		return GetSessionsMapIteratorNodeValue((std.SessionsMap.const_iterator*)self);
 	}
 
 	internal static unsafe _GUID* GetFieldIid()
@@ -1034,7 +1034,7 @@ internal partial class Module1
 		return GetUuidOfField();
 	}
 
-	internal static unsafe PowerLanguage.PLDataLoader.Native.CSessionsStorage* GetSessionsStorageAutoPtrValue(std.mq* self)
+	internal static unsafe PowerLanguage.PLDataLoader.Native.CSessionsStorage* GetSessionsStorageAutoPtrValue(std.SessionsStorageAutoPtr* self)
 	{
 		return (PowerLanguage.PLDataLoader.Native.CSessionsStorage*)(*(long*)self);
 	}
@@ -1049,7 +1049,7 @@ internal partial class Module1
 		return (_bstr_t*)((void*)_Val);
 	}
 
-	internal static unsafe void SwapSessionsSinkIntrusivePtrs(boost.mk* self, boost.mk* rhs)
+	internal static unsafe void SwapSessionsSinkIntrusivePtrs(boost.SessionsSinkIntrusivePtr* self, boost.SessionsSinkIntrusivePtr* rhs)
 	{
 		// There is no self check. The value is read before either write, so swapping a holder with
 		// itself leaves it unchanged.
@@ -1058,17 +1058,17 @@ internal partial class Module1
 		*(long*)rhs = (long)ptr;
 	}
 
-	internal static unsafe std.lz.const_iterator* IncrementSessionsMapConstIterator(std.lz.const_iterator* self)
+	internal static unsafe std.SessionsMap.const_iterator* IncrementSessionsMapConstIterator(std.SessionsMap.const_iterator* self)
 	{
 		StepSessionsMapIteratorForward(self);
-		std.lz.const_iterator* result = self;
+		std.SessionsMap.const_iterator* result = self;
 		return result;
 	}
 
-	internal static unsafe std.lz.iterator* IncrementSessionsMapIterator(std.lz.iterator* self)
+	internal static unsafe std.SessionsMap.iterator* IncrementSessionsMapIterator(std.SessionsMap.iterator* self)
 	{
-		IncrementSessionsMapConstIterator((std.lz.const_iterator*)self);
-		std.lz.iterator* result = self;
+		IncrementSessionsMapConstIterator((std.SessionsMap.const_iterator*)self);
+		std.SessionsMap.iterator* result = self;
 		return result;
 	}
 
@@ -1088,7 +1088,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe mp* InitDispatchPtrFromSessionsSink(mp* self, PowerLanguage.PLDataLoader.Native.details.sessions_sink* p)
+	internal static unsafe DispatchPtr* InitDispatchPtrFromSessionsSink(DispatchPtr* self, PowerLanguage.PLDataLoader.Native.details.sessions_sink* p)
 	{
 		*(long*)self = 0L;
 		int num = QueryDispatchPtrFromSessionsSink(self, p);
@@ -1097,7 +1097,7 @@ internal partial class Module1
 		{
 			_com_issue_error(num);
 		}
-		mp* result = self;
+		DispatchPtr* result = self;
 		return result;
 	}
 

@@ -66,7 +66,7 @@ unsafe partial class Module1
 
         CopyWideCharsChecked(pszDest, (ulong)nDestLength, pszSrc, (ulong)nSrcLength);
     }
-    internal static unsafe void ChangeSimpleStringLength(tw* a, int nNewLength)
+    internal static unsafe void ChangeSimpleStringLength(CSimpleStringT* a, int nNewLength)
     {
         SetSimpleStringLength(a, nNewLength);
     }
@@ -99,11 +99,11 @@ unsafe partial class Module1
     {
         memcpy_s(pchDest, nDestLen * 2, pchSrc, (ulong)nChars * 2);
     }
-    internal static unsafe void AttachSimpleStringData(tw* a, CStringData* pData)
+    internal static unsafe void AttachSimpleStringData(CSimpleStringT* a, CStringData* pData)
     {
         *(long*)a = (long)GetStringDataChars(pData);
     }
-    internal static unsafe tw* CopySimpleString(tw* a, tw* strSrc)
+    internal static unsafe CSimpleStringT* CopySimpleString(CSimpleStringT* a, CSimpleStringT* strSrc)
     {
         {
             CStringData* e = GetSimpleStringData(strSrc);
@@ -112,28 +112,28 @@ unsafe partial class Module1
             return a;
         }
     }
-    internal static unsafe ty* CopyCString(ty* a, ty* strSrc)
+    internal static unsafe CStringT* CopyCString(CStringT* a, CStringT* strSrc)
     {
-        CopySimpleString((tw*)a, (tw*)strSrc);
+        CopySimpleString((CSimpleStringT*)a, (CSimpleStringT*)strSrc);
         return a;
     }
-    internal static unsafe CStringData* GetSimpleStringData(tw* a)
+    internal static unsafe CStringData* GetSimpleStringData(CSimpleStringT* a)
     {
         // The CStringData header sits 24 bytes before the character buffer that the string object
         // points to.
         CStringData* xxa = (CStringData*)(*(long*)a - 24);
         return xxa;
     }
-    internal static unsafe void DestroySimpleString(tw* a)
+    internal static unsafe void DestroySimpleString(CSimpleStringT* a)
     {
         CStringData* pData = GetSimpleStringData(a);
         ReleaseStringData(pData);
     }
-    internal static unsafe void DestroyCString(ty* a)
+    internal static unsafe void DestroyCString(CStringT* a)
     {
-        DestroySimpleString((tw*)a);
+        DestroySimpleString((CSimpleStringT*)a);
     }
-    internal static unsafe char* GetSimpleStringChars(tw* a)
+    internal static unsafe char* GetSimpleStringChars(CSimpleStringT* a)
     {
         char* xxa = (char*)*(long*)a;
         return xxa;
@@ -331,7 +331,7 @@ unsafe partial class Module1
     }
     internal static unsafe void DestroyExchangeMap(vw* a)
     {
-        ReleaseExchangeMap((std.vr*)a);
+        ReleaseExchangeMap((std.ExchangeMap*)a);
     }
     internal static unsafe void ibk(vx* a)
     {
@@ -378,20 +378,20 @@ unsafe partial class Module1
         // The tolerance is absolute, not relative, so large values must match almost exactly.
         return fabs(*_1 - *_2) <= 1E-12;
     }
-    internal static unsafe mh* InitEmptyTablePtr(mh* a)
+    internal static unsafe TablePtr* InitEmptyTablePtr(TablePtr* a)
     {
         {
             *(long*)a = 0;
             return a;
         }
     }
-    internal static unsafe mh* CopyTablePtr(mh* a, mh* cp)
+    internal static unsafe TablePtr* CopyTablePtr(TablePtr* a, TablePtr* cp)
     {
         *(long*)a = *(long*)cp;
         AddRefTablePtr(a);
         return a;
     }
-    internal static unsafe mh* InitTablePtrFromClsid(mh* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
+    internal static unsafe TablePtr* InitTablePtrFromClsid(TablePtr* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
     {
         *(long*)a = 0;
         // The pointer is zeroed first, so it stays null when creation fails. E_NOINTERFACE is let
@@ -403,7 +403,7 @@ unsafe partial class Module1
         }
         return a;
     }
-    internal static unsafe ItsTable* GetTablePtrValue(mh* a)
+    internal static unsafe ItsTable* GetTablePtrValue(TablePtr* a)
     {
         ItsTable* xxa = (ItsTable*)*(long*)a;
         return xxa;
@@ -418,7 +418,7 @@ unsafe partial class Module1
         *pctinfo = 1;
         return 0;
     }
-    internal static unsafe ml* InitQmStoragePtrFromClsid(ml* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
+    internal static unsafe QmStoragePtr* InitQmStoragePtrFromClsid(QmStoragePtr* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
     {
         *(long*)a = 0;
         // Same rule as the ItsTable wrapper: every failure except E_NOINTERFACE throws, and the
@@ -430,7 +430,7 @@ unsafe partial class Module1
         }
         return a;
     }
-    internal static unsafe IqmStorage* GetQmStoragePtrChecked(ml* a)
+    internal static unsafe IqmStorage* GetQmStoragePtrChecked(QmStoragePtr* a)
     {
         // Dereferencing an empty smart pointer throws E_POINTER instead of returning null. GetTablePtrValue,
         // GetRequestPtrValue and GetDispatchPtrValue return the raw value unchecked.
@@ -441,12 +441,12 @@ unsafe partial class Module1
         IqmStorage* xxa = *(IqmStorage**)a;
         return xxa;
     }
-    internal static unsafe wa* InitEmptySinkIntrusivePtr(wa* a)
+    internal static unsafe SinkIntrusivePtr* InitEmptySinkIntrusivePtr(SinkIntrusivePtr* a)
     {
         *(long*)a = 0;
         return a;
     }
-    internal static unsafe void DestroySinkIntrusivePtr(wa* a)
+    internal static unsafe void DestroySinkIntrusivePtr(SinkIntrusivePtr* a)
     {
         // Releases the held reference but leaves the stored pointer in place.
         if (*(long*)a != 0)
@@ -454,25 +454,25 @@ unsafe partial class Module1
             ReleaseSinkComObject(*(long*)a);
         }
     }
-    internal static unsafe sink* idd(wa* a)
+    internal static unsafe sink* idd(SinkIntrusivePtr* a)
     {
         {
             sink* xxa = (sink*)*(long*)a;
             return xxa;
         }
     }
-    internal static unsafe sink* ide(wa* a)
+    internal static unsafe sink* ide(SinkIntrusivePtr* a)
     {
         sink* xxa = (sink*)*(long*)a;
         return xxa;
     }
-    internal static unsafe std.vr.iterator* BeginExchangeMapIterator(std.vr* a, std.vr.iterator* b)
+    internal static unsafe std.ExchangeMap.iterator* BeginExchangeMapIterator(std.ExchangeMap* a, std.ExchangeMap.iterator* b)
     {
         InitExchangeMapIterator(b, (std.wq._Node*)*(long*)GetExchangeMapHead(a), a);
         return b;
     }
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe wc* AllocateSymbolsStorageCallbackHandle(wc* a)
+    internal static unsafe SymbolsStorageCallbackHandle* AllocateSymbolsStorageCallbackHandle(SymbolsStorageCallbackHandle* a)
     {
         // Allocating with a null target creates a normal (strong) handle with no object yet. The
         // handle is stored as a raw long, so the struct must be released with FreeSymbolsStorageCallbackHandle exactly once.
@@ -482,16 +482,16 @@ unsafe partial class Module1
         return a;
     }
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void FreeSymbolsStorageCallbackHandle(wc* a)
+    internal static unsafe void FreeSymbolsStorageCallbackHandle(SymbolsStorageCallbackHandle* a)
     {
         IntPtr t = new IntPtr(*(long*)a);
         ((System.Runtime.InteropServices.GCHandle)t).Free();
         *(long*)a = 0;
     }
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe wc* SetSymbolsStorageCallbackTarget(wc* a, PowerLanguage.ISymbolsStorageCallback t)
+    internal static unsafe SymbolsStorageCallbackHandle* SetSymbolsStorageCallbackTarget(SymbolsStorageCallbackHandle* a, PowerLanguage.ISymbolsStorageCallback t)
     {
-        wc* rslt;
+        SymbolsStorageCallbackHandle* rslt;
         {
             IntPtr xt = new IntPtr(*(long*)a);
             System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)xt;
@@ -502,7 +502,7 @@ unsafe partial class Module1
         }
         return rslt;
     }
-    internal static unsafe PowerLanguage.ISymbolsStorageCallback GetSymbolsStorageCallbackTarget(wc* a)
+    internal static unsafe PowerLanguage.ISymbolsStorageCallback GetSymbolsStorageCallbackTarget(SymbolsStorageCallbackHandle* a)
     {
         PowerLanguage.ISymbolsStorageCallback rslt;
         {
@@ -512,25 +512,25 @@ unsafe partial class Module1
         }
         return rslt;
     }
-    internal static unsafe wd* GetExchangeMapConstIteratorValue(std.vr.const_iterator* a)
+    internal static unsafe wd* GetExchangeMapConstIteratorValue(std.ExchangeMap.const_iterator* a)
     {
         wd* xxa = GetExchangeMapIteratorNodeValue(a);
         return xxa;
     }
-    internal static unsafe std.vr.const_iterator* DecrementExchangeMapConstIterator(std.vr.const_iterator* a)
+    internal static unsafe std.ExchangeMap.const_iterator* DecrementExchangeMapConstIterator(std.ExchangeMap.const_iterator* a)
     {
         StepExchangeMapIteratorBackward(a);
         return a;
     }
-    internal static unsafe bool IsNotEqualExchangeMapIterator(std.vr.const_iterator* a, std.vr.const_iterator* _Right)
+    internal static unsafe bool IsNotEqualExchangeMapIterator(std.ExchangeMap.const_iterator* a, std.ExchangeMap.const_iterator* _Right)
     {
         return !AreEqualExchangeMapIterators(a, _Right);
     }
-    internal static unsafe void DestroyStorageNotifyPtr(mo* a)
+    internal static unsafe void DestroyStorageNotifyPtr(StorageNotifyPtr* a)
     {
         ReleaseStorageNotifyPtr(a);
     }
-    internal static unsafe IqmStorageNotify* GetStorageNotifyPtrChecked(mo* a)
+    internal static unsafe IqmStorageNotify* GetStorageNotifyPtrChecked(StorageNotifyPtr* a)
     {
         if (*(long*)a == 0)
         {
@@ -540,16 +540,16 @@ unsafe partial class Module1
         return xxa;
     }
 
-    internal static unsafe void DestroyDispatchPtr(mp* a)
+    internal static unsafe void DestroyDispatchPtr(DispatchPtr* a)
     {
         ReleaseDispatchPtr(a);
     }
-    internal static unsafe IDispatch* GetDispatchPtrValue(mp* a)
+    internal static unsafe IDispatch* GetDispatchPtrValue(DispatchPtr* a)
     {
         IDispatch* xxa = *(IDispatch**)a;
         return xxa;
     }
-    internal static unsafe mm* InitRequestPtrFromClsid(mm* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
+    internal static unsafe RequestPtr* InitRequestPtrFromClsid(RequestPtr* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
     {
         *(long*)a = 0;
         int hr = CreateRequestPtrInstance(a, clsid, pOuter, dwClsContext);
@@ -559,16 +559,16 @@ unsafe partial class Module1
         }
         return a;
     }
-    internal static unsafe void DestroyRequestPtr(mm* a)
+    internal static unsafe void DestroyRequestPtr(RequestPtr* a)
     {
         ReleaseRequestPtr(a);
     }
-    internal static unsafe ItsRequest* GetRequestPtrValue(mm* a)
+    internal static unsafe ItsRequest* GetRequestPtrValue(RequestPtr* a)
     {
         ItsRequest* xxa = (ItsRequest*)*(long*)a;
         return xxa;
     }
-    internal static unsafe ItsRequest* GetRequestPtrChecked(mm* a)
+    internal static unsafe ItsRequest* GetRequestPtrChecked(RequestPtr* a)
     {
         if (*(long*)a == 0)
         {
@@ -577,11 +577,11 @@ unsafe partial class Module1
         ItsRequest* xxa = (ItsRequest*)*(long*)a;
         return xxa;
     }
-    internal static unsafe void DestroyDictionaryPtr(we* a)
+    internal static unsafe void DestroyDictionaryPtr(DictionaryPtr* a)
     {
         ReleaseDictionaryPtr(a);
     }
-    internal static unsafe IqmDictionary* GetDictionaryPtrChecked(we* a)
+    internal static unsafe IqmDictionary* GetDictionaryPtrChecked(DictionaryPtr* a)
     {
         if (*(long*)a == 0)
         {
@@ -590,11 +590,11 @@ unsafe partial class Module1
         IqmDictionary* xxa = *(IqmDictionary**)a;
         return xxa;
     }
-    internal static unsafe void DestroyExpirationCalculatorPtr(wf* a)
+    internal static unsafe void DestroyExpirationCalculatorPtr(ExpirationCalculatorPtr* a)
     {
         ReleaseExpirationCalculatorPtr(a);
     }
-    internal static unsafe IqmExpirationDateCalculator* GetExpirationCalculatorPtrChecked(wf* a)
+    internal static unsafe IqmExpirationDateCalculator* GetExpirationCalculatorPtrChecked(ExpirationCalculatorPtr* a)
     {
         if (*(long*)a == 0)
         {
@@ -655,7 +655,7 @@ unsafe partial class Module1
     {
         igw((std.xw*)a);
     }
-    internal static unsafe wa* InitSinkIntrusivePtr(wa* a, sink* p, bool add_ref)
+    internal static unsafe SinkIntrusivePtr* InitSinkIntrusivePtr(SinkIntrusivePtr* a, sink* p, bool add_ref)
     {
         *(long*)a = (long)p;
         // When add_ref is false the wrapper takes over a reference the caller already holds, so
@@ -679,7 +679,7 @@ unsafe partial class Module1
         int* xxa = GetExchangeMapValueKey(GetExchangeMapNodeValue(_Pnode));
         return xxa;
     }
-    internal static unsafe std.vr.iterator* FindLowerBoundInExchangeMap(std.vr* a, std.vr.iterator* b, int* _Keyval)
+    internal static unsafe std.ExchangeMap.iterator* FindLowerBoundInExchangeMap(std.ExchangeMap* a, std.ExchangeMap.iterator* b, int* _Keyval)
     {
         InitExchangeMapIterator(b, FindExchangeMapLowerBoundNode(a, _Keyval), a);
         return b;
@@ -716,14 +716,14 @@ unsafe partial class Module1
     {
         return a;
     }
-    internal static unsafe std.vr.iterator* InitExchangeMapIterator(std.vr.iterator* a, std.wq._Node* _Pnode, std.vr* _Plist)
+    internal static unsafe std.ExchangeMap.iterator* InitExchangeMapIterator(std.ExchangeMap.iterator* a, std.wq._Node* _Pnode, std.ExchangeMap* _Plist)
     {
-        InitExchangeMapConstIteratorAt((std.vr.const_iterator*)a, _Pnode, _Plist);
+        InitExchangeMapConstIteratorAt((std.ExchangeMap.const_iterator*)a, _Pnode, _Plist);
         return a;
     }
-    internal static unsafe wd* GetExchangeMapIteratorValue(std.vr.iterator* a)
+    internal static unsafe wd* GetExchangeMapIteratorValue(std.ExchangeMap.iterator* a)
     {
-        wd* xxa = GetExchangeMapIteratorNodeValue((std.vr.const_iterator*)a);
+        wd* xxa = GetExchangeMapIteratorNodeValue((std.ExchangeMap.const_iterator*)a);
         return xxa;
     }
     internal static unsafe int QuerySinkObjectInterface(xx* a, _GUID* iid, void** ppvObject)
@@ -752,7 +752,7 @@ unsafe partial class Module1
         return xxa;
     }
 
-    internal static unsafe wa* CopySinkIntrusivePtr(wa* a, wa* rhs)
+    internal static unsafe SinkIntrusivePtr* CopySinkIntrusivePtr(SinkIntrusivePtr* a, SinkIntrusivePtr* rhs)
     {
         *(long*)a = *(long*)rhs;
         // A copy always adds a reference, so each wrapper owns one count of its own.
@@ -762,7 +762,7 @@ unsafe partial class Module1
         }
         return a;
     }
-    internal static unsafe void SwapSinkIntrusivePtrs(wa* a, wa* rhs)
+    internal static unsafe void SwapSinkIntrusivePtrs(SinkIntrusivePtr* a, SinkIntrusivePtr* rhs)
     {
         // A swap moves ownership without touching either reference count.
         sink* tmp = (sink*)*(long*)a;
@@ -783,7 +783,7 @@ unsafe partial class Module1
         std.wq._Node** xxa = (std.wq._Node**)_Pnode;
         return xxa;
     }
-    internal static unsafe std.sx* GetExchangeMapKeyComparator(std.vr* a, std.sx* b)
+    internal static unsafe std.sx* GetExchangeMapKeyComparator(std.ExchangeMap* a, std.sx* b)
     {
         return b;
     }
@@ -874,7 +874,7 @@ unsafe partial class Module1
     {
         ipz(_Ptr);
     }
-    internal static unsafe std.vr.const_iterator* IncrementExchangeMapConstIterator(std.vr.const_iterator* a)
+    internal static unsafe std.ExchangeMap.const_iterator* IncrementExchangeMapConstIterator(std.ExchangeMap.const_iterator* a)
     {
         StepExchangeMapIteratorForward(a);
         return a;
@@ -997,9 +997,9 @@ unsafe partial class Module1
         }
         return _Pnode;
     }
-    internal static unsafe std.vr.iterator* IncrementExchangeMapIterator(std.vr.iterator* a)
+    internal static unsafe std.ExchangeMap.iterator* IncrementExchangeMapIterator(std.ExchangeMap.iterator* a)
     {
-        IncrementExchangeMapConstIterator((std.vr.const_iterator*)a);
+        IncrementExchangeMapConstIterator((std.ExchangeMap.const_iterator*)a);
         return a;
     }
 }

@@ -1,7 +1,7 @@
 // The members that Module1.SymbolStorage.cs and Module1.SessionsAndHost.cs call: the symbol storage
-// and its int-keyed maps std.vr/vs/vu, the sessions map std.lz, the raw_symbol_info vector, the
-// date helpers, the CString and _bstr_t pieces, the COM holders with their IIDs and COM maps, and
-// the bound call on the data-loader host.
+// and its int-keyed maps std.ExchangeMap/vs/vu, the sessions map std.SessionsMap, the
+// raw_symbol_info vector, the date helpers, the CString and _bstr_t pieces, the COM holders with
+// their IIDs and COM maps, and the bound call on the data-loader host.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -60,11 +60,11 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe int FindExchangeIdByName(CSymbolStorageImpl* a, string exchange)
     {
-        std.vr* map = (std.vr*)((byte*)a + 40);
+        std.ExchangeMap* map = (std.ExchangeMap*)((byte*)a + 40);
         long* it = stackalloc long[2];
-        for (BeginExchangeMapIterator(map, (std.vr.iterator*)it); it[1] != *(long*)((byte*)map + 16); IncrementExchangeMapIterator((std.vr.iterator*)it))
+        for (BeginExchangeMapIterator(map, (std.ExchangeMap.iterator*)it); it[1] != *(long*)((byte*)map + 16); IncrementExchangeMapIterator((std.ExchangeMap.iterator*)it))
         {
-            std.wd* entry = GetExchangeMapIteratorValue((std.vr.iterator*)it);
+            std.wd* entry = GetExchangeMapIteratorValue((std.ExchangeMap.iterator*)it);
             if (ConvertBstrToString((_bstr_t*)((byte*)entry + 8)) == exchange)
             {
                 return *(int*)entry;
@@ -102,14 +102,14 @@ internal unsafe partial class Module1
         }
     }
 
-    // ---- the int-keyed maps vr / vs / vu and the sessions map lz (VC9 _Tree) ----
+    // ---- the int-keyed maps ExchangeMap / vs / vu and the SessionsMap (VC9 _Tree) ----
 
     /// <summary>
     /// The VC9 _Tree layout of these maps: the map holds its aux pointer at 0, the head node at 16
     /// and the size at 24. A node holds _Left, _Parent, _Right at 0, 8, 16 and the value from 24,
     /// then _Color and _Isnil. An iterator holds the aux pointer at 0 and the node at 8. The value
-    /// sizes come from the allocators' max_size: vr int → _bstr_t (16), vs int → int (8), vu
-    /// int → 24 plain bytes (32), lz _bstr_t → intrusive_ptr&lt;sessions_sink&gt; (16).
+    /// sizes come from the allocators' max_size: ExchangeMap int → _bstr_t (16), vs int → int (8), vu
+    /// int → 24 plain bytes (32), SessionsMap _bstr_t → intrusive_ptr&lt;sessions_sink&gt; (16).
     /// </summary>
     const int VrNil = 41, VsNil = 33, VuNil = 57, LzNil = 41;
 
@@ -209,7 +209,7 @@ internal unsafe partial class Module1
         return @new(count * size);
     }
 
-    internal static unsafe std.wq._Node** GetExchangeMapHead(std.vr* a)
+    internal static unsafe std.wq._Node** GetExchangeMapHead(std.ExchangeMap* a)
     {
         return *(std.wq._Node***)((byte*)a + 16);
     }
@@ -269,7 +269,7 @@ internal unsafe partial class Module1
         return (std.xv*)((byte*)_Pnode + 24);
     }
 
-    internal static unsafe std.wq._Node* FindExchangeMapLowerBoundNode(std.vr* a, int* _Keyval)
+    internal static unsafe std.wq._Node* FindExchangeMapLowerBoundNode(std.ExchangeMap* a, int* _Keyval)
     {
         long key = (long)_Keyval;
         return (std.wq._Node*)TreeLbound(a, VrNil, v => IsIntKeyLess(null, (int*)v, (int*)key));
@@ -287,9 +287,9 @@ internal unsafe partial class Module1
         return (std.ws._Node*)TreeLbound(a, VuNil, v => IsIntKeyLess(null, (int*)v, (int*)key));
     }
 
-    internal static unsafe std.vr.const_iterator* InitExchangeMapConstIteratorAt(std.vr.const_iterator* a, std.wq._Node* _Pnode, std.vr* _Plist)
+    internal static unsafe std.ExchangeMap.const_iterator* InitExchangeMapConstIteratorAt(std.ExchangeMap.const_iterator* a, std.wq._Node* _Pnode, std.ExchangeMap* _Plist)
     {
-        return (std.vr.const_iterator*)InitIterator(a, _Pnode, _Plist);
+        return (std.ExchangeMap.const_iterator*)InitIterator(a, _Pnode, _Plist);
     }
 
     internal static unsafe std.vs.const_iterator* ikv(std.vs.const_iterator* a, std.wr._Node* _Pnode, std.vs* _Plist)
@@ -302,7 +302,7 @@ internal unsafe partial class Module1
         return (std.vu.const_iterator*)InitIterator(a, _Pnode, _Plist);
     }
 
-    internal static unsafe std.wd* GetExchangeMapIteratorNodeValue(std.vr.const_iterator* a)
+    internal static unsafe std.wd* GetExchangeMapIteratorNodeValue(std.ExchangeMap.const_iterator* a)
     {
         return GetExchangeMapNodeValue(((std.wq._Node**)a)[1]);
     }
@@ -317,7 +317,7 @@ internal unsafe partial class Module1
         return ika(((std.ws._Node**)a)[1]);
     }
 
-    internal static unsafe bool AreEqualExchangeMapIterators(std.vr.const_iterator* a, std.vr.const_iterator* _Right)
+    internal static unsafe bool AreEqualExchangeMapIterators(std.ExchangeMap.const_iterator* a, std.ExchangeMap.const_iterator* _Right)
     {
         return TEqual(a, _Right);
     }
@@ -336,13 +336,13 @@ internal unsafe partial class Module1
     /// StepExchangeMapIteratorBackward/ine/ini are the const_iterator's --, StepExchangeMapIteratorForward/ind/inh its ++ (the one that the iterator's own
     /// operator, and so the erase loop, reaches).
     /// </summary>
-    internal static unsafe std.vr.const_iterator* StepExchangeMapIteratorBackward(std.vr.const_iterator* a)
+    internal static unsafe std.ExchangeMap.const_iterator* StepExchangeMapIteratorBackward(std.ExchangeMap.const_iterator* a)
     {
         TreeStep(a, VrNil, false);
         return a;
     }
 
-    internal static unsafe std.vr.const_iterator* StepExchangeMapIteratorForward(std.vr.const_iterator* a)
+    internal static unsafe std.ExchangeMap.const_iterator* StepExchangeMapIteratorForward(std.ExchangeMap.const_iterator* a)
     {
         TreeStep(a, VrNil, true);
         return a;
@@ -393,7 +393,7 @@ internal unsafe partial class Module1
         DestroyBstr((_bstr_t*)((byte*)a + 32));
     }
 
-    internal static unsafe void ReleaseExchangeMap(std.vr* a)
+    internal static unsafe void ReleaseExchangeMap(std.ExchangeMap* a)
     {
         TreeTidy(a, VrNil, n => DestroyExchangeMapNode(null, (std.wq._Node*)n));
         DestroyExchangeMapValueBase((std.wk*)a);
@@ -434,9 +434,9 @@ internal unsafe partial class Module1
         ReleaseOwnedAux(a);
     }
 
-    internal static unsafe std.lz.iterator* InitSessionsMapIteratorAt(std.lz.iterator* a, std.mu._Node* _Pnode, std.lz* _Plist)
+    internal static unsafe std.SessionsMap.iterator* InitSessionsMapIteratorAt(std.SessionsMap.iterator* a, std.mu._Node* _Pnode, std.SessionsMap* _Plist)
     {
-        return (std.lz.iterator*)InitIterator(a, _Pnode, _Plist);
+        return (std.SessionsMap.iterator*)InitIterator(a, _Pnode, _Plist);
     }
 
     internal static unsafe std.mn* GetSessionsMapNodeValue(std.mu._Node* _Pnode)
@@ -444,18 +444,18 @@ internal unsafe partial class Module1
         return (std.mn*)((byte*)_Pnode + 24);
     }
 
-    internal static unsafe std.mn* GetSessionsMapIteratorNodeValue(std.lz.const_iterator* a)
+    internal static unsafe std.mn* GetSessionsMapIteratorNodeValue(std.SessionsMap.const_iterator* a)
     {
         return GetSessionsMapNodeValue(((std.mu._Node**)a)[1]);
     }
 
-    internal static unsafe std.lz.const_iterator* StepSessionsMapIteratorForward(std.lz.const_iterator* a)
+    internal static unsafe std.SessionsMap.const_iterator* StepSessionsMapIteratorForward(std.SessionsMap.const_iterator* a)
     {
         TreeStep(a, LzNil, true);
         return a;
     }
 
-    internal static unsafe std.mu._Node* FindSessionsMapLowerBoundNode(std.lz* a, _bstr_t* _Keyval)
+    internal static unsafe std.mu._Node* FindSessionsMapLowerBoundNode(std.SessionsMap* a, _bstr_t* _Keyval)
     {
         long key = (long)_Keyval;
         return (std.mu._Node*)TreeLbound(a, LzNil, v => BstrSortsBefore((_bstr_t*)v, (_bstr_t*)key));
@@ -466,12 +466,12 @@ internal unsafe partial class Module1
         return CompareBstrs(a, str) < 0;
     }
 
-    internal static unsafe void ReleaseSessionsMap(std.lz* a)
+    internal static unsafe void ReleaseSessionsMap(std.SessionsMap* a)
     {
         // Each value is a session name and its sink holder; the map's aux object goes last.
         TreeTidy(a, LzNil, n =>
         {
-            DestroySessionsSinkIntrusivePtr((boost.mk*)((byte*)n + 32));
+            DestroySessionsSinkIntrusivePtr((boost.SessionsSinkIntrusivePtr*)((byte*)n + 32));
             DestroyBstr((_bstr_t*)((byte*)n + 24));
         });
         ReleaseOwnedAux(a);
@@ -634,9 +634,9 @@ internal unsafe partial class Module1
         return n;
     }
 
-    internal static unsafe void SetSimpleStringLength(ATL.tw* a, int nLength)
+    internal static unsafe void SetSimpleStringLength(ATL.CSimpleStringT* a, int nLength)
     {
-        SetAtlStringLength((ATL.je*)a, nLength);
+        SetAtlStringLength((ATL.CSimpleStringT*)a, nLength);
     }
 
     // ---- _bstr_t (Data_t: the BSTR at 0, the narrow copy at 8, the reference count at 16) ----
@@ -902,82 +902,82 @@ internal unsafe partial class Module1
         Marshal.Release((IntPtr)p);
     }
 
-    internal static unsafe void AddRefTablePtr(mh* a)
+    internal static unsafe void AddRefTablePtr(TablePtr* a)
     {
         ComSlotAddRef(a);
     }
 
-    internal static unsafe void ReleaseTablePtr(mh* a)
+    internal static unsafe void ReleaseTablePtr(TablePtr* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe void ReleaseRequestPtr(mm* a)
+    internal static unsafe void ReleaseRequestPtr(RequestPtr* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe void ReleaseStorageNotifyPtr(mo* a)
+    internal static unsafe void ReleaseStorageNotifyPtr(StorageNotifyPtr* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe void ReleaseDispatchPtr(mp* a)
+    internal static unsafe void ReleaseDispatchPtr(DispatchPtr* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe void ReleaseDictionaryPtr(we* a)
+    internal static unsafe void ReleaseDictionaryPtr(DictionaryPtr* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe void ReleaseExpirationCalculatorPtr(wf* a)
+    internal static unsafe void ReleaseExpirationCalculatorPtr(ExpirationCalculatorPtr* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe void ReleaseFieldPtr(pz* a)
+    internal static unsafe void ReleaseFieldPtr(FieldPtr* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe void ReleaseTypeInfoComPtr(ATL.pn* a)
+    internal static unsafe void ReleaseTypeInfoComPtr(ATL.TypeInfoComPtrBase* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe void ReleaseTypeInfo2ComPtr(ATL.pq* a)
+    internal static unsafe void ReleaseTypeInfo2ComPtr(ATL.TypeInfo2ComPtrBase* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe void ReleaseUnknownComPtr(ATL.pt* a)
+    internal static unsafe void ReleaseUnknownComPtr(ATL.UnknownComPtrBase* a)
     {
         ComSlotRelease(a);
     }
 
-    internal static unsafe int CreateTablePtrInstance(mh* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
+    internal static unsafe int CreateTablePtrInstance(TablePtr* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
     {
         return ComSlotCreate(a, clsid, pOuter, dwClsContext, GetUuidOfTable());
     }
 
-    internal static unsafe int CreateQmStoragePtrInstance(ml* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
+    internal static unsafe int CreateQmStoragePtrInstance(QmStoragePtr* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
     {
         return ComSlotCreate(a, clsid, pOuter, dwClsContext, GetUuidOfQmStorage());
     }
 
-    internal static unsafe int CreateRequestPtrInstance(mm* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
+    internal static unsafe int CreateRequestPtrInstance(RequestPtr* a, _GUID* clsid, IUnknown* pOuter, uint dwClsContext)
     {
         return ComSlotCreate(a, clsid, pOuter, dwClsContext, GetUuidOfRequest());
     }
 
-    internal static unsafe int QueryDispatchPtrFromSink(mp* a, sink* p)
+    internal static unsafe int QueryDispatchPtrFromSink(DispatchPtr* a, sink* p)
     {
         return ComSlotQuery(a, p, GetUuidOfDispatch());
     }
 
-    internal static unsafe int QueryDispatchPtrFromSessionsSink(mp* a, sessions_sink* p)
+    internal static unsafe int QueryDispatchPtrFromSessionsSink(DispatchPtr* a, sessions_sink* p)
     {
         return ComSlotQuery(a, p, GetUuidOfDispatch());
     }
@@ -990,7 +990,7 @@ internal unsafe partial class Module1
     /// table's vtable, a failing HRESULT thrown. Their slots are not known here: they are taken as
     /// the table's first two methods after IDispatch's (slots 7 and 8).
     /// </summary>
-    internal static unsafe double CallTableGetFieldAsDouble(mh* table, tagTSFIELDID fieldId)
+    internal static unsafe double CallTableGetFieldAsDouble(TablePtr* table, tagTSFIELDID fieldId)
     {
         ITS_tsudfcom.ItsTable* t = GetTablePtrChecked(table);
         double value = 0;
@@ -998,7 +998,7 @@ internal unsafe partial class Module1
         return value;
     }
 
-    internal static unsafe int CallTableGetFieldAsLong(mh* table, tagTSFIELDID fieldId)
+    internal static unsafe int CallTableGetFieldAsLong(TablePtr* table, tagTSFIELDID fieldId)
     {
         ITS_tsudfcom.ItsTable* t = GetTablePtrChecked(table);
         int value = 0;
@@ -1028,14 +1028,14 @@ internal unsafe partial class Module1
             if (h[3] == 0 && (hr = LoadRegTypeLib((_GUID*)h[1], ((ushort*)h)[8], ((ushort*)h)[9], lcid, &lib)) >= 0)
             {
                 long info;
-                hfm((ATL.pn*)&info);
-                hr = VtblFn<TypeInfoOfGuid>(lib, 6)((IntPtr)lib, (_GUID*)h[0], GetTypeInfoComPtrAddress((ATL.pn*)&info));
+                hfm((ATL.TypeInfoComPtrBase*)&info);
+                hr = VtblFn<TypeInfoOfGuid>(lib, 6)((IntPtr)lib, (_GUID*)h[0], GetTypeInfoComPtrAddress((ATL.TypeInfoComPtrBase*)&info));
                 if (hr >= 0)
                 {
                     Guid g = new Guid("00020412-0000-0000-C000-000000000046");
-                    h[3] = Marshal.QueryInterface((IntPtr)info, ref g, out IntPtr info2) >= 0 ? (long)info2 : (long)DetachTypeInfoComPtr((ATL.pn*)&info);
+                    h[3] = Marshal.QueryInterface((IntPtr)info, ref g, out IntPtr info2) >= 0 ? (long)info2 : (long)DetachTypeInfoComPtr((ATL.TypeInfoComPtrBase*)&info);
                 }
-                ReleaseTypeInfoComPtr((ATL.pn*)&info);
+                ReleaseTypeInfoComPtr((ATL.TypeInfoComPtrBase*)&info);
                 Marshal.Release((IntPtr)lib);
             }
         }

@@ -24,6 +24,7 @@ namespace ATL
     internal struct CComCriticalSection { }
     internal struct CComModule { }
     internal struct CComObjectRootBase { }
+    internal struct CComSafeArray { }
     internal struct CComSafeDeleteCriticalSection { }
     internal struct CComTypeInfoHolder { }
     internal struct CDynamicStdCallThunk { }
@@ -31,26 +32,19 @@ namespace ATL
     internal struct CollectionBase { }
     internal struct CollectionCore { }
     internal struct CollectionHolder { }
+    internal struct CSimpleStringT { }
+    internal struct CStringT { }
     internal struct CWindow { }
-    internal struct fw { }
     internal struct IAtlStringMgr { }
     internal struct ir { }
-    internal struct je { }
-    internal struct jf { }
     internal struct MapContainerBase { }
     internal struct MapContainerCore { }
     internal struct MapContainerHolder { }
     internal struct mg { }
     internal struct mi { }
     internal struct ne { }
-    internal struct pn { }
-    internal struct po { }
-    internal struct pq { }
-    internal struct pr { }
     internal struct ProvideClassInfoHolder { }
     internal struct ps { }
-    internal struct pt { }
-    internal struct pu { }
     internal struct RefCounter { }
     internal struct rp { }
     internal struct SafeArrayHolder { }
@@ -59,8 +53,12 @@ namespace ATL
     internal struct SetNodeHolder { }
     internal struct SymbolListBase { }
     internal struct ta { }
-    internal struct tw { }
-    internal struct ty { }
+    internal struct TypeInfo2ComPtr { }
+    internal struct TypeInfo2ComPtrBase { }
+    internal struct TypeInfoComPtr { }
+    internal struct TypeInfoComPtrBase { }
+    internal struct UnknownComPtr { }
+    internal struct UnknownComPtrBase { }
     internal struct vg { }
     internal struct vh { }
     internal struct vj { }

@@ -14,8 +14,8 @@ namespace PowerLanguage.PLDataLoader
 
 namespace PowerLanguage.PLDataLoader.n
 {
-    internal struct cj { }
-    internal struct ck { }
+    internal struct BarPage { }
+    internal struct PriceVolumePage { }
 }
 
 namespace PowerLanguage.PLDataLoader.Native

@@ -10,18 +10,18 @@ namespace boost
     internal struct amn { }
     internal struct amw { }
     internal struct bad_weak_ptr { }
-    internal struct bz { }
     internal struct cb { }
-    internal struct cl { }
-    internal struct cr { }
     internal struct exception { }
     internal struct IteratorType { }
-    internal struct mk { }
     internal struct nq { }
     internal struct ns { }
     internal struct qi { }
     internal struct qj { }
+    internal struct RequestHandlerSharedFromThis { }
+    internal struct RequestHandlerSharedPtr { }
+    internal struct RequestHandlerWeakPtr { }
     internal struct ri { }
+    internal struct SessionsSinkIntrusivePtr { }
     internal struct zl { }
 }
 

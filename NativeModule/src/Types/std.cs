@@ -117,7 +117,6 @@ namespace std
     internal struct ir { }
     internal struct it { }
     internal struct IteratorAux { }
-    internal struct SetIteratorHolderBase { }
     internal struct IteratorBaseHolder { }
     internal struct IteratorBaseRef { }
     internal struct IteratorCopyHolder { }
@@ -147,12 +146,10 @@ namespace std
     internal struct ListRoot { }
     internal struct ListStorage { }
     internal struct ListStorageBase { }
-    internal struct lz { internal struct const_iterator { } internal struct iterator { } }
     internal struct ma { }
     internal struct MapNodeBaseHolder { }
     internal struct mf { }
     internal struct mn { }
-    internal struct mq { }
     internal struct mw { }
     internal struct NodeAllocator { }
     internal struct NodeAllocatorBinding { }
@@ -176,15 +173,10 @@ namespace std
     internal struct NodeValueBase { }
     internal struct NodeValueCore { }
     internal struct OdHolder { }
-    internal struct SymbolInfoMapValueBase { }
-    internal struct SymbolInfoMapPointerBase { }
     internal struct OiBase { }
     internal struct OiBaseTarget { }
     internal struct OjBase { }
     internal struct OjBaseTarget { }
-    internal struct SymbolInfoMapNodeAllocator { }
-    internal struct SymbolInfoMapNodePointerAllocator { }
-    internal struct SymbolInfoMapNodeBase { internal struct _Node { } }
     internal struct OlAllocator { }
     internal struct OlAllocatorBinding { }
     internal struct OlBase { internal struct _Node { } }
@@ -208,8 +200,11 @@ namespace std
     internal struct PlChars { }
     internal struct random_access_iterator_tag { }
     internal struct ru { }
+    internal struct SessionsMap { internal struct const_iterator { } internal struct iterator { } }
+    internal struct SessionsStorageAutoPtr { }
     internal struct SetIterator { }
     internal struct SetIteratorHolder { }
+    internal struct SetIteratorHolderBase { }
     internal struct SetNodeBaseHolder { }
     internal struct SettingNodeAllocator { }
     internal struct SettingNodePointerAllocator { }
@@ -228,6 +223,11 @@ namespace std
     internal struct sx { }
     internal struct sy { }
     internal struct SymbolInfoAllocator { }
+    internal struct SymbolInfoMapNodeAllocator { }
+    internal struct SymbolInfoMapNodeBase { internal struct _Node { } }
+    internal struct SymbolInfoMapNodePointerAllocator { }
+    internal struct SymbolInfoMapPointerBase { }
+    internal struct SymbolInfoMapValueBase { }
     internal struct SymbolInfoForeachRange
     {
         internal struct CheckedCursor { }
@@ -235,6 +235,7 @@ namespace std
         internal struct RangeCursor { }
         internal struct UncheckedCursor { }
     }
+    internal struct ExchangeMap { internal struct const_iterator { } internal struct iterator { } }
     internal struct SymbolInfoMap { internal struct const_iterator { } internal struct iterator { } }
     internal struct SymbolInfoVector { }
     internal struct SymbolInfoVectorBase { }
@@ -258,7 +259,6 @@ namespace std
     internal struct VectorBaseRefHolder { }
     internal struct vf { }
     internal struct vq { }
-    internal struct vr { internal struct const_iterator { } internal struct iterator { } }
     internal struct vs { internal struct const_iterator { } internal struct iterator { } }
     internal struct vu { internal struct const_iterator { } internal struct iterator { } }
     internal struct vv { }
