@@ -111,7 +111,7 @@ internal unsafe partial class Module1
     /// sizes come from the allocators' max_size: ExchangeMap int → _bstr_t (16), vs int → int (8), vu
     /// int → 24 plain bytes (32), SessionsMap _bstr_t → intrusive_ptr&lt;sessions_sink&gt; (16).
     /// </summary>
-    const int VrNil = 41, VsNil = 33, VuNil = 57, LzNil = 41;
+    const int ExchangeMapNil = 41, VsNil = 33, VuNil = 57, SessionsMapNil = 41;
 
     static bool TreeIsNil(long node, int nil)
     {
@@ -226,7 +226,7 @@ internal unsafe partial class Module1
 
     internal static unsafe sbyte* GetExchangeMapNodeIsNil(std.wq._Node** _Pnode)
     {
-        return (sbyte*)_Pnode + VrNil;
+        return (sbyte*)_Pnode + ExchangeMapNil;
     }
 
     internal static unsafe sbyte* ije(std.wr._Node** _Pnode)
@@ -272,7 +272,7 @@ internal unsafe partial class Module1
     internal static unsafe std.wq._Node* FindExchangeMapLowerBoundNode(std.ExchangeMap* a, int* _Keyval)
     {
         long key = (long)_Keyval;
-        return (std.wq._Node*)TreeLbound(a, VrNil, v => IsIntKeyLess(null, (int*)v, (int*)key));
+        return (std.wq._Node*)TreeLbound(a, ExchangeMapNil, v => IsIntKeyLess(null, (int*)v, (int*)key));
     }
 
     internal static unsafe std.wr._Node* ijq(std.vs* a, int* _Keyval)
@@ -338,13 +338,13 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe std.ExchangeMap.const_iterator* StepExchangeMapIteratorBackward(std.ExchangeMap.const_iterator* a)
     {
-        TreeStep(a, VrNil, false);
+        TreeStep(a, ExchangeMapNil, false);
         return a;
     }
 
     internal static unsafe std.ExchangeMap.const_iterator* StepExchangeMapIteratorForward(std.ExchangeMap.const_iterator* a)
     {
-        TreeStep(a, VrNil, true);
+        TreeStep(a, ExchangeMapNil, true);
         return a;
     }
 
@@ -395,7 +395,7 @@ internal unsafe partial class Module1
 
     internal static unsafe void ReleaseExchangeMap(std.ExchangeMap* a)
     {
-        TreeTidy(a, VrNil, n => DestroyExchangeMapNode(null, (std.wq._Node*)n));
+        TreeTidy(a, ExchangeMapNil, n => DestroyExchangeMapNode(null, (std.wq._Node*)n));
         DestroyExchangeMapValueBase((std.wk*)a);
     }
 
@@ -451,14 +451,14 @@ internal unsafe partial class Module1
 
     internal static unsafe std.SessionsMap.const_iterator* StepSessionsMapIteratorForward(std.SessionsMap.const_iterator* a)
     {
-        TreeStep(a, LzNil, true);
+        TreeStep(a, SessionsMapNil, true);
         return a;
     }
 
     internal static unsafe std.mu._Node* FindSessionsMapLowerBoundNode(std.SessionsMap* a, _bstr_t* _Keyval)
     {
         long key = (long)_Keyval;
-        return (std.mu._Node*)TreeLbound(a, LzNil, v => BstrSortsBefore((_bstr_t*)v, (_bstr_t*)key));
+        return (std.mu._Node*)TreeLbound(a, SessionsMapNil, v => BstrSortsBefore((_bstr_t*)v, (_bstr_t*)key));
     }
 
     internal static unsafe bool BstrSortsBefore(_bstr_t* a, _bstr_t* str)
@@ -469,7 +469,7 @@ internal unsafe partial class Module1
     internal static unsafe void ReleaseSessionsMap(std.SessionsMap* a)
     {
         // Each value is a session name and its sink holder; the map's aux object goes last.
-        TreeTidy(a, LzNil, n =>
+        TreeTidy(a, SessionsMapNil, n =>
         {
             DestroySessionsSinkIntrusivePtr((boost.SessionsSinkIntrusivePtr*)((byte*)n + 32));
             DestroyBstr((_bstr_t*)((byte*)n + 24));
