@@ -1057,9 +1057,9 @@ internal partial class Module1
         gcd((std.OyBaseTarget*)a);
     }
 
-    internal static unsafe void DestroyOhBase(std.SymbolInfoMapValueBase* a)
+    internal static unsafe void DestroySymbolInfoMapValueBase(std.SymbolInfoMapValueBase* a)
     {
-        DestroyOkBase((std.SymbolInfoMapPointerBase*)a);
+        DestroySymbolInfoMapPointerBase((std.SymbolInfoMapPointerBase*)a);
     }
 
     internal static unsafe void DestroyOiBase(std.OiBase* a)
@@ -1072,7 +1072,7 @@ internal partial class Module1
         DestroyOmBase((std.OjBaseTarget*)a);
     }
 
-    internal static unsafe void DestroyOkBase(std.SymbolInfoMapPointerBase* a)
+    internal static unsafe void DestroySymbolInfoMapPointerBase(std.SymbolInfoMapPointerBase* a)
     {
         DestroyOzBase((std.SymbolInfoMapNodeBase*)a);
     }
@@ -1264,25 +1264,25 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void DeallocateOkNode(std.SymbolInfoMapNodeAllocator* a, std.SymbolInfoMapNodeBase._Node* _Ptr, ulong __unnamed001)
+    internal static unsafe void DeallocateSymbolInfoMapNode(std.SymbolInfoMapNodeAllocator* a, std.SymbolInfoMapNodeBase._Node* _Ptr, ulong __unnamed001)
     {
         delete(_Ptr);
     }
 
-    internal static unsafe std.SymbolInfoMapNodeBase._Node* AllocateOkNode(std.SymbolInfoMapNodeAllocator* a, ulong _Count)
+    internal static unsafe std.SymbolInfoMapNodeBase._Node* AllocateSymbolInfoMapNodesWithAllocator(std.SymbolInfoMapNodeAllocator* a, ulong _Count)
     {
         var result = AllocateSymbolInfoMapNodes(_Count, 0L);
         return result;
     }
 
-    internal static unsafe void ConstructOkSlot(std.SymbolInfoMapNodePointerAllocator* a, std.SymbolInfoMapNodeBase._Node** _Ptr, std.SymbolInfoMapNodeBase._Node** _Val)
+    internal static unsafe void ConstructSymbolInfoMapSlotWithAllocator(std.SymbolInfoMapNodePointerAllocator* a, std.SymbolInfoMapNodeBase._Node** _Ptr, std.SymbolInfoMapNodeBase._Node** _Val)
     {
         ConstructNodeHandleCopy(_Ptr, _Val);
     }
 
-    internal static unsafe void ReleaseOkSlot(std.SymbolInfoMapNodePointerAllocator* a, std.SymbolInfoMapNodeBase._Node** _Ptr)
+    internal static unsafe void ReleaseSymbolInfoMapSlotWithAllocator(std.SymbolInfoMapNodePointerAllocator* a, std.SymbolInfoMapNodeBase._Node** _Ptr)
     {
-        DestroyHandleOk(_Ptr);
+        DestroySymbolInfoMapSlot(_Ptr);
     }
 
     internal static unsafe std.OlBase._Node** OlNodeSlot(std.OlBase._Node* _Pnode)

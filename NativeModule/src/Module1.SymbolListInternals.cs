@@ -611,7 +611,7 @@ internal unsafe partial class Module1
         {
             next = *(byte**)p;
             FreeBstr((_bstr_t*)(p + 16));
-            DeallocateOkNode(null, (std.SymbolInfoMapNodeBase._Node*)p, 1);
+            DeallocateSymbolInfoMapNode(null, (std.SymbolInfoMapNodeBase._Node*)p, 1);
         }
         delete(head);
         *(long*)((byte*)list + 16) = *(long*)((byte*)list + 24) = 0;
@@ -620,7 +620,7 @@ internal unsafe partial class Module1
     internal static unsafe void DestroySymbolInfoMap(std.SymbolInfoMap* a)
     {
         TidySymbolInfoList(a);
-        DestroyOhBase((std.SymbolInfoMapValueBase*)a);
+        DestroySymbolInfoMapValueBase((std.SymbolInfoMapValueBase*)a);
     }
 
     internal static unsafe void DestroySymbolInfoVectorRef(std.SymbolInfoVectorRef* a)
@@ -653,7 +653,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static unsafe void DestroyHandleOk(std.SymbolInfoMapNodeBase._Node** _Ptr)
+    internal static unsafe void DestroySymbolInfoMapSlot(std.SymbolInfoMapNodeBase._Node** _Ptr)
     {
     }
 
