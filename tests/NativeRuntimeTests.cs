@@ -365,12 +365,12 @@ public unsafe class NativeRuntimeTests
     public void PerformanceCounterGivesMillisecondsAfterOneTimeInit()
     {
         var count = Native.Slot(25000);
-        ann |= 1;
-        ano = 10000000;
+        PerformanceFrequencyInitFlags |= 1;
+        PerformanceFrequency = 10000000;
         var ms = GetPerformanceCounterMilliseconds((BugSlayerUtil.PerfomanceCounter*)count);
-        ann &= ~1u;
+        PerformanceFrequencyInitFlags &= ~1u;
         GetPerformanceCounterMilliseconds((BugSlayerUtil.PerfomanceCounter*)count);
-        Assert.Equal((2.5, Stopwatch.Frequency, 1u), (ms, ano, ann & 1));
+        Assert.Equal((2.5, Stopwatch.Frequency, 1u), (ms, PerformanceFrequency, PerformanceFrequencyInitFlags & 1));
     }
 
     [Fact]

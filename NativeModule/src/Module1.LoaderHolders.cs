@@ -507,29 +507,29 @@ internal partial class Module1
 
 	internal static unsafe double GetPerformanceCounterMilliseconds(BugSlayerUtil.PerfomanceCounter* self)
 	{
-		// Bit 0 of ann guards a one-time read of ano from GetPerformanceFrequency. If GetPerformanceFrequency throws, the finally block
+		// Bit 0 of PerformanceFrequencyInitFlags guards a one-time read of PerformanceFrequency from GetPerformanceFrequency. If GetPerformanceFrequency throws, the finally block
 		// clears the bit so the next call tries again.
-		if ((ann & 1u) == 0u)
+		if ((PerformanceFrequencyInitFlags & 1u) == 0u)
 		{
-			ann |= 1u;
+			PerformanceFrequencyInitFlags |= 1u;
 			bool initialized = false;
 			try
 			{
-				ano = GetPerformanceFrequency();
+				PerformanceFrequency = GetPerformanceFrequency();
 				initialized = true;
 			}
 			finally
 			{
 				if (!initialized)
 				{
-					ann &= 4294967294u;
+					PerformanceFrequencyInitFlags &= 4294967294u;
 				}
 			}
 		}
-		// Dividing the count by ano/1000 gives milliseconds. Example: ano = 10,000,000 and a count
-		// of 25,000 give 25,000 / 10,000 = 2.5 ms. The integer division truncates ano before the
+		// Dividing the count by PerformanceFrequency/1000 gives milliseconds. Example: PerformanceFrequency = 10,000,000 and a count
+		// of 25,000 give 25,000 / 10,000 = 2.5 ms. The integer division truncates PerformanceFrequency before the
 		// double division.
-		return (double)(*(long*)self) / (double)(ano / 1000L);
+		return (double)(*(long*)self) / (double)(PerformanceFrequency / 1000L);
 	}
 
 	internal static unsafe BugSlayerUtil.PerfomanceCounter* CapturePerformanceCounter(BugSlayerUtil.PerfomanceCounter* self)

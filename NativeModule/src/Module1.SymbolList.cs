@@ -34,7 +34,7 @@ internal partial class Module1
 
     internal static unsafe ClientHolder* SetBugSlayerClient(ClientHolder* a, BugSlayerClient* object_)
     {
-        bem = object_;
+        CurrentBugSlayerClient = object_;
         return a;
     }
 
